@@ -1,0 +1,310 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Drawing;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using beldaNor;
+
+namespace beldaTo
+{
+	internal class frmRestartController : Form
+	{
+		private beldaNor.ecButton btnClose;
+
+		private beldaNor.ecLabel lblMsg;
+
+		private ProgressBar pbStatus;
+
+		private Timer tmrRestart;
+
+		private IContainer components;
+
+		public ecCore AppMain;
+
+		private bool m_abort;
+
+		private bool m_activated;
+
+		private bool m_coldBoot;
+
+		private int m_errCode;
+
+		private int m_maxTime;
+
+		private int m_seconds;
+
+		private bool m_restartInProgramMode;
+
+		public bool ColdBoot
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return m_coldBoot;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				m_coldBoot = value;
+			}
+		}
+
+		public int ErrorCode
+		{
+			get
+			{
+				return m_errCode;
+			}
+		}
+
+		public bool RestartInProgramMode
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				return m_restartInProgramMode;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				m_restartInProgramMode = value;
+			}
+		}
+
+		public frmRestartController()
+		{
+			bool flag = false;
+			try
+			{
+				InitializeComponent();
+				m_coldBoot = false;
+				m_activated = false;
+				flag = true;
+			}
+			finally
+			{
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
+        [DebuggerNonUserCode]
+        private void hi()
+        {
+            IContainer components = this.components;
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+
+        [DebuggerStepThrough]
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            btnClose = new beldaNor.ecButton();
+            lblMsg = new beldaNor.ecLabel();
+            pbStatus = new ProgressBar();
+            tmrRestart = new Timer(components);
+            SuspendLayout();
+            btnClose.CaptionID = 14;
+            ((Control)btnClose).Location = new Point(112, 100);
+            ((Control)btnClose).Name = "btnClose";
+            ((Control)btnClose).Size = new Size(80, 24);
+            ((Control)btnClose).TabIndex = 0;
+            ((ButtonBase)btnClose).Text = "Close";
+            ((ButtonBase)btnClose).UseVisualStyleBackColor = true;
+            ((Control)btnClose).Click += new System.EventHandler(btnClose_Click);
+            ((Control)lblMsg).Location = new Point(5, 12);
+            ((Control)lblMsg).Name = "lblMsg";
+            ((Control)lblMsg).Size = new Size(296, 52);
+            ((Control)lblMsg).TabIndex = 0;
+            ((Label)lblMsg).Text = "Restarting Controller";
+            ((Label)lblMsg).TextAlign = ContentAlignment.MiddleCenter;
+            ((Control)pbStatus).Location = new Point(4, 72);
+            ((Control)pbStatus).Name = "pbStatus";
+            ((Control)pbStatus).Size = new Size(296, 20);
+            ((Control)pbStatus).TabIndex = 4;
+            tmrRestart.Interval = 1000;
+            tmrRestart.Tick += new System.EventHandler(tmrRestart_Tick);
+            base.AutoScaleMode = AutoScaleMode.None;
+            base.ClientSize = new Size(306, 130);
+            ControlBox = false;
+            base.Controls.Add((Control)(object)pbStatus);
+            base.Controls.Add((Control)(object)lblMsg);
+            base.Controls.Add((Control)(object)btnClose);
+            base.FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            base.Name = "frmRestartController";
+            base.ShowInTaskbar = false;
+            ((Form)this).Text = "MIVOLIX RC+ 7.0";
+            base.Load += new System.EventHandler(frmRestartController_Load);
+            base.Activated += new System.EventHandler(frmRestartController_Activated);
+            ResumeLayout(false);
+        }
+
+		private void frmRestartController_Load(object sender, EventArgs e)
+		{
+			((Form)this).Text = "MIVOLIX RC+ 7.0";
+			((Form)this).CancelButton = (IButtonControl)(object)btnClose;
+			CCaptions.LoadCaptions(((Control)this).Controls);
+			int cCaption = (!m_coldBoot) ? 1669 : 1670;
+			((Label)lblMsg).Text = CCaptions.GetCaption(cCaption);
+			Utils.MyPerformScaling((Form)(object)this);
+			((Form)this).StartPosition = FormStartPosition.Manual;
+			AppMain.CenterOnMainForm((Form)(object)this);
+		}
+
+		private void frmRestartController_Activated(object sender, EventArgs e)
+		{
+			// Activated fires every time the form regains focus, so this flag makes the restart
+			// sequence run only once.
+			if (!m_activated)
+			{
+				m_activated = true;
+				Utils.MyDoEvents();
+				// Both warm and cold boot use 50 one-second ticks, so the bar's range is 0 to 50.
+				m_maxTime = ((!m_coldBoot) ? 50 : 50);
+				m_seconds = 0;
+				((ProgressBar)pbStatus).Minimum = 0;
+				((ProgressBar)pbStatus).Maximum = m_maxTime;
+				AppMain.ServerIF?.DisconnectSpel();
+				// Saved before the reset so the same robot can be selected again after
+				// reconnecting.
+				int currRobotNum = AppMain.Robots.CurrRobotNum;
+				((Timer)tmrRestart).Enabled = true;
+				int num = AppMain.Controller.ResetController(m_coldBoot);
+				m_errCode = num;
+				if (num == 0)
+				{
+					m_abort = false;
+					int num2 = 0;
+					// Fixed wait of 100 × 100 ms, about 10 s, before the first reconnect attempt;
+					// leaves early if the user aborts.
+					while (true)
+					{
+						Utils.Delay(100);
+						if (m_abort)
+						{
+							break;
+						}
+						num2++;
+						if (num2 >= 100)
+						{
+							break;
+						}
+					}
+					if (!m_abort)
+					{
+						CController controller;
+						// Retries every 300 ms with no attempt limit; only a successful connect or
+						// an abort ends it.
+						while (true)
+						{
+							Utils.MyDoEvents();
+							Utils.Delay(300);
+							bool restartInProgramMode = m_restartInProgramMode;
+							controller = AppMain.Controller;
+							if (controller.Connect(false, true, restartInProgramMode, false, true, controller.CurrConnection) == 0)
+							{
+								break;
+							}
+							if (m_abort)
+							{
+								break;
+							}
+						}
+					}
+					((Timer)tmrRestart).Enabled = false;
+					if (m_abort)
+					{
+						AppMain.DisconnectClose(false);
+					}
+					else
+					{
+						ecCore appMain = AppMain;
+						if (appMain.Controller.OperationMode == CController.EOperationMode.Program)
+						{
+							appMain = AppMain;
+							// Restores the saved robot only if it is still in the range 1 to
+							// Count.
+							if (appMain.Robots.Count > 0 && currRobotNum > 0 && currRobotNum <= AppMain.Robots.Count)
+							{
+								AppMain.Robots.CurrRobotNum = currRobotNum;
+								AppMain.Controller.ExecSPELCmd($"Robot {AppMain.Robots.CurrRobotNum}", false, true, false, 4000);
+								appMain = AppMain;
+								appMain.Controller.CurrRobot = appMain.Robots.CurrRobotNum;
+								AppMain.UpdateCurrRobotStatus();
+							}
+						}
+						AppMain.RobotManager.UpdateForceFiles();
+						AppMain.RobotManager.UpdateForceSensor();
+						AppMain.RobotManager.RefreshSettings();
+						AppMain.RobotManager.UpdateControlPanel();
+						AppMain.VisionGuide.UpdateRobotStatus();
+						AppMain.ForceGuide.UpdateRobotStatus();
+						AppMain.RunWindow.UpdateControls();
+						// Set one below the maximum so the following tick fills the bar before
+						// closing, e.g. 49 becomes 50.
+						m_seconds = m_maxTime - 1;
+						tmrRestart_Tick(this, null);
+						Utils.Delay(200);
+					}
+				}
+				else
+				{
+					int id = 1834;
+					Utils.MsgBox(string.Format(CCaptions.GetCaption(id), m_errCode, AppMain.Controller.GetErrorMsg(num)));
+				}
+				// Reached on success, abort and error alike.
+				Close();
+			}
+		}
+
+		private void btnClose_Click(object sender, EventArgs e)
+		{
+			// Aborts only if the user answers No; clicks before activation do nothing.
+			if (m_activated && Utils.AskYesNo(CCaptions.GetCaption(3295)) == DialogResult.No)
+			{
+				m_abort = true;
+				return;
+			}
+		}
+
+		private void tmrRestart_Tick(object sender, EventArgs e)
+		{
+			int num = m_seconds + 1;
+			m_seconds = num;
+			// The bar wraps, e.g. with a maximum of 50, the tick after 50 goes back to 0.
+			if (num > m_maxTime)
+			{
+				m_seconds = 0;
+			}
+			((ProgressBar)pbStatus).Value = m_seconds;
+		}
+
+		[DebuggerNonUserCode]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					hi();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace beldaTo
+{
+    partial class frmSysConfig
+    {
+        private void DisposeComponents()
+        {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,826 @@
+#pragma warning disable 1591
+
+namespace jalmeTix {
+	using System;
+	using System.Drawing;
+	using System.Runtime.InteropServices;
+	using System.Runtime.CompilerServices;
+	using beldaNor;
+
+	public partial class CVisionObject
+	{
+		// Methods
+		public void SetProperty(EVisionProps propCode, ref Color propVar, Color newValue)
+		{
+			int num = 0;
+			// In data-only or server mode the value is stored locally without being sent through
+			// VSet. num stays 0, so the local copy is always updated then. ServerMode appears
+			// twice; the second test adds nothing.
+			if (!(this.Vision.SetDataOnly || (this.Vision.ServerMode || this.Vision.ServerMode)))
+			{
+				// The color is sent by its Name, so named colors travel as names and others as
+				// their Name string.
+				num = this.VSet(propCode, newValue.Name);
+			}
+			// A nonzero status from VSet leaves propVar and Changed untouched and is reported
+			// through RaiseError, so local state only changes when the camera accepted the value.
+			if (num == 0)
+			{
+				propVar = newValue;
+				this.Changed = true;
+				return;
+			}
+			this.Vision.RaiseError(num);
+		}
+
+		/// <summary>
+		/// Same flow as the Color overload: push to the camera unless in data-only or server mode,
+		/// and update the local field and Changed only on status 0.
+		/// </summary>
+		public void SetProperty(EVisionProps propCode, ref bool propVar, [MarshalAs(UnmanagedType.U1)] bool newValue)
+		{
+			int num = 0;
+			if (!(this.Vision.SetDataOnly || this.Vision.ServerMode))
+			{
+				num = this.VSet(propCode, newValue);
+			}
+			if (num == 0)
+			{
+				propVar = newValue;
+				this.Changed = true;
+				return;
+			}
+			this.Vision.RaiseError(num);
+		}
+
+		/// <summary>
+		/// The base class returns a nonzero status; object types that can draw a model override
+		/// this.
+		/// </summary>
+		public virtual int ShowModel(double zoom, int xOffset, int yOffset)
+		{
+			return 0x1d54;
+		}
+
+		public virtual void ShowTeachWindow()
+		{
+		}
+
+		public virtual void Shutdown()
+		{
+		}
+
+		/// <summary>
+		/// Exchanges two result slots through a one-element temporary. The indexes are 0-based
+		/// array positions, unlike the 1-based m_currentResult.
+		/// </summary>
+		public virtual void SwapResults(int index1, int index2)
+		{
+			SResults[] resultsArray = null;
+			resultsArray = new SResults[1];
+			Array.Copy(this.m_results, index1, resultsArray, 0, 1);
+			Array.Copy(this.m_results, index2, this.m_results, index1, 1);
+			Array.Copy(resultsArray, 0, this.m_results, index2, 1);
+		}
+
+		public virtual int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
+		{
+			int num = this.Teach();
+			return num;
+		}
+		/// <summary>
+		/// The base Teach returns a nonzero status, so types that cannot be taught report it. The
+		/// two-argument overload ignores its flags and forwards here.
+		/// </summary>
+		public virtual int Teach()
+		{
+			return 0x7d0;
+		}
+
+		public virtual void Tune()
+		{
+		}
+
+		public virtual void UpdatePosition()
+		{
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool UpdateGUIResults(CMyProperties results)
+		{
+			string str = null;
+			string str2 = null;
+			CDefectFinder finder=null;
+			CBlob blob;
+			CArcFinder finder2=null;
+			blob = null;
+			bool flag = false;
+			bool flag3 = false;
+			bool flag4 = false;
+			COcr ocr=null;
+			CColorMatch match=null;
+			int num;
+			int num2;
+			double num3;
+			int colorIndex;
+			int colorValue;
+			double defectLevel;
+			double foundMajorDiam;
+			double foundRadius;
+			double cameraX;
+			double cameraX1;
+			double cameraX2;
+			double cameraY;
+			double cameraY1;
+			double length;
+			double pixelLength;
+			double pixelX1;
+			double pixelX2;
+			double pixelY1;
+			double pixelY2;
+			double pixelY3;
+			double rotation;
+			double skewDirection;
+			double skewRatio;
+			CGeometric geometric=null;
+			CCodeReader reader=null;
+			results.ClearValues();
+			// With no results the display is left cleared and false tells the caller nothing was
+			// shown.
+			if (this.m_results.Length < 1)
+			{
+				return false;
+			}
+			// An index equal to m_results.Length is still allowed, which fits 1-based numbering
+			// where the last result has number Length.
+			if (this.m_currentResult > this.m_results.Length)
+			{
+				this.m_currentResult = 1;
+			}
+			// m_currentResult is a 1-based index here; it is reset to 1 above when it runs past
+			// the array length, and everything below reads the same index.
+			bool found=this.get_Found(this.m_currentResult);
+			int num5 = this.Sequence.CalIndex;
+			// Three calibration states follow. flag: no calibration chosen (CalIndex below 1).
+			// flag4: a calibration is chosen but not complete. flag3: complete and its camera
+			// orientation is one of the listed ones, so robot coordinates can be shown.
+			if (num5 < 1)
+			{
+				flag = true;
+			}
+			else if (!this.Sequence.Project.get_Calibs(num5).CalComplete)
+			{
+				flag4 = true;
+			}
+			else
+			{
+				// Orientations not listed leave flag3 false. Camera values are then still shown,
+				// but robot values get "(no cal)" even though the calibration is complete.
+				switch (this.Sequence.Project.get_Calibs(num5).CameraOrientation)
+				{
+					case CCalib.ECameraOrientation.CamOriUpAndAwayFromRobot:
+					case CCalib.ECameraOrientation.CamOriDownAndAwayFromRobot:
+					case CCalib.ECameraOrientation.CamOriRightAngleWhenCameraOnLeft:
+					case CCalib.ECameraOrientation.CamOriUpsideRightAngleWhenCameraOnLeft:
+					case CCalib.ECameraOrientation.CamOriLeftAngleWhenCameraOnRight:
+					case CCalib.ECameraOrientation.CamOriUpsideDownLeftAngleWhenCameraOnRight:
+						flag3 = true;
+						break;
+				}
+			}
+			if (results.Contains(EResults.Passed))
+			{
+				results.get_Item("Passed").ValueText = CVision.GetBooleanName(this.m_passed);
+			}
+			if (found && results.Contains(EResults.FoundOnEdge))
+			{
+				results.get_Item("FoundOnEdge").ValueText = CVision.GetBooleanName(this.get_FoundOnEdge(this.m_currentResult));
+			}
+			if (results.Contains(EResults.Found))
+			{
+				results.get_Item("Found").ValueText = CVision.GetBooleanName(this.get_Found(this.m_currentResult));
+			}
+			if (results.Contains(EResults.NumberFound))
+			{
+				results.get_Item("NumberFound").ValueText = this.m_numberFound.ToString();
+			}
+			if (results.Contains(EResults.Time))
+			{
+				results.get_Item("Time").ValueText = this.m_time.ToString();
+			}
+			if (results.Contains(EResults.TimedOut))
+			{
+				results.get_Item("TimedOut").ValueText = CVision.GetBooleanName(this[this.m_currentResult]);
+			}
+			// Position and measurement fields are filled only when the current result was found;
+			// otherwise they keep the blank values from ClearValues.
+			if (found)
+			{
+				if (flag)
+				{
+					str = "(no cal)";
+				}
+				else if (flag4)
+				{
+					str = "(cal incomplete)";
+				}
+				// CameraY is written under the CameraX check, so the CameraY entry is assumed to
+				// exist whenever CameraX does.
+				if (results.Contains(EResults.CameraX))
+				{
+					if (flag || flag4)
+					{
+						results.get_Item("CameraX").ValueText = str;
+						results.get_Item("CameraY").ValueText = str;
+					}
+					else
+					{
+						cameraX = this.get_CameraX(this.m_currentResult);
+						results.get_Item("CameraX").ValueText = cameraX.ToString("0.0##");
+						cameraY = this.get_CameraY(this.m_currentResult);
+						results.get_Item("CameraY").ValueText = cameraY.ToString("0.0##");
+					}
+				}
+				// str2 is the placeholder for robot fields and differs from str: "(cal
+				// incomplete)" wins, otherwise "(no cal)" whenever the orientation gives no robot
+				// frame. When flag3 holds, str2 stays null but is never used.
+				if (flag4)
+				{
+					str2 = "(cal incomplete)";
+				}
+				else if (!flag3)
+				{
+					str2 = "(no cal)";
+				}
+				if (results.Contains(EResults.RobotXY))
+				{
+					if (flag3 && !flag4)
+					{
+						cameraX1 = this.get_RobotX(this.m_currentResult);
+						results.get_Item("RobotX").ValueText = cameraX1.ToString("0.0##");
+						cameraY1 = this.get_RobotY(this.m_currentResult);
+						results.get_Item("RobotY").ValueText = cameraY1.ToString("0.0##");
+					}
+					else
+					{
+						results.get_Item("RobotX").ValueText = str2;
+						results.get_Item("RobotY").ValueText = str2;
+					}
+				}
+				if (results.Contains(EResults.RobotU))
+				{
+					if (flag3 && !flag4)
+					{
+						cameraX2 = this.get_RobotU(this.m_currentResult);
+						results.get_Item("RobotU").ValueText = cameraX2.ToString("0.0##");
+					}
+					else
+					{
+						results.get_Item("RobotU").ValueText = str2;
+					}
+				}
+				if (results.Contains(EResults.Angle))
+				{
+					rotation = this.get_Angle(this.m_currentResult);
+					results.get_Item("Angle").ValueText = rotation.ToString("0.0##");
+				}
+				if (results.Contains(EResults.PixelXY))
+				{
+					skewDirection = this.get_PixelX(this.m_currentResult);
+					results.get_Item("PixelX").ValueText = skewDirection.ToString("0.0##");
+					skewRatio = this.get_PixelY(this.m_currentResult);
+					results.get_Item("PixelY").ValueText = skewRatio.ToString("0.0##");
+				}
+				if (results.Contains(EResults.Area))
+				{
+					pixelLength = this.get_Area(this.m_currentResult);
+					results.get_Item("Area").ValueText = pixelLength.ToString("0.0##");
+				}
+				if (results.Contains(EResults.TotalArea))
+				{
+					pixelX1 = this.TotalArea;
+					results.get_Item("TotalArea").ValueText = pixelX1.ToString("0.0##");
+				}
+				if (results.Contains(EResults.Score))
+				{
+					num = this.get_Score(this.m_currentResult);
+					results.get_Item("Score").ValueText = num.ToString();
+				}
+				// The arc finder's angles and pixel values are independent of calibration. Only
+				// the measured diameters and radius need a finished calibration and fall back to
+				// str.
+				if (this.m_objectType == EObjectTypes.V_ARCFINDER)
+				{
+					finder2=(CArcFinder)this;
+					pixelX2 = finder2.get_Angle1(this.m_currentResult);
+					results.get_Item("Angle1").ValueText = pixelX2.ToString("0.000");
+					pixelY1 = finder2.get_Angle2(this.m_currentResult);
+					results.get_Item("Angle2").ValueText = pixelY1.ToString("0.000");
+					if (flag || flag4)
+					{
+						if (results.Contains(EResults.FoundDiamXY))
+						{
+							results.get_Item("FoundMajorDiam").ValueText = str;
+							results.get_Item("FoundMinorDiam").ValueText = str;
+						}
+						if (results.Contains(EResults.FoundRadius))
+						{
+							results.get_Item("FoundRadius").ValueText = str;
+						}
+					}
+					else
+					{
+						if (results.Contains(EResults.FoundDiamXY))
+						{
+							foundMajorDiam = finder2.get_FoundMajorDiam(this.m_currentResult);
+							results.get_Item("FoundMajorDiam").ValueText = foundMajorDiam.ToString("0.000");
+							pixelY2 = finder2.get_FoundMinorDiam(this.m_currentResult);
+							results.get_Item("FoundMinorDiam").ValueText = pixelY2.ToString("0.000");
+						}
+						if (results.Contains(EResults.FoundRadius))
+						{
+							foundRadius = finder2.get_FoundRadius(this.m_currentResult);
+							results.get_Item("FoundRadius").ValueText = foundRadius.ToString("0.000");
+						}
+					}
+					if (results.Contains(EResults.PixelDiamXY))
+					{
+						pixelY3 = finder2.get_PixelMajorDiam(this.m_currentResult);
+						results.get_Item("PixelMajorDiam").ValueText = pixelY3.ToString("0.0##");
+						length = finder2.get_PixelMinorDiam(this.m_currentResult);
+						results.get_Item("PixelMinorDiam").ValueText = length.ToString("0.0##");
+					}
+					if (results.Contains(EResults.PixelRadius))
+					{
+						length = finder2[this.m_currentResult];
+						results.get_Item("PixelRadius").ValueText = length.ToString("0.0##");
+					}
+				}
+				// These finder types always write FitError and MaxError without a Contains check,
+				// so their result sets must hold those entries.
+				switch (this.ObjectType)
+				{
+					case EObjectTypes.V_LINEFINDER:
+					case EObjectTypes.V_ARCFINDER:
+					case EObjectTypes.V_BOXFINDER:
+					case EObjectTypes.V_CORNERFINDER:
+						length = this.get_FitError(this.m_currentResult);
+						results.get_Item("FitError").ValueText = length.ToString("0.000");
+						length = this.get_MaxError(this.m_currentResult);
+						results.get_Item("MaxError").ValueText = length.ToString("0.000");
+						break;
+				}
+				if (results.Contains(EResults.Contrast))
+				{
+					num2 = this.get_Contrast(this.m_currentResult);
+					results.get_Item("Contrast").ValueText = num2.ToString();
+				}
+				if (results.Contains(EResults.Strength))
+				{
+					num2 = this.get_Strength(this.m_currentResult);
+					results.get_Item("Strength").ValueText = num2.ToString();
+				}
+				if (results.Contains(EResults.Scale))
+				{
+					skewDirection = this.get_Scale(this.m_currentResult);
+					results.get_Item("Scale").ValueText = skewDirection.ToString("0.0##");
+				}
+				if (results.Contains(EResults.SkewDirection))
+				{
+					skewRatio = this.get_SkewDirection(this.m_currentResult);
+					results.get_Item("SkewDirection").ValueText = skewRatio.ToString("0.0##");
+				}
+				if (results.Contains(EResults.SkewRatio))
+				{
+					skewRatio = this.get_SkewRatio(this.m_currentResult);
+					results.get_Item("SkewRatio").ValueText = skewRatio.ToString("0.0##");
+				}
+				if (results.Contains(EResults.Perimeter))
+				{
+					skewRatio = this.get_Perimeter(this.m_currentResult);
+					results.get_Item("Perimeter").ValueText = skewRatio.ToString("0.0##");
+				}
+				// In the per-type blocks below, entries written without a Contains check must
+				// exist in the result set of that object type.
+				switch (this.ObjectType)
+				{
+					case EObjectTypes.V_BLOB:
+						blob=(CBlob)this;
+						skewRatio = blob.get_Compactness(this.m_currentResult);
+						results.get_Item("Compactness").ValueText = skewRatio.ToString("0.0##");
+						num2 = blob.get_Holes(this.m_currentResult);
+						results.get_Item("Holes").ValueText = num2.ToString();
+						if (results.Contains(EResults.MajorDiameter))
+						{
+							skewRatio = blob.get_MajorDiameter(this.m_currentResult);
+							results.get_Item("MajorDiameter").ValueText = skewRatio.ToString("0.0##");
+						}
+						if (results.Contains(EResults.MaxFeretDiam))
+						{
+							skewRatio = blob.get_MaxFeretDiameter(this.m_currentResult);
+							results.get_Item("MaxFeretDiameter").ValueText = skewRatio.ToString("0.0##");
+						}
+						skewRatio = blob.get_MaxX(this.m_currentResult);
+						results.get_Item("MaxX").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = blob.get_MaxY(this.m_currentResult);
+						results.get_Item("MaxY").ValueText = skewRatio.ToString("0.0##");
+						if (results.Contains(EResults.MinorDiameter))
+						{
+							skewRatio = blob.get_MinorDiameter(this.m_currentResult);
+							results.get_Item("MinorDiameter").ValueText = skewRatio.ToString("0.0##");
+						}
+						skewRatio = blob.get_MinX(this.m_currentResult);
+						results.get_Item("MinX").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = blob.get_MinY(this.m_currentResult);
+						results.get_Item("MinY").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = blob[this.m_currentResult];
+						results.get_Item("Roughness").ValueText = skewRatio.ToString("0.0##");
+						break;
+
+					case EObjectTypes.V_LINE:
+					case EObjectTypes.V_LINEFINDER:
+						// Line endpoints and length in camera units need calibration, but pixel
+						// endpoints are always written. Robot endpoints additionally need an
+						// orientation with a robot frame.
+						if (flag || flag4)
+						{
+							results.get_Item("CameraX1").ValueText = str;
+							results.get_Item("CameraY1").ValueText = str;
+							results.get_Item("CameraX2").ValueText = str;
+							results.get_Item("CameraY2").ValueText = str;
+							results.get_Item("Length").ValueText = str;
+						}
+						else
+						{
+							skewRatio = this.get_CameraX1(this.m_currentResult);
+							results.get_Item("CameraX1").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_CameraY1(this.m_currentResult);
+							results.get_Item("CameraY1").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_CameraX2(this.m_currentResult);
+							results.get_Item("CameraX2").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_CameraY2(this.m_currentResult);
+							results.get_Item("CameraY2").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_Length(this.m_currentResult);
+							results.get_Item("Length").ValueText = skewRatio.ToString("0.0##");
+						}
+						skewRatio = this.get_PixelLength(this.m_currentResult);
+						results.get_Item("PixelLength").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = this.get_PixelX1(this.m_currentResult);
+						results.get_Item("PixelX1").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = this.get_PixelY1(this.m_currentResult);
+						results.get_Item("PixelY1").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = this.get_PixelX2(this.m_currentResult);
+						results.get_Item("PixelX2").ValueText = skewRatio.ToString("0.0##");
+						skewRatio = this.get_PixelY2(this.m_currentResult);
+						results.get_Item("PixelY2").ValueText = skewRatio.ToString("0.0##");
+						if (flag3 && !flag4)
+						{
+							skewRatio = this.get_RobotX1(this.m_currentResult);
+							results.get_Item("RobotX1").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_RobotY1(this.m_currentResult);
+							results.get_Item("RobotY1").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_RobotX2(this.m_currentResult);
+							results.get_Item("RobotX2").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = this.get_RobotY2(this.m_currentResult);
+							results.get_Item("RobotY2").ValueText = skewRatio.ToString("0.0##");
+						}
+						else
+						{
+							results.get_Item("RobotX1").ValueText = str2;
+							results.get_Item("RobotY1").ValueText = str2;
+							results.get_Item("RobotX2").ValueText = str2;
+							results.get_Item("RobotY2").ValueText = str2;
+						}
+						break;
+
+					case EObjectTypes.V_POINT:
+						if (results.Contains(EResults.ColorValue))
+						{
+							colorIndex = ((CVPoint)this)[this.m_currentResult];
+							results.get_Item("ColorValue").ValueText = this.GetColorValueText(colorIndex);
+						}
+						break;
+
+					case EObjectTypes.V_IMAGEOP:
+						if (results.Contains(EResults.FocusValue))
+						{
+							rotation = ((CImageOp)this).FocusValue;
+							results.get_Item("FocusValue").ValueText = rotation.ToString("0.0##");
+						}
+						break;
+
+					case EObjectTypes.V_OCR:
+						ocr=(COcr)this;
+						results.get_Item("Text").ValueText = ocr.Text;
+						if (results.Contains(EResults.MaxXY))
+						{
+							skewRatio = ocr.get_MaxX(this.m_currentResult);
+							results.get_Item("MaxX").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = ocr.get_MaxY(this.m_currentResult);
+							results.get_Item("MaxY").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = ocr.get_MinX(this.m_currentResult);
+							results.get_Item("MinX").ValueText = skewRatio.ToString("0.0##");
+							skewRatio = ocr[this.m_currentResult];
+							results.get_Item("MinY").ValueText = skewRatio.ToString("0.0##");
+						}
+						break;
+
+					case EObjectTypes.V_CODE:
+						reader=(CCodeReader)this;
+						results.get_Item("Text").ValueText = reader[this.m_currentResult];
+						results.get_Item("FoundCodeType").ValueText = reader.GetCodeTypeName(reader.get_FoundCodeType(this.m_currentResult));
+						break;
+
+					case EObjectTypes.V_GEO:
+						geometric=(CGeometric)this;
+						if (results.Contains(EResults.Overlapped))
+						{
+							results.get_Item("Overlapped").ValueText = CVision.GetBooleanName(geometric.get_Overlapped(this.m_currentResult));
+						}
+						if (results.Contains(EResults.Reversed))
+						{
+							results.get_Item("Reversed").ValueText = CVision.GetBooleanName(geometric[this.m_currentResult]);
+						}
+						break;
+
+					// ColorIndex is the match index, while ColorValue is formatted through
+					// GetColorValueText like the V_POINT value.
+					case EObjectTypes.V_COLORMATCH:
+						match=(CColorMatch)this;
+						colorValue = match.get_ColorIndex(this.m_currentResult);
+						results.get_Item("ColorIndex").ValueText = colorValue.ToString();
+						results.get_Item("ColorName").ValueText = match.get_ColorName(this.m_currentResult);
+						colorIndex = match.get_ColorValue(this.m_currentResult);
+						results.get_Item("ColorValue").ValueText = this.GetColorValueText(colorIndex);
+						break;
+
+					case EObjectTypes.V_DEFECTFINDER:
+						finder=(CDefectFinder)this;
+						num3 = finder.get_Compactness(this.m_currentResult);
+						results.get_Item("Compactness").ValueText = num3.ToString("0.0##");
+						num = finder.get_Holes(this.m_currentResult);
+						results.get_Item("Holes").ValueText = num.ToString();
+						num3 = finder.get_MajorDiameter(this.m_currentResult);
+						results.get_Item("MajorDiameter").ValueText = num3.ToString("0.0##");
+						num3 = finder.get_MaxFeretDiameter(this.m_currentResult);
+						results.get_Item("MaxFeretDiameter").ValueText = num3.ToString("0.0##");
+						num3 = finder.get_MaxX(this.m_currentResult);
+						results.get_Item("MaxX").ValueText = num3.ToString("0.0##");
+						num3 = finder.get_MaxY(this.m_currentResult);
+						results.get_Item("MaxY").ValueText = num3.ToString("0.0##");
+						num3 = finder.get_MinorDiameter(this.m_currentResult);
+						results.get_Item("MinorDiameter").ValueText = num3.ToString("0.0##");
+						num3 = finder.get_MinX(this.m_currentResult);
+						results.get_Item("MinX").ValueText = num3.ToString("0.0##");
+						num3 = finder.get_MinY(this.m_currentResult);
+						results.get_Item("MinY").ValueText = num3.ToString("0.0##");
+						num3 = finder[this.m_currentResult];
+						results.get_Item("Roughness").ValueText = num3.ToString("0.0##");
+						break;
+
+					// DefectLevel and PixelLength are pixel-based and always shown. Only Length
+					// depends on calibration.
+					case EObjectTypes.V_LINEINSPECTOR:
+					case EObjectTypes.V_ARCINSPECTOR:
+						defectLevel = this.get_DefectLevel(this.m_currentResult);
+						results.get_Item("DefectLevel").ValueText = defectLevel.ToString("0.0##");
+						if (flag || flag4)
+						{
+							results.get_Item("Length").ValueText = str;
+						}
+						else
+						{
+							length = this.get_Length(this.m_currentResult);
+							results.get_Item("Length").ValueText = length.ToString("0.0##");
+						}
+						pixelLength = this.get_PixelLength(this.m_currentResult);
+						results.get_Item("PixelLength").ValueText = pixelLength.ToString("0.0##");
+						break;
+
+					// The four box corners are shown in three frames. Camera values need any
+					// complete calibration, robot values also need flag3.
+					case EObjectTypes.V_BOXFINDER:
+						if (flag || flag4)
+						{
+							results.get_Item("CameraX1").ValueText = str;
+							results.get_Item("CameraY1").ValueText = str;
+							results.get_Item("CameraX2").ValueText = str;
+							results.get_Item("CameraY2").ValueText = str;
+							results.get_Item("CameraX3").ValueText = str;
+							results.get_Item("CameraY3").ValueText = str;
+							results.get_Item("CameraX4").ValueText = str;
+							results.get_Item("CameraY4").ValueText = str;
+						}
+						else
+						{
+							num3 = this.get_CameraX1(this.m_currentResult);
+							results.get_Item("CameraX1").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraY1(this.m_currentResult);
+							results.get_Item("CameraY1").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraX2(this.m_currentResult);
+							results.get_Item("CameraX2").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraY2(this.m_currentResult);
+							results.get_Item("CameraY2").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraX3(this.m_currentResult);
+							results.get_Item("CameraX3").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraY3(this.m_currentResult);
+							results.get_Item("CameraY3").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraX4(this.m_currentResult);
+							results.get_Item("CameraX4").ValueText = num3.ToString("0.0##");
+							num3 = this.get_CameraY4(this.m_currentResult);
+							results.get_Item("CameraY4").ValueText = num3.ToString("0.0##");
+						}
+						num3 = this.get_PixelX1(this.m_currentResult);
+						results.get_Item("PixelX1").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelY1(this.m_currentResult);
+						results.get_Item("PixelY1").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelX2(this.m_currentResult);
+						results.get_Item("PixelX2").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelY2(this.m_currentResult);
+						results.get_Item("PixelY2").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelX3(this.m_currentResult);
+						results.get_Item("PixelX3").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelY3(this.m_currentResult);
+						results.get_Item("PixelY3").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelX4(this.m_currentResult);
+						results.get_Item("PixelX4").ValueText = num3.ToString("0.0##");
+						num3 = this.get_PixelY4(this.m_currentResult);
+						results.get_Item("PixelY4").ValueText = num3.ToString("0.0##");
+						if (flag3 && !flag4)
+						{
+							rotation = this.get_RobotX1(this.m_currentResult);
+							results.get_Item("RobotX1").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotY1(this.m_currentResult);
+							results.get_Item("RobotY1").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotX2(this.m_currentResult);
+							results.get_Item("RobotX2").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotY2(this.m_currentResult);
+							results.get_Item("RobotY2").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotX3(this.m_currentResult);
+							results.get_Item("RobotX3").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotY3(this.m_currentResult);
+							results.get_Item("RobotY3").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotX4(this.m_currentResult);
+							results.get_Item("RobotX4").ValueText = rotation.ToString("0.0##");
+							rotation = this.get_RobotY4(this.m_currentResult);
+							results.get_Item("RobotY4").ValueText = rotation.ToString("0.0##");
+						}
+						else
+						{
+							results.get_Item("RobotX1").ValueText = str2;
+							results.get_Item("RobotY1").ValueText = str2;
+							results.get_Item("RobotX2").ValueText = str2;
+							results.get_Item("RobotY2").ValueText = str2;
+							results.get_Item("RobotX3").ValueText = str2;
+							results.get_Item("RobotY3").ValueText = str2;
+							results.get_Item("RobotX4").ValueText = str2;
+							results.get_Item("RobotY4").ValueText = str2;
+						}
+						break;
+				}
+			}
+			return true;
+		}
+
+		public void UpdateModelOrg()
+		{
+			if ((this.ObjectType == EObjectTypes.V_CORR) || (this.ObjectType == EObjectTypes.V_GEO))
+			{
+				// The origin is left alone when auto-centering is off and it already lies inside
+				// the window. Otherwise it is moved to the window center.
+				if (!this.m_modelOrgAutoCenter && (this.m_modelOrgX < this.m_modelWin.Width) && (this.m_modelOrgY < this.m_modelWin.Height))
+				{
+					return;
+				}
+				// Cameras that support RC714 take a fractional center, for example width 101 gives
+				// 50.5. Older ones use integer division, giving 50, and the comparison truncates
+				// the stored origin so 50.7 still counts as centered.
+				if (this.Sequence.CameraSupportedVersions.RC714)
+				{
+					double num2 = this.m_modelWin.Width / 2.0;
+					double num3 = this.m_modelWin.Height / 2.0;
+					if ((this.m_modelOrgX != num2) || (this.m_modelOrgY != num3))
+					{
+						this.ModelOrgX = num2;
+						this.ModelOrgY = num3;
+						// Changed is set only when the origin actually moved, so a repeat call
+						// marks nothing dirty.
+						this.Changed = true;
+					}
+				}
+				else
+				{
+					int width = this.m_modelWin.Width / 2;
+					int height = this.m_modelWin.Height / 2;
+					if (((int)this.m_modelOrgX != width) || ((int)this.m_modelOrgY != height))
+					{
+						this.ModelOrgX = width;
+						this.ModelOrgY = height;
+						this.Changed = true;
+					}
+				}
+			}
+		}
+
+		public void UpdateModelWin(CVisWindow win)
+		{
+			if (this.m_modelWin != null)
+			{
+				// OCR objects on a camera without OCR support skip both sending the window and
+				// copying it locally. A null camera does not block the update.
+				if (this.ObjectType == EObjectTypes.V_OCR)
+				{
+					CCamera camera = this.Sequence.Project.get_Cameras(this.Sequence.Camera);
+					if ((camera != null) && !camera.SupportsOCR)
+					{
+						return;
+					}
+				}
+				// Image-op objects send their window only to RC70 cameras. The local copy below
+				// still happens for them either way.
+				if ((this.ObjectType != EObjectTypes.V_IMAGEOP) || this.Sequence.CameraSupportedVersions.RC70)
+				{
+					// RC70 cameras take the window's own string form; older ones get
+					// "left,top,width,height", for example "10,20,640,480".
+					if (this.Sequence.CameraSupportedVersions.RC70)
+					{
+						this.VSet(EVisionProps.VP_MWIN, win.ToString());
+					}
+					else
+					{
+						object[] args=new object[4];
+						args[0] = win.Left;
+						args[1] = win.Top;
+						args[2] = win.Width;
+						args[3] = win.Height;
+						this.VSet(EVisionProps.VP_MWIN, string.Format("{0},{1},{2},{3}", args));
+					}
+				}
+				// When the caller passes ModelWin itself, the copy is skipped, since copying into
+				// itself has no effect.
+				if (win != this.ModelWin)
+				{
+					this.ModelWin.Copy(win);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Objects without a model window never send one to the camera.
+		/// </summary>
+		public void UpdateModelWin()
+		{
+			if (this.m_hasModelWindow)
+			{
+				this.UpdateModelWin(this.ModelWin);
+			}
+		}
+
+		public void UpdatePassedResult()
+		{
+			// Four running summaries over results 0 .. m_numOfResults-1: flag = any found, flag2 =
+			// any not found, flag3 = all found, flag5 = none found. With zero results the loop
+			// never runs, so AllFound and AllNotFound pass and SomeFound and SomeNotFound fail.
+			bool flag3 = true;
+			bool flag = false;
+			bool flag2 = false;
+			bool flag5 = true;
+			int index=0;
+			// Only the first m_numOfResults entries count; entries beyond it in m_results are
+			// ignored even if they hold stale Found values.
+			for (index=0; index<=(this.m_numOfResults-1); index++)
+			{
+				if (this.m_results[index].Found)
+				{
+					flag = true;
+					flag5 = false;
+				}
+				else
+				{
+					flag2 = true;
+					flag3 = false;
+				}
+			}
+			// A pass type outside these four cases leaves m_passed as it was from the previous
+			// evaluation.
+			switch (this.m_passType)
+			{
+				case EPassTypes.SomeFound:
+					this.m_passed = flag;
+					return;
+
+				case EPassTypes.AllFound:
+					this.m_passed = flag3;
+					return;
+
+				case EPassTypes.SomeNotFound:
+					this.m_passed = flag2;
+					return;
+
+				case EPassTypes.AllNotFound:
+					this.m_passed = flag5;
+					return;
+			}
+		}
+	}
+}
