@@ -7,6 +7,9 @@ namespace CVStart
 {
     class Program
     {
+        // Install folder: the Misc\AppPath setting that the other programs read, else the product's own folder.
+        private static readonly string AppPath = GetAppPath();
+
         static int Main(string[] args)
         {
             int errCode = 0;
@@ -41,14 +44,14 @@ namespace CVStart
 
             // start Vision Guide if net init succeeded
             System.Console.WriteLine("Starting Vision Guide");
-            errCode = StartProcess("D:\\MivolixRC70\\exe\\CVMonitor.exe", "CVMonitor");
+            errCode = StartProcess(Path.Combine(AppPath, "exe", "CVMonitor.exe"), "CVMonitor");
             
             // start erc70 if started cvm successfully
             if (errCode == 0) {
                 // Gives CVMonitor time to come up before erc70 starts; erc70 is started only when
                 // CVMonitor was seen running.
                 Thread.Sleep(2000);
-                errCode = StartProcess("D:\\MivolixRC70\\exe\\erc70.exe", "erc70");
+                errCode = StartProcess(Path.Combine(AppPath, "exe", "erc70.exe"), "erc70");
             }
 
             return errCode;
@@ -169,7 +172,9 @@ namespace CVStart
             int retries = 0;
             bool changed = false;
             bool showDelays = false;
-            string fileName = @"d:\opt\VG\sysconfig.dat";
+            // The opt folder sits beside the install folder, on its drive's root for D:\MivolixRC70.
+            string optFolder = Path.Combine(Path.GetDirectoryName(AppPath) ?? AppPath, "opt");
+            string fileName = Path.Combine(optFolder, "VG", "sysconfig.dat");
             string bridge = null;
             string chan1 = null;
             string chan2 = null;
@@ -183,13 +188,13 @@ namespace CVStart
             char[] delimiters = new char[] { '=', '"' };
 
             // make sure there's a VG config folder
-            if (!Directory.Exists("d:\\opt"))
+            if (!Directory.Exists(optFolder))
             {
-                Directory.CreateDirectory("d:\\opt");
+                Directory.CreateDirectory(optFolder);
             }
-            if (!Directory.Exists("d:\\opt\\VG"))
+            if (!Directory.Exists(Path.Combine(optFolder, "VG")))
             {
-                Directory.CreateDirectory("d:\\opt\\VG");
+                Directory.CreateDirectory(Path.Combine(optFolder, "VG"));
             }
 
             // check sysconfig.dat for current network settings
@@ -433,10 +438,41 @@ namespace CVStart
 
         }
 
+        private static string GetAppPath()
+        {
+            string path = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Misc", "AppPath", null) as string;
+            return string.IsNullOrEmpty(path) ? "D:\\MivolixRC70" : path;
+        }
+
+        /// <summary>
+        /// Under Mono a managed program runs as mono-sgen, so there the processes whose command
+        /// line runs processName.exe are found too.
+        /// </summary>
+        private static Process[] GetProcessesByName(string processName)
+        {
+            Process[] found = Process.GetProcessesByName(processName);
+            if (found.Length > 0 || Path.DirectorySeparatorChar == '\\')
+            {
+                return found;
+            }
+            return Array.FindAll(Process.GetProcessesByName("mono-sgen"), p =>
+            {
+                try
+                {
+                    string[] cmdLine = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0');
+                    return Array.Exists(cmdLine, a => Path.GetFileName(a.Replace('\\', '/')) == processName + ".exe");
+                }
+                catch (IOException)
+                {
+                    return false;
+                }
+            });
+        }
+
         private static bool IsProcessRunning(string processName)
         {
             // True if at least one process with this name, without the .exe extension, is running.
-            return (Process.GetProcessesByName(processName).Length > 0) ? true : false;
+            return (GetProcessesByName(processName).Length > 0) ? true : false;
         }
 
         private static bool KillProcess(string processName)
@@ -449,7 +485,7 @@ namespace CVStart
             // after the kill pass even when the kill worked.
             do
             {
-                Process[] controllerProcesses = Process.GetProcessesByName(processName);
+                Process[] controllerProcesses = GetProcessesByName(processName);
                 if (controllerProcesses.Length == 0)
                 {
                     terminated = true;
@@ -491,7 +527,7 @@ namespace CVStart
                 do
                 {
                     Thread.Sleep(10);
-                    if (Process.GetProcessesByName(processName).Length > 0)
+                    if (GetProcessesByName(processName).Length > 0)
                     {
                         success = true;
                         break;

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+namespace MivolixRC70.Tests
+{
+	public class CVStartTests
+	{
+		[Fact]
+		public void RepairsSysconfigSetsTheCameraNetworkThenStartsTheMonitor()
+		{
+			string work = ProgramRunner.NewFolder();
+			string appPath = Path.Combine(work, "MivolixRC70");
+			Directory.CreateDirectory(Path.Combine(appPath, "exe"));
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", appPath);
+			string sysconfig = Path.Combine(work, "opt", "VG", "sysconfig.dat");
+			Directory.CreateDirectory(Path.GetDirectoryName(sysconfig));
+			File.WriteAllLines(sysconfig, new[] {
+				"ENVT0100,",
+				"sBridge=\"192.168.11.3 255.255.255.0 0.0.0.0\"",
+				"sCH2=\"192.168.12.1 255.255.255.0\"",
+				"nPreNetworkDelay=\"0\"",
+				"nPostNetworkDelay=\"0\"" });
+			var env = new Dictionary<string, string>
+			{
+				["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry"),
+				["PATH"] = Path.Combine(ProgramRunner.RepoRoot, "stubs", "netsh") + ":" + System.Environment.GetEnvironmentVariable("PATH"),
+				["NETSH_LOG"] = Path.Combine(work, "netsh.log")
+			};
+
+			int exitCode = ProgramRunner.Run("CVStart.exe", "", work, out string output, env);
+
+			string[] written = File.ReadAllLines(sysconfig);
+			Assert.Contains("sCH1=\"192.168.31.1 255.255.255.0\"", written);
+			Assert.Contains("sCH3=\"192.168.13.1 255.255.255.0\"", written);
+			Assert.Equal(new[] {
+				"interface ip set address Network Bridge static 192.168.11.3 255.255.255.0 none",
+				"interface ip set address CH1 static 192.168.31.1 255.255.255.0",
+				"interface ip set address CH2 static 192.168.12.1 255.255.255.0",
+				"interface ip set address CH3 static 192.168.13.1 255.255.255.0",
+				"interface ip set address CH4 static 192.168.14.1 255.255.255.0" }, File.ReadAllLines(env["NETSH_LOG"]));
+			// No monitor in the install folder: it does not come up, and erc70 is not started.
+			Assert.Contains("Starting Vision Guide", output);
+			Assert.Equal(255, exitCode);
+		}
+
+		[Fact]
+		public void MovesOnlyAChannelOnTheBridgeSubnet()
+		{
+			MethodInfo adjust = Assembly.LoadFrom(Path.Combine(ProgramRunner.ExeFolder, "CVStart.exe"))
+				.GetType("CVStart.Program").GetMethod("AdjustChannelSubnet", BindingFlags.NonPublic | BindingFlags.Static);
+			object[] onBridge = { "192.168.30.3 255.255.255.0 0.0.0.0", "192.168.30.7 255.255.255.0" };
+			object[] offBridge = { "192.168.30.3 255.255.255.0 0.0.0.0", "192.168.12.1 255.255.255.0" };
+
+			Assert.True((bool)adjust.Invoke(null, onBridge));
+			Assert.Equal("192.168.10.7 255.255.255.0", onBridge[1]);
+			Assert.False((bool)adjust.Invoke(null, offBridge));
+			Assert.Equal("192.168.12.1 255.255.255.0", offBridge[1]);
+		}
+	}
+}

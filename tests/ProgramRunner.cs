@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+
+namespace MivolixRC70.Tests
+{
+	/// <summary>
+	/// Starts a program of the suite as a user does, `mono PROGRAM.exe ARGS`, with its own settings
+	/// (Mono's registry in a folder of the test) and working folder.
+	/// </summary>
+	internal static class ProgramRunner
+	{
+		internal static string ExeFolder => AppDomain.CurrentDomain.BaseDirectory;
+
+		internal static string RepoRoot
+		{
+			get
+			{
+				string dir = ExeFolder;
+				while (!File.Exists(Path.Combine(dir, "MivolixRC70.sln")))
+				{
+					dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+				}
+				return dir;
+			}
+		}
+
+		internal static string NewFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "rc70test-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			return folder;
+		}
+
+		/// <summary>Writes a machine setting where Mono's registry under registryFolder keeps it.</summary>
+		internal static void SetMachineSetting(string registryFolder, string section, string name, string value)
+		{
+			string key = Path.Combine(registryFolder, "LocalMachine", "software", "ixvomex mivolix corporation", "mivolix rc+ 7.0", section.ToLowerInvariant());
+			Directory.CreateDirectory(key);
+			File.WriteAllText(Path.Combine(key, "values.xml"),
+				"<values>\n<value name=\"" + name + "\"\ntype=\"string\">" + System.Security.SecurityElement.Escape(value) + "</value>\n</values>\n");
+		}
+
+		internal static Process Start(string exe, string args, string workFolder, IDictionary<string, string> env = null)
+		{
+			var info = new ProcessStartInfo("mono", "\"" + Path.Combine(ExeFolder, exe) + "\" " + args)
+			{
+				UseShellExecute = false,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+				WorkingDirectory = workFolder
+			};
+			info.EnvironmentVariables["MONO_IOMAP"] = "all";
+			if (env != null)
+			{
+				foreach (var pair in env)
+				{
+					info.EnvironmentVariables[pair.Key] = pair.Value;
+				}
+			}
+			return Process.Start(info);
+		}
+
+		internal static int Run(string exe, string args, string workFolder, out string output, IDictionary<string, string> env = null, int timeoutMs = 60000)
+		{
+			using (Process p = Start(exe, args, workFolder, env))
+			{
+				var stderr = p.StandardError.ReadToEndAsync();
+				output = p.StandardOutput.ReadToEnd();
+				if (!p.WaitForExit(timeoutMs))
+				{
+					p.Kill();
+					throw new TimeoutException(exe + " did not end: " + output);
+				}
+				output += stderr.Result;
+				return p.ExitCode;
+			}
+		}
+	}
+}
