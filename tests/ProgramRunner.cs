@@ -11,13 +11,14 @@ namespace MivolixRC70.Tests
 	/// </summary>
 	internal static class ProgramRunner
 	{
-		internal static string ExeFolder => AppDomain.CurrentDomain.BaseDirectory;
+		/// <summary>The folder the suite is built into, where a user starts its programs.</summary>
+		internal static string ExeFolder => Path.Combine(RepoRoot, "out", "exe");
 
 		internal static string RepoRoot
 		{
 			get
 			{
-				string dir = ExeFolder;
+				string dir = AppDomain.CurrentDomain.BaseDirectory;
 				while (!File.Exists(Path.Combine(dir, "MivolixRC70.sln")))
 				{
 					dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
