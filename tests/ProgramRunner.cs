@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace MivolixRC70.Tests
 {
@@ -38,9 +40,12 @@ namespace MivolixRC70.Tests
 		internal static void SetMachineSetting(string registryFolder, string section, string name, string value)
 		{
 			string key = Path.Combine(registryFolder, "LocalMachine", "software", "ixvomex mivolix corporation", "mivolix rc+ 7.0", section.ToLowerInvariant());
+			string file = Path.Combine(key, "values.xml");
 			Directory.CreateDirectory(key);
-			File.WriteAllText(Path.Combine(key, "values.xml"),
-				"<values>\n<value name=\"" + name + "\"\ntype=\"string\">" + System.Security.SecurityElement.Escape(value) + "</value>\n</values>\n");
+			XElement values = File.Exists(file) ? XElement.Load(file) : new XElement("values");
+			values.Elements("value").Where(v => (string)v.Attribute("name") == name).Remove();
+			values.Add(new XElement("value", new XAttribute("name", name), new XAttribute("type", "string"), value));
+			values.Save(file);
 		}
 
 		internal static Process Start(string exe, string args, string workFolder, IDictionary<string, string> env = null)

@@ -185,6 +185,29 @@ namespace beldaNor
             return status;
         }
 
+        /// <summary>
+        /// Sends one command with its parameter on the monitor channel and waits up to timeout ms
+        /// for the answer. Returns the call's own error if it failed, else the monitor's status;
+        /// reply gets the monitor's reply text.
+        /// </summary>
+        private int ExecIFCommand(int cmdID, string param, ref string reply, int timeout)
+        {
+            int result;
+            int status = 0;
+            int replyLen = 0;
+
+            m_ifMutex.WaitOne();
+            unsafe
+            {
+                // The reply buffer belongs to the channel and stays valid until its next command.
+                char* replyBuf = null;
+                result = ExecCommand(MONITOR_IF_CHANNEL, 0, 0, cmdID, param, &replyBuf, &replyLen, &status, timeout, false);
+                reply = (replyBuf != null) ? new string(replyBuf, 0, replyLen) : "";
+            }
+            m_ifMutex.ReleaseMutex();
+            return (result != 0) ? result : status;
+        }
+
         public void Shutdown()
         {
             // Closes only if Initialize opened the channel.

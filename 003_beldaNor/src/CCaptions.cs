@@ -11,6 +11,29 @@ namespace beldaNor
 	public class CCaptions
 	{
 		private const string PRODUCT_NAME = "MIVOLIX RC+ 7.0" ;
+
+		// Language IDs of the caption files
+		public const int CAPTION_ENGLISH = 0 ;
+		public const int CAPTION_JAPANESE = 1 ;
+		public const int CAPTION_GERMAN = 2 ;
+		public const int CAPTION_FRENCH = 3 ;
+		public const int CAPTION_CHINESE_TRAD = 4 ;
+		public const int CAPTION_CHINESE_SIMP = 5 ;
+		public const int CAPTION_SWEDISH = 6 ;
+		public const int CAPTION_KOREAN = 7 ;
+		public const int CAPTION_CZECH = 8 ;
+
+		/// <summary>
+		/// Caption IDs of message box texts.
+		/// </summary>
+		public static class EMsgBoxCaptions
+		{
+			public const int MSGBOX_NO_ROBOTS = 624 ;
+			public const int MSGBOX_NO_FG = 5812 ;
+			public const int MSGBOX_NO_FORCE_ROBOTS = 5813 ;
+			public const int MSGBOX_FG_BAD_ROBOT_NO = 5814 ;
+			public const int MSGBOX_NO_ENABLED_FCSENSORS = 5815 ;
+		}
 		/// <summary>
 		/// Caption IDs run from 1 to MAX_CAPTIONS - 1; index 0 is never filled.
 		/// </summary>

@@ -386,6 +386,138 @@ namespace beldaNor
 				return (int)(val-0.5);
 		}
 
+		//---------------------------------------------------------------
+		// Drawing. Positions are in source units and go through ToXScale
+		// and ToYScale; sizes go through ToWScale and ToHScale.
+		//---------------------------------------------------------------
+
+		public void DrawLine(double x1, double y1, double x2, double y2) {
+			m_graphics.DrawLine(m_pen, (float)ToXScale(x1), (float)ToYScale(y1), (float)ToXScale(x2), (float)ToYScale(y2));
+		}
+
+		/// <summary>
+		/// Takes two opposite corners, not a width and height.
+		/// </summary>
+		public void DrawRectangle(double x1, double y1, double x2, double y2) {
+			float left = (float)ToXScale(Math.Min(x1, x2));
+			float top = (float)ToYScale(Math.Min(y1, y2));
+			float right = (float)ToXScale(Math.Max(x1, x2));
+			float bottom = (float)ToYScale(Math.Max(y1, y2));
+			m_graphics.DrawRectangle(m_pen, left, top, right - left, bottom - top);
+		}
+
+		public void FillRectangle(Rectangle rect, Color color) {
+			using(SolidBrush brush = new SolidBrush(color)) {
+				m_graphics.FillRectangle(brush, ToXScale(rect.Left), ToYScale(rect.Top), ToWScale(rect.Width), ToHScale(rect.Height));
+			}
+		}
+
+		/// <summary>
+		/// Unlike DrawRectangle, takes the top-left corner with a width and height.
+		/// </summary>
+		public void FillRectangle(Brush brush, int x, int y, int width, int height) {
+			m_graphics.FillRectangle(brush, ToXScale(x), ToYScale(y), ToWScale(width), ToHScale(height));
+		}
+
+		private System.Drawing.Drawing2D.GraphicsPath RoundedRectanglePath(int x1, int y1, int x2, int y2, int radius) {
+			System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
+			int left = ToXScale(Math.Min(x1, x2));
+			int top = ToYScale(Math.Min(y1, y2));
+			int right = ToXScale(Math.Max(x1, x2));
+			int bottom = ToYScale(Math.Max(y1, y2));
+			int d = Math.Min(ToWScale(radius) * 2, Math.Min(right - left, bottom - top));
+			if(d <= 0) {
+				path.AddRectangle(new Rectangle(left, top, right - left, bottom - top));
+				return path;
+			}
+			path.AddArc(left, top, d, d, 180, 90);
+			path.AddArc(right - d, top, d, d, 270, 90);
+			path.AddArc(right - d, bottom - d, d, d, 0, 90);
+			path.AddArc(left, bottom - d, d, d, 90, 90);
+			path.CloseFigure();
+			return path;
+		}
+
+		public void DrawRoundedRectangle(int x1, int y1, int x2, int y2, int radius) {
+			using(System.Drawing.Drawing2D.GraphicsPath path = RoundedRectanglePath(x1, y1, x2, y2, radius)) {
+				m_graphics.DrawPath(m_pen, path);
+			}
+		}
+
+		public void FillRoundedRectangle(Brush brush, int x1, int y1, int x2, int y2, int radius) {
+			using(System.Drawing.Drawing2D.GraphicsPath path = RoundedRectanglePath(x1, y1, x2, y2, radius)) {
+				m_graphics.FillPath(brush, path);
+			}
+		}
+
+		public void DrawCircle(double centerX, double centerY, double radius) {
+			float cx = (float)ToXScale(centerX);
+			float cy = (float)ToYScale(centerY);
+			float rx = (float)(m_xScale * radius);
+			float ry = (float)(m_yScale * radius);
+			m_graphics.DrawEllipse(m_pen, cx - rx, cy - ry, rx * 2, ry * 2);
+		}
+
+		/// <summary>
+		/// An upright cross of the given width and height centred on the point.
+		/// </summary>
+		public void DrawCross(double x, double y, double size) {
+			DrawCross(x, y, 0, size, size);
+		}
+
+		/// <summary>
+		/// A cross centred on the point, turned by angle (radians), its arms width and height
+		/// long.
+		/// </summary>
+		public void DrawCross(double x, double y, double angle, double width, double height) {
+			double cos = Math.Cos(angle);
+			double sin = Math.Sin(angle);
+			double hw = width / 2;
+			double hh = height / 2;
+			DrawLine(x - hw * cos, y - hw * sin, x + hw * cos, y + hw * sin);
+			DrawLine(x + hh * sin, y - hh * cos, x - hh * sin, y + hh * cos);
+		}
+
+		/// <summary>
+		/// The box between left/top and right/bottom turned by angle (radians) about its centre.
+		/// halfWidth and halfHeight give its half sizes.
+		/// </summary>
+		public void DrawRotatedBox(double halfWidth, double halfHeight, double left, double top, double right, double bottom, double angle) {
+			double cx = (left + right) / 2;
+			double cy = (top + bottom) / 2;
+			double cos = Math.Cos(angle);
+			double sin = Math.Sin(angle);
+			double[] dx = new double[] { -halfWidth, halfWidth, halfWidth, -halfWidth };
+			double[] dy = new double[] { -halfHeight, -halfHeight, halfHeight, halfHeight };
+			PointF[] corners = new PointF[4];
+			for(int i = 0; i < 4; i++) {
+				corners[i] = new PointF((float)ToXScale(cx + dx[i] * cos - dy[i] * sin), (float)ToYScale(cy + dx[i] * sin + dy[i] * cos));
+			}
+			m_graphics.DrawPolygon(m_pen, corners);
+		}
+
+		/// <summary>
+		/// Text in the fore colour with its top-left corner at the pixel position less the
+		/// offsets; callers pass positions already scaled, such as a label rectangle.
+		/// </summary>
+		public void DrawText(int x, int y, string text) {
+			using(SolidBrush brush = new SolidBrush(m_foreColor)) {
+				m_graphics.DrawString(text, m_font, brush, x - m_xOffset, y - m_yOffset);
+			}
+		}
+
+		/// <summary>
+		/// As DrawText, on a box of the back colour unless it is transparent.
+		/// </summary>
+		public void DrawText(int x, int y, string text, Color backColor) {
+			if(backColor.A != 0) {
+				using(SolidBrush back = new SolidBrush(backColor)) {
+					m_graphics.FillRectangle(back, x - m_xOffset, y - m_yOffset, TextWidth(text), TextHeight);
+				}
+			}
+			DrawText(x, y, text);
+		}
+
 		void NewFont() {
 			float	size;
 			FontStyle	fontStyle;

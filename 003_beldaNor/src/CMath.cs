@@ -433,6 +433,36 @@ namespace beldaNor
 			}
 		} /* SetCoefs */
 		/// <summary>
+		/// Evaluates at (x, y) the polynomial whose coefficients CalcSurfitCoefs found: coef[i,j]
+		/// multiplies x^(j-1) * y^(i-1), for every term of degree up to ndeg.
+		/// </summary>
+		public static void SurfaceFit(int ndeg, double[,] coef, double x, double y, ref double z) {
+			int i;
+			int j;
+			double yPower;
+			double xPower;
+			double sum;
+
+			sum = 0.0;
+			yPower = 1.0;
+			for(i=1;i<=ndeg+1;i++) {
+				xPower = 1.0;
+				for(j=1;j<=(ndeg+2-i);j++) {
+					sum = sum + coef[i,j] * xPower * yPower;
+					xPower = xPower * x;
+				}
+				yPower = yPower * y;
+			}
+			z = sum;
+		}
+		/// <summary>
+		/// Availability check of the math routines, as the vision tools have; they are part of
+		/// this library, so it always reports 0 (available).
+		/// </summary>
+		public static int MathCheck() {
+			return 0;
+		}
+		/// <summary>
 		/// All arrays must be allocated by the caller. outputMatrix must not be the same array as
 		/// matrix1 or matrix2, because entries are overwritten while those inputs are still being
 		/// read.

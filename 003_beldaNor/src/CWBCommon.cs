@@ -211,6 +211,36 @@ namespace beldaNor
 				return strTemp;
 			}
 		}
+		/// <summary>
+		/// Opens the settings file for reading and writing; a file that does not exist yet is
+		/// created by the first flush.
+		/// </summary>
+		public bool EnvOpenFile(String path)
+		{
+			int hEnv = 0;
+			unsafe
+			{
+				if (WBEVOpenFile(path, &hEnv) != 1)
+					return false;
+			}
+			m_hEnvFile = hEnv;
+			return true;
+		}
+		/// <summary>
+		/// Like EnvOpenFile, for a file that may be encrypted: the password must be the one it was
+		/// encrypted with unless forced is set. A flush keeps it encrypted.
+		/// </summary>
+		public bool EnvOpenEncryptedFile(String path, String password, bool forced)
+		{
+			int hEnv = 0;
+			unsafe
+			{
+				if (WBEVOpenEncryptFile(path, &hEnv, password, forced) != 1)
+					return false;
+			}
+			m_hEnvFile = hEnv;
+			return true;
+		}
 		public bool EnvFlushFile()
 		{
 			int hEnv = m_hEnvFile;

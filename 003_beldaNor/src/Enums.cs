@@ -157,4 +157,14 @@ namespace beldaNor
         API = 2,        // Start by API
     };
 
+    //////////////////////////////////////////////////////
+    // Errors of the link to a network camera
+    public enum EECErrorCode
+    {
+        ecTransportError = 7519,          // The connection failed or a reply never came
+        ecConnectionTimeout = 7520,       // No connection could be made in time
+        ecBadCmdResult = 7530,            // The reply to a command could not be read
+        ecStandardCommandFailed = 7531,   // A standard command reported failure
+    };
+
 }

@@ -89,7 +89,7 @@ namespace beldaNor
 			//
 			// imgList
 			//
-			this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject ("imgList.ImageStream")));
+			this.imgList.Images.AddStrip(new System.Drawing.Bitmap(80, 16)); // the five LED icons, blank: no art ships with the suite
 			this.imgList.TransparentColor = System.Drawing.Color.Transparent;
 			this.imgList.Images.SetKeyName(0, "LedNone.ico");
 			this.imgList.Images.SetKeyName(1, "LedRed.ico");

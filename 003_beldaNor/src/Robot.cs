@@ -178,13 +178,13 @@ namespace beldaNor
 					localStr = string.Format("{0}", localType);
 				switch (robotType)
 				{
-					case SolneLinType.RobotV:
-						// RobotV carries the seventh coordinate R inside the parentheses rather
+					case SolneLinType.SevenAxis:
+						// SevenAxis carries the seventh coordinate R inside the parentheses rather
 						// than posture flags.
 						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}, {6:0.000})",
 							X, Y, Z, U, V, W, R);
 						break;
-					case SolneLinType.RobotH:
+					case SolneLinType.SixAxis:
 						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /{8} /{9} /J1F{10} /J4F{11} /J6F{12}",
 							X, Y, Z, U, V, W,
 						localStr, 
@@ -193,7 +193,7 @@ namespace beldaNor
 						(Flip) ? "F" : "NF",
 						J1Flag, J4Flag, J6Flag);
 						break;
-					case SolneLinType.RobotS:
+					case SolneLinType.RS:
 						// RCPLUS_50 controllers get the S format without the J1A angle; all other
 						// modes include it.
 						if (Utils.RCMode == Utils.ERCMode.RCPLUS_50)
@@ -213,7 +213,7 @@ namespace beldaNor
 								J1Flag, J2Flag, J1Angle);
 						}
 						break;
-					case SolneLinType.RobotC:
+					case SolneLinType.N:
 						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /{8} /{9} /J4F{10} /J6F{11} /J1A({12:0.000}) /J4A({13:0.000})",
 							X, Y, Z, U, V, W,
 						localStr, 

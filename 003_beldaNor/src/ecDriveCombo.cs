@@ -128,7 +128,7 @@ namespace beldaNor{
             // 
             // imgList
             // 
-            this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
+            this.imgList.Images.AddStrip(new System.Drawing.Bitmap(64, 16)); // the four drive icons, blank: no art ships with the suite
             this.imgList.Images.SetKeyName(0, "35FLOPPY.ICO");
             this.imgList.Images.SetKeyName(1, "DRIVE.ICO");
             this.imgList.Images.SetKeyName(2, "DRIVENET.ICO");
@@ -143,6 +143,24 @@ namespace beldaNor{
             this.ResumeLayout(false);
         }
         #endregion
+
+        /// <summary>
+        /// Lists the drives of the system, e.g. "C:\", and selects the current one.
+        /// </summary>
+        private void ecDriveCombo_Load(object sender, System.EventArgs e) {
+            DriveInfo[] drives = DriveInfo.GetDrives();
+            m_drives = new DriveData[drives.Length];
+            cmbDrives.Items.Clear();
+            for ( int i = 0; i < drives.Length; i++) {
+                m_drives[i] = new DriveData();
+                m_drives[i].name = drives[i].Name;
+                m_drives[i].type = drives[i].DriveType;
+                cmbDrives.Items.Add(drives[i].Name);
+            }
+            if ( !String.IsNullOrEmpty(m_currDrive)) {
+                SetCurrDrive();
+            }
+        }
 
         private void ecDriveCombo_Resize(object sender, System.EventArgs e) {
             cmbDrives.Width = this.Width;

@@ -133,7 +133,7 @@ namespace beldaNor
             // 
             // imgList16
             // 
-            this.imgList16.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList16.ImageStream")));
+            this.imgList16.Images.AddStrip(new System.Drawing.Bitmap(80, 16)); // the five button icons, blank: no art ships with the suite
             this.imgList16.TransparentColor = System.Drawing.Color.Transparent;
             this.imgList16.Images.SetKeyName(0, "GraphZoom.ico");
             this.imgList16.Images.SetKeyName(1, "GraphCancelZoom.ico");

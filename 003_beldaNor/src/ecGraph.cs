@@ -552,6 +552,35 @@ namespace beldaNor
             return scaledPoints;
         }
 
+        /// <summary>
+        /// Draws grid, axes, curves, legend and title, then the zoom box while one is being
+        /// dragged. Nothing is drawn between BeginUpdate and EndUpdate.
+        /// </summary>
+        private void ecGraph_Paint(object sender, PaintEventArgs e)
+        {
+            Graphics g;
+            if (m_disablePaint)
+            {
+                return;
+            }
+            g = e.Graphics;
+            PrepDrawing();
+            DrawGrid(g);
+            DrawAxes(g);
+            DrawData(g);
+            g.ResetClip();
+            DrawLegend(g);
+            DrawTitle(g);
+            if (m_zoomSizing && m_mouseDown && m_zoomRect.Width > 0 && m_zoomRect.Height > 0)
+            {
+                using (Pen pen = new Pen(ForeColor))
+                {
+                    pen.DashStyle = DashStyle.Dash;
+                    g.DrawRectangle(pen, m_zoomRect);
+                }
+            }
+        }
+
         private void PixelsToData(int pixelX, int pixelY, out float pointX, out float pointY)
         {
             double pixels;

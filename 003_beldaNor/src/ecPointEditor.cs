@@ -1077,6 +1077,168 @@ namespace beldaNor
 			return rtn;
 		}
 
+		/// <summary>
+		/// Reads a point file written by SaveFile. Without merge the table is emptied first; with
+		/// merge the file's points are laid over the current ones. Points whose numbers lie
+		/// outside the table are skipped. Returns 0, 10016 for a drive that is not ready or 10010
+		/// when the file cannot be opened.
+		/// </summary>
+		public int LoadFile(string path, bool merge)
+		{
+			CWBCommon common;
+			CRobotPoint point;
+			int count;
+			int index;
+			int rowIndex;
+
+			if (!Utils.IsDriveReady(path))
+			{
+				return 10016;
+			}
+			if (!File.Exists(path))
+			{
+				return 10010;
+			}
+			common = new CWBCommon();
+			if (!common.EnvOpenFile(path))
+			{
+				return 10010;
+			}
+			if (!m_gridInit)
+			{
+				InitGrid();
+			}
+			if (!merge)
+			{
+				LoadGrid(true);
+			}
+			if (common.EnvItemExists("DisplayMode"))
+			{
+				m_displayMode = (EDisplayModes)common.EnvGetValue("DisplayMode", (int)m_displayMode);
+			}
+			m_showR = common.EnvGetValue("DisplayR", m_showR);
+			m_showS = common.EnvGetValue("DisplayS", m_showS);
+			m_showT = common.EnvGetValue("DisplayT", m_showT);
+			m_numberOfJoints = common.EnvGetValue("NumberOfJoints", m_numberOfJoints);
+			count = common.EnvGetValue("NumberOfPoints", 0);
+			// Points are stored under a running count from 1; each carries its own number.
+			for (index = 1; index <= count; index++)
+			{
+				point = new CRobotPoint();
+				point.Read(common, index);
+				rowIndex = point.Number - m_firstPointNumber;
+				if (rowIndex >= 0 && rowIndex < m_dataTable.Rows.Count)
+				{
+					this[rowIndex] = point;
+				}
+			}
+			common.EnvCloseFile();
+			UpdateDisplay();
+			m_changed = false;
+			return 0;
+		}
+
+		/// <summary>
+		/// True when the clipboard holds points copied by a point editor.
+		/// </summary>
+		public static bool ClipboardHasPoints
+		{
+			get
+			{
+				return Clipboard.ContainsData("SPELPOINTS_RC70");
+			}
+		}
+
+		/// <summary>
+		/// The reverse of Copy. With rows selected, the copied points are placed from the active
+		/// row on, each keeping its distance from the lowest copied number; points that would fall
+		/// outside the table are dropped. Without rows selected, clipboard text replaces the
+		/// selected text of a Label, coordinate or Description cell in edit mode.
+		/// </summary>
+		public void Paste()
+		{
+			CClipboardPointData pdata;
+			string[] records;
+			string[] fields;
+			int minNumber;
+			int index;
+			int pointNum;
+			CRobotPoint pt;
+			DataChangedEventArgs txtArg = new DataChangedEventArgs();
+
+			if (m_readOnly)
+			{
+				return;
+			}
+			if (dgPoints.Selected.Rows.Count == 0)
+			{
+				if (dgPoints.ActiveCell == null || !dgPoints.ActiveCell.IsInEditMode || !Clipboard.ContainsText())
+				{
+					return;
+				}
+				int columnIndex = dgPoints.ActiveCell.Column.Index;
+				if (columnIndex <= 0 || (columnIndex > 10 && columnIndex != 21))
+				{
+					return;
+				}
+				dgPoints.ActiveCell.SelText = Clipboard.GetText();
+			}
+			else
+			{
+				pdata = Clipboard.GetData("SPELPOINTS_RC70") as CClipboardPointData;
+				if (pdata == null || dgPoints.ActiveRow == null)
+				{
+					return;
+				}
+				records = pdata.Data.Split('\n');
+				minNumber = int.Parse(records[0]);
+				for (index = 1; index < records.Length; index++)
+				{
+					fields = records[index].Split('\f');
+					if (fields.Length < 25)
+					{
+						continue;
+					}
+					pointNum = int.Parse(fields[0]) - minNumber + int.Parse(dgPoints.ActiveRow.Cells[0].Text);
+					if (pointNum - m_firstPointNumber < 0 || pointNum - m_firstPointNumber >= m_dataTable.Rows.Count)
+					{
+						continue;
+					}
+					pt = new CRobotPoint();
+					pt.ClearData();
+					pt.Number = pointNum;
+					pt.Defined = bool.Parse(fields[1]);
+					pt.UndefinedData.SetValue(int.Parse(fields[2]));
+					pt.Name = fields[3];
+					pt.X = double.Parse(fields[4]);
+					pt.Y = double.Parse(fields[5]);
+					pt.Z = double.Parse(fields[6]);
+					pt.U = double.Parse(fields[7]);
+					pt.V = double.Parse(fields[8]);
+					pt.W = double.Parse(fields[9]);
+					pt.R = double.Parse(fields[10]);
+					pt.S = double.Parse(fields[11]);
+					pt.T = double.Parse(fields[12]);
+					pt.Local = int.Parse(fields[13]);
+					pt.Lefty = bool.Parse(fields[14]);
+					pt.Below = bool.Parse(fields[15]);
+					pt.Flip = bool.Parse(fields[16]);
+					pt.J1Flag = int.Parse(fields[17]);
+					pt.J2Flag = int.Parse(fields[18]);
+					pt.J4Flag = int.Parse(fields[19]);
+					pt.J6Flag = int.Parse(fields[20]);
+					pt.J1Angle = double.Parse(fields[21]);
+					pt.J4Angle = double.Parse(fields[22]);
+					pt.Description = fields[23];
+					pt.SimVisible = bool.Parse(fields[24]);
+					this[pointNum - m_firstPointNumber] = pt;
+					raise_PointChanged(this, new PointChangedEventArgs(pointNum, pt));
+				}
+			}
+			m_changed = true;
+			raise_DataChanged(this, txtArg);
+		}
+
 		public void SelectAll()
 		{
 			this.dgPoints.Selected.Rows.AddRange((UltraGridRow[])this.dgPoints.Rows.All, false, true);

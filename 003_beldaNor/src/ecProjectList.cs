@@ -20,6 +20,15 @@ namespace beldaNor
 			public bool isProject = false;
         }
 
+		/// <summary>
+		/// What the selected node is: a folder that may hold projects, or a project.
+		/// </summary>
+		public enum ESelectType
+		{
+			ParentFolder = 1,
+			ProjectFolder = 2,
+		}
+
 		public event ClickEventHandler Click;
 		public delegate void ClickEventHandler(object sender, System.EventArgs e);
 		public event DoubleClickEventHandler DoubleClick;
@@ -78,7 +87,7 @@ namespace beldaNor
 			this.treeProjects.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.treeProjects_AfterExpand);
 			this.treeProjects.Click += new System.EventHandler(this.treeProjects_Click);
 
-			this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
+			this.imgList.Images.AddStrip(new System.Drawing.Bitmap(48, 16)); // the three folder and project icons, blank: no art ships with the suite
 			this.imgList.TransparentColor = System.Drawing.Color.Transparent;
 			this.imgList.Images.SetKeyName(0, "OPENFOLD.ICO");
 			this.imgList.Images.SetKeyName(1, "CLSDFOLD.ICO");
@@ -182,17 +191,17 @@ namespace beldaNor
 		/// <summary>
 		/// Returns 2 for a project node (image 2) and 1 for anything else, folders included.
 		/// </summary>
-		public int SelectionType
+		public ESelectType SelectionType
 		{
 			get
 			{
 				if (treeProjects.SelectedNode.ImageIndex == 2)
 				{
-					return 2;
+					return ESelectType.ProjectFolder;
 				}
 				else
 				{
-					return 1;
+					return ESelectType.ParentFolder;
 				}
 			}
 		}
@@ -316,6 +325,29 @@ namespace beldaNor
 				// Selecting the root raises AfterSelect and so the Click event on every rebuild.
 				treeProjects.SelectedNode = root;
 				treeProjects.EndUpdate();
+			}
+		}
+
+		/// <summary>
+		/// Adds every folder under path to m_folders. A folder holding a project file (the given
+		/// extension, sprj when none is set) is a project and is not searched further.
+		/// </summary>
+		private void ScanFolders(String path)
+		{
+			String extension = string.IsNullOrEmpty(m_projectFileExtension) ? "sprj" : m_projectFileExtension;
+			foreach (String dir in Directory.GetDirectories(path))
+			{
+				FolderData data = new FolderData();
+				data.name = System.IO.Path.GetFileName(dir);
+				data.parentPath = path;
+				data.path = dir;
+				data.isProject = Directory.GetFiles(dir, "*." + extension).Length > 0;
+				Array.Resize(ref m_folders, m_folders.Length + 1);
+				m_folders[m_folders.Length - 1] = data;
+				if (!data.isProject)
+				{
+					ScanFolders(dir);
+				}
 			}
 		}
 

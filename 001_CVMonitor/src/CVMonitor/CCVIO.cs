@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 
 namespace CVMonitor
@@ -31,7 +32,16 @@ namespace CVMonitor
 			this.m_disabled = true;
 			this.m_errorLEDOn = false;
 			this.m_statusLEDOn = false;
-			bool flag = CCVIO.SusiLibInitialize() == 0;
+			bool flag;
+			try
+			{
+				flag = CCVIO.SusiLibInitialize() == 0;
+			}
+			catch (DllNotFoundException)
+			{
+				// A board without the library is treated like a failed initialization.
+				flag = false;
+			}
 			if (flag)
 			{
 				// Direction 1 makes the reset button pin an input; direction 0 makes both LED pins
@@ -82,6 +92,47 @@ namespace CVMonitor
 				}
 				this.m_errorLEDOn = value;
 			}
+		}
+
+		public bool Disabled
+		{
+			get
+			{
+				return this.m_disabled;
+			}
+		}
+
+		/// <summary>
+		/// True while the reset/trigger button is pressed; the input is active-low like the LEDs.
+		/// Always false when the library is disabled.
+		/// </summary>
+		public unsafe bool TriggerBtnOn
+		{
+			get
+			{
+				int level = 1;
+				if (!this.m_disabled)
+				{
+					CCVIO.SusiGPIOGetLevel(CCVIO.GPI_RST_BTN, 1, &level);
+				}
+				return level == 0;
+			}
+		}
+
+		/// <summary>
+		/// Reads one of the board's hardware-monitor values; returns the library's status, 0 on
+		/// success, or -1 when the library is disabled.
+		/// </summary>
+		public unsafe int GetBoardValue(int id, ref int value)
+		{
+			if (this.m_disabled)
+			{
+				return -1;
+			}
+			int boardValue = 0;
+			int status = CCVIO.SusiBoardGetValue(id, &boardValue);
+			value = boardValue;
+			return status;
 		}
 
 		private static int GPI_RST_BTN = 9;
