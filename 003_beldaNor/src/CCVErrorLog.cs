@@ -5,7 +5,8 @@ using System.IO;
 namespace beldaNor
 {
     /// <summary>
-    /// Appends one CSV row per error to a fixed log file.
+    /// Appends one CSV row per error to the vision box's error log, opt\VG\ErrorLog.csv beside
+    /// the install folder (Misc\AppPath).
     /// </summary>
     public class CCVErrorLog
     {
@@ -27,7 +28,7 @@ namespace beldaNor
             m_logFileMutex.WaitOne();
             try
             {
-                StreamWriter strm = new StreamWriter(@"d:\opt\VG\ErrorLog.csv", true);
+                StreamWriter strm = new StreamWriter(LogFilePath, true);
                 // Without a message the row has four fields instead of five, so readers must
                 // accept either width.
                 if (String.IsNullOrEmpty(msg))
@@ -50,6 +51,21 @@ namespace beldaNor
                 // Released in finally so a failed write does not leave the mutex held for later
                 // entries.
                 m_logFileMutex.ReleaseMutex();
+            }
+        }
+
+        /// <summary>
+        /// The opt folder lies in the install folder's parent, as D:\MivolixRC70 gives
+        /// D:\opt\VG\ErrorLog.csv; without the setting it is d:\opt\VG\ErrorLog.csv.
+        /// </summary>
+        static private string LogFilePath
+        {
+            get
+            {
+                string appPath = Utils.GetMachineRegistryValue("Misc", "AppPath", "").TrimEnd('\\', '/');
+                if (appPath.Length == 0)
+                    return @"d:\opt\VG\ErrorLog.csv";
+                return Path.Combine(Path.GetDirectoryName(appPath) ?? appPath, "opt", "VG", "ErrorLog.csv");
             }
         }
 

@@ -194,6 +194,15 @@ namespace beldaNor
 			}
 		}
 
+		public int  Height {
+			set	{
+				m_height = value;
+			}
+			get {
+				return m_height;
+			}
+		}
+
 		public int  XOffset {
 			set {
 				m_xOffset = value;
@@ -565,6 +574,7 @@ namespace beldaNor
 		System.Windows.Forms.ImageList m_imgList;
 		System.Drawing.Pen m_pen;
 		int m_width;
+		int m_height;
 		int	m_xOffset;
 		double m_xScale;
 		int m_yOffset;

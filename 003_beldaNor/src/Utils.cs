@@ -371,6 +371,11 @@ namespace beldaNor
             return MessageBox.Show(text, PRODUCT_NAME, buttons, icon);
         }
 
+        public static DialogResult MsgBox(string text, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxOptions options)
+        {
+            return MessageBox.Show(text, PRODUCT_NAME, buttons, icon, MessageBoxDefaultButton.Button1, options);
+        }
+
         public static DialogResult AskYesNo(string text)
         {
             return MessageBox.Show(text, PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);

@@ -299,10 +299,21 @@ namespace beldaNor
 		}
 
 		/// <summary>
+		/// The Points indexer in the accessor form the callers use.
+		/// </summary>
+		public CRobotPoint get_Points(int index)
+		{
+			return this[index];
+		}
+		public void set_Points(int index, CRobotPoint newValue)
+		{
+			this[index] = newValue;
+		}
+
+		/// <summary>
 		/// Index is a row position in the table; that row holds point number FirstPointNumber +
 		/// index. The getter builds a new CRobotPoint from the row's cells on every call.
 		/// </summary>
-		[System.Runtime.CompilerServices.IndexerName("Points")]
 		public CRobotPoint this[int index] {
 			get {
 				CRobotPoint point = new CRobotPoint();

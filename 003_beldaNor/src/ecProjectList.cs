@@ -303,9 +303,9 @@ namespace beldaNor
 			{
 				treeProjects.BeginUpdate();
 				treeProjects.Nodes.Clear();
+				// Kept in its own letter case: the root key is also the folder searched, and file
+				// names are case-sensitive where the suite runs under Mono.
 				String projectsPath = m_rootDir + "\\Projects";
-				// Lower-cased so the root key matches keys compared against it.
-				projectsPath = projectsPath.ToLower();
 				TreeNode root = treeProjects.Nodes.Add(projectsPath, "Projects");
 				root.ImageIndex = 0;
 

@@ -662,6 +662,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private bool m_initializing;
 		private bool m_rebuildPending;
 		private bool m_showShortcutsInToolTips;
+		private int m_menuDepth;
 
 		public event ToolClickEventHandler ToolClick;
 		public event ToolEventHandler ToolValueChanged;
@@ -871,7 +872,15 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				ToolStripDropDownItem drop = place == ItemPlace.Toolbar ? (ToolStripDropDownItem)new ToolStripDropDownButton() : new ToolStripMenuItem();
 				PopupMenuTool popup = (PopupMenuTool)tool;
-				drop.DropDownItems.Add(new ToolStripMenuItem());
+				// filled now so that the menu's shortcut keys work before it was ever opened
+				if (m_menuDepth < 8)
+				{
+					m_menuDepth++;
+					FillMenu(drop.DropDownItems, popup);
+					m_menuDepth--;
+				}
+				if (drop.DropDownItems.Count == 0)
+					drop.DropDownItems.Add(new ToolStripMenuItem { Enabled = false, Visible = false });
 				drop.DropDownOpening += delegate
 				{
 					ForgetItems(drop.DropDownItems);
