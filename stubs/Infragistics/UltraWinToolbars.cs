@@ -663,6 +663,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private bool m_rebuildPending;
 		private bool m_showShortcutsInToolTips;
 		private int m_menuDepth;
+		private bool m_rebuildPosted;
 
 		public event ToolClickEventHandler ToolClick;
 		public event ToolEventHandler ToolValueChanged;
@@ -816,6 +817,30 @@ namespace Infragistics.Win.UltraWinToolbars
 				m_rebuildPending = true;
 				return;
 			}
+			// Several changes in a row (tools added in a loop) rebuild once, when the form is idle.
+			UltraToolbarsDockArea shown = m_dockAreas.Find(a => a.IsHandleCreated && !a.IsDisposed);
+			if (shown != null && !m_rebuildPosted)
+			{
+				m_rebuildPosted = true;
+				m_rebuildPending = true;
+				shown.BeginInvoke((MethodInvoker)delegate
+				{
+					m_rebuildPosted = false;
+					if (m_rebuildPending && !m_initializing && m_updating == 0)
+						Rebuild();
+				});
+				return;
+			}
+			if (m_rebuildPosted)
+			{
+				m_rebuildPending = true;
+				return;
+			}
+			Rebuild();
+		}
+
+		private void Rebuild()
+		{
 			m_rebuildPending = false;
 			foreach (UltraToolbar toolbar in m_toolbars)
 			{
