@@ -2710,7 +2710,7 @@ namespace jalmeTix
         // for a robot camera that is not FixedDownward, or that is FixedDownward with an
         // end-effector reference.
         propItem = props.Create((int)EVisionProps.VP_APPROACHPOINT, "ApproachPoint", (int)ECaptions.CalApproachPointCaption,
-                               (int)ECaptions.CalApproachPointPopup, m_approachPoint, "", null, true, EPropValueStyle.Button);
+                               (int)ECaptions.CalApproachPointPopup, m_approachPoint, "", null, true, EPropValueStyle.EllipsesButton);
         valStr = (ApproachPointEnabled) ? "Enabled" : "Disabled";
         propItem.ValueText = valStr;
       }
@@ -2736,65 +2736,65 @@ namespace jalmeTix
 
         if (mode == EPropertyMode.All || autoCamEnabled == true)
         {
-          props.Create((int)EVisionProps.VP_AUTOCAMPOINTS, "AutoCamPoints", (int)ECaptions.CalAutoCamPointsCaption, (int)ECaptions.CalAutoCamPointsPopup, m_autoCamPoints, "", null, true, EPropValueStyle.CheckBox);
+          props.Create((int)EVisionProps.VP_AUTOCAMPOINTS, "AutoCamPoints", (int)ECaptions.CalAutoCamPointsCaption, (int)ECaptions.CalAutoCamPointsPopup, m_autoCamPoints, "", null, true, EPropValueStyle.DropDown);
         }
 
         if (mode == EPropertyMode.All || CanAutoReference)
         {
-          props.Create((int)EVisionProps.VP_AUTOREFERENCE, "AutoReference", "AutoReference", (int)ECaptions.CalAutoReferenceCaption, (int)ECaptions.CalAutoReferencePopup, EPropRelation.ParentToChild, m_autoReference, "", null, true, EPropValueStyle.CheckBox);
+          props.Create((int)EVisionProps.VP_AUTOREFERENCE, "AutoReference", "AutoReference", (int)ECaptions.CalAutoReferenceCaption, (int)ECaptions.CalAutoReferencePopup, EPropRelation.Parent, m_autoReference, "", null, true, EPropValueStyle.DropDown);
 
           propItem = props.Create((int)EVisionProps.VP_AUTOREFMODE, "Mode", "AutoRefMode", (int)ECaptions.CalAutoRefModeCaption,
-                                 (int)ECaptions.CalAutoRefModePopup, EPropRelation.ChildToParent, m_autoRefMode, "", null, true, EPropValueStyle.CheckBox);
+                                 (int)ECaptions.CalAutoRefModePopup, EPropRelation.Child, m_autoRefMode, "", null, true, EPropValueStyle.DropDown);
 
-          props.Create((int)EVisionProps.VP_AUTOREFINITROT, "InitRotation", "AutoRefInitRotation", (int)ECaptions.CalAutoRefInitRotationCaption, (int)ECaptions.CalAutoRefInitRotationPopup, EPropRelation.ChildToParent, m_autoRefInitRotation, "deg", null, true, EPropValueStyle.Navigable, EPropEditStyle.DoubleNum9, 7, "");
+          props.Create((int)EVisionProps.VP_AUTOREFINITROT, "InitRotation", "AutoRefInitRotation", (int)ECaptions.CalAutoRefInitRotationCaption, (int)ECaptions.CalAutoRefInitRotationPopup, EPropRelation.Child, m_autoRefInitRotation, "deg", null, true, EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 7, "");
 
           // J2 has no final rotation, since its arm-set search computes one.
           if (m_cameraOrientation != ECameraOrientation.MobileJ2)
-            props.Create((int)EVisionProps.VP_AUTOREFFINALROT, "FinalRotation", "AutoRefFinalRotation", (int)ECaptions.CalAutoRefFinalRotationCaption, (int)ECaptions.CalAutoRefFinalRotationPopup, EPropRelation.ChildToParent, m_autoRefFinalRotation, "deg", null, true, EPropValueStyle.Navigable, EPropEditStyle.DoubleNum9, 8, "");
+            props.Create((int)EVisionProps.VP_AUTOREFFINALROT, "FinalRotation", "AutoRefFinalRotation", (int)ECaptions.CalAutoRefFinalRotationCaption, (int)ECaptions.CalAutoRefFinalRotationPopup, EPropRelation.Child, m_autoRefFinalRotation, "deg", null, true, EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 8, "");
 
-          props.Create((int)EVisionProps.VP_AUTOREFTOLERANCE, "Tolerance", "AutoRefTolerance", (int)ECaptions.CalAutoRefToleranceCaption, (int)ECaptions.CalAutoRefTolerancePopup, EPropRelation.ChildToParent, m_autoRefTolerance, "pixels", null, true, EPropValueStyle.Navigable, EPropEditStyle.DoubleNum5, 5, "");
+          props.Create((int)EVisionProps.VP_AUTOREFTOLERANCE, "Tolerance", "AutoRefTolerance", (int)ECaptions.CalAutoRefToleranceCaption, (int)ECaptions.CalAutoRefTolerancePopup, EPropRelation.Child, m_autoRefTolerance, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, "");
         }
       }
 
       // camera
-      props.Create((int)EVisionProps.VP_CAMERANUMBER, "Camera", (int)ECaptions.CalCameraCaption, (int)ECaptions.CalCameraPopup, m_camera, "", null, true, EPropValueStyle.CheckBox);
+      props.Create((int)EVisionProps.VP_CAMERA, "Camera", (int)ECaptions.CalCameraCaption, (int)ECaptions.CalCameraPopup, m_camera, "", null, true, EPropValueStyle.DropDown);
 
       // orientation
-      props.Create((int)EVisionProps.VP_CAMORIENTATION, "CameraOrientation", (int)ECaptions.CalOrientationCaption, (int)ECaptions.CalOrientationPopup, m_cameraOrientation, "", null, true, EPropValueStyle.CheckBox);
+      props.Create((int)EVisionProps.VP_CAMORIENTATION, "CameraOrientation", (int)ECaptions.CalOrientationCaption, (int)ECaptions.CalOrientationPopup, m_cameraOrientation, "", null, true, EPropValueStyle.DropDown);
 
       // calibration index number
-      props.Create((int)EVisionProps.VP_INDEX, "Index", (int)ECaptions.CalIndexCaption, (int)ECaptions.CalIndexPopup, CalibNumber, "", null, false, EPropValueStyle.NotNavigable);
+      props.Create((int)EVisionProps.VP_INDEX, "Index", (int)ECaptions.CalIndexCaption, (int)ECaptions.CalIndexPopup, CalibNumber, "", null, false, EPropValueStyle.ReadOnly);
       #endregion Camera orientation dependent properties
 
       // distortion correction
       if (mode == EPropertyMode.All || (cameraObj != null && cameraObj.SupportedVersions.RC714))
       {
-        props.Create((int)EVisionProps.VP_DISTCORRECT, "DistCorrect", "DistCorrect", 1, 0, EPropRelation.ParentToChild, "", "", null, false, EPropValueStyle.NotNavigable);
+        props.Create((int)EVisionProps.VP_DISTCORRECT, "DistCorrect", "DistCorrect", 1, 0, EPropRelation.Parent, "", "", null, false, EPropValueStyle.ReadOnly);
 
         props.Create((int)EVisionProps.VP_DISTCORRECTENABLED, "Enabled", "DistCorrectEnabled", (int)ECaptions.CalDistCorrectEnabledCaption,
-                      (int)ECaptions.CalDistCorrectEnabledPopup, EPropRelation.ChildToParent, m_distCorrectEnabled, "", null, true, EPropValueStyle.CheckBox);
+                      (int)ECaptions.CalDistCorrectEnabledPopup, EPropRelation.Child, m_distCorrectEnabled, "", null, true, EPropValueStyle.DropDown);
         propItem = props.Create((int)EVisionProps.VP_DISTCORRECTTARGETSEQ, "TargetSeq", "DistCorrectTargetSeq",
-                                (int)ECaptions.CalDistCorrectTargetSeqCaption, (int)ECaptions.CalDistCorrectTargetSeqPopup, EPropRelation.ChildToParent, m_distCorrectTargetSeqNum, "", null, true, EPropValueStyle.CheckBox);
+                                (int)ECaptions.CalDistCorrectTargetSeqCaption, (int)ECaptions.CalDistCorrectTargetSeqPopup, EPropRelation.Child, m_distCorrectTargetSeqNum, "", null, true, EPropValueStyle.DropDown);
         propItem.ValueText = DistCorrectTargetSequence;
 
         supportVer = CameraSupportedVersions;
         if (supportVer.RC733)
           props.Create((int)EVisionProps.VP_DISTCORRECTTYPE, "Type", "DistCorrectType", (int)ECaptions.CalDistCorrectTypeCaption,
-                      (int)ECaptions.CalDistCorrectTypePopup, EPropRelation.ChildToParent, m_distCorrectType, "", CCalib.EDistCorrectType.TiltLens2, true, EPropValueStyle.CheckBox);
+                      (int)ECaptions.CalDistCorrectTypePopup, EPropRelation.Child, m_distCorrectType, "", CCalib.EDistCorrectType.TiltLens2, true, EPropValueStyle.DropDown);
 
         props.Create((int)EVisionProps.VP_DISTCORRECTCAL, "Cal", "DistCorrectCal", (int)ECaptions.CalDistCorrectCalCaption,
-                    (int)ECaptions.CalDistCorrectCalPopup, EPropRelation.ChildToParent, "Click to calibrate ->", "", null, false, EPropValueStyle.Button);
+                    (int)ECaptions.CalDistCorrectCalPopup, EPropRelation.Child, "Click to calibrate ->", "", null, false, EPropValueStyle.EllipsesButton);
       }
 
       //Lamp
-      propItem = props.Create((int)EVisionProps.VP_LAMP, "Lamp", (int)ECaptions.CalLampCaption, (int)ECaptions.CalLampPopup, m_lamp, "", null, true, EPropValueStyle.CheckBox);
+      propItem = props.Create((int)EVisionProps.VP_LAMP, "Lamp", (int)ECaptions.CalLampCaption, (int)ECaptions.CalLampPopup, m_lamp, "", null, true, EPropValueStyle.DropDown);
       // A negative lamp bit shows as "None".
       if (m_lamp < 0)
         valStr = "None";
       else
         valStr = m_lamp.ToString();
       propItem.ValueText = valStr;
-      props.Create((int)EVisionProps.VP_LAMPDELAY, "LampDelay", (int)ECaptions.CalLampDelayCaption, (int)ECaptions.CalLampDelayPopup, m_lampDelay, "sec", null, true, EPropValueStyle.Navigable, EPropEditStyle.IntegerNum2, 2, "");
+      props.Create((int)EVisionProps.VP_LAMPDELAY, "LampDelay", (int)ECaptions.CalLampDelayCaption, (int)ECaptions.CalLampDelayPopup, m_lampDelay, "sec", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 2, "");
 
       if (mode == EPropertyMode.All || IsRobotCameraCal)
       {
@@ -2817,24 +2817,24 @@ namespace jalmeTix
 
         if (mode == EPropertyMode.All || autoCamEnabled)
         {
-          props.Create((int)EVisionProps.VP_LJMMODE, "LJMMode", (int)ECaptions.CalLJMModeCaption, (int)ECaptions.CalLJMModePopup, m_LJMMode, "", null, true, EPropValueStyle.CheckBox);
-          props.Create((int)EVisionProps.VP_MAXMOVEDIST, "MaxMoveDist", (int)ECaptions.CalIndexCaption, (int)ECaptions.CalIndexPopup, m_maxMoveDist, "", null, true, EPropValueStyle.Navigable, EPropEditStyle.DoubleNum5, 5, "");
+          props.Create((int)EVisionProps.VP_LJMMODE, "LJMMode", (int)ECaptions.CalLJMModeCaption, (int)ECaptions.CalLJMModePopup, m_LJMMode, "", null, true, EPropValueStyle.DropDown);
+          props.Create((int)EVisionProps.VP_MAXMOVEDIST, "MaxMoveDist", (int)ECaptions.CalIndexCaption, (int)ECaptions.CalIndexPopup, m_maxMoveDist, "", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, "");
         }
       }
 
       // motion delay
       if (mode == EPropertyMode.All || IsRobotCameraCal)
       {
-        props.Create((int)EVisionProps.VP_MOTIONDELAY, "MotionDelay", (int)ECaptions.CalMotionDelayCaption, (int)ECaptions.CalMotionDelayPopup, m_motionDelay, "ms", DEFAULT_MOTION_DELAY, true, EPropValueStyle.Navigable, EPropEditStyle.IntegerNum2, 4, "");
+        props.Create((int)EVisionProps.VP_MOTIONDELAY, "MotionDelay", (int)ECaptions.CalMotionDelayCaption, (int)ECaptions.CalMotionDelayPopup, m_motionDelay, "ms", DEFAULT_MOTION_DELAY, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
       }
 
       // name of this calibration object
-      props.Create((int)EVisionProps.VP_NAME, "Name", (int)ECaptions.CalNameCaption, (int)ECaptions.CalNamePopup, m_name, "", null, true, EPropValueStyle.Navigable, EPropEditStyle.TextNameChars, 16, "_");
+      props.Create((int)EVisionProps.VP_NAME, "Name", (int)ECaptions.CalNameCaption, (int)ECaptions.CalNamePopup, m_name, "", null, true, EPropValueStyle.Edit, EPropEditStyle.AlphaNumeric, 16, "_");
 
       if (mode == EPropertyMode.All || IsRobotCameraCal)
       {
         // reference object type
-        propItem = props.Create((int)EVisionProps.VP_REFTYPE, "ReferenceType", (int)ECaptions.CalRefTypeCaption, (int)ECaptions.CalRefTypePopup, m_refType, "", null, true, EPropValueStyle.CheckBox);
+        propItem = props.Create((int)EVisionProps.VP_REFTYPE, "ReferenceType", (int)ECaptions.CalRefTypeCaption, (int)ECaptions.CalRefTypePopup, m_refType, "", null, true, EPropValueStyle.DropDown);
         switch (m_cameraOrientation)
         {
           case ECameraOrientation.FixedDownward:
@@ -2855,49 +2855,49 @@ namespace jalmeTix
         }
 
         // acceleration
-        props.Create((int)EVisionProps.VP_ROBOTACCEL, "RobotAccel", (int)ECaptions.CalRobotAccelCaption, (int)ECaptions.CalRobotAccelPopup, m_robotAccel, "%", 10, true, EPropValueStyle.Navigable, EPropEditStyle.IntegerNum2, 2, "");
+        props.Create((int)EVisionProps.VP_ROBOTACCEL, "RobotAccel", (int)ECaptions.CalRobotAccelCaption, (int)ECaptions.CalRobotAccelPopup, m_robotAccel, "%", 10, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 2, "");
         // arm number
         if (UsesRobotArm)
         {
-          props.Create((int)EVisionProps.VP_ROBOTARM, "RobotArm", (int)ECaptions.CalRobotArmCaption, (int)ECaptions.CalRobotArmPopup, m_robotArm, "", null, true, EPropValueStyle.CheckBox);
+          props.Create((int)EVisionProps.VP_ROBOTARM, "RobotArm", (int)ECaptions.CalRobotArmCaption, (int)ECaptions.CalRobotArmPopup, m_robotArm, "", null, true, EPropValueStyle.DropDown);
         }
 
         // Z limit
-        props.Create((int)EVisionProps.VP_ROBOTLIMZ, "RobotLimZ", (int)ECaptions.CalRobotLimZCaption, (int)ECaptions.CalRobotLimZPopup, m_robotLimZ, "mm", null, true, EPropValueStyle.Navigable, EPropEditStyle.DoubleNum9, 9, "");
+        props.Create((int)EVisionProps.VP_ROBOTLIMZ, "RobotLimZ", (int)ECaptions.CalRobotLimZCaption, (int)ECaptions.CalRobotLimZPopup, m_robotLimZ, "mm", null, true, EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 9, "");
 
         // local number
-        props.Create((int)EVisionProps.VP_ROBOTLOCAL, "RobotLocal", (int)ECaptions.CalRobotLocalCaption, (int)ECaptions.CalRobotLocalPopup, m_robotLocal, "", null, true, EPropValueStyle.CheckBox);
+        props.Create((int)EVisionProps.VP_ROBOTLOCAL, "RobotLocal", (int)ECaptions.CalRobotLocalCaption, (int)ECaptions.CalRobotLocalPopup, m_robotLocal, "", null, true, EPropValueStyle.DropDown);
 
         // controller number
-        props.Create((int)EVisionProps.VP_ROBOTNUMBER, "RobotNumber", (int)ECaptions.CalRobotNumberCaption, (int)ECaptions.CalRobotNumberPopup, m_robotNumber, "", null, true, EPropValueStyle.CheckBox);
+        props.Create((int)EVisionProps.VP_ROBOTNUMBER, "RobotNumber", (int)ECaptions.CalRobotNumberCaption, (int)ECaptions.CalRobotNumberPopup, m_robotNumber, "", null, true, EPropValueStyle.DropDown);
 
-        props.Create((int)EVisionProps.VP_ROBOTSPEED, "RobotSpeed", (int)ECaptions.CalRobotSpeedCaption, (int)ECaptions.CalRobotSpeedPopup, m_robotSpeed, "%", 10, true, EPropValueStyle.Navigable, EPropEditStyle.IntegerNum2, 2, "");
+        props.Create((int)EVisionProps.VP_ROBOTSPEED, "RobotSpeed", (int)ECaptions.CalRobotSpeedCaption, (int)ECaptions.CalRobotSpeedPopup, m_robotSpeed, "%", 10, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 2, "");
 
         // tool number
         if (UsesRobotTool)
         {
-          props.Create((int)EVisionProps.VP_ROBOTTOOL, "RobotTool", (int)ECaptions.CalRobotToolCaption, (int)ECaptions.CalRobotToolPopup, m_robotTool, "", null, true, EPropValueStyle.CheckBox);
+          props.Create((int)EVisionProps.VP_ROBOTTOOL, "RobotTool", (int)ECaptions.CalRobotToolCaption, (int)ECaptions.CalRobotToolPopup, m_robotTool, "", null, true, EPropValueStyle.DropDown);
         }
 
         // robot u axis offset
         if (cameraObj != null && cameraObj.SupportedVersions.RC71)
-          props.Create((int)EVisionProps.VP_ROBOTUOFFSET, "RobotUOffset", (int)ECaptions.CalRobotUOffsetCaption, (int)ECaptions.CalRobotUOffsetPopup, m_robotUOffset, "deg", null, true, EPropValueStyle.CalculatedOnly, EPropEditStyle.DoubleNum9, 9, "");
+          props.Create((int)EVisionProps.VP_ROBOTUOFFSET, "RobotUOffset", (int)ECaptions.CalRobotUOffsetCaption, (int)ECaptions.CalRobotUOffsetPopup, m_robotUOffset, "deg", null, true, EPropValueStyle.ReadOnly, EPropEditStyle.PosNegFloat, 9, "");
       }
 
       // show confirmation properties
-      props.Create((int)EVisionProps.VP_SHOWCONFIRMATION, "ShowConfirmation", (int)ECaptions.CalShowConfirmationCaption, (int)ECaptions.CalShowConfirmationPopup, m_showConfirmation, "", true, true, EPropValueStyle.CheckBox);
+      props.Create((int)EVisionProps.VP_SHOWCONFIRMATION, "ShowConfirmation", (int)ECaptions.CalShowConfirmationCaption, (int)ECaptions.CalShowConfirmationPopup, m_showConfirmation, "", true, true, EPropValueStyle.DropDown);
 
       // target sequence
-      propItem = props.Create((int)EVisionProps.VP_TARGETSEQ, "TargetSequence", (int)ECaptions.CalTargetSeqCaption, (int)ECaptions.CalTargetSeqPopup, m_targetSeqNum, "", null, true, EPropValueStyle.CheckBox);
+      propItem = props.Create((int)EVisionProps.VP_TARGETSEQ, "TargetSequence", (int)ECaptions.CalTargetSeqCaption, (int)ECaptions.CalTargetSeqPopup, m_targetSeqNum, "", null, true, EPropValueStyle.DropDown);
       propItem.ValueText = TargetSequence;
 
       // two reference points
       if (mode == EPropertyMode.All || IsRobotCameraCal)
       {
-        props.Create((int)EVisionProps.VP_TWOPOINTREF, "TwoRefPoints", (int)ECaptions.CalTwoPointRefCaption, (int)ECaptions.CalTwoPointRefPopup, m_twoPointRef, "", false, true, EPropValueStyle.CheckBox);
+        props.Create((int)EVisionProps.VP_TWOPOINTREF, "TwoRefPoints", (int)ECaptions.CalTwoPointRefCaption, (int)ECaptions.CalTwoPointRefPopup, m_twoPointRef, "", false, true, EPropValueStyle.DropDown);
 
         // upward sequence lamp bit number
-        propItem = props.Create((int)EVisionProps.VP_UPWARDLAMP, "UpwardLamp", (int)ECaptions.CalUpwardLampCaption, (int)ECaptions.CalUpwardLampPopup, m_upLamp, "", null, true, EPropValueStyle.CheckBox);
+        propItem = props.Create((int)EVisionProps.VP_UPWARDLAMP, "UpwardLamp", (int)ECaptions.CalUpwardLampCaption, (int)ECaptions.CalUpwardLampPopup, m_upLamp, "", null, true, EPropValueStyle.DropDown);
         if (m_upLamp < 0)
           valStr = "None";
         else
@@ -2905,7 +2905,7 @@ namespace jalmeTix
         propItem.ValueText = valStr;
 
         // upward sequence
-        propItem = props.Create((int)EVisionProps.VP_UPWARDSEQ, "UpwardSequence", (int)ECaptions.CalUpwardSeqCaption, (int)ECaptions.CalUpwardSeqPopup, m_upwardSeqNum, "", null, true, EPropValueStyle.CheckBox);
+        propItem = props.Create((int)EVisionProps.VP_UPWARDSEQ, "UpwardSequence", (int)ECaptions.CalUpwardSeqCaption, (int)ECaptions.CalUpwardSeqPopup, m_upwardSeqNum, "", null, true, EPropValueStyle.DropDown);
         propItem.ValueText = UpwardSequence;
       }
     }
@@ -2932,12 +2932,12 @@ namespace jalmeTix
       results.Create((int)EVisionProps.VP_FOVHEIGHT, "FOVHeight", (int)ECaptions.CalFOVHeightCaption, (int)ECaptions.CalFOVHeightPopup, "mm");
       results.Create((int)EVisionProps.VP_FOVWIDTH, "FOVWidth", (int)ECaptions.CalFOVWidthCaption, (int)ECaptions.CalFOVWidthPopup, "mm");
       results.Create((int)EVisionProps.VP_XMMPERPIXEL, "XmmPerPixel", (int)ECaptions.CalXmmPerPixelCaption, (int)ECaptions.CalXmmPerPixelPopup, "mm/pixel");
-      results.Create((int)EVisionProps.VP_XAVGERROR, "XAvgError", (int)ECaptions.CalXAvgErrorCaption, (int)ECaptions.CalXAvgErrorPopup, "mm");
-      results.Create((int)EVisionProps.VP_XMAXERROR, "XMaxError", (int)ECaptions.CalXMaxErrorCaption, (int)ECaptions.CalXMaxErrorPopup, "mm");
+      results.Create((int)EVisionProps.VP_XAVGERR, "XAvgError", (int)ECaptions.CalXAvgErrorCaption, (int)ECaptions.CalXAvgErrorPopup, "mm");
+      results.Create((int)EVisionProps.VP_XMAXERR, "XMaxError", (int)ECaptions.CalXMaxErrorCaption, (int)ECaptions.CalXMaxErrorPopup, "mm");
       results.Create((int)EVisionProps.VP_XTILT, "XTilt", (int)ECaptions.CalXTiltCaption, (int)ECaptions.CalXTiltPopup, "");
       results.Create((int)EVisionProps.VP_YMMPERPIXEL, "YmmPerPixel", (int)ECaptions.CalYmmPerPixelCaption, (int)ECaptions.CalYmmPerPixelPopup, "mm/pixel");
-      results.Create((int)EVisionProps.VP_YAVGERROR, "YAvgError", (int)ECaptions.CalYAvgErrorCaption, (int)ECaptions.CalYAvgErrorPopup, "mm");
-      results.Create((int)EVisionProps.VP_YMAXERROR, "YMaxError", (int)ECaptions.CalYMaxErrorCaption, (int)ECaptions.CalYMaxErrorPopup, "mm");
+      results.Create((int)EVisionProps.VP_YAVGERR, "YAvgError", (int)ECaptions.CalYAvgErrorCaption, (int)ECaptions.CalYAvgErrorPopup, "mm");
+      results.Create((int)EVisionProps.VP_YMAXERR, "YMaxError", (int)ECaptions.CalYMaxErrorCaption, (int)ECaptions.CalYMaxErrorPopup, "mm");
       results.Create((int)EVisionProps.VP_YTILT, "YTilt", (int)ECaptions.CalYTiltCaption, (int)ECaptions.CalYTiltPopup, "");
     }
 
@@ -3433,29 +3433,29 @@ namespace jalmeTix
 
       for (int i = 0; i < saveProps.Count; i++)
       {
-        if (saveProps.get_Item(i).Persistent)
+        if (saveProps[i].Persistent)
         {
-          propertyType = (saveProps.get_Item(i).PropValue).GetType();
+          propertyType = (saveProps[i].PropValue).GetType();
 
           if (propertyType == typeof(string))
           {
-            wb.EnvSetValue(calInKey + saveProps.get_Item(i).PropNameInFile, (string)saveProps.get_Item(i).PropValue);
+            wb.EnvSetValue(calInKey + saveProps[i].PropNameInFile, (string)saveProps[i].PropValue);
           }
           else if (propertyType == typeof(bool))
           {
-            wb.EnvSetValue(calInKey + saveProps.get_Item(i).PropNameInFile, (bool)saveProps.get_Item(i).PropValue);
+            wb.EnvSetValue(calInKey + saveProps[i].PropNameInFile, (bool)saveProps[i].PropValue);
           }
           else if (propertyType == typeof(int))
           {
-            wb.EnvSetValue(calInKey + saveProps.get_Item(i).PropNameInFile, (int)saveProps.get_Item(i).PropValue);
+            wb.EnvSetValue(calInKey + saveProps[i].PropNameInFile, (int)saveProps[i].PropValue);
           }
           else if (propertyType == typeof(double))
           {
-            wb.EnvSetValue(calInKey + saveProps.get_Item(i).PropNameInFile, (double)saveProps.get_Item(i).PropValue);
+            wb.EnvSetValue(calInKey + saveProps[i].PropNameInFile, (double)saveProps[i].PropValue);
           }
           else if (propertyType.IsEnum)
           {
-            wb.EnvSetValue(calInKey + saveProps.get_Item(i).PropNameInFile, (int)saveProps.get_Item(i).PropValue);
+            wb.EnvSetValue(calInKey + saveProps[i].PropNameInFile, (int)saveProps[i].PropValue);
           }
         }
       }
@@ -3755,6 +3755,57 @@ namespace jalmeTix
     }
 
     /// <summary>
+    /// Reads the extended calibration data SaveExtendedCalData wrote, in the same order.
+    /// sectionLength is the length the header gives for one calibration (-1 when the data has no
+    /// header): fields past it are left as they are, and bytes beyond the known fields are
+    /// skipped.
+    /// </summary>
+    /// <param name="sectionLength">Bytes of extended data per calibration, or -1.</param>
+    /// <param name="rdr">Binary reader.</param>
+    public void LoadExtendedCalData(int sectionLength, System.IO.BinaryReader rdr)
+    {
+      int left = (sectionLength < 0) ? int.MaxValue : sectionLength;
+
+      if (left >= 4) { m_calComplete = (rdr.ReadInt32() != 0); left -= 4; }
+      if (left >= 4) { m_distCorrectCalComplete = (rdr.ReadInt32() != 0); left -= 4; }
+      if (left >= 8 * 14)
+      {
+        m_distortion.Lens.k1 = rdr.ReadDouble();
+        m_distortion.Lens.k2 = rdr.ReadDouble();
+        m_distortion.Lens.k3 = rdr.ReadDouble();
+        m_distortion.Lens.p1 = rdr.ReadDouble();
+        m_distortion.Lens.p2 = rdr.ReadDouble();
+        m_distortion.Homography.a = rdr.ReadDouble();
+        m_distortion.Homography.b = rdr.ReadDouble();
+        m_distortion.Homography.c = rdr.ReadDouble();
+        m_distortion.Homography.d = rdr.ReadDouble();
+        m_distortion.Homography.e = rdr.ReadDouble();
+        m_distortion.Homography.f = rdr.ReadDouble();
+        m_distortion.Homography.g = rdr.ReadDouble();
+        m_distortion.Homography.h = rdr.ReadDouble();
+        m_distortion.Homography.i = rdr.ReadDouble();
+        left -= 8 * 14;
+      }
+      if (left >= 4 + 8 * 6)
+      {
+        rdr.ReadInt32(); // property block length, always 52
+        m_distortion.Props.angle = rdr.ReadDouble();
+        m_distortion.Props.centerXims = rdr.ReadDouble();
+        m_distortion.Props.centerYims = rdr.ReadDouble();
+        m_distortion.Props.centerXimd = rdr.ReadDouble();
+        m_distortion.Props.centerYimd = rdr.ReadDouble();
+        m_distortion.Props.scale = rdr.ReadDouble();
+        left -= 4 + 8 * 6;
+      }
+      if (left >= 4) { m_reverseCameraZ = (rdr.ReadInt32() != 0); left -= 4; }
+      if (left >= 4) { m_useRobotUOffset2 = (rdr.ReadInt32() != 0); left -= 4; }
+      if (sectionLength >= 0 && left > 0)
+      {
+        rdr.ReadBytes(left);
+      }
+    }
+
+    /// <summary>
     /// Saves the extended calibration data header to the file
     /// </summary>
     /// <param name="wtr">Binary writer.</param>
@@ -3786,6 +3837,297 @@ namespace jalmeTix
       // again.
       m_stateCopy = new CCalib(Vision);
       m_stateCopy.Copy(this);
+    }
+    /// <summary>
+    /// Search for one calibration mark with a sequence: its last step must find the mark as
+    /// its first result.
+    /// </summary>
+    /// <param name="seqNum">Number of the sequence that finds the mark.</param>
+    /// <param name="x">Output: Camera pixel X of the mark.</param>
+    /// <param name="y">Output: Camera pixel Y of the mark.</param>
+    /// <returns>Returns 0 if successful.</returns>
+    public int SearchCalMark(int seqNum, ref double x, ref double y)
+    {
+      int status = 0;
+      CVisionSequence seqObj;
+      CVisionObject visObj;
+
+      seqObj = Project[seqNum];
+      if (seqObj == null || seqObj.Objects.Count == 0)
+      {
+        return (int)EErrorCode.ecError_UndefinedTargetSequence;
+      }
+      // The sequence and camera selected here stay current in Vision after the search.
+      if (Vision.CurrentSequence != seqObj)
+      {
+        Vision.CurrentSequence = seqObj;
+      }
+      if (Vision.CurrentCamera != seqObj.Camera)
+      {
+        Vision.CurrentCamera = seqObj.Camera;
+      }
+      seqObj.Erase();
+      status = seqObj.Run();
+      Vision.NewVideoReady = true;
+      Vision.UpdateVideo();
+      if (status != 0)
+      {
+        return status;
+      }
+      visObj = seqObj[seqObj.Objects.Count];
+      if (visObj.NumOfResults < 1 || !visObj.get_Found(1))
+      {
+        Vision.LogDebugMsg(beldaNor.CCaptions.GetCaption((int)ECaptions.CalOneDotNotFoundMsg));
+        return (int)EErrorCode.ecError_AllTargetPointsNotFound;
+      }
+      x = visObj.get_PixelX(1);
+      y = visObj.get_PixelY(1);
+      return status;
+    }
+    /// <summary>
+    /// Distortion calibration: the target sequence finds the dots of a grid target (grid pitch
+    /// DistCorrectGridPitch); each dot is given its place in the ideal grid and the correction
+    /// (homography for the tilt types, radial lens coefficients for the lens types) is fitted to
+    /// map the found dots onto it.
+    /// </summary>
+    /// <param name="showMessages">True when called from the GUI, to show the result.</param>
+    /// <returns>Returns 0 if successful.</returns>
+    public int CalDistortionCorrection(bool showMessages)
+    {
+      int status = 0;
+      CVisionSequence seqObj;
+      CVisionObject visObj;
+      int i, count;
+
+      if (m_distCorrectTargetSeqNum == 0 || Project[m_distCorrectTargetSeqNum] == null)
+      {
+        status = (int)EErrorCode.ecError_UndefinedTargetSequence;
+        if (showMessages)
+          Utils.MsgBox(CErrorMessages.GetErrorMessage(status), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        return status;
+      }
+      seqObj = Project[m_distCorrectTargetSeqNum];
+      if (seqObj.Objects.Count == 0)
+        return (int)EErrorCode.ecError_UndefinedTargetSequence;
+      Vision.CurrentSequence = seqObj;
+      seqObj.Erase();
+      status = seqObj.Run();
+      Vision.NewVideoReady = true;
+      Vision.UpdateVideo();
+      if (status != 0)
+      {
+        if (showMessages)
+          Utils.MsgBox(CErrorMessages.GetErrorMessage(status), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        return status;
+      }
+      visObj = seqObj[seqObj.Objects.Count];
+      count = 0;
+      double[] xs = new double[visObj.NumOfResults];
+      double[] ys = new double[visObj.NumOfResults];
+      for (i = 1; i <= visObj.NumOfResults; i++)
+      {
+        if (visObj.get_Found(i))
+        {
+          xs[count] = visObj.get_PixelX(i);
+          ys[count] = visObj.get_PixelY(i);
+          count++;
+        }
+      }
+      // A homography needs at least 4 points; 9 (a 3 x 3 grid) also fix the lens terms.
+      if (count < 9)
+      {
+        status = (int)EErrorCode.ecError_AllTargetPointsNotFound;
+        if (showMessages)
+          Utils.MsgBox(CErrorMessages.GetErrorMessage(status), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        return status;
+      }
+      Array.Resize(ref xs, count);
+      Array.Resize(ref ys, count);
+      status = EstimateDistortion(xs, ys, seqObj.VideoWidth / 2.0, seqObj.VideoHeight / 2.0, m_distCorrectType, ref m_distortion);
+      if (status != 0)
+      {
+        if (showMessages)
+          Utils.MsgBox(CErrorMessages.GetErrorMessage(status), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        return status;
+      }
+      m_distCorrectCalComplete = true;
+      Changed = true;
+      return 0;
+    }
+    /// <summary>
+    /// Fits the distortion correction to found grid dots (pixels). The dot nearest the image
+    /// centre is the grid origin; the median distance to the nearest neighbour is the grid pitch
+    /// in pixels and the direction to it the grid angle.
+    /// </summary>
+    public static int EstimateDistortion(double[] xs, double[] ys, double centerX, double centerY, EDistCorrectType type, ref SDistortion dist)
+    {
+      int n = xs.Length;
+      int i, j, origin = 0;
+      double best = double.MaxValue;
+      double[] nearDist = new double[n];
+      double[] nearAngle = new double[n];
+
+      for (i = 0; i < n; i++)
+      {
+        double d = (xs[i] - centerX) * (xs[i] - centerX) + (ys[i] - centerY) * (ys[i] - centerY);
+        if (d < best) { best = d; origin = i; }
+        nearDist[i] = double.MaxValue;
+        for (j = 0; j < n; j++)
+        {
+          if (j == i) continue;
+          d = Math.Sqrt((xs[j] - xs[i]) * (xs[j] - xs[i]) + (ys[j] - ys[i]) * (ys[j] - ys[i]));
+          if (d < nearDist[i])
+          {
+            nearDist[i] = d;
+            // Folded into -45..45 degrees: the grid looks the same every 90 degrees.
+            double a = Math.Atan2(ys[j] - ys[i], xs[j] - xs[i]);
+            while (a > Math.PI / 4) a -= Math.PI / 2;
+            while (a <= -Math.PI / 4) a += Math.PI / 2;
+            nearAngle[i] = a;
+          }
+        }
+      }
+      double[] sorted = (double[])nearDist.Clone();
+      Array.Sort(sorted);
+      double pitch = sorted[n / 2];
+      double angle = nearAngle[origin];
+      if (pitch <= 0)
+        return (int)EErrorCode.ecError_InvalidTarget;
+
+      // Ideal place of every dot: its grid index times the pitch, in the grid's own frame,
+      // turned back by the grid angle about the origin dot.
+      double cosA = Math.Cos(angle), sinA = Math.Sin(angle);
+      double[] xd = new double[n];
+      double[] yd = new double[n];
+      for (i = 0; i < n; i++)
+      {
+        double dx = xs[i] - xs[origin], dy = ys[i] - ys[origin];
+        double gi = Math.Round((dx * cosA + dy * sinA) / pitch);
+        double gj = Math.Round((-dx * sinA + dy * cosA) / pitch);
+        xd[i] = xs[origin] + (gi * cosA - gj * sinA) * pitch;
+        yd[i] = ys[origin] + (gi * sinA + gj * cosA) * pitch;
+      }
+
+      bool tilt = (type == EDistCorrectType.Tilt || type == EDistCorrectType.TiltLens1 || type == EDistCorrectType.TiltLens2);
+      int lensTerms = (type == EDistCorrectType.Lens1 || type == EDistCorrectType.TiltLens1) ? 1 :
+        ((type == EDistCorrectType.Lens2 || type == EDistCorrectType.TiltLens2) ? 2 : 0);
+
+      // Homography (found -> ideal): a x + b y + c - g x X - h y X = X and
+      // d x + e y + f - g x Y - h y Y = Y for each dot, solved by least squares. Without tilt
+      // g and h stay 0 (an affine fit).
+      int unknowns = tilt ? 8 : 6;
+      double[,] ata = new double[unknowns, unknowns];
+      double[] atb = new double[unknowns];
+      double[] row = new double[unknowns];
+      for (i = 0; i < n; i++)
+      {
+        for (int k = 0; k < 2; k++)
+        {
+          Array.Clear(row, 0, unknowns);
+          double target = (k == 0) ? xd[i] : yd[i];
+          row[k * 3 + 0] = xs[i];
+          row[k * 3 + 1] = ys[i];
+          row[k * 3 + 2] = 1.0;
+          if (tilt)
+          {
+            row[6] = -xs[i] * target;
+            row[7] = -ys[i] * target;
+          }
+          for (int r = 0; r < unknowns; r++)
+          {
+            atb[r] += row[r] * target;
+            for (int c = 0; c < unknowns; c++)
+              ata[r, c] += row[r] * row[c];
+          }
+        }
+      }
+      double[] h = SolveLinear(ata, atb);
+      if (h == null)
+        return (int)EErrorCode.ecError_InvalidTarget;
+      dist.Homography.a = h[0]; dist.Homography.b = h[1]; dist.Homography.c = h[2];
+      dist.Homography.d = h[3]; dist.Homography.e = h[4]; dist.Homography.f = h[5];
+      dist.Homography.g = tilt ? h[6] : 0.0; dist.Homography.h = tilt ? h[7] : 0.0;
+      dist.Homography.i = 1.0;
+
+      // Radial lens terms on what the homography leaves: ideal = mapped + (mapped - centre) *
+      // (k1 r^2 + k2 r^4), r in units of the image half-diagonal.
+      dist.Lens.k1 = dist.Lens.k2 = dist.Lens.k3 = dist.Lens.p1 = dist.Lens.p2 = 0.0;
+      if (lensTerms > 0)
+      {
+        double norm = Math.Sqrt(centerX * centerX + centerY * centerY);
+        double[,] ltl = new double[lensTerms, lensTerms];
+        double[] ltb = new double[lensTerms];
+        for (i = 0; i < n; i++)
+        {
+          double w = dist.Homography.g * xs[i] + dist.Homography.h * ys[i] + 1.0;
+          double mx = (h[0] * xs[i] + h[1] * ys[i] + h[2]) / w;
+          double my = (h[3] * xs[i] + h[4] * ys[i] + h[5]) / w;
+          double ux = (mx - centerX) / norm, uy = (my - centerY) / norm;
+          double r2 = ux * ux + uy * uy;
+          for (int k = 0; k < 2; k++)
+          {
+            double u = (k == 0) ? ux : uy;
+            double res = ((k == 0) ? (xd[i] - mx) : (yd[i] - my)) / norm;
+            double[] l = new double[] { u * r2, u * r2 * r2 };
+            for (int r = 0; r < lensTerms; r++)
+            {
+              ltb[r] += l[r] * res;
+              for (int c = 0; c < lensTerms; c++)
+                ltl[r, c] += l[r] * l[c];
+            }
+          }
+        }
+        double[] kk = SolveLinear(ltl, ltb);
+        if (kk != null)
+        {
+          dist.Lens.k1 = kk[0];
+          if (lensTerms > 1) dist.Lens.k2 = kk[1];
+        }
+      }
+
+      dist.Props.centerXims = centerX;
+      dist.Props.centerYims = centerY;
+      dist.Props.centerXimd = centerX;
+      dist.Props.centerYimd = centerY;
+      dist.Props.angle = angle * 180.0 / Math.PI;
+      dist.Props.scale = 1.0;
+      return 0;
+    }
+    /// <summary>
+    /// Solves a x = b by Gaussian elimination with partial pivoting; null when singular.
+    /// </summary>
+    private static double[] SolveLinear(double[,] a, double[] b)
+    {
+      int n = b.Length;
+      double[,] m = (double[,])a.Clone();
+      double[] v = (double[])b.Clone();
+      for (int col = 0; col < n; col++)
+      {
+        int piv = col;
+        for (int r = col + 1; r < n; r++)
+          if (Math.Abs(m[r, col]) > Math.Abs(m[piv, col])) piv = r;
+        if (Math.Abs(m[piv, col]) < 1e-12)
+          return null;
+        if (piv != col)
+        {
+          for (int c = 0; c < n; c++) { double t = m[col, c]; m[col, c] = m[piv, c]; m[piv, c] = t; }
+          double tv = v[col]; v[col] = v[piv]; v[piv] = tv;
+        }
+        for (int r = col + 1; r < n; r++)
+        {
+          double f = m[r, col] / m[col, col];
+          for (int c = col; c < n; c++) m[r, c] -= f * m[col, c];
+          v[r] -= f * v[col];
+        }
+      }
+      double[] x = new double[n];
+      for (int r = n - 1; r >= 0; r--)
+      {
+        double s = v[r];
+        for (int c = r + 1; c < n; c++) s -= m[r, c] * x[c];
+        x[r] = s / m[r, r];
+      }
+      return x;
     }
     /// <summary>
     /// Search for the calibration target using the target sequence.
@@ -4034,30 +4376,30 @@ namespace jalmeTix
     {
       results.ClearValues();
 
-      results.get_Item("CalComplete").ValueText = CVision.GetBooleanName(m_calComplete);
+      results["CalComplete"].ValueText = CVision.GetBooleanName(m_calComplete);
       // CalImageSize is read only for a completed calibration, so its error is not raised here.
       if (m_calComplete)
       {
-        results.get_Item("CalImageSize").ValueText = Vision.GetImageSizeName(CalImageSize);
+        results["CalImageSize"].ValueText = Vision.GetImageSizeName(CalImageSize);
       }
 
       if (results.Contains((int)EVisionProps.VP_DISTCORRECTCALCOMPLETE))
       {
-        results.get_Item("DistCorrectCalComplete").ValueText = CVision.GetBooleanName(m_distCorrectCalComplete);
+        results["DistCorrectCalComplete"].ValueText = CVision.GetBooleanName(m_distCorrectCalComplete);
       }
 
       if (m_calComplete)
       {
-        results.get_Item("FOVHeight").ValueText = FOVHeight.ToString("0.00");
-        results.get_Item("FOVWidth").ValueText = FOVWidth.ToString("0.00");
-        results.get_Item("XmmPerPixel").ValueText = m_xMMPerPixel.ToString("0.0000");
-        results.get_Item("XAvgError").ValueText = m_xAvgError.ToString("0.000");
-        results.get_Item("XMaxError").ValueText = m_xMaxError.ToString("0.000");
-        results.get_Item("XTilt").ValueText = m_xTilt.ToString("0.000");
-        results.get_Item("YmmPerPixel").ValueText = m_yMMPerPixel.ToString("0.0000");
-        results.get_Item("YAvgError").ValueText = m_yAvgError.ToString("0.000");
-        results.get_Item("YMaxError").ValueText = m_yMaxError.ToString("0.000");
-        results.get_Item("YTilt").ValueText = m_yTilt.ToString("0.000");
+        results["FOVHeight"].ValueText = FOVHeight.ToString("0.00");
+        results["FOVWidth"].ValueText = FOVWidth.ToString("0.00");
+        results["XmmPerPixel"].ValueText = m_xMMPerPixel.ToString("0.0000");
+        results["XAvgError"].ValueText = m_xAvgError.ToString("0.000");
+        results["XMaxError"].ValueText = m_xMaxError.ToString("0.000");
+        results["XTilt"].ValueText = m_xTilt.ToString("0.000");
+        results["YmmPerPixel"].ValueText = m_yMMPerPixel.ToString("0.0000");
+        results["YAvgError"].ValueText = m_yAvgError.ToString("0.000");
+        results["YMaxError"].ValueText = m_yMaxError.ToString("0.000");
+        results["YTilt"].ValueText = m_yTilt.ToString("0.000");
       }
     }
     /// <summary>
@@ -5826,7 +6168,7 @@ namespace jalmeTix
       }
       if ((posBase.V != 0.0) || (posBase.W != 0.0))
       {
-        if ((Vision.RCIF.RobotType != SolneLinType.SRIA) && (Vision.RCIF.RobotType != SolneLinType.eV40))
+        if ((Vision.RCIF.RobotType != SolneLinType.SixAxis) && (Vision.RCIF.RobotType != SolneLinType.N))
         {
           status = (int)EErrorCode.ecError_BaseVW;
 

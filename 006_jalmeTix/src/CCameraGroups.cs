@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using beldaNor;
-using ecDevVision;
-using ecPendantCommunications;
 
 namespace jalmeTix
 {

@@ -125,7 +125,7 @@ namespace jalmeTix
             CEcCommon.MotionLimitCheckEnabled = true;
             CEcCommon.VDefMotionRanges[robotNumber].MaxMoveDistEnabled = true;
             CEcCommon.VDefMotionRanges[robotNumber].MaxPoseDiffAngleEnabled = false;
-            if (robotType == beldaNor.SolneLinType.ULJM)
+            if (robotType == beldaNor.SolneLinType.N)
             {
                 firstLJMNum = 1;
             }
@@ -187,7 +187,7 @@ namespace jalmeTix
                 if (warningMode == EDefShowWarning.None)
                 {
                 }
-                else if (warningMode == EDefShowWarning.Warn)
+                else if (warningMode == EDefShowWarning.Always)
                 {
                     if (beldaNor.Utils.AskYesNo(beldaNor.CCaptions.GetCaption((int)EDefCaption.CaptionNo4451)) == DialogResult.No)
                     {
@@ -638,7 +638,7 @@ namespace jalmeTix
                     goto endsec;
                 }
                 // LJMモードが有効な場合
-                if (m_vision.RCIF.RobotType == beldaNor.SolneLinType.ULJM && CEcCommon.VDefMotionRanges[m_robotNumber].LJMMode > 0)
+                if (m_vision.RCIF.RobotType == beldaNor.SolneLinType.N && CEcCommon.VDefMotionRanges[m_robotNumber].LJMMode > 0)
                 {
                     // 関節2のアームチェックを行う
                     paraAry = new object[] { armNumber, link2Dist, j2Offset, ArmLength_2 };
@@ -725,6 +725,40 @@ namespace jalmeTix
         #endregion
 
         #region 【 CEcArmSet.cls 】
+
+        /// <summary>
+        /// New arm from the J2 rotation centre (centerX, centerY) found by GetJ2CamTool and the
+        /// point checkPos the new arm must reach: link2Dist is their distance, j2Offset the angle
+        /// of that link against the standard link 2 (J1 + J2 at the current position), in
+        /// degrees within -180 to 180. stdLink2Dist, the standard link length, must be positive.
+        /// </summary>
+        private int GetNewArm(beldaNor.CRobotPoint checkPos, double stdLink2Dist, double centerX, double centerY, ref double link2Dist, ref double j2Offset)
+        {
+            int functionReturnValue;
+            double j1Angle = 0.0d;
+            double j2Angle = 0.0d;
+            double dx = checkPos.X - centerX;
+            double dy = checkPos.Y - centerY;
+
+            if (stdLink2Dist <= 0.0d)
+            {
+                return 7509;
+            }
+            functionReturnValue = m_common.GetAgl(m_robotNumber, 1, ref j1Angle);
+            if (functionReturnValue != ecRC.ERR_NONE)
+            {
+                return functionReturnValue;
+            }
+            functionReturnValue = m_common.GetAgl(m_robotNumber, 2, ref j2Angle);
+            if (functionReturnValue != ecRC.ERR_NONE)
+            {
+                return functionReturnValue;
+            }
+            link2Dist = Math.Sqrt(dx * dx + dy * dy);
+            j2Offset = Math.Atan2(dy, dx) * Module1.CrRadian - (j1Angle + j2Angle);
+            beldaNor.Utils.AdjustAngleRange180(ref j2Offset);
+            return functionReturnValue;
+        }
 
         /// <summary>
         /// 関節2の回転角度と回転前後の2点からツールの位置を求める

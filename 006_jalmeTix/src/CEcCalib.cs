@@ -193,8 +193,8 @@ namespace jalmeTix
       // robot X. Every image X difference in this method and in GetCamRobotRelation is then
       // negated, and the sign must be handled the same way everywhere.
       m_isUpwardAndNotSixAxis = m_cal.CameraOrientation == CCalib.ECameraOrientation.FixedUpward &&
-        m_vision.RCIF.RobotType != SolneLinType.EStartHSRS &&
-        m_vision.RCIF.RobotType != SolneLinType.ES5HS;
+        m_vision.RCIF.RobotType != SolneLinType.SixAxis &&
+        m_vision.RCIF.RobotType != SolneLinType.N;
       // Ten entries so the nine points can be indexed 1 to 9; entry 0 is never written.
       r = new SEcImagePos[10];
       double dThreshold = m_moveDist;

@@ -729,6 +729,52 @@ namespace jalmeTix
 			return rval;
 		}
 
+		/// <summary>
+		/// Sets X to W of point to the pose the robot takes at the joint angles jAngles (degrees),
+		/// as AglToPls gives it in base coordinates; the other attributes of point are kept. A
+		/// reply that is not a pose gives 10002.
+		/// </summary>
+		public int GetRCPointFromAngles(int robotNumber, double[] jAngles, CRobotPoint point)
+		{
+			int rval;
+			int i;
+			string cmdstr = null;
+			string respstr = null;
+			string[] tokens = null;
+			System.Text.StringBuilder angles = new System.Text.StringBuilder();
+
+			for (i = 0; i < jAngles.Length; i++)
+			{
+				if (i > 0)
+					angles.Append(", ");
+				angles.Append(jAngles[i].ToString("0.######", System.Globalization.CultureInfo.InvariantCulture));
+			}
+			cmdstr = String.Format("Print AglToPls({0})", angles);
+			rval = m_vision.RCIF.ExecRobotCmd(robotNumber, cmdstr, ref respstr, false, false, 3000);
+			if (rval != 0)
+			{
+				return rval;
+			}
+			i = respstr.IndexOf("/");
+			if (i >= 0)
+			{
+				respstr = respstr.Substring(0, i);
+			}
+			tokens = respstr.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			// Labels and values alternate, as in GetRCPointWithLjm.
+			if (tokens.Length < 12)
+			{
+				return 10002;
+			}
+			point.X = Double.Parse(tokens[1]);
+			point.Y = Double.Parse(tokens[3]);
+			point.Z = Double.Parse(tokens[5]);
+			point.U = Double.Parse(tokens[7]);
+			point.V = Double.Parse(tokens[9]);
+			point.W = Double.Parse(tokens[11]);
+			return rval;
+		}
+
 		public int GetRCPointJointAngle(int robotNumber, CRobotPoint point, CRobotLocal rcLocal, int joint, ref double jointAngle)
 		{
 			int rval = GetRCPointJointAngle(robotNumber, point, rcLocal, joint, 0, ref jointAngle);
@@ -1653,6 +1699,14 @@ namespace jalmeTix
 			matrix[n1 + 12] = a * c - t * s;
 
 			return rval;
+		}
+
+		/// <summary>
+		/// Splits a rotation matrix into its rotation axis (axes) and angle.
+		/// </summary>
+		public int MatrixRotateDecomp(double[] matrix, double[] axes, ref double angle)
+		{
+			return TLMatRotDecomp(matrix, axes, ref angle);
 		}
 
 		public int MatrixRotateX(double[] matrix, double angle)

@@ -431,8 +431,8 @@ namespace jalmeTix
 
             switch (defLocalMode)
             {
-                case EDefLocalModes.CalPlateTable:
-                case EDefLocalModes.CalPlateMobileCamera:
+                case EDefLocalModes.CalPlateJ6Cam:
+                case EDefLocalModes.CalPlateJ5Cam:
                     errCode = DefCalPlateLocal(robotNumber, camOrTargetTool, refPoint, localDefPoint);
                     break;
                 case EDefLocalModes.FixedCamera:
@@ -1405,6 +1405,46 @@ namespace jalmeTix
             return stats;
         }
         #endregion ChangeMobileCamPose
+
+        #region DefCalPlateLocal
+        /// <summary>
+        /// Define a local on the calibration plate with the mobile camera: the camera tool is
+        /// taken, the robot goes to refPoint when one is given, the camera is aligned square above
+        /// the plate, and the local is the camera pose combined with the plate pose seen from the
+        /// camera.
+        /// </summary>
+        /// <param name="robotNumber">Current robot number.</param>
+        /// <param name="cameraTool">Tool of the mobile camera.</param>
+        /// <param name="refPoint">If defined, start pose above the plate.</param>
+        /// <param name="localDefPoint">Resultant local in world.</param>
+        /// <returns>ERR_NONE on success, error code otherwise.</returns>
+        int DefCalPlateLocal(int robotNumber, int cameraTool, beldaNor.CRobotPoint refPoint, beldaNor.CRobotPoint localDefPoint)
+        {
+            int stats;
+            beldaNor.CRobotPoint camPose = new beldaNor.CRobotPoint();
+
+            m_vision.LogDebugMsg("DefCalPlateLocal start");
+            stats = m_common.GetSpelTool(robotNumber, cameraTool, m_rcTempTool);
+            if (stats != CError.ERR_NONE) goto FINISH;
+            if (refPoint != null && refPoint.Defined)
+            {
+                stats = m_common.GoToPoint(m_robotNumber, refPoint, m_checkPoint, null, m_rcTempTool, m_motionDelay);
+                if (stats != CError.ERR_NONE) goto FINISH;
+            }
+            stats = AlignCamToCalPlateMobile();
+            if (stats != CError.ERR_NONE) goto FINISH;
+            stats = m_calPlate.DetectCalPlatePose(m_calPlatePose);
+            if (stats != CError.ERR_NONE) goto FINISH;
+            stats = m_common.GetRCPoint(m_robotNumber, null, m_rcTempTool, camPose);
+            if (stats != CError.ERR_NONE) goto FINISH;
+            localDefPoint.ClearData();
+            stats = m_common.PoseMult(camPose, m_calPlatePose, localDefPoint);
+
+        FINISH:
+            m_vision.LogDebugMsg(string.Format("DefCalPlateLocal completed, errCode = {0}", stats));
+            return stats;
+        }
+        #endregion DefCalPlateLocal
 
         #region DefFixedCameraLocal
         /// <summary>
@@ -2531,6 +2571,43 @@ namespace jalmeTix
         /// <param name="swinAngle">Search window angle.</param>
         /// <param name="destScale">Destination scale to move to and detect at.</param>
         /// <returns>ERR_NONE on success, error code otherwise.</returns>
+        /// <summary>
+        /// Scale of the calibration block in the image (pixels per mm): the block's sequence is
+        /// run and the mean distance from each cell blob to its nearest neighbour is divided by
+        /// cellSize. Fewer than two of the cellNum cells found gives ERR_FIND_FIDUCIAL.
+        /// </summary>
+        int GetCalibBlockScale(int cellNum, double cellSize, double swinAngle, ref double scale)
+        {
+            int stats;
+            int i, j, n;
+            double sum, best, d;
+
+            stats = m_vision.RunSequence(m_vseq);
+            if (stats != CError.ERR_NONE)
+            {
+                return stats;
+            }
+            n = Math.Min(m_vBlobObj.NumberFound, cellNum);
+            if (n < 2 || cellSize <= 0)
+            {
+                return ERR_FIND_FIDUCIAL;
+            }
+            sum = 0;
+            for (i = 1; i <= n; i++)
+            {
+                best = double.MaxValue;
+                for (j = 1; j <= n; j++)
+                {
+                    if (j == i) continue;
+                    d = Math.Sqrt(Math.Pow(m_vBlobObj.get_PixelX(i) - m_vBlobObj.get_PixelX(j), 2) + Math.Pow(m_vBlobObj.get_PixelY(i) - m_vBlobObj.get_PixelY(j), 2));
+                    if (d < best) best = d;
+                }
+                sum += best;
+            }
+            scale = sum / n / cellSize;
+            return stats;
+        }
+
         int MoveCalibBlockToScale(int cellNum,
                                   double cellSize,
                                   double swinAngle,

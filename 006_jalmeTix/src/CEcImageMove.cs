@@ -141,6 +141,44 @@ namespace jalmeTix
         }
 
         /// <summary>
+        /// Get marker pos: with a calibration plate, the plate's first marker; otherwise the
+        /// sequence seqName is run and the first result of step objName is taken.
+        /// </summary>
+        /// <param name="calPlate"> cal plate, or null </param>
+        /// <param name="seqName"> seq name </param>
+        /// <param name="objName"> object name </param>
+        /// <param name="pos"> marker position in pixels </param>
+        /// <returns> error code </returns>
+        public int GetMarkerPos(CEcCalPlate calPlate,
+                                    string seqName,
+                                    string objName,
+                                    ref SEcImagePos pos)
+        {
+            int ret = (int)Ecr.ecrNone;
+            CVisionSequence vSeq = null;
+            CVisionObject vObj = null;
+
+            if (calPlate != null)
+            {
+                return calPlate.GetMarkerPos(ref pos);
+            }
+            vSeq = m_vision[seqName];
+            ret = m_vision.RunSequence(vSeq);
+            if (ret != (int)Ecr.ecrNone)
+            {
+                return ret;
+            }
+            vObj = vSeq[objName];
+            if (vObj == null || vObj.NumOfResults < 1 || !vObj.get_Found(1))
+            {
+                return (int)EErrorCode.ecError_InvalidTarget;
+            }
+            pos.X = vObj.get_PixelX(1);
+            pos.Y = vObj.get_PixelY(1);
+            return ret;
+        }
+
+        /// <summary>
         /// move to image center
         /// </summary>
         /// <param name="robotNumber"> robot # </param>

@@ -121,6 +121,55 @@ namespace jalmeTix
 				return m_vision;
 			}
 		}
+		/// <summary>
+		/// Defines a tool with the vision: the marker found by the last step of sequence seqName
+		/// is kept in the image centre while the robot turns about U (initRotation, then
+		/// finalRotation degrees), and the tool offset is the centre of that turn (see
+		/// VTLSetJ4J6Fixed). A zero tolerance, speed or accel takes the default. The tool is
+		/// returned in toolDefPoint. Mode MobileJ5 is not measured this way and gives 7508.
+		/// </summary>
+		public int VTLSet(int robotNumber, EDefToolModes defToolMode, CEcCalPlate calPlate, string seqName, double initRotation, double finalRotation,
+			double targetTol, int robotSpeed, int robotAccel, CRobotPoint toolDefPoint)
+		{
+			int errCode = CSet.ERR_SUCCESS;
+
+			m_robotNumber = robotNumber;
+			m_defToolMode = defToolMode;
+			m_calPlate = calPlate;
+			m_initRotation = initRotation;
+			m_finalRotation = finalRotation;
+			m_targetTol = (targetTol > 0) ? targetTol : ECTLSET_TARGETTOL_DEFAULT;
+			m_robotSpeed = (robotSpeed > 0) ? robotSpeed : 5;
+			m_robotAccel = (robotAccel > 0) ? robotAccel : 5;
+
+			m_vseq = m_vision[seqName];
+			if (m_vseq == null || m_vseq.Objects.Count == 0)
+			{
+				return (int)ECCAPTION.cs_INVALIDSEQUENCE;
+			}
+			// The last step of the sequence finds the marker, as for VArmSet.
+			m_vobj = m_vseq[m_vseq.Objects.Count];
+			if (!m_vobj.HasPixelXYUResult)
+			{
+				return 7421;
+			}
+			if (m_defToolMode == EDefToolModes.MobileJ5)
+			{
+				return 7508;
+			}
+			m_checkPoint = new CRobotPoint();
+			errCode = m_common.GetRCPoint(m_robotNumber, m_checkPoint);
+			if (errCode == CSet.ERR_SUCCESS)
+			{
+				errCode = m_common.SetSpeedAccel(m_robotNumber, m_robotSpeed, m_robotAccel);
+			}
+			if (errCode == CSet.ERR_SUCCESS)
+			{
+				errCode = VTLSetJ4J6Fixed(toolDefPoint);
+			}
+			return errCode;
+		}
+
 		public int GetToolZOffset(CRobotTool rcTool, double moveAngle, ref double toolZ)
 		{
 			double y = 0;
@@ -373,7 +422,7 @@ namespace jalmeTix
 		{
 			CRobotPoint startPos = null;
 			CRobotPoint targetPos = null;
-			int errCode = beldaNor.CSetReturnCode.ERR_SUCCESS;
+			int errCode = CSet.ERR_SUCCESS;
 			double cameraAngle;
 			bool isSameZDir = false;
 			double delY;

@@ -1,15 +1,15 @@
+using System.IO;
 using System.Windows.Forms;
 using System.Threading;
 
-using LogAgt;
-using ecCamera;
-using eCheckEpsonLib;
-using eCheckEILIB;
-using EilBSL;
-using CameraGrabLib;
-
 namespace jalmeTix
 {
+	/// <summary>
+	/// A local (PC) camera. Cameras are devices that can't be had here: this camera is a plain
+	/// stand-in that "grabs" by loading an image file, so a snapshot yields real pixels. The file is
+	/// named by the machine setting Vision\Camera&lt;number&gt;ImageFile, else Vision\CameraImageFile;
+	/// with neither the camera is not found (not Active).
+	/// </summary>
 	public partial class CLocalCamera
 	{
 		//---- Public declarations ------------------------------------------------
@@ -90,6 +90,8 @@ namespace jalmeTix
 
 		int m_videoHeight, m_videoWidth;
 
+		string m_imageFile;
+
 		//----- Constructor and destructor -----------------------------------------
 		
 		public unsafe CLocalCamera(CCamera camera)
@@ -145,6 +147,27 @@ namespace jalmeTix
 		public int DefaultSaturation
 		{
 			get { return m_defaultSaturation; }
+		}
+
+		/// <summary>
+		/// Done, or armed while a strobed grab waits for its trigger, or busy while a grab runs.
+		/// </summary>
+		public int AcquireState
+		{
+			get
+			{
+				if (!m_grabInCycle)
+					return CVisAcquireStates.eAcqDone;
+				return m_strobeIsArmed ? CVisAcquireStates.eAcqArmed : CVisAcquireStates.eAcqBusy;
+			}
+		}
+
+		/// <summary>
+		/// The stand-in's image is there as soon as the grab starts, so a started grab is complete.
+		/// </summary>
+		public bool GrabComplete
+		{
+			get { return true; }
 		}
 
 		public bool GrabInCycle
@@ -218,12 +241,12 @@ namespace jalmeTix
 
 				if (err == 0)
 				{
-					CImageEpson* bufEpson = project.GetEILColorImageBuffer(Camera, 0);
-					pixCount = Module1.gj(bufEpson) * Module1.gh(bufEpson);
+					CImageMivolix* bufMivolix = project.GetEILColorImageBuffer(Camera, 0);
+					pixCount = Module1.gj(bufMivolix) * Module1.gh(bufMivolix);
 					// Buffer holds one int per pixel of the colour image. It is freed only when
 					// the extraction call returns 0.
 					pnColorImage = (int*)Module1.@new((uint)(pixCount * sizeof(int)));
-					err = Module1.gf(bufEpson, pnColorImage);
+					err = Module1.gf(bufMivolix, pnColorImage);
 					if (err == 0)
 					{
 						redFact = greenFact = blueFact = 0;
@@ -321,6 +344,233 @@ namespace jalmeTix
 			if (err == 0)
 				err = SnapshotFinish();
 
+			return err;
+		}
+
+		public int AbortAcquire()
+		{
+			m_grabInCycle = false;
+			m_strobeIsArmed = false;
+			m_strobeInCycle = false;
+			return 0;
+		}
+
+		/// <summary>
+		/// Starts a strobed grab: the camera waits armed for its trigger. The stand-in has no
+		/// trigger, so FinishGrab takes the image at once.
+		/// </summary>
+		public int ArmStrobe(SImageBuffer imageBuffer, EImageColor imageColor, CCalib calib, SGrabParams grabParams)
+		{
+			int err = SnapshotExposure(imageBuffer, imageColor, calib, grabParams);
+			if (err == 0)
+			{
+				m_strobeIsArmed = true;
+				m_strobeInCycle = true;
+				if (m_delayAfterArmStrobe > 0)
+					Thread.Sleep(m_delayAfterArmStrobe);
+			}
+			return err;
+		}
+
+		/// <summary>
+		/// White balance modes only matter to a real camera; every mode measures as CalcWhiteBalance.
+		/// </summary>
+		public int CalcWhiteBalanceEx(int mode, ref int redGain, ref int greenGain, ref int blueGain)
+		{
+			return CalcWhiteBalance(ref redGain, ref greenGain, ref blueGain);
+		}
+
+		public void CloseCamera()
+		{
+			AbortAcquire();
+			Active = false;
+		}
+
+		public int FinishGrab()
+		{
+			return SnapshotFinish();
+		}
+
+		public int GetWhiteBalance(ref int redGain, ref int greenGain, ref int blueGain)
+		{
+			redGain = m_redGain;
+			greenGain = m_greenGain;
+			blueGain = m_blueGain;
+			return 0;
+		}
+
+		/// <summary>
+		/// Opens the camera: finds the image file the stand-in hands out. The camera is Active
+		/// when that file exists; a missing camera is no error here, its snapshots fail.
+		/// </summary>
+		public int Initialize()
+		{
+			m_imageFile = beldaNor.Utils.GetMachineRegistryValue("Vision", string.Format("Camera{0}ImageFile", Camera.CameraNumber), "");
+			if (string.IsNullOrEmpty(m_imageFile))
+				m_imageFile = beldaNor.Utils.GetMachineRegistryValue("Vision", "CameraImageFile", "");
+			Active = !string.IsNullOrEmpty(m_imageFile) && File.Exists(m_imageFile);
+			m_maxVideoWidth = m_videoWidth;
+			m_maxVideoHeight = m_videoHeight;
+			Vision.LogDebugMsg(string.Format("CLocalCamera::Initialize, camera = {0}, image file = {1}, active = {2}", Camera.CameraNumber, m_imageFile, Active));
+			return 0;
+		}
+
+		public int SetBrightness(int value)
+		{
+			m_brightness = value;
+			return 0;
+		}
+
+		public int SetContrast(int value)
+		{
+			m_contrast = value;
+			return 0;
+		}
+
+		public int SetExposureDelay(int value)
+		{
+			m_exposureDelay = value;
+			return 0;
+		}
+
+		/// <summary>
+		/// Exposure times run from 1 us to 500 ms when set by the user, up to 4 s otherwise; any
+		/// other time is rejected with 7509.
+		/// </summary>
+		public int SetExposureTime(int time, bool userSetting)
+		{
+			if (time < 1 || time > (userSetting ? MAX_USER_EXPTIME : MAX_EXPTIME))
+				return 7509;
+			m_exposureTime = time;
+			m_lastExposureTime = time;
+			return 0;
+		}
+
+		public int SetGain(int value)
+		{
+			m_gain = value;
+			return 0;
+		}
+
+		/// <summary>
+		/// The stand-in has no network port; the new settings are kept in the camera list only.
+		/// </summary>
+		public int SetNetworkParams(string ipAddress, string ipMask, string ipGateway)
+		{
+			if (Vision.VisionProcessor != null)
+				Vision.VisionProcessor.UpdateCameraNetworkSettings(Camera.CameraID, ipAddress, ipMask, ipGateway);
+			return 0;
+		}
+
+		public int SetOffset(int value)
+		{
+			m_offset = value;
+			return 0;
+		}
+
+		public int SetResolution(int width, int height)
+		{
+			m_videoWidth = width;
+			m_videoHeight = height;
+			return 0;
+		}
+
+		public int SetStrobeDelay(int value)
+		{
+			m_strobeDelay = value;
+			return 0;
+		}
+
+		public int SetStrobeTime(int value)
+		{
+			m_strobeTime = value;
+			return 0;
+		}
+
+		public int SetTriggerDebounce(int value)
+		{
+			m_triggerDebounce = value;
+			return 0;
+		}
+
+		public int SetTriggerMode(ETriggerMode value)
+		{
+			m_triggerMode = value;
+			return 0;
+		}
+
+		public int SetWhiteBalance(int redGain, int greenGain, int blueGain)
+		{
+			m_redGain = redGain;
+			m_greenGain = greenGain;
+			m_blueGain = blueGain;
+			return 0;
+		}
+
+		public void Shutdown()
+		{
+			CloseCamera();
+		}
+
+		/// <summary>
+		/// Starts the exposure into imageBuffer with the given settings (grabParams may be null).
+		/// Fails with e_GIGEDRV_DEVICE_NOT_FOUND when the camera is not there.
+		/// </summary>
+		public int SnapshotExposure(SImageBuffer imageBuffer, EImageColor imageColor, CCalib calib, SGrabParams grabParams)
+		{
+			int err = 0;
+
+			if (!Active)
+				return Errors.e_GIGEDRV_DEVICE_NOT_FOUND;
+			if (grabParams != null)
+			{
+				m_brightness = grabParams.Brightness;
+				m_contrast = grabParams.Contrast;
+				m_exposureDelay = grabParams.ExposureDelay;
+				m_strobeTime = grabParams.StrobeTime;
+				m_strobeDelay = grabParams.StrobeDelay;
+				m_isHDRGrab = grabParams.HDRMode;
+				if (grabParams.ExposureTime > 0)
+					err = SetExposureTime(grabParams.ExposureTime, false);
+				if (err == 0 && grabParams.VideoWidth > 0 && grabParams.VideoHeight > 0)
+					err = SetResolution(grabParams.VideoWidth, grabParams.VideoHeight);
+			}
+			if (err == 0)
+			{
+				GrabImageBuffer = imageBuffer;
+				m_grabImageColor = imageColor;
+				m_calib = calib;
+				m_strobeIsArmed = false;
+				m_grabInCycle = true;
+			}
+			return err;
+		}
+
+		/// <summary>
+		/// Transfers the exposed image: the image file is loaded into the grab buffer, at the
+		/// camera's resolution.
+		/// </summary>
+		public int SnapshotFinish()
+		{
+			int err = 0;
+
+			if (!m_grabInCycle)
+				return 0;
+			LockGrab();
+			try
+			{
+				GrabImageBuffer.CheckSize(m_videoWidth, m_videoHeight);
+				err = Vision.VisionProcessor.CheckMivolixError(GrabImageBuffer.LoadFile(m_imageFile, 1.0));
+			}
+			finally
+			{
+				m_grabInCycle = false;
+				m_strobeIsArmed = false;
+				m_strobeInCycle = false;
+				UnlockGrab();
+			}
+			if (err != 0)
+				err = Vision.LogError(err, "CLocalCamera::SnapshotFinish");
 			return err;
 		}
 

@@ -1901,7 +1901,7 @@ namespace jalmeTix
             }
             else
             {
-                if (m_eventClientSocket.Poll(timeoutMS: 10))
+                if (m_eventClientSocket.Poll(10))
                 {
                     m_eventClientSocket.Receive(ref eventData);
                     return true;
@@ -2439,7 +2439,7 @@ namespace jalmeTix
             }
             if (errCode == 0)
             {
-                if (beldaNor.Utils.StartMode != beldaNor.EStartMode.StartModeDebug)
+                if (beldaNor.Utils.StartMode != beldaNor.EStartMode.Program)
                 {
                     initLevel = 1;
                 }

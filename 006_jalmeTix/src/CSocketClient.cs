@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
 using beldaNor;
-using SpelNetInterfaces;
 
 namespace jalmeTix
 {
@@ -138,6 +137,57 @@ public class CSocketClient
 			}
 		}
 		return 0;
+	}
+
+	/// <summary>
+	/// Connects to server:port. The controller socket is created first when there is none; a
+	/// standard socket is made here and waits up to CommTimeout for ConnectCallback. A connection
+	/// that cannot be made gives 7519 (no connection).
+	/// </summary>
+	public int Connect(string server, int port)
+	{
+		int ecode;
+		IAsyncResult ar;
+		DateTime start;
+		ecode = 0;
+		m_server = server;
+		m_port = port;
+		if (m_useSpelSockets) {
+			if (m_spelSocket == 0) {
+				ecode = Create();
+			}
+			if (ecode == 0) {
+				ecode = m_rcif.SocketConnect(m_spelSocket, server, port);
+			}
+			if (ecode == 0) {
+				m_rcif.SocketSetRecvTimeout(m_spelSocket, m_commTimeout);
+				m_rcif.SocketSetSendTimeout(m_spelSocket, m_commTimeout);
+			}
+		} else {
+			try {
+				m_socket = new Socket(AddressFamily.InterNetwork, m_socketType, m_protocolType);
+				m_socket.ReceiveTimeout = m_commTimeout;
+				m_socket.SendTimeout = m_commTimeout;
+				m_connected = false;
+				ar = m_socket.BeginConnect(new IPEndPoint(IPAddress.Parse(server), port), new AsyncCallback(ConnectCallback), m_socket);
+				start = DateTime.Now;
+				while (!m_connected && (DateTime.Now - start).TotalMilliseconds < m_commTimeout) {
+					System.Threading.Thread.Sleep(1);
+				}
+				if (!m_connected || !m_socket.Connected) {
+					m_socket.Close();
+					m_socket = null;
+					ecode = 7519;
+				}
+			} catch (Exception) {
+				if (m_socket != null) {
+					m_socket.Close();
+					m_socket = null;
+				}
+				ecode = 7519;
+			}
+		}
+		return ecode;
 	}
 
 	/// <summary>
@@ -572,12 +622,18 @@ public class CSocketClient
 		return ecode;
 	}
 
+	/// <summary>
+	/// A refused or closed connection ends here too; Connect then sees the socket not connected.
+	/// </summary>
 	private static void ConnectCallback(IAsyncResult ar)
 	{
 		Socket s = null;
 		m_connected = true;
 		s = (Socket)ar.AsyncState;
-		s.EndConnect(ar);
+		try {
+			s.EndConnect(ar);
+		} catch (Exception) {
+		}
 	}
 
 	private static int MAX_RECV_BUFSIZE = 60000;

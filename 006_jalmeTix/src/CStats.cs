@@ -1515,6 +1515,47 @@ namespace jalmeTix
 				maxValue = newValue;
 		}
 
+		/// <summary>
+		/// Checks a 1-based result number against the results being kept; any other number
+		/// raises vision error 7509.
+		/// </summary>
+		private void CheckStatResult(int resultNumber)
+		{
+			if (resultNumber < 1 || resultNumber > m_stats.Length)
+				throw new System.Runtime.InteropServices.ExternalException(string.Format("Vision error {0}", 7509), 7509);
+		}
+
 		#endregion 
+
+		#region Persistence
+
+		/// <summary>
+		/// Reads the statistics Save wrote: the header, then one entry per result.
+		/// </summary>
+		public void Load(System.IO.Stream stream)
+		{
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			SStatsHeader header = (SStatsHeader)formatter.Deserialize(stream);
+
+			m_numOfResults = header.numOfResults;
+			m_totalCycles = header.totalCycles;
+			m_stats = (SStats[])formatter.Deserialize(stream);
+		}
+
+		/// <summary>
+		/// Writes the header (number of results, total cycles), then the entries.
+		/// </summary>
+		public void Save(System.IO.Stream stream)
+		{
+			System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+			SStatsHeader header = new SStatsHeader();
+
+			header.numOfResults = m_stats.Length;
+			header.totalCycles = m_totalCycles;
+			formatter.Serialize(stream, header);
+			formatter.Serialize(stream, m_stats);
+		}
+
+		#endregion
 	}
 }

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-using ecORT;
-using ecCommon;
 using beldaNor;
 
 namespace jalmeTix {

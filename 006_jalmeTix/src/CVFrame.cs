@@ -892,28 +892,28 @@ namespace jalmeTix
 
 			// The origin and y-axis list values are step numbers, and the displayed text is the
 			// step name or "Screen".
-			pProp = props.Create(12400, "OriginPoint", "OriginPoint", 15056 /*IDH_FOUNDPROP*/, 4774 , EPropRelation.PR_MOREDETAIL, this.m_originStep, "", null, true, EPropValueStyle.PVS_LIST);
+			pProp = props.Create(12400, "OriginPoint", "OriginPoint", 15056 /*IDH_FOUNDPROP*/, 4774 , EPropRelation.Parent, this.m_originStep, "", null, true, EPropValueStyle.DropDown);
 			pProp.ValueText = this.OriginPointObject;
 
-			props.Create(12300, "Result", "OriginPntObjResult", 17005 /*IDH_FRAME_RESULT*/, 4773 , EPropRelation.PR_TOPAIR, this.m_originPntObjResult, "", null, true, EPropValueStyle.PVS_LIST);
-			props.Create(12200, "AngleEnabled", "OriginAngleEnabled", 17004 /*IDH_FRAME_CALCANGLE*/, 4773 , EPropRelation.PR_TOPAIR, this.m_originAngleEnabled, "", false, true, EPropValueStyle.PVS_LIST);
+			props.Create(12300, "Result", "OriginPntObjResult", 17005 /*IDH_FRAME_RESULT*/, 4773 , EPropRelation.Child, this.m_originPntObjResult, "", null, true, EPropValueStyle.DropDown);
+			props.Create(12200, "AngleEnabled", "OriginAngleEnabled", 17004 /*IDH_FRAME_CALCANGLE*/, 4773 , EPropRelation.Child, this.m_originAngleEnabled, "", false, true, EPropValueStyle.DropDown);
 
 			this.AddCommonProperty(props, EVisionProps.VP_PASSCOLOR);
 			this.AddCommonProperty(props, EVisionProps.VP_PASSTYPE);
 			this.AddCommonProperty(props, EVisionProps.VP_SHOWEXTS);
 
-			pProp = props.Create(25800, "YAxisPoint", "YAxisPoint", 15098 /*IDH_FRAME_YPNTOBJSRC*/, 4896 , EPropRelation.PR_MOREDETAIL, this.m_yAxisStep, "", null, true, EPropValueStyle.PVS_LIST);
+			pProp = props.Create(25800, "YAxisPoint", "YAxisPoint", 15098 /*IDH_FRAME_YPNTOBJSRC*/, 4896 , EPropRelation.Parent, this.m_yAxisStep, "", null, true, EPropValueStyle.DropDown);
 			pProp.ValueText = this.YAxisPointObject;
 
-			props.Create(25700, "Result", "YAxisPntObjResult", 17014 /*IDH_FRAME_YRESULT*/, 4897 , EPropRelation.PR_TOPAIR, this.m_yAxisPntObjResult, "", null, true, EPropValueStyle.PVS_LIST);
+			props.Create(25700, "Result", "YAxisPntObjResult", 17014 /*IDH_FRAME_YRESULT*/, 4897 , EPropRelation.Child, this.m_yAxisPntObjResult, "", null, true, EPropValueStyle.DropDown);
 
 			// setting the mode.
 			if (mode == EPropertyMode.All) 
 			{
-				props.Create(20200, "SearchWinHeight", 15084 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Height, "", 100, true, EPropValueStyle.PVS_TEXT, EPropEditStyle.Int, 4, "");
-				props.Create(20300, "SearchWinLeft", 15085 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Left, "", 1, true, EPropValueStyle.PVS_TEXT, EPropEditStyle.Int, 4, "");
-				props.Create(20400, "SearchWinTop", 15086 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Top, "", 1, true, EPropValueStyle.PVS_TEXT, EPropEditStyle.Int, 4, "");
-				props.Create(20500, "SearchWinWidth", 15087 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Width, "", 100, true, EPropValueStyle.PVS_TEXT, EPropEditStyle.Int, 4, "");
+				props.Create(20200, "SearchWinHeight", 15084 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Height, "", 100, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+				props.Create(20300, "SearchWinLeft", 15085 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Left, "", 1, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+				props.Create(20400, "SearchWinTop", 15086 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Top, "", 1, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+				props.Create(20500, "SearchWinWidth", 15087 /*IDH_FRAME_SEARCHWIN*/, 0 , this.m_searchWin.Width, "", 100, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
 			}
 		}
 
@@ -1042,6 +1042,24 @@ namespace jalmeTix
 			ret = success;
 
 			return ret;
+		}
+
+		/// <summary>
+		/// This method saves variables to the registry, the keys Load reads.
+		/// </summary>
+		/// <param name="wb">the registry </param>
+		[return: MarshalAs(UnmanagedType.U1)] 
+		public override bool Save(beldaNor.CWBCommon wb)
+		{
+			bool success = base.Save(wb);
+			string key = string.Format("Sequence{0}/Step{1}/", Sequence.SequenceNumber, StepNumber);
+
+			wb.EnvSetValue(key + "OriginAngleEnabled", this.m_originAngleEnabled);
+			wb.EnvSetValue(key + "OriginPntObjResult", this.m_originPntObjResult);
+			wb.EnvSetValue(key + "OriginPoint", this.m_originStep);
+			wb.EnvSetValue(key + "YAxisPntObjResult", this.m_yAxisPntObjResult);
+			wb.EnvSetValue(key + "YAxisPoint", this.m_yAxisStep);
+			return success;
 		}
 
 		/// <summary>

@@ -76,7 +76,7 @@ namespace jalmeTix
 						(display.CurrentCamera > 0))
 					{
 						project = m_vision.Projects[display.ProjectNumber];
-						cam = project.Cameras[display.CurrentCamera];
+						cam = project.get_Cameras(display.CurrentCamera);
 
 						if ((cam != null) &&
 							display.ShowLive &&

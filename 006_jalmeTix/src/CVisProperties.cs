@@ -19,6 +19,63 @@ namespace jalmeTix
 		{
 		}
 
+        #region Create forms
+
+        // The vision objects create rows by EVisionProps code and in a few shorter forms; all
+        // end in the full CMyProperties.Create.
+
+        public CMyProperty Create(EVisionProps propCode, string propName,
+            int helpID, int descCaption, object propValue, string propUnits,
+            object defaultValue, bool persistent, EPropValueStyle valueStyle)
+        {
+            return Create((int)propCode, propName, helpID, descCaption, propValue, propUnits,
+                defaultValue, persistent, valueStyle);
+        }
+
+        public CMyProperty Create(EVisionProps propCode, string propName,
+            int helpID, int descCaption, object propValue, string propUnits,
+            object defaultValue, bool persistent, EPropValueStyle valueStyle,
+            EPropEditStyle editStyle, int maxChars, string specialChars)
+        {
+            return Create((int)propCode, propName, helpID, descCaption, propValue, propUnits,
+                defaultValue, persistent, valueStyle, editStyle, maxChars, specialChars);
+        }
+
+        public CMyProperty Create(int propCode, string propName,
+            int helpID, int descCaption, object propValue, string propUnits,
+            object defaultValue, bool persistent, EPropValueStyle valueStyle,
+            EPropEditStyle editStyle, int maxChars)
+        {
+            return Create(propCode, propName, helpID, descCaption, propValue, propUnits,
+                defaultValue, persistent, valueStyle, editStyle, maxChars, "");
+        }
+
+        /// <summary>
+        /// A read-only row showing a value (data output).
+        /// </summary>
+        public CMyProperty Create(int propCode, string propName,
+            int helpID, int descCaption, object propValue)
+        {
+            return Create(propCode, propName, propName, helpID, descCaption, EPropRelation.None,
+                propValue, "", null, false, EPropValueStyle.ReadOnly, EPropEditStyle.AlphaNumeric, 0, "");
+        }
+
+        public CMyProperty Create(int propCode, string propName, string propFullName,
+            int helpID, int descCaption, EPropRelation relation, object propValue)
+        {
+            return Create(propCode, propName, propFullName, helpID, descCaption, relation,
+                propValue, "", null, false, EPropValueStyle.ReadOnly, EPropEditStyle.AlphaNumeric, 0, "");
+        }
+
+        public CMyProperty Create(int propCode, string propName, string propFullName,
+            int helpID, int descCaption, EPropRelation relation, object propValue, string propUnits)
+        {
+            return Create(propCode, propName, propFullName, helpID, descCaption, relation,
+                propValue, propUnits, null, false, EPropValueStyle.ReadOnly, EPropEditStyle.AlphaNumeric, 0, "");
+        }
+
+        #endregion
+
         #region Visionproperty collections
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using beldaNor;
 using Microsoft.Win32;
-using EC;
 using ProcessClient;
 
 namespace jalmeTix
@@ -50,10 +49,11 @@ namespace jalmeTix
         /// </summary>
         private bool m_allTasksStopped; public bool AllTasksStopped { get { return m_allTasksStopped; } set { m_allTasksStopped = value; if (!ServerMode) m_updateServerRuntimeParams = true; } }
         /// <summary>
-        /// Everything before the first backslash, e.g. "C:\App\" gives "C:". A path without a
-        /// backslash makes IndexOf return -1 and Substring throw.
+        /// Everything before the first backslash, e.g. "C:\App\" gives "C:". A POSIX path
+        /// (one starting with "/", such as "/srv/App/") gives the install folder's parent folder,
+        /// "/srv", which holds opt/VG as the drive does.
         /// </summary>
-        private string m_appDriveAndPath; public string AppDrive { get { return m_appDriveAndPath.Substring(0, m_appDriveAndPath.IndexOf("\\")); } }
+        private string m_appDriveAndPath; public string AppDrive { get { return m_appDriveAndPath.StartsWith("/") ? System.IO.Path.GetDirectoryName(m_appDriveAndPath.TrimEnd('/', '\\')) : m_appDriveAndPath.Substring(0, m_appDriveAndPath.IndexOf("\\")); } }
         /// <summary>
         /// Setting the application path also derives the vision folder and reloads VDefConfig, e.g.
         /// "C:\App\" gives "C:\App\Vision\". The value is expected to end with a backslash.

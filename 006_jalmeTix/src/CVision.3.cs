@@ -12,7 +12,6 @@ using beldaNor;
 using System.Runtime.InteropServices;
 using System.Web.UI;
 using System.Data.Common;
-using Draratra.DraraTraLib;
 
 namespace jalmeTix
 {
@@ -1101,6 +1100,144 @@ namespace jalmeTix
             }
             return lst;
         }
+        /// <summary>
+        /// Asks the network cameras on the interface of localAddress to answer a broadcast on the
+        /// camera discovery port, and adds a CompactVision camera for each answer ("model,IP
+        /// address,IP mask,MAC address") received within the communication timeout. Only IPv4
+        /// interfaces are asked.
+        /// </summary>
+        private void FindCamerasOnInterface(IPAddress localAddress, List<CCamera> cameras)
+        {
+            UdpClient udp = null;
+            IPEndPoint from = null;
+            CCamera cam = null;
+            byte[] reply = null;
+            string[] fields = null;
+            int port;
+            DateTime start;
+
+            if (localAddress.AddressFamily != AddressFamily.InterNetwork || IPAddress.IsLoopback(localAddress))
+                return;
+            port = Utils.GetMachineRegistryValue("Vision\\NetworkCameras", "DiscoveryPort", 2298);
+            try
+            {
+                udp = new UdpClient(new IPEndPoint(localAddress, 0));
+                udp.EnableBroadcast = true;
+                udp.Client.ReceiveTimeout = 200;
+                byte[] request = System.Text.Encoding.ASCII.GetBytes("FindCameras\n");
+                udp.Send(request, request.Length, new IPEndPoint(IPAddress.Broadcast, port));
+                start = DateTime.Now;
+                while ((DateTime.Now - start).TotalMilliseconds < 1000)
+                {
+                    try
+                    {
+                        from = new IPEndPoint(IPAddress.Any, 0);
+                        reply = udp.Receive(ref from);
+                    }
+                    catch (SocketException)
+                    {
+                        continue;
+                    }
+                    fields = System.Text.Encoding.ASCII.GetString(reply).Trim().Split(',');
+                    if (fields.Length < 4)
+                        continue;
+                    cam = new CCamera();
+                    cam.Vision = this;
+                    cam.Type = ECameraTypes.CompactVision;
+                    cam.Model = fields[0];
+                    cam.IPAddress = fields[1];
+                    cam.IPMask = fields[2];
+                    cam.MACAddress = fields[3];
+                    cam.InterfaceIPAddress = localAddress;
+                    this.SetCameraDef(cam);
+                    cameras.Add(cam);
+                }
+            }
+            catch (SocketException ex)
+            {
+                LogDebugMsg(string.Format("FindCamerasOnInterface {0}: {1}", localAddress, ex.Message));
+            }
+            finally
+            {
+                if (udp != null)
+                    udp.Close();
+            }
+        }
+
+        /// <summary>
+        /// Gives the network camera with this MAC address a new IP address, mask and gateway by a
+        /// broadcast on the interface of interfaceAddress to the camera discovery port
+        /// ("SetNetParms,MAC,IP address,IP mask,gateway"); the camera answers "OK". This reaches a
+        /// camera outside the PC's subnet. Returns ecConnectionTimeout when no answer comes in
+        /// time.
+        /// </summary>
+        public int SetCVNetParmsViaBroadcast(IPAddress interfaceAddress, string macAddress, string ipAddress, string ipMask, string ipGateway)
+        {
+            UdpClient udp = null;
+            IPEndPoint from = null;
+            byte[] reply = null;
+            int port = Utils.GetMachineRegistryValue("Vision\\NetworkCameras", "DiscoveryPort", 2298);
+            DateTime start;
+
+            try
+            {
+                udp = new UdpClient(new IPEndPoint(interfaceAddress, 0));
+                udp.EnableBroadcast = true;
+                udp.Client.ReceiveTimeout = 200;
+                byte[] request = System.Text.Encoding.ASCII.GetBytes(string.Format("SetNetParms,{0},{1},{2},{3}\n", macAddress, ipAddress, ipMask, ipGateway));
+                udp.Send(request, request.Length, new IPEndPoint(IPAddress.Broadcast, port));
+                start = DateTime.Now;
+                while ((DateTime.Now - start).TotalMilliseconds < 3000)
+                {
+                    try
+                    {
+                        from = new IPEndPoint(IPAddress.Any, 0);
+                        reply = udp.Receive(ref from);
+                    }
+                    catch (SocketException)
+                    {
+                        continue;
+                    }
+                    if (System.Text.Encoding.ASCII.GetString(reply).Trim() == "OK")
+                        return 0;
+                }
+            }
+            catch (SocketException ex)
+            {
+                LogDebugMsg(string.Format("SetCVNetParmsViaBroadcast {0}: {1}", interfaceAddress, ex.Message));
+                return (int)beldaNor.EECErrorCode.ecTransportError;
+            }
+            finally
+            {
+                if (udp != null)
+                    udp.Close();
+            }
+            return (int)beldaNor.EECErrorCode.ecConnectionTimeout;
+        }
+
+        /// <summary>
+        /// Gives the PC (local) camera of this model and camera ID a new IP address, mask and
+        /// gateway: in the process server directly, otherwise through it. Returns 7529 when no
+        /// such camera exists.
+        /// </summary>
+        public int SetPVCameraNetParms(string model, string cameraID, string ipAddress, string ipMask, string ipGateway)
+        {
+            int i;
+            for (i = 1; i <= Cameras.Count; i++)
+            {
+                if (Cameras[i].CameraID == cameraID && Cameras[i].Model == model)
+                {
+                    if (ServerMode)
+                    {
+                        VisionProcessor.UpdateCameraNetworkSettings(cameraID, ipAddress, ipMask, ipGateway);
+                        return 0;
+                    }
+                    return ServerIF.SetCameraNetworkParams(i, ipAddress, ipMask, ipGateway);
+                }
+            }
+            return 7529;
+        }
+
         /// <summary>Raises the CalibChanged event.
         /// </summary>
         public void FireCalibChanged(string calibName, [MarshalAs(UnmanagedType.U1)] bool changedAtRuntime)

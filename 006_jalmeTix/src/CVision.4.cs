@@ -167,7 +167,7 @@ namespace jalmeTix
                 {
                     if (index < 0)
                     {
-                        cal = project.Calibs[index * -1];
+                        cal = project.get_Calibs(index * -1);
                     }
                     else
                     {
@@ -176,7 +176,7 @@ namespace jalmeTix
                 }
                 else
                 {
-                    cal = project.Calibs[name];
+                    cal = project.get_Calibs(name);
                     if (cal == null)
                     {
                         seq = project[name];
@@ -219,8 +219,8 @@ namespace jalmeTix
             {
                 if (CameraDefs[i].CameraType == cameraType)
                 {
-                    // ECameraInterfaces.None acts as a wildcard that matches every interface.
-                    if ((CameraDefs[i].Interface == @interface) || (@interface == ECameraInterfaces.None))
+                    // ECameraInterfaces.Any acts as a wildcard that matches every interface.
+                    if ((CameraDefs[i].Interface == @interface) || (@interface == ECameraInterfaces.Any))
                     {
                         duplicate = false;
                         foreach (SListItem it in list)
@@ -337,9 +337,9 @@ namespace jalmeTix
                 {
                     for (i = 1; i <= CurrentProject.Calibs.Count; i++)
                     {
-                        if (CurrentProject.Calibs[i].Camera < camera)
+                        if (CurrentProject.get_Calibs(i).Camera < camera)
                         {
-                            camera = CurrentProject.Calibs[i].Camera;
+                            camera = CurrentProject.get_Calibs(i).Camera;
                         }
                     }
                 }
@@ -375,7 +375,7 @@ namespace jalmeTix
             {
                 project = this.Projects[projectNumber];
             }
-            camera = project.Cameras[cameraNumber];
+            camera = project.get_Cameras(cameraNumber);
             if (!ServerMode && camera.IsRealNetworkCamera)
             {
                 ret = camera.NetworkCamera.GetHistogram(seqName, objName, ref data);
@@ -424,7 +424,7 @@ namespace jalmeTix
 
             seq = project[seqName];
             obj = seq[objName];
-            camera = project.Cameras[seq.Camera];
+            camera = project.get_Cameras(seq.Camera);
             size = 256;
             hist = new int[size];
             ret = project.GetHistogram(camera, seq.ImageBuffer, obj.SearchWin, ref hist);
@@ -724,7 +724,7 @@ namespace jalmeTix
             project.LockLoad();
             if (projectCameraNumber > 0) // GUI mode
             {
-                camera = project.Cameras[projectCameraNumber];
+                camera = project.get_Cameras(projectCameraNumber);
             }
             else
             {

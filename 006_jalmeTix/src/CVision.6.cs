@@ -695,6 +695,50 @@ namespace jalmeTix
 			return LogError(errCode, function, "");
 		}
 
+		//*******************************************************
+		// LogError
+		// An image library error (negative) is turned into the vision error code; every error
+		// is written to the vision error log and to the debug log. The vision code is returned.
+		public int LogError(int errCode, string function, string msg)
+		{
+			int visErrCode = errCode;
+
+			if(errCode < 0 && MivolixProcessor != null)
+				visErrCode = MivolixProcessor.CheckMivolixError(errCode);
+			if(errCode != 0)
+			{
+				CCVErrorLog.AddEntry(visErrCode, errCode, function, msg);
+				LogDebugMsg(string.Format("{0}, error = {1} ({2}) {3}", function, visErrCode, errCode, msg));
+			}
+			return visErrCode;
+		}
+
+		//***************************************************
+		// LogCriticalError
+		// The message goes to the vision error log and the debug log; showMsg also shows it.
+		public void LogCriticalError(string msg, bool showMsg)
+		{
+			CCVErrorLog.AddEntry(0, 0, "CriticalError", msg);
+			LogDebugMsg(msg);
+			if(showMsg)
+				Utils.MsgBox(msg);
+		}
+
+		//***************************************************
+		// RaiseError
+		// Raises the vision error errCode as an exception whose ErrorCode is the code, so callers
+		// of the property or method that failed receive both the code and its message.
+		public void RaiseError(int errCode)
+		{
+			string msg = null;
+
+			if(CErrorMessages.Initialized)
+				msg = CErrorMessages.GetErrorMessage(errCode);
+			if(string.IsNullOrEmpty(msg))
+				msg = string.Format("Vision error {0}", errCode);
+			throw new System.Runtime.InteropServices.ExternalException(msg, errCode);
+		}
+
 		//***************************************************
 		// OpenProject
 		// 
@@ -890,7 +934,7 @@ namespace jalmeTix
 			seq = this.CurrentProject[seqName] ;
 			if(seq.CalIndex > 0)
 			{
-				calib = this.CurrentProject.Calibs[seq.CalIndex];
+				calib = this.CurrentProject.get_Calibs(seq.CalIndex);
 			} // if
 			else
 			{
@@ -992,7 +1036,7 @@ namespace jalmeTix
 			proj = seq.Project;
 			if(seq.CalIndex > 0)
 			{
-				calib = proj.Calibs[seq.CalIndex];
+				calib = proj.get_Calibs(seq.CalIndex);
 			} // if
 			else
 			{
@@ -1022,7 +1066,7 @@ namespace jalmeTix
 			if(errCode == 0)
 			{
 				seqCam = seq.Camera;
-				cam = proj.Cameras[seqCam];
+				cam = proj.get_Cameras(seqCam);
 				seqName = seq.Name;
 				if(cam.IsRealNetworkCamera)
 				{

@@ -11,13 +11,9 @@ using System.Runtime.InteropServices;
 using beldaNor;
 using jalmeTix;
 
-using PropGridCtl;
-using ecEditControls;
 using ProcessClient;
 
-using xpTables;
 
-using MFG.Utilities;
 
 
 namespace jalmeTix
@@ -222,7 +218,7 @@ namespace jalmeTix
         {
             int error;
             error = 0;
-            raise_CVSendEventCmd(this, new CVSendEventCmdEventArgs(projectNumber, command));
+            OnCVSendEventCmd(this, new CVSendEventCmdEventArgs(projectNumber, command));
             return error;
         }
 
@@ -233,6 +229,75 @@ namespace jalmeTix
 			int ServerVSetRet = ServerVSet(projectNumber,seqName,objName,propCode,data,false); 
 
 			return ServerVSetRet;
+		}
+
+		/// <summary>
+		/// Sets a property of a calibration, a sequence or one of its steps in this (server) vision
+		/// from its text, by property code: the code is looked up among the properties the item
+		/// shows, and the property of that name is set. With dataOnly the value is only stored,
+		/// as SetDataOnly does. Returns 7505 for an unknown sequence, 7506 for an unknown step and
+		/// 7509 for a code or value the item does not take.
+		/// </summary>
+		public int ServerVSet(int projectNumber, String seqName, String objName, int propCode, String data, bool dataOnly)
+		{
+			CVisionProject project = (projectNumber < 1) ? this.CurrentProject : get_Projects(projectNumber);
+			CVisProperties props = new CVisProperties();
+			object target = null;
+			bool oldSetDataOnly = SetDataOnly;
+
+			CCalib calib = project.get_Calibs(seqName);
+			CVisionSequence seq = project[seqName];
+			if (calib != null && string.IsNullOrEmpty(objName))
+			{
+				calib.GetGUIProps(props, EPropertyMode.All);
+				target = calib;
+			}
+			else if (seq == null)
+				return 7505;
+			else if (string.IsNullOrEmpty(objName))
+			{
+				seq.GetGUIProps(props, EPropertyMode.All);
+				target = seq;
+			}
+			else
+			{
+				CVisionObject obj = seq[objName];
+				if (obj == null)
+					return 7506;
+				obj.GetGUIProps(props, EPropertyMode.All);
+				target = obj;
+			}
+			CMyProperty prop = props.GetPropertyByPropCode(propCode);
+			System.Reflection.PropertyInfo info = (prop == null) ? null : target.GetType().GetProperty(prop.PropFullName);
+			if (info == null || !info.CanWrite)
+				return 7509;
+			try
+			{
+				SetDataOnly = SetDataOnly || dataOnly;
+				object value;
+				if (info.PropertyType.IsEnum)
+					value = Enum.Parse(info.PropertyType, data, true);
+				else if (info.PropertyType == typeof(System.Drawing.Color))
+					value = System.Drawing.Color.FromName(data);
+				else if (info.PropertyType == typeof(bool) && (data == "0" || data == "1"))
+					value = (data == "1");
+				else
+					value = Convert.ChangeType(data, info.PropertyType, System.Globalization.CultureInfo.InvariantCulture);
+				info.SetValue(target, value, null);
+			}
+			catch (System.Reflection.TargetInvocationException ex)
+			{
+				return (ex.InnerException != null && ex.InnerException.HResult > 0) ? ex.InnerException.HResult : 7509;
+			}
+			catch (Exception)
+			{
+				return 7509;
+			}
+			finally
+			{
+				SetDataOnly = oldSetDataOnly;
+			}
+			return 0;
 		}
 
         public void SetCameraDef(CCamera camera)
@@ -387,12 +452,16 @@ namespace jalmeTix
             if (ServerMode)
             {
                 // The SaveStats result is overwritten by 0 further down, so Shutdown always
-                // returns 0 in server mode.
-                Shutdown_ret = SaveStats();
-
-                for (cnt = 1; cnt <= CurrentProject.Sequences.Count; cnt++)
+                // returns 0 in server mode. With no project loaded there are no statistics or
+                // sequences to close.
+                if (CurrentProject != null)
                 {
-                    CurrentProject[cnt].Shutdown();
+                    Shutdown_ret = SaveStats();
+
+                    for (cnt = 1; cnt <= CurrentProject.Sequences.Count; cnt++)
+                    {
+                        CurrentProject[cnt].Shutdown();
+                    }
                 }
 
                 for (cnt = 1; cnt <= Cameras.Count; cnt++)
@@ -899,6 +968,26 @@ namespace jalmeTix
                 VideoDisplays.Primary.UpdateVideo();
             }
 
+        }
+
+        /// <summary>
+        /// The periodic refresh the windows call while they wait: updates the video displays of
+        /// the current project. Returns false when there is no project to update.
+        /// </summary>
+        public bool Update()
+        {
+            if (CurrentProject == null)
+                return false;
+            m_updateInCycle = true;
+            try
+            {
+                UpdateVideoDisplays(-1, 0, false);
+            }
+            finally
+            {
+                m_updateInCycle = false;
+            }
+            return true;
         }
     }
   

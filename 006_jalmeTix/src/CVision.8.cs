@@ -13,9 +13,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using PropGrid = AxPropGrid70;
 using Translation = ProcessClient;
-using ecCalWizard;
 using beldaNor;
-using erc70ControlsClient;
 
 namespace jalmeTix
 {
@@ -98,7 +96,7 @@ namespace jalmeTix
             else
                 proj = Projects[projectNumber];
 
-            myCal = proj.Calibs[calName];
+            myCal = proj.get_Calibs(calName);
             if (myCal == null)
             {
                 errCode = (Int32)ECCAPTION.cs_VCal_NoCal;
@@ -107,7 +105,7 @@ namespace jalmeTix
             
             // For a real network camera without event support, the ShowConfirmation setting is
             // read back through VGet. Otherwise the local calibration property is used.
-            myCam = proj.Cameras[myCal.Camera];
+            myCam = proj.get_Cameras(myCal.Camera);
             if (myCam != null && myCam.IsRealNetworkCamera && !myCam.NetworkCamera.HasEvents)
             {
                 rtn = VGet(myCal.Camera, projectNumber, 0, myCal.Name,
@@ -199,7 +197,7 @@ namespace jalmeTix
             else
                 proj = Projects[projectNumber];
 
-            myCal = proj.Calibs[calName];
+            myCal = proj.get_Calibs(calName);
             if (myCal == null)
             {
                 return (int)ECCAPTION.cs_VCal_NoCal;

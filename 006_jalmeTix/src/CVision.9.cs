@@ -1152,7 +1152,7 @@ public int VRun(int camera, string seqName)
 			{
 				// When RuntimeAcquire is False, the stored snapshot is restored. Otherwise a new
 				// snapshot is taken before the image operations run up to this object's step.
-				if ( aSequence.RuntimeAcquire == EAcquireOnlyOnceModes.False )
+				if ( aSequence.RuntimeAcquire == CVisionSequence.ERuntimeAcquire.None )
 					aSequence.RestoreSnapshot();
 				else
 					aSequence.Snapshot();

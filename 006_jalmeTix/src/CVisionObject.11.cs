@@ -235,7 +235,7 @@ namespace jalmeTix
 				{
 					// This is the only result row created with an enum value style; every other
 					// result uses the default style.
-					results.Create(21100, "ShowAllResults", 15079, 4848, "", EPropValueStyle.vsEnum);
+					results.Create(21100, "ShowAllResults", 15079, 4848, "", EPropValueStyle.DropDown);
 					break;
 				}
 				case EVisionProps.VP_STRENGTH:
@@ -267,9 +267,9 @@ namespace jalmeTix
 		protected void AddEndPointProps(CVisProperties props)
 		{
 			EObjectTypes endObjectType;
-			CMyProperty objectProp = props.Create(7100, "EndPointObject", "EndPointObject", 15029, 4676, EPropRelation.pr1To1, this.m_endStep, "", null, true, EPropValueStyle.vsReadOnlyString);
+			CMyProperty objectProp = props.Create(7100, "EndPointObject", "EndPointObject", 15029, 4676, EPropRelation.Parent, this.m_endStep, "", null, true, EPropValueStyle.ReadOnly);
 			objectProp.ValueText = EndPointObject;
-			CMyProperty resultProp = props.Create(7000, "Result", "EndPntObjResult", 17220, 4894, EPropRelation.pr1ToMany, this.m_endPntObjResult, "", null, true, EPropValueStyle.vsReadOnlyString);
+			CMyProperty resultProp = props.Create(7000, "Result", "EndPntObjResult", 17220, 4894, EPropRelation.Child, this.m_endPntObjResult, "", null, true, EPropValueStyle.ReadOnly);
 			// A stored result of zero is shown as "All". Any other value is shown as its number,
 			// so 3 displays as "3".
 			string resultText = "All";
@@ -279,7 +279,7 @@ namespace jalmeTix
 				resultText = endPntObjResult.ToString();
 			}
 			resultProp.ValueText = resultText;
-			CMyProperty typeProp = props.Create(7200, "Type", "EndPointType", 15030, 4677, EPropRelation.pr1ToMany, this.m_endPointType, "", null, true, EPropValueStyle.vsReadOnlyString);
+			CMyProperty typeProp = props.Create(7200, "Type", "EndPointType", 15030, 4677, EPropRelation.Child, this.m_endPointType, "", null, true, EPropValueStyle.ReadOnly);
 			// An end step of zero means no object is referenced. Sequence is then not indexed, and
 			// the type falls back to None.
 			if (this.m_endStep != 0)
@@ -320,30 +320,30 @@ namespace jalmeTix
 			bool supportsRc70;
 			beldaNor.SSupportVersions cameraSupportedVersions = this.Sequence.CameraSupportedVersions;
 			supportsRc70 = cameraSupportedVersions.RC70;
-			props.Create(11300, "ModelWin", "ModelWin", 15052, 0, EPropRelation.pr1To1, "", "", null, false, EPropValueStyle.vsNormal);
-			// Angle applies only to rectangle shapes, which are the Normal and
+			props.Create(11300, "ModelWin", "ModelWin", 15052, 0, EPropRelation.Parent, "", "", null, false, EPropValueStyle.ReadOnly);
+			// Angle applies only to rectangle shapes, which are the All and
 			// RotatedRectangleOnly modes.
-			if (supportsRc70 && (this.m_modelWin.Mode == EWindowMode.Normal || this.m_modelWin.Mode == EWindowMode.RotatedRectangleOnly))
+			if (supportsRc70 && (this.m_modelWin.Mode == EWindowMode.All || this.m_modelWin.Mode == EWindowMode.RotatedRectangleOnly))
 			{
-				props.Create(11350, "Angle", "ModelWinAngle", 15640, 4757, EPropRelation.pr1ToMany, this.m_modelWin.Angle, "deg", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditTextNumber, 6, "");
+				props.Create(11350, "Angle", "ModelWinAngle", 15640, 4757, EPropRelation.Child, this.m_modelWin.Angle, "deg", null, true, EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 6, "");
 			}
 			// The center also applies to CircleOnly, so a circle window shows a center but no
 			// angle.
-			if (supportsRc70 && (this.m_modelWin.Mode == EWindowMode.Normal || this.m_modelWin.Mode == EWindowMode.RotatedRectangleOnly || this.m_modelWin.Mode == EWindowMode.CircleOnly))
+			if (supportsRc70 && (this.m_modelWin.Mode == EWindowMode.All || this.m_modelWin.Mode == EWindowMode.RotatedRectangleOnly || this.m_modelWin.Mode == EWindowMode.CircleOnly))
 			{
-				props.Create(11360, "CenterX", "ModelWinCenterX", 15642, 4758, EPropRelation.pr1ToMany, this.m_modelWin.CenterX, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditTextDouble, 4, "");
-				props.Create(11370, "CenterY", "ModelWinCenterY", 15644, 4759, EPropRelation.pr1ToMany, this.m_modelWin.CenterY, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditTextDouble, 4, "");
+				props.Create(11360, "CenterX", "ModelWinCenterX", 15642, 4758, EPropRelation.Child, this.m_modelWin.CenterX, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 4, "");
+				props.Create(11370, "CenterY", "ModelWinCenterY", 15644, 4759, EPropRelation.Child, this.m_modelWin.CenterY, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 4, "");
 			}
-			props.Create(11400, "Height", "ModelWinHeight", 15048, 4760, EPropRelation.pr1ToMany, this.m_modelWin.Height, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
-			props.Create(11500, "Left", "ModelWinLeft", 15049, 4761, EPropRelation.pr1ToMany, this.m_modelWin.Left, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
-			props.Create(11600, "Top", "ModelWinTop", 15050, 4762, EPropRelation.pr1ToMany, this.m_modelWin.Top, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
-			// The window type is listed only in Normal mode, which is the one mode where it is not
+			props.Create(11400, "Height", "ModelWinHeight", 15048, 4760, EPropRelation.Child, this.m_modelWin.Height, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+			props.Create(11500, "Left", "ModelWinLeft", 15049, 4761, EPropRelation.Child, this.m_modelWin.Left, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+			props.Create(11600, "Top", "ModelWinTop", 15050, 4762, EPropRelation.Child, this.m_modelWin.Top, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+			// The window type is listed only in All mode, which is the one mode where it is not
 			// implied.
-			if (supportsRc70 && this.m_modelWin.Mode == EWindowMode.Normal)
+			if (supportsRc70 && this.m_modelWin.Mode == EWindowMode.All)
 			{
-				props.Create(11650, "Type", "ModelWinType", 15646, 4763, EPropRelation.pr1ToMany, this.m_modelWin.WindowType, "", null, true, EPropValueStyle.vsReadOnlyString);
+				props.Create(11650, "Type", "ModelWinType", 15646, 4763, EPropRelation.Child, this.m_modelWin.WindowType, "", null, true, EPropValueStyle.ReadOnly);
 			}
-			props.Create(11700, "Width", "ModelWinWidth", 15051, 4764, EPropRelation.pr1ToMany, this.m_modelWin.Width, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
+			props.Create(11700, "Width", "ModelWinWidth", 15051, 4764, EPropRelation.Child, this.m_modelWin.Width, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
 		}
 
 		/// <summary>
@@ -361,20 +361,20 @@ namespace jalmeTix
 				// at the index. In that case nothing is added.
 				if (calib != null && calib.CameraOrientation == CCalib.ECameraOrientation.FixedUpward)
 				{
-					props.Create(2750, "CalRobotPlacePos", 1, 0, this.m_robotPlacePosInfo.Calibrated, "", false, true, EPropValueStyle.vsRangeInfo);
+					props.Create(2750, "CalRobotPlacePos", 1, 0, this.m_robotPlacePosInfo.Calibrated, "", false, true, EPropValueStyle.Edit);
 					// Each stored position is listed only once it is defined, so an uncalibrated
 					// setup may show just the CalRobotPlacePos row.
 					if (this.m_robotPlacePosInfo.OrgPosCamFrame.Defined)
 					{
-						props.Create(30355, "RobotOrgPosCamFrame", 1, 0, this.m_robotPlacePosInfo.OrgPosCamFrame.GetCoordString(), "", 0.0, true, EPropValueStyle.vsRangeInfo);
+						props.Create(30355, "RobotOrgPosCamFrame", 1, 0, this.m_robotPlacePosInfo.OrgPosCamFrame.GetCoordString(), "", 0.0, true, EPropValueStyle.Edit);
 					}
 					if (this.m_robotPlacePosInfo.OrgPosOverCamera.Defined)
 					{
-						props.Create(30360, "RobotOrgPosOverCam", 1, 0, this.m_robotPlacePosInfo.OrgPosOverCamera.GetCoordString(), "", 0.0, true, EPropValueStyle.vsRangeInfo);
+						props.Create(30360, "RobotOrgPosOverCam", 1, 0, this.m_robotPlacePosInfo.OrgPosOverCamera.GetCoordString(), "", 0.0, true, EPropValueStyle.Edit);
 					}
 					if (this.m_robotPlacePosInfo.PlaceTargetPos.Defined)
 					{
-						props.Create(15830, "RobotPlaceTargetPos", 1, 0, this.m_robotPlacePosInfo.PlaceTargetPos.GetCoordString(), "", "", true, EPropValueStyle.vsRangeInfo);
+						props.Create(15830, "RobotPlaceTargetPos", 1, 0, this.m_robotPlacePosInfo.PlaceTargetPos.GetCoordString(), "", "", true, EPropValueStyle.Edit);
 					}
 				}
 			}
@@ -386,8 +386,8 @@ namespace jalmeTix
 		/// </summary>
 		protected void AddSearchLengthProps(CVisProperties props)
 		{
-			CMyProperty searchLengthProp = props.Create(19903, "SearchLength", 25070, 5773, this.m_searchLength1, "", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
-			searchLengthProp.Relation = EPropRelation.pr1To1;
+			CMyProperty searchLengthProp = props.Create(19903, "SearchLength", 25070, 5773, this.m_searchLength1, "", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+			searchLengthProp.Relation = EPropRelation.Parent;
 			// The summary shows a value only when lengths 1, 2 and 3 agree. Length 4 is not
 			// compared. For example, 20, 20, 20 shows "20 pixels", while 20, 20, 30 leaves the
 			// value and units blank.
@@ -401,14 +401,14 @@ namespace jalmeTix
 				searchLengthProp.PropValue = "";
 				searchLengthProp.PropUnits = "";
 			}
-			props.Create(19905, "SearchLength1", "SearchLength1", 25071, 5773, EPropRelation.pr1ToMany, this.m_searchLength1, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
-			props.Create(19910, "SearchLength2", "SearchLength2", 25072, 5773, EPropRelation.pr1ToMany, this.m_searchLength2, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
+			props.Create(19905, "SearchLength1", "SearchLength1", 25071, 5773, EPropRelation.Child, this.m_searchLength1, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+			props.Create(19910, "SearchLength2", "SearchLength2", 25072, 5773, EPropRelation.Child, this.m_searchLength2, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
 			// Lengths 3 and 4 are listed only for the box finder. Other objects show just lengths
 			// 1 and 2, although length 3 still takes part in the summary comparison.
 			if (ObjectType == EObjectTypes.V_BOXFINDER)
 			{
-				props.Create(19915, "SearchLength3", "SearchLength3", 25073, 5773, EPropRelation.pr1ToMany, this.m_searchLength3, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
-				props.Create(19920, "SearchLength4", "SearchLength4", 25074, 5773, EPropRelation.pr1ToMany, this.m_searchLength4, "pixels", null, true, EPropValueStyle.vsRangeInfo, EPropEditStyle.vsEditText, 4, "");
+				props.Create(19915, "SearchLength3", "SearchLength3", 25073, 5773, EPropRelation.Child, this.m_searchLength3, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+				props.Create(19920, "SearchLength4", "SearchLength4", 25074, 5773, EPropRelation.Child, this.m_searchLength4, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
 			}
 		}
 	}

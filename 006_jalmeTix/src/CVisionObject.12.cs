@@ -1,9 +1,6 @@
 using System;
 
-using ecTrace;
 using beldaNor;
-using ecImaging;
-using ecRobot;
 
 namespace jalmeTix
 {
@@ -21,39 +18,39 @@ namespace jalmeTix
 
             // This is the group header row. The edit rows below use 20xxx IDs in the same range,
             // so they sort under this header.
-            props.Create(20100, "SearchWin", "SearchWin", 15083, 0, EPropRelation.None, "", "", null, false, EPropValueStyle.None);
+            props.Create(20100, "SearchWin", "SearchWin", 15083, 0, EPropRelation.None, "", "", null, false, EPropValueStyle.ReadOnly);
             if (bVerticalEditboxes)
             {
                 // Only rotatable window modes have an angle to edit, so the Angle row is added
                 // just for those modes.
-                if ((m_searchWin.Mode == EWindowMode.BoxRotate) || (m_searchWin.Mode == EWindowMode.RotatedRectangleOnly))
-                    props.Create(20150, "Angle", "SearchWinAngle", 15674, 4832, EPropRelation.Dependent, m_searchWin.Angle, "deg", null, true, EPropValueStyle.Changed, EPropEditStyle.MinusDot, 6, "");
+                if ((m_searchWin.Mode == EWindowMode.All) || (m_searchWin.Mode == EWindowMode.RotatedRectangleOnly))
+                    props.Create(20150, "Angle", "SearchWinAngle", 15674, 4832, EPropRelation.Child, m_searchWin.Angle, "deg", null, true, EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 6, "");
             }
 
             if (bVerticalEditboxes)
             {
                 // Circle mode is included here because a circle is placed by its centre, even
                 // though it has no angle.
-                if ((m_searchWin.Mode == EWindowMode.BoxRotate) || (m_searchWin.Mode == EWindowMode.RotatedRectangleOnly) || (m_searchWin.Mode == EWindowMode.CircleOnly))
+                if ((m_searchWin.Mode == EWindowMode.All) || (m_searchWin.Mode == EWindowMode.RotatedRectangleOnly) || (m_searchWin.Mode == EWindowMode.CircleOnly))
                 {
-                    props.Create(20160, "CenterX", "SearchWinCenterX", 15676, 4833, EPropRelation.Dependent, m_searchWin.CenterX, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Dot, 4, "");
-                    props.Create(20170, "CenterY", "SearchWinCenterY", 15678, 4834, EPropRelation.Dependent, m_searchWin.CenterY, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Dot, 4, "");
+                    props.Create(20160, "CenterX", "SearchWinCenterX", 15676, 4833, EPropRelation.Child, m_searchWin.CenterX, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 4, "");
+                    props.Create(20170, "CenterY", "SearchWinCenterY", 15678, 4834, EPropRelation.Child, m_searchWin.CenterY, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 4, "");
                 }
             }
 
-            props.Create(20200, "Height", "SearchWinHeight", 15084, 4835, EPropRelation.Dependent, m_searchWin.Height, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
-            props.Create(20300, "Left", "SearchWinLeft", 15085, 4836, EPropRelation.Dependent, m_searchWin.Left, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
-            props.Create(20400, "Top", "SearchWinTop", 15086, 4837, EPropRelation.Dependent, m_searchWin.Top, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
+            props.Create(20200, "Height", "SearchWinHeight", 15084, 4835, EPropRelation.Child, m_searchWin.Height, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+            props.Create(20300, "Left", "SearchWinLeft", 15085, 4836, EPropRelation.Child, m_searchWin.Left, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+            props.Create(20400, "Top", "SearchWinTop", 15086, 4837, EPropRelation.Child, m_searchWin.Top, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
 
             if (bVerticalEditboxes)
             {
                 // The Type row appears only in BoxRotate mode, where the user can switch the
                 // window type.
-                if ((m_searchWin.Mode == EWindowMode.BoxRotate) && (m_searchWin.Mode != EWindowMode.RotatedRectangleOnly))
-                    props.Create(20450, "Type", "SearchWinType", 15680, 4838, EPropRelation.Dependent, m_searchWin.WindowType, "", null, true, EPropValueStyle.Normal);
+                if ((m_searchWin.Mode == EWindowMode.All) && (m_searchWin.Mode != EWindowMode.RotatedRectangleOnly))
+                    props.Create(20450, "Type", "SearchWinType", 15680, 4838, EPropRelation.Child, m_searchWin.WindowType, "", null, true, EPropValueStyle.DropDown);
             }
 
-            props.Create(20500, "Width", "SearchWinWidth", 15087, 4839, EPropRelation.Dependent, m_searchWin.Width, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
+            props.Create(20500, "Width", "SearchWinWidth", 15087, 4839, EPropRelation.Child, m_searchWin.Width, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
         }
         /// <summary>
         /// Draws an arrowhead at (x, y) as two strokes. Each stroke is 30 degrees either side of
@@ -179,6 +176,43 @@ namespace jalmeTix
             Sequence.GDI.DashStyle = dashStyle;
         }
         /// <summary>
+        /// Point where the infinite line through line meets the infinite line through
+        /// borderLine, rounded to whole pixels. Parallel lines leave x and y unchanged.
+        /// </summary>
+        protected void CalcIntersect(SLine line, SLine borderLine, ref int x, ref int y)
+        {
+            double dx1 = line.X2 - line.X1;
+            double dy1 = line.Y2 - line.Y1;
+            double dx2 = borderLine.X2 - borderLine.X1;
+            double dy2 = borderLine.Y2 - borderLine.Y1;
+            double det = dx1 * dy2 - dy1 * dx2;
+
+            if (det == 0.0)
+                return;
+            double t = ((borderLine.X1 - line.X1) * dy2 - (borderLine.Y1 - line.Y1) * dx2) / det;
+            x = (int)Math.Round(line.X1 + t * dx1);
+            y = (int)Math.Round(line.Y1 + t * dy1);
+        }
+        /// <summary>
+        /// Checks a 1-based result number before a result getter reads it: a number outside 1 to
+        /// NumOfResults raises 7509. resultOfRun marks values a run produces (they are read as the
+        /// last run left them); needsCalib raises an invalid calibration error when the sequence
+        /// has no complete calibration, since camera and robot values come from it.
+        /// </summary>
+        public void CheckResult(int result, bool resultOfRun, bool needsCalib)
+        {
+            CCalib calib;
+
+            if (m_results == null || result < 1 || result > m_results.Length)
+                Vision.RaiseError(7509);
+            if (needsCalib)
+            {
+                calib = (Sequence.CalIndex > 0) ? Sequence.Project.get_Calibs(Sequence.CalIndex) : null;
+                if (calib == null || !calib.CalComplete)
+                    Vision.RaiseError((int)EErrorCode.ecError_InvalidCalibration);
+            }
+        }
+        /// <summary>
         /// Text steps fill their window with the background colour first, so the outline drawn
         /// after it stays visible on top.
         /// </summary>
@@ -218,14 +252,14 @@ namespace jalmeTix
         {
             CMyProperty prop = null;
 
-            prop = props.Create(22100, "StartPointObject", "StartPointObject", 15080, 4860, EPropRelation.None, m_startStep, "", null, true, EPropValueStyle.Normal);
+            prop = props.Create(22100, "StartPointObject", "StartPointObject", 15080, 4860, EPropRelation.None, m_startStep, "", null, true, EPropValueStyle.DropDown);
             prop.ValueText = StartPointObject;
 
-            prop = props.Create(22000, "Result", "StartPntObjResult", 17225, 4859, EPropRelation.Dependent, m_startPntObjResult, "", null, true, EPropValueStyle.Normal);
+            prop = props.Create(22000, "Result", "StartPntObjResult", 17225, 4859, EPropRelation.Child, m_startPntObjResult, "", null, true, EPropValueStyle.DropDown);
             // A result index of 0 means every result is used, so it is shown as "All".
             prop.ValueText = (m_startPntObjResult == 0) ? "All" : m_startPntObjResult.ToString();
 
-            prop = props.Create(22200, "Type", "StartPointType", 15081, 4861, EPropRelation.Dependent, m_startPointType, "", null, true, EPropValueStyle.Normal);
+            prop = props.Create(22200, "Type", "StartPointType", 15081, 4861, EPropRelation.Child, m_startPointType, "", null, true, EPropValueStyle.DropDown);
 
             // An m_startStep of 0 means no start step is set. It is treated as EObjectTypes.None
             // so the Sequence indexer is never called with 0, and only the plain Point choice is
@@ -261,13 +295,13 @@ namespace jalmeTix
 
             if (Sequence.CameraSupportedVersions.RC730)
             {
-                prop = props.Create(24700, "X1", 15091, 4886, m_x1, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.NoEditdDot, 8);
+                prop = props.Create(24700, "X1", 15091, 4886, m_x1, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 8);
                 prop.PropNameInFile = "X1D";
-                prop = props.Create(25400, "Y1", 15094, 4889, m_y1, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.NoEditdDot, 8);
+                prop = props.Create(25400, "Y1", 15094, 4889, m_y1, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 8);
                 prop.PropNameInFile = "Y1D";
-                prop = props.Create(24800, "X2", 15092, 4886, m_x2, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.NoEditdDot, 8);
+                prop = props.Create(24800, "X2", 15092, 4886, m_x2, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 8);
                 prop.PropNameInFile = "X2D";
-                prop = props.Create(25500, "Y2", 15095, 4889, m_y2, "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.NoEditdDot, 8);
+                prop = props.Create(25500, "Y2", 15095, 4889, m_y2, "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 8);
                 prop.PropNameInFile = "Y2D";
             }
             
@@ -275,10 +309,10 @@ namespace jalmeTix
             {
                 // Each value is rounded half away from zero before truncating. For example, 12.5
                 // becomes 13 and -12.5 becomes -13.
-                prop = props.Create(24700, "X1", 15091, 4886, (int)((m_x1 > 0) ? (m_x1 + 0.5) : (m_x1 - 0.5)), "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
-                prop = props.Create(25400, "Y1", 15094, 4889, (int)((m_y1 > 0) ? (m_y1 + 0.5) : (m_y1 - 0.5)), "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
-                prop = props.Create(24800, "X2", 15092, 4886, (int)((m_x2 > 0) ? (m_x2 + 0.5) : (m_x2 - 0.5)), "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
-                prop = props.Create(25500, "Y2", 15095, 4889, (int)((m_y2 > 0) ? (m_y2 + 0.5) : (m_y2 - 0.5)), "pixels", null, true, EPropValueStyle.Changed, EPropEditStyle.Normal, 4, "");
+                prop = props.Create(24700, "X1", 15091, 4886, (int)((m_x1 > 0) ? (m_x1 + 0.5) : (m_x1 - 0.5)), "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+                prop = props.Create(25400, "Y1", 15094, 4889, (int)((m_y1 > 0) ? (m_y1 + 0.5) : (m_y1 - 0.5)), "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+                prop = props.Create(24800, "X2", 15092, 4886, (int)((m_x2 > 0) ? (m_x2 + 0.5) : (m_x2 - 0.5)), "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
+                prop = props.Create(25500, "Y2", 15095, 4889, (int)((m_y2 > 0) ? (m_y2 + 0.5) : (m_y2 - 0.5)), "pixels", null, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 4, "");
             }
         }
 
@@ -519,6 +553,40 @@ namespace jalmeTix
             }
 
             return (ret);
+        }
+        /// <summary>
+        /// Pixel position of a line end taken from another step's result: the result's position,
+        /// or for a line or line finder its start point, end point or midpoint as pointType
+        /// says (the perpendicular types use the point they name, PerpToLine the midpoint).
+        /// </summary>
+        protected void GetLineEndObjResults(int stepNumber, int result, ELineEndType endType, ELinePointType pointType, ref double x, ref double y)
+        {
+            CVisionObject obj = Sequence[stepNumber];
+            bool isLine = (obj.ObjectType == EObjectTypes.V_LINE || obj.ObjectType == EObjectTypes.V_LINEFINDER);
+
+            if (!isLine || pointType == ELinePointType.Point)
+            {
+                x = obj.get_PixelX(result);
+                y = obj.get_PixelY(result);
+                return;
+            }
+            switch (pointType)
+            {
+                case ELinePointType.StartPoint:
+                case ELinePointType.PerpToStart:
+                    x = obj.get_PixelX1(result);
+                    y = obj.get_PixelY1(result);
+                    break;
+                case ELinePointType.EndPoint:
+                case ELinePointType.PerpToEnd:
+                    x = obj.get_PixelX2(result);
+                    y = obj.get_PixelY2(result);
+                    break;
+                default:
+                    x = (obj.get_PixelX1(result) + obj.get_PixelX2(result)) / 2.0;
+                    y = (obj.get_PixelY1(result) + obj.get_PixelY2(result)) / 2.0;
+                    break;
+            }
         }
         /// <summary>
         /// This mirrors ProcessLineEnd, using the start step, the first frame vector, and m_x1 and

@@ -513,7 +513,7 @@ namespace jalmeTix {
         {
             get
             {
-                return this.EdgeDirection;
+                return this.m_direction;
             }
             set
             {
@@ -524,7 +524,7 @@ namespace jalmeTix {
                     status = this.VSet(EVisionProps.VP_DIRECTION, (Int32) value);
                 if (status == 0)
                 {
-                    this.EdgeDirection = value;
+                    this.m_direction = value;
                     this.Changed = true;
                 }
                 else
@@ -609,9 +609,9 @@ namespace jalmeTix {
                     // can still be rejected here with 7509 after it has already been sent.
                     switch (value)
                     {
-                        case EEdgeSort.SortBestStrength: case EEdgeSort.SortStrongestByPosition: 
-                        case EEdgeSort.SortFirstToLast: case EEdgeSort.SortBestStrengthOrStrongestByPosition: case EEdgeSort.SortByScore:
-                        case EEdgeSort.SortNegBestStrength: case EEdgeSort.SortNegStrongestByPosition:
+                        case EEdgeSort.Score: case EEdgeSort.PositionPos: 
+                        case EEdgeSort.PositionNeg: case EEdgeSort.Light: case EEdgeSort.Dark:
+                        case EEdgeSort.Contrast: case EEdgeSort.Strength:
                             this.m_edgeSort = value;
                             this.Changed = true;
                             break;
@@ -738,8 +738,8 @@ namespace jalmeTix {
                     {
                         switch (value)
                         {
-                            case ELinePointType.Row: case ELinePointType.Col: case ELinePointType.RowPair: case ELinePointType.ColPair:
-                            case ELinePointType.Start: case ELinePointType.End: case ELinePointType.Midpoint: case ELinePointType.Center:
+                            case ELinePointType.Point: case ELinePointType.EndPoint: case ELinePointType.MidPoint: case ELinePointType.PerpToLine:
+                            case ELinePointType.StartPoint: case ELinePointType.PerpToStart: case ELinePointType.PerpToMid: case ELinePointType.PerpToEnd:
                                 break;
                             default:
                                 status = 7509;
@@ -1048,7 +1048,7 @@ namespace jalmeTix {
                     {
                         switch (value)
                         {
-                            case EGraphics.Edge: case EGraphics.BoundingBox: case EGraphics.ConvexHull:
+                            case EGraphics.All: case EGraphics.Position: case EGraphics.None:
                                 break;
                             default:
                                 status = 7509;
@@ -1197,7 +1197,7 @@ namespace jalmeTix {
             }
         }
 
-        public virtual int ImageBuffer
+        public virtual unsafe int ImageBuffer
         {
             get
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using beldaNor;
-using PropertyTools;
 
 namespace jalmeTix
 {
@@ -70,7 +69,7 @@ namespace jalmeTix
 				if (hr == 0)
 				{
 					// As with Polarity, the range check comes after VSet.
-					if ((value < EMissingEdgeType.MissingEdge_1) || (value > EMissingEdgeType.MissingEdge_4))
+					if ((value < EMissingEdgeType.Interpolate) || (value > EMissingEdgeType.Zero))
 					{
 						hr = 7509;
 					}
@@ -624,7 +623,7 @@ namespace jalmeTix
 				}
 				if (hr == 0)
 				{
-					if ((value < EPassTypes.EPassType_FOUND) || (value > EPassTypes.EPassType_NUMBERSEPARATE))
+					if ((value < EPassTypes.SomeFound) || (value > EPassTypes.AllNotFound))
 					{
 						hr = 7509;
 					}
@@ -746,13 +745,13 @@ namespace jalmeTix
 					{
 						case EObjectTypes.V_BLOB:
 						case EObjectTypes.V_BLOB99:
-							if ((value < EPolarity.PolarityUP) || (value > EPolarity.PolarityDOWN))
+							if ((value < EPolarity.LightToDark) || (value > EPolarity.DarkToLight))
 							{
 								hr = 7509;
 							}
 							break;
 						default:
-							if (((value < EPolarity.PolarityUP) || (value > EPolarity.PolarityDOWN)) && (value != EPolarity.Both))
+							if (((value < EPolarity.LightToDark) || (value > EPolarity.DarkToLight)) && (value != EPolarity.Both))
 							{
 								hr = 7509;
 							}

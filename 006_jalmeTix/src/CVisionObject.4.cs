@@ -3,10 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using PropGrid70;
-using PropGrid70.Editors;
 using beldaNor;
-using ecCollections;
-using VCPC = jalmeTixPClient.VisionCommInterface;
 
 namespace jalmeTix
 {
@@ -678,8 +675,8 @@ namespace jalmeTix
 					switch (value)
 					{
 						case 0:
-						case ESizeToFind.Prototype:
-						case ESizeToFind.Dynamic:
+						case ESizeToFind.Largest:
+						case ESizeToFind.Smallest:
 							m_sizeToFind = value;
 							Changed = true;
 							break;
@@ -761,15 +758,15 @@ namespace jalmeTix
 						switch (value)
 						{
 							case 0:
-							case ESort.Default:
-							case ESort.Column:
-							case ESort.Row:
-							case ESort.Height:
-							case ESort.Width:
-							case ESort.Bounding_Area:
-							case ESort.Object_Score_High_Low:
-							case ESort.Object_Score_Low_High:
-							case ESort.Strength:
+							case ESort.PixelX:
+							case ESort.PixelY:
+							case ESort.PixelXY:
+							case ESort.CameraX:
+							case ESort.CameraY:
+							case ESort.CameraXY:
+							case ESort.RobotX:
+							case ESort.RobotY:
+							case ESort.RobotXY:
 								break;
 							default:
 								errorCode = 7509;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Drawing;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Windows.Forms;
-using cytaTor;
 using beldaNor;
 
 namespace jalmeTix
@@ -160,54 +159,54 @@ namespace jalmeTix
         {
             switch (this.ObjectType)
             {
-                case jalmeTix.CVisionObject.EObjectTypes.None: //V_NONE
+                case EObjectTypes.None: //V_NONE
                     Vision.AddModelFileToDelete(this.GetModelFileName());
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CORR:
+                case EObjectTypes.V_CORR:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_BLOB:
+                case EObjectTypes.V_BLOB:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_EDGE:
+                case EObjectTypes.V_EDGE:
                     Vision.AddModelFileToDelete(this.GetModelFileName());
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_POLAR:
+                case EObjectTypes.V_POLAR:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_LINE:
+                case EObjectTypes.V_LINE:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_POINT:
+                case EObjectTypes.V_POINT:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_FRAME:
+                case EObjectTypes.V_FRAME:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_IMAGEOP:
+                case EObjectTypes.V_IMAGEOP:
                     Vision.AddModelFileToDelete(this.GetModelFileName());
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_OCR:
+                case EObjectTypes.V_OCR:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CODE:
+                case EObjectTypes.V_CODE:
                     Vision.AddModelFileToDelete(this.GetModelFileName());
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_GEO:
+                case EObjectTypes.V_GEO:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_SEQ:
+                case EObjectTypes.V_SEQ:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CAL:
+                case EObjectTypes.V_CAL:
                     Vision.AddModelFileToDelete(this.GetModelFileName());
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_COLORMATCH:
+                case EObjectTypes.V_COLORMATCH:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_LINEFINDER:
+                case EObjectTypes.V_LINEFINDER:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_ARCFINDER:
+                case EObjectTypes.V_ARCFINDER:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_DEFECTFINDER:
+                case EObjectTypes.V_DEFECTFINDER:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_LINEINSPECTOR:
+                case EObjectTypes.V_LINEINSPECTOR:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_ARCINSPECTOR:
+                case EObjectTypes.V_ARCINSPECTOR:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_BOXFINDER:
+                case EObjectTypes.V_BOXFINDER:
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CORNERFINDER:
+                case EObjectTypes.V_CORNERFINDER:
                     Vision.AddModelFileToDelete(this.GetModelFileName());
                     break;
             }
@@ -248,20 +247,20 @@ namespace jalmeTix
 	        //depending on the current mode, set the properties
 	        switch (this.Mode)
             {
-                case CVisionObject.EMode.None:
-                    drawLabels = (!cytaTor.Vision.ForceLabelsOff);
+                case 0:
+                    drawLabels = (!Vision.ForceLabelsOff);
                     break;
                 case CVisionObject.EMode.Design:
                     // In design mode the search window shows only with full run graphics or when
                     // forced on. Text steps show it unless run graphics are None.
                     drawSearchWin = ((this.m_runGraphics == CVisionObject.EGraphics.All) ||
-                                    (cytaTor.Vision.ForceGraphicsOn) ||
-                                    ((this.ObjectType == CVisionObject.EObjectTypes.V_TEXT) && (this.m_runGraphics != CVisionObject.EGraphics.None)));
+                                    (Vision.ForceGraphicsOn) ||
+                                    ((this.ObjectType == EObjectTypes.V_TEXT) && (this.m_runGraphics != CVisionObject.EGraphics.None)));
                     drawModelWin = false;
                     drawLabels = ((this.m_runGraphics == CVisionObject.EGraphics.All) ||
-                                    (Vision.ForceGraphicsOn)) && (!cytaTor.Vision.ForceLabelsOff);
+                                    (Vision.ForceGraphicsOn)) && (!Vision.ForceLabelsOff);
                     tmpLabelBackColor = this.m_runLabelBackColor;
-                    if (this.ObjectType == CVisionObject.EObjectTypes.V_TEXT)
+                    if (this.ObjectType == EObjectTypes.V_TEXT)
                     {
                         // A text step that has found results and is centred on another step's
                         // first result draws no label in design mode.
@@ -271,7 +270,7 @@ namespace jalmeTix
                     break;
                 case CVisionObject.EMode.Run:
                     drawSearchWin = true;
-                    drawModelWin = (cytaTor.Vision.Mouse != null) && (cytaTor.Vision.Mouse.MoveType == cytaTor.CVGMouse.EMoveTypes.ModelWin);
+                    drawModelWin = (Vision.Mouse != null) && (Vision.Mouse.MoveType == CVGMouse.EMoveTypes.ModelWin);
                     drawModelOrg = false;
                     drawLabels = true;
                     break;
@@ -296,7 +295,7 @@ namespace jalmeTix
                     // Aborted results draw dotted. Step and Aborted modes restore the solid style
                     // at the end of this method.
                     Sequence.GDI.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-                    drawLabels = (!cytaTor.Vision.ForceLabelsOff);
+                    drawLabels = (!Vision.ForceLabelsOff);
                     tmpLabelBackColor = this.m_runLabelBackColor;
                     break;
                 case CVisionObject.EMode.Step:
@@ -308,15 +307,15 @@ namespace jalmeTix
                 case CVisionObject.EMode.ShowModel:
                     // Show-model mode hides the search window and labels while the mouse is in
                     // show-model state, and also when there is no mouse.
-                    drawSearchWin = (cytaTor.Vision.Mouse != null) && (!cytaTor.Vision.Mouse.ShowModel);
+                    drawSearchWin = (Vision.Mouse != null) && (!Vision.Mouse.ShowModel);
                     drawModelWin = true;
                     drawModelOrg = true;
-                    drawLabels = (cytaTor.Vision.Mouse != null) && (!cytaTor.Vision.Mouse.ShowModel);
+                    drawLabels = (Vision.Mouse != null) && (!Vision.Mouse.ShowModel);
                     break;
                 case CVisionObject.EMode.MoveModelOrg:
                     drawSearchWin = true;
                     drawModelWin = this.m_hasModelWindow && (this.m_modelStep == 0);
-                    drawModelOrg = this.m_hasModelWindow && (cytaTor.Vision.Mouse != null) && (cytaTor.Vision.Mouse.MoveType == cytaTor.CVGMouse.EMoveTypes.SearchWin);
+                    drawModelOrg = this.m_hasModelWindow && (Vision.Mouse != null) && (Vision.Mouse.MoveType == CVGMouse.EMoveTypes.SearchWin);
                     drawLabels = true;
                     break;
             }
@@ -335,7 +334,7 @@ namespace jalmeTix
                         {
                             // For a defect finder, "found" means a defect. Pass and fail colours
                             // are swapped.
-                            if (this.ObjectType != CVisionObject.EObjectTypes.V_DEFECTFINDER)
+                            if (this.ObjectType != EObjectTypes.V_DEFECTFINDER)
                                 Sequence.GDI.ForeColor = get_Found(i) ? this.m_runPassColor : this.m_runFailColor;
                             else
                                 Sequence.GDI.ForeColor = get_Found(i) ? this.m_runFailColor : this.m_runPassColor;
@@ -362,7 +361,7 @@ namespace jalmeTix
                     {
                         if ((i <= tmpParentObj.NumOfResults && tmpParentObj.get_Found(i)) || (i == 1 && this.NumberFound == 0))
                         {
-                            if (this.ObjectType != CVisionObject.EObjectTypes.V_DEFECTFINDER)
+                            if (this.ObjectType != EObjectTypes.V_DEFECTFINDER)
                                 Sequence.GDI.ForeColor = get_Found(i) ? this.m_runPassColor : this.m_runFailColor;
                             else
                                 Sequence.GDI.ForeColor = get_Found(i) ? this.m_runFailColor : this.m_runPassColor;
@@ -384,7 +383,7 @@ namespace jalmeTix
 
                 // In show-model state the rectangle grows by 1 pixel on each side so it sits
                 // outside the model window.
-                if (cytaTor.Vision.Mouse != null && cytaTor.Vision.Mouse.ShowModel)
+                if (Vision.Mouse != null && Vision.Mouse.ShowModel)
                 {
                     modelWinOffset = 1;
                     modelWin = this.m_showModelWin;
@@ -404,13 +403,13 @@ namespace jalmeTix
 
                 switch (modelWin.WindowType)
                 {
-                    case cytaTor.EWindowType.Rectangle:
+                    case EWindowType.Rectangle:
                         Sequence.GDI.DrawRectangle(modelWin.X1 - modelWinOffset, modelWin.Y1 - modelWinOffset, modelWin.X2 + modelWinOffset, modelWin.Y2 + modelWinOffset);
                         break;
-                    case cytaTor.EWindowType.RotatedRectangle:
+                    case EWindowType.RotatedRectangle:
                         Sequence.GDI.DrawWindow(modelWin);
                         break;
-                    case cytaTor.EWindowType.Circle:
+                    case EWindowType.Circle:
                         Sequence.GDI.DrawCircle(modelWin.CenterX, modelWin.CenterY, (int)modelWin.Radius);
                         break;
                 }
@@ -420,8 +419,8 @@ namespace jalmeTix
                 {
                     switch (modelWin.WindowType)
                     {
-                        case cytaTor.EWindowType.Rectangle:
-                        case cytaTor.EWindowType.Circle:
+                        case EWindowType.Rectangle:
+                        case EWindowType.Circle:
                             // The origin is stored relative to the window's top-left corner, for
                             // example X1 100 with origin X 25 draws the cross at 125.
                             Sequence.GDI.DrawCross(modelWin.X1 + this.m_modelOrgX, modelWin.Y1 + this.m_modelOrgY, scale * 10);
@@ -435,7 +434,7 @@ namespace jalmeTix
                                 Sequence.GDI.DrawRectangle(left, top, right, bottom);
                             }
                             break;
-                        case cytaTor.EWindowType.RotatedRectangle:
+                        case EWindowType.RotatedRectangle:
                             Point point1 = new Point();
                             p = new System.Drawing.Point[2];
                             // The origin is placed in the unrotated window and then rotated about
@@ -621,7 +620,7 @@ namespace jalmeTix
                 {
                     // InsideOut moves the end point to the hit, and otherwise the start point
                     // moves there. This matches which end gets the arrow below.
-                    if (this.m_edgeDirection == EDirection.InsideOut)
+                    if (this.m_direction == EDirection.InsideOut)
                     {
                         x2 = (double)edgeResults.PixelX;
                         y2 = (double)edgeResults.PixelY;
@@ -639,7 +638,7 @@ namespace jalmeTix
             }
 
             //Draw an arrowhead showing the upstroke and downstroke directions
-            if (this.m_edgeDirection == EDirection.InsideOut)
+            if (this.m_direction == EDirection.InsideOut)
             {
                 DrawArrow(ang, x2, y2);
             }
@@ -908,7 +907,7 @@ namespace jalmeTix
                     eil_edgePolarity = _EIL_POLARITY.EIL_POLARITY_ALL;
                     break;
                 default:
-                    cytaTor.Vision.RaiseError(cytaTor.Vision._ERRORS.INVALID_VALUE);
+                    Vision.RaiseError(7509);
                     break;
             }
             retVal = eil_edgePolarity;
@@ -922,7 +921,7 @@ namespace jalmeTix
 
             switch (edgeSort)
             {
-                case jalmeTix.CVisionObject.EEdgeSort.NoSort:
+                case 0:
                     eil_edgeSort = 1; //EIL_EDGESORT_NONE;
                     break;
                 case jalmeTix.CVisionObject.EEdgeSort.Score:
@@ -966,71 +965,71 @@ namespace jalmeTix
             int retval = 0;
             switch (ObjectType)
             {
-                case jalmeTix.CVisionObject.EObjectTypes.None: //V_NONE
+                case EObjectTypes.None: //V_NONE
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_generic;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CORR: //V_CORR
+                case EObjectTypes.V_CORR: //V_CORR
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_corr;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_BLOB: //V_BLOB
+                case EObjectTypes.V_BLOB: //V_BLOB
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_blob;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_EDGE: //V_EDGE
+                case EObjectTypes.V_EDGE: //V_EDGE
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_edge;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_POLAR: //V_POLAR
+                case EObjectTypes.V_POLAR: //V_POLAR
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_polar;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_LINE: //V_LINE
+                case EObjectTypes.V_LINE: //V_LINE
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_line;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_POINT: //V_POINT
+                case EObjectTypes.V_POINT: //V_POINT
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_point;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_FRAME: //V_FRAME
+                case EObjectTypes.V_FRAME: //V_FRAME
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_frame;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_IMAGEOP: //V_IMAGEOP
+                case EObjectTypes.V_IMAGEOP: //V_IMAGEOP
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_imageop;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_OCR: //V_OCR
+                case EObjectTypes.V_OCR: //V_OCR
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_ocr;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CODE: //V_CODE
+                case EObjectTypes.V_CODE: //V_CODE
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_code;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_GEO: //V_GEOMETRIC
+                case EObjectTypes.V_GEO: //V_GEOMETRIC
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_SEQ: //V_SEQ
+                case EObjectTypes.V_SEQ: //V_SEQ
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CAL: //V_CAL
+                case EObjectTypes.V_CAL: //V_CAL
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_calibration;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_COLORMATCH: //V_COLORMATCH
+                case EObjectTypes.V_COLORMATCH: //V_COLORMATCH
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_colormatch;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_LINEFINDER:
+                case EObjectTypes.V_LINEFINDER:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_linefinder;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_ARCFINDER:
+                case EObjectTypes.V_ARCFINDER:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_arcfinder;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_DEFECTFINDER:
+                case EObjectTypes.V_DEFECTFINDER:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_defectfinder;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_LINEINSPECTOR:
+                case EObjectTypes.V_LINEINSPECTOR:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_lineinspector;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_ARCINSPECTOR:
+                case EObjectTypes.V_ARCINSPECTOR:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_arcinspector;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_BOXFINDER:
+                case EObjectTypes.V_BOXFINDER:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_boxfinder;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CORNERFINDER:
+                case EObjectTypes.V_CORNERFINDER:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_cornerfinder;
                     break;
-                case jalmeTix.CVisionObject.EObjectTypes.V_CONTOUR:
+                case EObjectTypes.V_CONTOUR:
                     retval = (int)jalmeTix.ACCtlLib.IconImages.image_contour;
                     break;
             }
@@ -1086,7 +1085,7 @@ namespace jalmeTix
             
             // Circle labels are centred on the centre X, rounded half away from zero. Other shapes
             // start 2 pixels right of X1.
-            if (searchWin.WindowType == cytaTor.EWindowType.Circle)
+            if (searchWin.WindowType == EWindowType.Circle)
 	        {
                 if (Sequence.GDI.ToXScale(searchWin.CenterX) > 0.0)
                     scrnX = (int)(Sequence.GDI.ToXScale(searchWin.CenterX) + 0.5);

@@ -28,15 +28,15 @@ namespace jalmeTix
 
             m_angleBase = wb.EnvGetValue(prefix + "AngleBase", 0.0);
             m_angleEnd = wb.EnvGetValue(prefix + "AngleEnd", 45.0);
-            m_angleMode = (EAngleMode)wb.EnvGetValue(prefix + "AngleMode", (int)EAngleMode.Absolute);
+            m_angleMode = (EAngleMode)wb.EnvGetValue(prefix + "AngleMode", (int)EAngleMode.Default);
             m_angleOffset = wb.EnvGetValue(prefix + "AngleOffset", 0.0);
             m_angleObjResult = wb.EnvGetValue(prefix + "AngleObjResult", 1);
             m_angleStart = wb.EnvGetValue(prefix + "AngleStart", 0.0);
             // The angle step number is read from the key "AngleObject"; the key names differ from
             // the field names here and must be kept to read saved files.
             m_angleStep = wb.EnvGetValue(prefix + "AngleObject", 0);
-            m_arcSearchType = (EArcSearchType)wb.EnvGetValue(prefix + "ArcSearchType", (int)EArcSearchType.Path);
-            m_backColor = (EBackColor)wb.EnvGetValue(prefix + "BackColor", (int)EBackColor.Gray);
+            m_arcSearchType = (EArcSearchType)wb.EnvGetValue(prefix + "ArcSearchType", (int)EArcSearchType.Circle);
+            m_backColor = (EBackColor)wb.EnvGetValue(prefix + "BackColor", (int)EBackColor.None);
             wb.EnvGetValue(prefix + "Caption", "", ref m_caption);
             m_centerStep = wb.EnvGetValue(prefix + "CenterPointObject", 0);
             m_centerOffsetX = wb.EnvGetValue(prefix + "CenterPntOffsetX", 0);
@@ -48,7 +48,7 @@ namespace jalmeTix
             m_contrastVariation = wb.EnvGetValue(prefix + "ContrastVariation", 0);
             m_currentResult = wb.EnvGetValue(prefix + "CurrentResult", 1);
             m_directed = wb.EnvGetValue(prefix + "Directed", true);
-            m_direction = (EDirection)wb.EnvGetValue(prefix + "Direction", (int)EDirection.Dark_to_Light);
+            m_direction = (EDirection)wb.EnvGetValue(prefix + "Direction", (int)EDirection.InsideOut);
             m_defectAreaExtended = wb.EnvGetValue(prefix + "DefectAreaExtended", false);
             m_defectLevelThreshNeg = wb.EnvGetValue(prefix + "DefectLevelThreshNeg", 2);
             m_defectLevelThreshPos = wb.EnvGetValue(prefix + "DefectLevelThreshPos", 2);
@@ -58,24 +58,24 @@ namespace jalmeTix
             m_enabled = wb.EnvGetValue(prefix + "Enabled", true);
             m_endStep = wb.EnvGetValue(prefix + "EndPointObject", 0);
             m_endPntObjResult = wb.EnvGetValue(prefix + "EndPntObjResult", 1);
-            m_endPointType = (ELinePointType)wb.EnvGetValue(prefix + "EndPointType", (int)ELinePointType.Fixed);
+            m_endPointType = (ELinePointType)wb.EnvGetValue(prefix + "EndPointType", (int)ELinePointType.Point);
             // Colors are stored by name and parsed back; sval is reused for each color read.
             wb.EnvGetValue(prefix + "FailColor", Color.Red.Name, ref sval); m_failColor = beldaNor.Utils.ParseColorName(sval);
             m_fillHoles = wb.EnvGetValue(prefix + "FillHoles", false);
             m_fittingThreshold = wb.EnvGetValue(prefix + "FittingThreshold", DEFAULT_FITTINGTHRESHOLD);
-            m_foundColor = (EFoundColor)wb.EnvGetValue(prefix + "FoundColor", (int)EFoundColor.FoundUseColors);
+            m_foundColor = (EFoundColor)wb.EnvGetValue(prefix + "FoundColor", (int)EFoundColor.LightGreen);
             m_frameResult = wb.EnvGetValue(prefix + "FrameResult", 1);
             m_frameStep = wb.EnvGetValue(prefix + "Frame", 0);
             m_frameVectorAngle1 = wb.EnvGetValue(prefix + "FrameVectorAngle1", 0.0);
             m_frameVectorAngle2 = wb.EnvGetValue(prefix + "FrameVectorAngle2", 0.0);
             m_frameVectorLength1 = wb.EnvGetValue(prefix + "FrameVectorLength1", 0.0);
             m_frameVectorLength2 = wb.EnvGetValue(prefix + "FrameVectorLength2", 0.0);
-            m_graphics = (EGraphics)wb.EnvGetValue(prefix + "Graphics", (int)EGraphics.Green);
+            m_graphics = (EGraphics)wb.EnvGetValue(prefix + "Graphics", (int)EGraphics.All);
             wb.EnvGetValue(prefix + "LabelBackColor", Color.Transparent.Name, ref sval); m_labelBackColor = beldaNor.Utils.ParseColorName(sval);
             m_inspectEndOffset = wb.EnvGetValue(prefix + "InspectEndOffset", 0.0);
             m_inspectStartOffset = wb.EnvGetValue(prefix + "InspectStartOffset", 0.0);
-            m_luminanceCorrection = (ELuminanceCorrection)wb.EnvGetValue(prefix + "LuminanceCorrection", (int)ELuminanceCorrection.Enabled);
-            m_missingEdgeType = (EMissingEdgeType)wb.EnvGetValue(prefix + "MissingEdgeType", (int)EMissingEdgeType.FixedPoint);
+            m_luminanceCorrection = (ELuminanceCorrection)wb.EnvGetValue(prefix + "LuminanceCorrection", (int)ELuminanceCorrection.None);
+            m_missingEdgeType = (EMissingEdgeType)wb.EnvGetValue(prefix + "MissingEdgeType", (int)EMissingEdgeType.Interpolate);
 
             wb.EnvGetValue(prefix + "Name", "", ref sval);
             //Name is enforced here if value found in file.
@@ -83,8 +83,8 @@ namespace jalmeTix
                 m_name = sval;
             m_numberToFind = wb.EnvGetValue(prefix + "NumberToFind", 1);
             wb.EnvGetValue(prefix + "PassColor", Color.LightGreen.Name, ref sval); m_passColor = beldaNor.Utils.ParseColorName(sval);
-            m_passType = (EPassTypes)wb.EnvGetValue(prefix + "PassType", (int)EPassTypes.Pass);
-            m_polarity = (EPolarity)wb.EnvGetValue(prefix + "Polarity", (int)EPolarity.Normal);
+            m_passType = (EPassTypes)wb.EnvGetValue(prefix + "PassType", (int)EPassTypes.SomeFound);
+            m_polarity = (EPolarity)wb.EnvGetValue(prefix + "Polarity", (int)EPolarity.LightToDark);
             m_rejectOnEdge = wb.EnvGetValue(prefix + "RejectOnEdge", false);
 
             m_robotPlacePosInfo.Calibrated = wb.EnvGetValue(prefix + "CalRobotPlacePos", false);
@@ -149,10 +149,10 @@ namespace jalmeTix
             m_showExtensions = wb.EnvGetValue(prefix + "ShowExtensions", false);
             m_sizeToFind = (ESizeToFind)wb.EnvGetValue(prefix + "SizeToFind", (int)ESizeToFind.Largest);
             m_skewFitEnable = wb.EnvGetValue(prefix + "SkewFitEnable", false);
-            m_sort = (ESort)wb.EnvGetValue(prefix + "Sort", (int)ESort.PositionY);
+            m_sort = (ESort)wb.EnvGetValue(prefix + "Sort", (int)ESort.None);
             m_startStep = wb.EnvGetValue(prefix + "StartPointObject", 0);
             m_startPntObjResult = wb.EnvGetValue(prefix + "StartPntObjResult", 1);
-            m_startPointType = (ELinePointType)wb.EnvGetValue(prefix + "StartPointType", (int)ELinePointType.Fixed);
+            m_startPointType = (ELinePointType)wb.EnvGetValue(prefix + "StartPointType", (int)ELinePointType.Point);
             m_strengthTarget = wb.EnvGetValue(prefix + "StrengthTarget", 0);
             m_strengthVariation = wb.EnvGetValue(prefix + "StrengthVariation", 0);
             m_contourTolerance = wb.EnvGetValue(prefix + "ContourTolerance", CONTOUR_DEFAULT_TOLERANCE);
@@ -209,6 +209,65 @@ namespace jalmeTix
             retVal = true;
             return retVal;
         }
+        /// <summary>
+        /// Writes the step under "Sequence&lt;n&gt;/Step&lt;m&gt;/": every persistent property the
+        /// step shows, under its file name, then the keys Load reads that are not properties
+        /// (windows, model origin, line points, robot place positions). Steps with keys of their
+        /// own override this and call it first.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool Save(beldaNor.CWBCommon wb)
+        {
+            string prefix = String.Format("Sequence{0}/Step{1}/", Sequence.SequenceNumber, StepNumber);
+            CVisProperties saveProps = new CVisProperties();
+
+            GetGUIProps(saveProps, EPropertyMode.All);
+            CVisionSequence.SavePersistentProps(wb, prefix, saveProps);
+            wb.EnvSetValue(prefix + "Name", m_name);
+            wb.EnvSetValue(prefix + "CurrentResult", m_currentResult);
+            wb.EnvSetValue(prefix + "Enabled", m_enabled);
+            wb.EnvSetValue(prefix + "CalRobotPlacePos", m_robotPlacePosInfo.Calibrated);
+            wb.EnvSetValue(prefix + "RobotOrgPosCamFrame", RobotPosText(m_robotPlacePosInfo.OrgPosCamFrame));
+            wb.EnvSetValue(prefix + "RobotOrgPosOverCam", RobotPosText(m_robotPlacePosInfo.OrgPosOverCamera));
+            wb.EnvSetValue(prefix + "RobotPlaceTargetPos", RobotPosText(m_robotPlacePosInfo.PlaceTargetPos));
+
+            wb.EnvSetValue(prefix + "SearchWinType", (int)m_searchWin.WindowType);
+            wb.EnvSetValue(prefix + "SearchWinAngle", m_searchWin.Angle);
+            wb.EnvSetValue(prefix + "SearchWinLeft", m_searchWin.Left);
+            wb.EnvSetValue(prefix + "SearchWinTop", m_searchWin.Top);
+            wb.EnvSetValue(prefix + "SearchWinWidth", m_searchWin.Width);
+            wb.EnvSetValue(prefix + "SearchWinHeight", m_searchWin.Height);
+            if (m_modelWin != null)
+            {
+                wb.EnvSetValue(prefix + "ModelOrgAutoCenter", m_modelOrgAutoCenter);
+                wb.EnvSetValue(prefix + "ModelOrgXD", m_modelOrgX);
+                wb.EnvSetValue(prefix + "ModelOrgYD", m_modelOrgY);
+                wb.EnvSetValue(prefix + "ModelWinType", (int)m_modelWin.WindowType);
+                wb.EnvSetValue(prefix + "ModelWinAngle", m_modelWin.Angle);
+                wb.EnvSetValue(prefix + "ModelWinLeft", m_modelWin.Left);
+                wb.EnvSetValue(prefix + "ModelWinTop", m_modelWin.Top);
+                wb.EnvSetValue(prefix + "ModelWinWidth", m_modelWin.Width);
+                wb.EnvSetValue(prefix + "ModelWinHeight", m_modelWin.Height);
+            }
+            wb.EnvSetValue(prefix + "ModelObject", m_modelStep);
+            wb.EnvSetValue(prefix + "X1D", m_x1);
+            wb.EnvSetValue(prefix + "Y1D", m_y1);
+            wb.EnvSetValue(prefix + "X2D", m_x2);
+            wb.EnvSetValue(prefix + "Y2D", m_y2);
+            m_changed = false;
+            return true;
+        }
+
+        /// <summary>
+        /// "X,Y,Z,U,V,W" of a defined position, as Load reads it; "" for an undefined one.
+        /// </summary>
+        private static string RobotPosText(beldaNor.CRobotPoint pos)
+        {
+            if (pos == null || !pos.Defined)
+                return "";
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", pos.X, pos.Y, pos.Z, pos.U, pos.V, pos.W);
+        }
+
         public virtual int LoadModel(string path, [MarshalAs(UnmanagedType.U1)] bool fileMustExist)
         {
             // The base class does not support models; 7508 is returned unless a derived step
@@ -304,10 +363,10 @@ namespace jalmeTix
                     Vision.ShowGrayscale = true;
                     break;
                 case EObjectTypes.V_IMAGEOP:
-                    // Image ops from ColorSplit through HistEqvIndependent, and ColorStretch, work
+                    // The image ops ColorFilter and ColorStretch work
                     // on color and so turn grayscale display off; every other image op shows
                     // grayscale.
-                    if ((((CImageOp)this).Operation >= EOperation.ColorSplit && ((CImageOp)this).Operation <= EOperation.HistEqvIndependent) ||
+                    if ((((CImageOp)this).Operation == EOperation.ColorFilter) ||
                         (((CImageOp)this).Operation == EOperation.ColorStretch))
                         Vision.ShowGrayscale = false;
                     else
@@ -367,7 +426,7 @@ namespace jalmeTix
                         Vision.ShowGrayscale = true;
                         break;
                     case EObjectTypes.V_IMAGEOP:
-                        if ((((CImageOp)this).Operation >= EOperation.ColorSplit && ((CImageOp)this).Operation <= EOperation.HistEqvIndependent) ||
+                        if ((((CImageOp)this).Operation == EOperation.ColorFilter) ||
                             (((CImageOp)this).Operation == EOperation.ColorStretch))
                             Vision.ShowGrayscale = false;
                         else

@@ -178,39 +178,39 @@ namespace jalmeTix {
 				// but robot values get "(no cal)" even though the calibration is complete.
 				switch (this.Sequence.Project.get_Calibs(num5).CameraOrientation)
 				{
-					case CCalib.ECameraOrientation.CamOriUpAndAwayFromRobot:
-					case CCalib.ECameraOrientation.CamOriDownAndAwayFromRobot:
-					case CCalib.ECameraOrientation.CamOriRightAngleWhenCameraOnLeft:
-					case CCalib.ECameraOrientation.CamOriUpsideRightAngleWhenCameraOnLeft:
-					case CCalib.ECameraOrientation.CamOriLeftAngleWhenCameraOnRight:
-					case CCalib.ECameraOrientation.CamOriUpsideDownLeftAngleWhenCameraOnRight:
+					case CCalib.ECameraOrientation.FixedDownward:
+					case CCalib.ECameraOrientation.FixedUpward:
+					case CCalib.ECameraOrientation.MobileJ2:
+					case CCalib.ECameraOrientation.MobileJ4:
+					case CCalib.ECameraOrientation.MobileJ5:
+					case CCalib.ECameraOrientation.MobileJ6: case CCalib.ECameraOrientation.Conveyor:
 						flag3 = true;
 						break;
 				}
 			}
-			if (results.Contains(EResults.Passed))
+			if (results.Contains((int)EVisionProps.VP_PASSED))
 			{
-				results.get_Item("Passed").ValueText = CVision.GetBooleanName(this.m_passed);
+				results["Passed"].ValueText = CVision.GetBooleanName(this.m_passed);
 			}
-			if (found && results.Contains(EResults.FoundOnEdge))
+			if (found && results.Contains((int)EVisionProps.VP_FOUNDONEDGE))
 			{
-				results.get_Item("FoundOnEdge").ValueText = CVision.GetBooleanName(this.get_FoundOnEdge(this.m_currentResult));
+				results["FoundOnEdge"].ValueText = CVision.GetBooleanName(this.get_FoundOnEdge(this.m_currentResult));
 			}
-			if (results.Contains(EResults.Found))
+			if (results.Contains((int)EVisionProps.VP_FOUND))
 			{
-				results.get_Item("Found").ValueText = CVision.GetBooleanName(this.get_Found(this.m_currentResult));
+				results["Found"].ValueText = CVision.GetBooleanName(this.get_Found(this.m_currentResult));
 			}
-			if (results.Contains(EResults.NumberFound))
+			if (results.Contains((int)EVisionProps.VP_NUMFOUND))
 			{
-				results.get_Item("NumberFound").ValueText = this.m_numberFound.ToString();
+				results["NumberFound"].ValueText = this.m_numberFound.ToString();
 			}
-			if (results.Contains(EResults.Time))
+			if (results.Contains((int)EVisionProps.VP_TIME))
 			{
-				results.get_Item("Time").ValueText = this.m_time.ToString();
+				results["Time"].ValueText = this.m_time.ToString();
 			}
-			if (results.Contains(EResults.TimedOut))
+			if (results.Contains((int)EVisionProps.VP_TIMEDOUT))
 			{
-				results.get_Item("TimedOut").ValueText = CVision.GetBooleanName(this[this.m_currentResult]);
+				results["TimedOut"].ValueText = CVision.GetBooleanName(this[this.m_currentResult]);
 			}
 			// Position and measurement fields are filled only when the current result was found;
 			// otherwise they keep the blank values from ClearValues.
@@ -226,19 +226,19 @@ namespace jalmeTix {
 				}
 				// CameraY is written under the CameraX check, so the CameraY entry is assumed to
 				// exist whenever CameraX does.
-				if (results.Contains(EResults.CameraX))
+				if (results.Contains((int)EVisionProps.VP_CAMERAX))
 				{
 					if (flag || flag4)
 					{
-						results.get_Item("CameraX").ValueText = str;
-						results.get_Item("CameraY").ValueText = str;
+						results["CameraX"].ValueText = str;
+						results["CameraY"].ValueText = str;
 					}
 					else
 					{
 						cameraX = this.get_CameraX(this.m_currentResult);
-						results.get_Item("CameraX").ValueText = cameraX.ToString("0.0##");
+						results["CameraX"].ValueText = cameraX.ToString("0.0##");
 						cameraY = this.get_CameraY(this.m_currentResult);
-						results.get_Item("CameraY").ValueText = cameraY.ToString("0.0##");
+						results["CameraY"].ValueText = cameraY.ToString("0.0##");
 					}
 				}
 				// str2 is the placeholder for robot fields and differs from str: "(cal
@@ -252,59 +252,59 @@ namespace jalmeTix {
 				{
 					str2 = "(no cal)";
 				}
-				if (results.Contains(EResults.RobotXY))
+				if (results.Contains((int)EVisionProps.VP_ROBOTX))
 				{
 					if (flag3 && !flag4)
 					{
 						cameraX1 = this.get_RobotX(this.m_currentResult);
-						results.get_Item("RobotX").ValueText = cameraX1.ToString("0.0##");
+						results["RobotX"].ValueText = cameraX1.ToString("0.0##");
 						cameraY1 = this.get_RobotY(this.m_currentResult);
-						results.get_Item("RobotY").ValueText = cameraY1.ToString("0.0##");
+						results["RobotY"].ValueText = cameraY1.ToString("0.0##");
 					}
 					else
 					{
-						results.get_Item("RobotX").ValueText = str2;
-						results.get_Item("RobotY").ValueText = str2;
+						results["RobotX"].ValueText = str2;
+						results["RobotY"].ValueText = str2;
 					}
 				}
-				if (results.Contains(EResults.RobotU))
+				if (results.Contains((int)EVisionProps.VP_ROBOTU))
 				{
 					if (flag3 && !flag4)
 					{
 						cameraX2 = this.get_RobotU(this.m_currentResult);
-						results.get_Item("RobotU").ValueText = cameraX2.ToString("0.0##");
+						results["RobotU"].ValueText = cameraX2.ToString("0.0##");
 					}
 					else
 					{
-						results.get_Item("RobotU").ValueText = str2;
+						results["RobotU"].ValueText = str2;
 					}
 				}
-				if (results.Contains(EResults.Angle))
+				if (results.Contains((int)EVisionProps.VP_ANGLE))
 				{
 					rotation = this.get_Angle(this.m_currentResult);
-					results.get_Item("Angle").ValueText = rotation.ToString("0.0##");
+					results["Angle"].ValueText = rotation.ToString("0.0##");
 				}
-				if (results.Contains(EResults.PixelXY))
+				if (results.Contains((int)EVisionProps.VP_PIXELX))
 				{
 					skewDirection = this.get_PixelX(this.m_currentResult);
-					results.get_Item("PixelX").ValueText = skewDirection.ToString("0.0##");
+					results["PixelX"].ValueText = skewDirection.ToString("0.0##");
 					skewRatio = this.get_PixelY(this.m_currentResult);
-					results.get_Item("PixelY").ValueText = skewRatio.ToString("0.0##");
+					results["PixelY"].ValueText = skewRatio.ToString("0.0##");
 				}
-				if (results.Contains(EResults.Area))
+				if (results.Contains((int)EVisionProps.VP_AREA))
 				{
 					pixelLength = this.get_Area(this.m_currentResult);
-					results.get_Item("Area").ValueText = pixelLength.ToString("0.0##");
+					results["Area"].ValueText = pixelLength.ToString("0.0##");
 				}
-				if (results.Contains(EResults.TotalArea))
+				if (results.Contains((int)EVisionProps.VP_TOTALAREA))
 				{
 					pixelX1 = this.TotalArea;
-					results.get_Item("TotalArea").ValueText = pixelX1.ToString("0.0##");
+					results["TotalArea"].ValueText = pixelX1.ToString("0.0##");
 				}
-				if (results.Contains(EResults.Score))
+				if (results.Contains((int)EVisionProps.VP_SCORE))
 				{
 					num = this.get_Score(this.m_currentResult);
-					results.get_Item("Score").ValueText = num.ToString();
+					results["Score"].ValueText = num.ToString();
 				}
 				// The arc finder's angles and pixel values are independent of calibration. Only
 				// the measured diameters and radius need a finished calibration and fall back to
@@ -313,47 +313,47 @@ namespace jalmeTix {
 				{
 					finder2=(CArcFinder)this;
 					pixelX2 = finder2.get_Angle1(this.m_currentResult);
-					results.get_Item("Angle1").ValueText = pixelX2.ToString("0.000");
+					results["Angle1"].ValueText = pixelX2.ToString("0.000");
 					pixelY1 = finder2.get_Angle2(this.m_currentResult);
-					results.get_Item("Angle2").ValueText = pixelY1.ToString("0.000");
+					results["Angle2"].ValueText = pixelY1.ToString("0.000");
 					if (flag || flag4)
 					{
-						if (results.Contains(EResults.FoundDiamXY))
+						if (results.Contains((int)EVisionProps.VP_FOUNDMAJORDIAM))
 						{
-							results.get_Item("FoundMajorDiam").ValueText = str;
-							results.get_Item("FoundMinorDiam").ValueText = str;
+							results["FoundMajorDiam"].ValueText = str;
+							results["FoundMinorDiam"].ValueText = str;
 						}
-						if (results.Contains(EResults.FoundRadius))
+						if (results.Contains((int)EVisionProps.VP_FOUNDRADIUS))
 						{
-							results.get_Item("FoundRadius").ValueText = str;
+							results["FoundRadius"].ValueText = str;
 						}
 					}
 					else
 					{
-						if (results.Contains(EResults.FoundDiamXY))
+						if (results.Contains((int)EVisionProps.VP_FOUNDMAJORDIAM))
 						{
 							foundMajorDiam = finder2.get_FoundMajorDiam(this.m_currentResult);
-							results.get_Item("FoundMajorDiam").ValueText = foundMajorDiam.ToString("0.000");
+							results["FoundMajorDiam"].ValueText = foundMajorDiam.ToString("0.000");
 							pixelY2 = finder2.get_FoundMinorDiam(this.m_currentResult);
-							results.get_Item("FoundMinorDiam").ValueText = pixelY2.ToString("0.000");
+							results["FoundMinorDiam"].ValueText = pixelY2.ToString("0.000");
 						}
-						if (results.Contains(EResults.FoundRadius))
+						if (results.Contains((int)EVisionProps.VP_FOUNDRADIUS))
 						{
 							foundRadius = finder2.get_FoundRadius(this.m_currentResult);
-							results.get_Item("FoundRadius").ValueText = foundRadius.ToString("0.000");
+							results["FoundRadius"].ValueText = foundRadius.ToString("0.000");
 						}
 					}
-					if (results.Contains(EResults.PixelDiamXY))
+					if (results.Contains((int)EVisionProps.VP_PIXELMAJORDIAM))
 					{
 						pixelY3 = finder2.get_PixelMajorDiam(this.m_currentResult);
-						results.get_Item("PixelMajorDiam").ValueText = pixelY3.ToString("0.0##");
+						results["PixelMajorDiam"].ValueText = pixelY3.ToString("0.0##");
 						length = finder2.get_PixelMinorDiam(this.m_currentResult);
-						results.get_Item("PixelMinorDiam").ValueText = length.ToString("0.0##");
+						results["PixelMinorDiam"].ValueText = length.ToString("0.0##");
 					}
-					if (results.Contains(EResults.PixelRadius))
+					if (results.Contains((int)EVisionProps.VP_PIXELRADIUS))
 					{
 						length = finder2[this.m_currentResult];
-						results.get_Item("PixelRadius").ValueText = length.ToString("0.0##");
+						results["PixelRadius"].ValueText = length.ToString("0.0##");
 					}
 				}
 				// These finder types always write FitError and MaxError without a Contains check,
@@ -365,40 +365,40 @@ namespace jalmeTix {
 					case EObjectTypes.V_BOXFINDER:
 					case EObjectTypes.V_CORNERFINDER:
 						length = this.get_FitError(this.m_currentResult);
-						results.get_Item("FitError").ValueText = length.ToString("0.000");
+						results["FitError"].ValueText = length.ToString("0.000");
 						length = this.get_MaxError(this.m_currentResult);
-						results.get_Item("MaxError").ValueText = length.ToString("0.000");
+						results["MaxError"].ValueText = length.ToString("0.000");
 						break;
 				}
-				if (results.Contains(EResults.Contrast))
+				if (results.Contains((int)EVisionProps.VP_CONTRAST))
 				{
 					num2 = this.get_Contrast(this.m_currentResult);
-					results.get_Item("Contrast").ValueText = num2.ToString();
+					results["Contrast"].ValueText = num2.ToString();
 				}
-				if (results.Contains(EResults.Strength))
+				if (results.Contains((int)EVisionProps.VP_STRENGTH))
 				{
 					num2 = this.get_Strength(this.m_currentResult);
-					results.get_Item("Strength").ValueText = num2.ToString();
+					results["Strength"].ValueText = num2.ToString();
 				}
-				if (results.Contains(EResults.Scale))
+				if (results.Contains((int)EVisionProps.VP_SCALE))
 				{
 					skewDirection = this.get_Scale(this.m_currentResult);
-					results.get_Item("Scale").ValueText = skewDirection.ToString("0.0##");
+					results["Scale"].ValueText = skewDirection.ToString("0.0##");
 				}
-				if (results.Contains(EResults.SkewDirection))
+				if (results.Contains((int)EVisionProps.VP_SKEWDIR))
 				{
 					skewRatio = this.get_SkewDirection(this.m_currentResult);
-					results.get_Item("SkewDirection").ValueText = skewRatio.ToString("0.0##");
+					results["SkewDirection"].ValueText = skewRatio.ToString("0.0##");
 				}
-				if (results.Contains(EResults.SkewRatio))
+				if (results.Contains((int)EVisionProps.VP_SKEWRATIO))
 				{
 					skewRatio = this.get_SkewRatio(this.m_currentResult);
-					results.get_Item("SkewRatio").ValueText = skewRatio.ToString("0.0##");
+					results["SkewRatio"].ValueText = skewRatio.ToString("0.0##");
 				}
-				if (results.Contains(EResults.Perimeter))
+				if (results.Contains((int)EVisionProps.VP_PERIMETER))
 				{
 					skewRatio = this.get_Perimeter(this.m_currentResult);
-					results.get_Item("Perimeter").ValueText = skewRatio.ToString("0.0##");
+					results["Perimeter"].ValueText = skewRatio.ToString("0.0##");
 				}
 				// In the per-type blocks below, entries written without a Contains check must
 				// exist in the result set of that object type.
@@ -407,34 +407,34 @@ namespace jalmeTix {
 					case EObjectTypes.V_BLOB:
 						blob=(CBlob)this;
 						skewRatio = blob.get_Compactness(this.m_currentResult);
-						results.get_Item("Compactness").ValueText = skewRatio.ToString("0.0##");
+						results["Compactness"].ValueText = skewRatio.ToString("0.0##");
 						num2 = blob.get_Holes(this.m_currentResult);
-						results.get_Item("Holes").ValueText = num2.ToString();
-						if (results.Contains(EResults.MajorDiameter))
+						results["Holes"].ValueText = num2.ToString();
+						if (results.Contains((int)EVisionProps.VP_MAJORDIAMETER))
 						{
 							skewRatio = blob.get_MajorDiameter(this.m_currentResult);
-							results.get_Item("MajorDiameter").ValueText = skewRatio.ToString("0.0##");
+							results["MajorDiameter"].ValueText = skewRatio.ToString("0.0##");
 						}
-						if (results.Contains(EResults.MaxFeretDiam))
+						if (results.Contains((int)EVisionProps.VP_MAXFERETDIAMETER))
 						{
 							skewRatio = blob.get_MaxFeretDiameter(this.m_currentResult);
-							results.get_Item("MaxFeretDiameter").ValueText = skewRatio.ToString("0.0##");
+							results["MaxFeretDiameter"].ValueText = skewRatio.ToString("0.0##");
 						}
 						skewRatio = blob.get_MaxX(this.m_currentResult);
-						results.get_Item("MaxX").ValueText = skewRatio.ToString("0.0##");
+						results["MaxX"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = blob.get_MaxY(this.m_currentResult);
-						results.get_Item("MaxY").ValueText = skewRatio.ToString("0.0##");
-						if (results.Contains(EResults.MinorDiameter))
+						results["MaxY"].ValueText = skewRatio.ToString("0.0##");
+						if (results.Contains((int)EVisionProps.VP_MINORDIAMETER))
 						{
 							skewRatio = blob.get_MinorDiameter(this.m_currentResult);
-							results.get_Item("MinorDiameter").ValueText = skewRatio.ToString("0.0##");
+							results["MinorDiameter"].ValueText = skewRatio.ToString("0.0##");
 						}
 						skewRatio = blob.get_MinX(this.m_currentResult);
-						results.get_Item("MinX").ValueText = skewRatio.ToString("0.0##");
+						results["MinX"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = blob.get_MinY(this.m_currentResult);
-						results.get_Item("MinY").ValueText = skewRatio.ToString("0.0##");
+						results["MinY"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = blob[this.m_currentResult];
-						results.get_Item("Roughness").ValueText = skewRatio.ToString("0.0##");
+						results["Roughness"].ValueText = skewRatio.ToString("0.0##");
 						break;
 
 					case EObjectTypes.V_LINE:
@@ -444,102 +444,102 @@ namespace jalmeTix {
 						// orientation with a robot frame.
 						if (flag || flag4)
 						{
-							results.get_Item("CameraX1").ValueText = str;
-							results.get_Item("CameraY1").ValueText = str;
-							results.get_Item("CameraX2").ValueText = str;
-							results.get_Item("CameraY2").ValueText = str;
-							results.get_Item("Length").ValueText = str;
+							results["CameraX1"].ValueText = str;
+							results["CameraY1"].ValueText = str;
+							results["CameraX2"].ValueText = str;
+							results["CameraY2"].ValueText = str;
+							results["Length"].ValueText = str;
 						}
 						else
 						{
 							skewRatio = this.get_CameraX1(this.m_currentResult);
-							results.get_Item("CameraX1").ValueText = skewRatio.ToString("0.0##");
+							results["CameraX1"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_CameraY1(this.m_currentResult);
-							results.get_Item("CameraY1").ValueText = skewRatio.ToString("0.0##");
+							results["CameraY1"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_CameraX2(this.m_currentResult);
-							results.get_Item("CameraX2").ValueText = skewRatio.ToString("0.0##");
+							results["CameraX2"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_CameraY2(this.m_currentResult);
-							results.get_Item("CameraY2").ValueText = skewRatio.ToString("0.0##");
+							results["CameraY2"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_Length(this.m_currentResult);
-							results.get_Item("Length").ValueText = skewRatio.ToString("0.0##");
+							results["Length"].ValueText = skewRatio.ToString("0.0##");
 						}
 						skewRatio = this.get_PixelLength(this.m_currentResult);
-						results.get_Item("PixelLength").ValueText = skewRatio.ToString("0.0##");
+						results["PixelLength"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = this.get_PixelX1(this.m_currentResult);
-						results.get_Item("PixelX1").ValueText = skewRatio.ToString("0.0##");
+						results["PixelX1"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = this.get_PixelY1(this.m_currentResult);
-						results.get_Item("PixelY1").ValueText = skewRatio.ToString("0.0##");
+						results["PixelY1"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = this.get_PixelX2(this.m_currentResult);
-						results.get_Item("PixelX2").ValueText = skewRatio.ToString("0.0##");
+						results["PixelX2"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = this.get_PixelY2(this.m_currentResult);
-						results.get_Item("PixelY2").ValueText = skewRatio.ToString("0.0##");
+						results["PixelY2"].ValueText = skewRatio.ToString("0.0##");
 						if (flag3 && !flag4)
 						{
 							skewRatio = this.get_RobotX1(this.m_currentResult);
-							results.get_Item("RobotX1").ValueText = skewRatio.ToString("0.0##");
+							results["RobotX1"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_RobotY1(this.m_currentResult);
-							results.get_Item("RobotY1").ValueText = skewRatio.ToString("0.0##");
+							results["RobotY1"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_RobotX2(this.m_currentResult);
-							results.get_Item("RobotX2").ValueText = skewRatio.ToString("0.0##");
+							results["RobotX2"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = this.get_RobotY2(this.m_currentResult);
-							results.get_Item("RobotY2").ValueText = skewRatio.ToString("0.0##");
+							results["RobotY2"].ValueText = skewRatio.ToString("0.0##");
 						}
 						else
 						{
-							results.get_Item("RobotX1").ValueText = str2;
-							results.get_Item("RobotY1").ValueText = str2;
-							results.get_Item("RobotX2").ValueText = str2;
-							results.get_Item("RobotY2").ValueText = str2;
+							results["RobotX1"].ValueText = str2;
+							results["RobotY1"].ValueText = str2;
+							results["RobotX2"].ValueText = str2;
+							results["RobotY2"].ValueText = str2;
 						}
 						break;
 
 					case EObjectTypes.V_POINT:
-						if (results.Contains(EResults.ColorValue))
+						if (results.Contains((int)EVisionProps.VP_COLORVALUE))
 						{
 							colorIndex = ((CVPoint)this)[this.m_currentResult];
-							results.get_Item("ColorValue").ValueText = this.GetColorValueText(colorIndex);
+							results["ColorValue"].ValueText = this.GetColorValueText(colorIndex);
 						}
 						break;
 
 					case EObjectTypes.V_IMAGEOP:
-						if (results.Contains(EResults.FocusValue))
+						if (results.Contains((int)EVisionProps.VP_FOCUSVALUE))
 						{
 							rotation = ((CImageOp)this).FocusValue;
-							results.get_Item("FocusValue").ValueText = rotation.ToString("0.0##");
+							results["FocusValue"].ValueText = rotation.ToString("0.0##");
 						}
 						break;
 
 					case EObjectTypes.V_OCR:
 						ocr=(COcr)this;
-						results.get_Item("Text").ValueText = ocr.Text;
-						if (results.Contains(EResults.MaxXY))
+						results["Text"].ValueText = ocr.Text;
+						if (results.Contains((int)EVisionProps.VP_MAXX))
 						{
 							skewRatio = ocr.get_MaxX(this.m_currentResult);
-							results.get_Item("MaxX").ValueText = skewRatio.ToString("0.0##");
+							results["MaxX"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = ocr.get_MaxY(this.m_currentResult);
-							results.get_Item("MaxY").ValueText = skewRatio.ToString("0.0##");
+							results["MaxY"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = ocr.get_MinX(this.m_currentResult);
-							results.get_Item("MinX").ValueText = skewRatio.ToString("0.0##");
+							results["MinX"].ValueText = skewRatio.ToString("0.0##");
 							skewRatio = ocr[this.m_currentResult];
-							results.get_Item("MinY").ValueText = skewRatio.ToString("0.0##");
+							results["MinY"].ValueText = skewRatio.ToString("0.0##");
 						}
 						break;
 
 					case EObjectTypes.V_CODE:
 						reader=(CCodeReader)this;
-						results.get_Item("Text").ValueText = reader[this.m_currentResult];
-						results.get_Item("FoundCodeType").ValueText = reader.GetCodeTypeName(reader.get_FoundCodeType(this.m_currentResult));
+						results["Text"].ValueText = reader[this.m_currentResult];
+						results["FoundCodeType"].ValueText = reader.GetCodeTypeName(reader.get_FoundCodeType(this.m_currentResult));
 						break;
 
 					case EObjectTypes.V_GEO:
 						geometric=(CGeometric)this;
-						if (results.Contains(EResults.Overlapped))
+						if (results.Contains((int)EVisionProps.VP_OVERLAPPED))
 						{
-							results.get_Item("Overlapped").ValueText = CVision.GetBooleanName(geometric.get_Overlapped(this.m_currentResult));
+							results["Overlapped"].ValueText = CVision.GetBooleanName(geometric.get_Overlapped(this.m_currentResult));
 						}
-						if (results.Contains(EResults.Reversed))
+						if (results.Contains((int)EVisionProps.VP_REVERSED))
 						{
-							results.get_Item("Reversed").ValueText = CVision.GetBooleanName(geometric[this.m_currentResult]);
+							results["Reversed"].ValueText = CVision.GetBooleanName(geometric[this.m_currentResult]);
 						}
 						break;
 
@@ -548,34 +548,34 @@ namespace jalmeTix {
 					case EObjectTypes.V_COLORMATCH:
 						match=(CColorMatch)this;
 						colorValue = match.get_ColorIndex(this.m_currentResult);
-						results.get_Item("ColorIndex").ValueText = colorValue.ToString();
-						results.get_Item("ColorName").ValueText = match.get_ColorName(this.m_currentResult);
+						results["ColorIndex"].ValueText = colorValue.ToString();
+						results["ColorName"].ValueText = match.get_ColorName(this.m_currentResult);
 						colorIndex = match.get_ColorValue(this.m_currentResult);
-						results.get_Item("ColorValue").ValueText = this.GetColorValueText(colorIndex);
+						results["ColorValue"].ValueText = this.GetColorValueText(colorIndex);
 						break;
 
 					case EObjectTypes.V_DEFECTFINDER:
 						finder=(CDefectFinder)this;
 						num3 = finder.get_Compactness(this.m_currentResult);
-						results.get_Item("Compactness").ValueText = num3.ToString("0.0##");
+						results["Compactness"].ValueText = num3.ToString("0.0##");
 						num = finder.get_Holes(this.m_currentResult);
-						results.get_Item("Holes").ValueText = num.ToString();
+						results["Holes"].ValueText = num.ToString();
 						num3 = finder.get_MajorDiameter(this.m_currentResult);
-						results.get_Item("MajorDiameter").ValueText = num3.ToString("0.0##");
+						results["MajorDiameter"].ValueText = num3.ToString("0.0##");
 						num3 = finder.get_MaxFeretDiameter(this.m_currentResult);
-						results.get_Item("MaxFeretDiameter").ValueText = num3.ToString("0.0##");
+						results["MaxFeretDiameter"].ValueText = num3.ToString("0.0##");
 						num3 = finder.get_MaxX(this.m_currentResult);
-						results.get_Item("MaxX").ValueText = num3.ToString("0.0##");
+						results["MaxX"].ValueText = num3.ToString("0.0##");
 						num3 = finder.get_MaxY(this.m_currentResult);
-						results.get_Item("MaxY").ValueText = num3.ToString("0.0##");
+						results["MaxY"].ValueText = num3.ToString("0.0##");
 						num3 = finder.get_MinorDiameter(this.m_currentResult);
-						results.get_Item("MinorDiameter").ValueText = num3.ToString("0.0##");
+						results["MinorDiameter"].ValueText = num3.ToString("0.0##");
 						num3 = finder.get_MinX(this.m_currentResult);
-						results.get_Item("MinX").ValueText = num3.ToString("0.0##");
+						results["MinX"].ValueText = num3.ToString("0.0##");
 						num3 = finder.get_MinY(this.m_currentResult);
-						results.get_Item("MinY").ValueText = num3.ToString("0.0##");
+						results["MinY"].ValueText = num3.ToString("0.0##");
 						num3 = finder[this.m_currentResult];
-						results.get_Item("Roughness").ValueText = num3.ToString("0.0##");
+						results["Roughness"].ValueText = num3.ToString("0.0##");
 						break;
 
 					// DefectLevel and PixelLength are pixel-based and always shown. Only Length
@@ -583,18 +583,18 @@ namespace jalmeTix {
 					case EObjectTypes.V_LINEINSPECTOR:
 					case EObjectTypes.V_ARCINSPECTOR:
 						defectLevel = this.get_DefectLevel(this.m_currentResult);
-						results.get_Item("DefectLevel").ValueText = defectLevel.ToString("0.0##");
+						results["DefectLevel"].ValueText = defectLevel.ToString("0.0##");
 						if (flag || flag4)
 						{
-							results.get_Item("Length").ValueText = str;
+							results["Length"].ValueText = str;
 						}
 						else
 						{
 							length = this.get_Length(this.m_currentResult);
-							results.get_Item("Length").ValueText = length.ToString("0.0##");
+							results["Length"].ValueText = length.ToString("0.0##");
 						}
 						pixelLength = this.get_PixelLength(this.m_currentResult);
-						results.get_Item("PixelLength").ValueText = pixelLength.ToString("0.0##");
+						results["PixelLength"].ValueText = pixelLength.ToString("0.0##");
 						break;
 
 					// The four box corners are shown in three frames. Camera values need any
@@ -602,79 +602,79 @@ namespace jalmeTix {
 					case EObjectTypes.V_BOXFINDER:
 						if (flag || flag4)
 						{
-							results.get_Item("CameraX1").ValueText = str;
-							results.get_Item("CameraY1").ValueText = str;
-							results.get_Item("CameraX2").ValueText = str;
-							results.get_Item("CameraY2").ValueText = str;
-							results.get_Item("CameraX3").ValueText = str;
-							results.get_Item("CameraY3").ValueText = str;
-							results.get_Item("CameraX4").ValueText = str;
-							results.get_Item("CameraY4").ValueText = str;
+							results["CameraX1"].ValueText = str;
+							results["CameraY1"].ValueText = str;
+							results["CameraX2"].ValueText = str;
+							results["CameraY2"].ValueText = str;
+							results["CameraX3"].ValueText = str;
+							results["CameraY3"].ValueText = str;
+							results["CameraX4"].ValueText = str;
+							results["CameraY4"].ValueText = str;
 						}
 						else
 						{
 							num3 = this.get_CameraX1(this.m_currentResult);
-							results.get_Item("CameraX1").ValueText = num3.ToString("0.0##");
+							results["CameraX1"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraY1(this.m_currentResult);
-							results.get_Item("CameraY1").ValueText = num3.ToString("0.0##");
+							results["CameraY1"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraX2(this.m_currentResult);
-							results.get_Item("CameraX2").ValueText = num3.ToString("0.0##");
+							results["CameraX2"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraY2(this.m_currentResult);
-							results.get_Item("CameraY2").ValueText = num3.ToString("0.0##");
+							results["CameraY2"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraX3(this.m_currentResult);
-							results.get_Item("CameraX3").ValueText = num3.ToString("0.0##");
+							results["CameraX3"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraY3(this.m_currentResult);
-							results.get_Item("CameraY3").ValueText = num3.ToString("0.0##");
+							results["CameraY3"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraX4(this.m_currentResult);
-							results.get_Item("CameraX4").ValueText = num3.ToString("0.0##");
+							results["CameraX4"].ValueText = num3.ToString("0.0##");
 							num3 = this.get_CameraY4(this.m_currentResult);
-							results.get_Item("CameraY4").ValueText = num3.ToString("0.0##");
+							results["CameraY4"].ValueText = num3.ToString("0.0##");
 						}
 						num3 = this.get_PixelX1(this.m_currentResult);
-						results.get_Item("PixelX1").ValueText = num3.ToString("0.0##");
+						results["PixelX1"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelY1(this.m_currentResult);
-						results.get_Item("PixelY1").ValueText = num3.ToString("0.0##");
+						results["PixelY1"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelX2(this.m_currentResult);
-						results.get_Item("PixelX2").ValueText = num3.ToString("0.0##");
+						results["PixelX2"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelY2(this.m_currentResult);
-						results.get_Item("PixelY2").ValueText = num3.ToString("0.0##");
+						results["PixelY2"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelX3(this.m_currentResult);
-						results.get_Item("PixelX3").ValueText = num3.ToString("0.0##");
+						results["PixelX3"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelY3(this.m_currentResult);
-						results.get_Item("PixelY3").ValueText = num3.ToString("0.0##");
+						results["PixelY3"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelX4(this.m_currentResult);
-						results.get_Item("PixelX4").ValueText = num3.ToString("0.0##");
+						results["PixelX4"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelY4(this.m_currentResult);
-						results.get_Item("PixelY4").ValueText = num3.ToString("0.0##");
+						results["PixelY4"].ValueText = num3.ToString("0.0##");
 						if (flag3 && !flag4)
 						{
 							rotation = this.get_RobotX1(this.m_currentResult);
-							results.get_Item("RobotX1").ValueText = rotation.ToString("0.0##");
+							results["RobotX1"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotY1(this.m_currentResult);
-							results.get_Item("RobotY1").ValueText = rotation.ToString("0.0##");
+							results["RobotY1"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotX2(this.m_currentResult);
-							results.get_Item("RobotX2").ValueText = rotation.ToString("0.0##");
+							results["RobotX2"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotY2(this.m_currentResult);
-							results.get_Item("RobotY2").ValueText = rotation.ToString("0.0##");
+							results["RobotY2"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotX3(this.m_currentResult);
-							results.get_Item("RobotX3").ValueText = rotation.ToString("0.0##");
+							results["RobotX3"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotY3(this.m_currentResult);
-							results.get_Item("RobotY3").ValueText = rotation.ToString("0.0##");
+							results["RobotY3"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotX4(this.m_currentResult);
-							results.get_Item("RobotX4").ValueText = rotation.ToString("0.0##");
+							results["RobotX4"].ValueText = rotation.ToString("0.0##");
 							rotation = this.get_RobotY4(this.m_currentResult);
-							results.get_Item("RobotY4").ValueText = rotation.ToString("0.0##");
+							results["RobotY4"].ValueText = rotation.ToString("0.0##");
 						}
 						else
 						{
-							results.get_Item("RobotX1").ValueText = str2;
-							results.get_Item("RobotY1").ValueText = str2;
-							results.get_Item("RobotX2").ValueText = str2;
-							results.get_Item("RobotY2").ValueText = str2;
-							results.get_Item("RobotX3").ValueText = str2;
-							results.get_Item("RobotY3").ValueText = str2;
-							results.get_Item("RobotX4").ValueText = str2;
-							results.get_Item("RobotY4").ValueText = str2;
+							results["RobotX1"].ValueText = str2;
+							results["RobotY1"].ValueText = str2;
+							results["RobotX2"].ValueText = str2;
+							results["RobotY2"].ValueText = str2;
+							results["RobotX3"].ValueText = str2;
+							results["RobotY3"].ValueText = str2;
+							results["RobotX4"].ValueText = str2;
+							results["RobotY4"].ValueText = str2;
 						}
 						break;
 				}

@@ -33,11 +33,11 @@ public partial class CVisionObject
 
 		prop = props.Create(1400, "AngleObject", 
 			0x427B, 0x1202, m_angleStep);
-		prop.ValueText = AngleObject; prop.Relation = EPropRelation.PROP_ADEPEND;
+		prop.ValueText = AngleObject; prop.Relation = EPropRelation.Parent;
 
 		// read-only (ie data output)
 		prop = props.Create(1450, "Result", "AngleObjResult", 
-			0x6216, 0x1388, EPropRelation.PROP_RDATA, m_angleObjResult);
+			0x6216, 0x1388, EPropRelation.Child, m_angleObjResult);
 		// A result index of zero is shown as "All".
 		prop.ValueText = (m_angleObjResult == 0) ? "All" : 
 			string.Format("{0}", m_angleObjResult) ;
@@ -48,22 +48,22 @@ public partial class CVisionObject
 		CMyProperty prop = null;
 
 		prop = props.Create(5300, "CenterPointObject", "CenterPointObject", 
-			0x3AAE, 0x121A, EPropRelation.PROP_ADEPEND, m_centerStep);
+			0x3AAE, 0x121A, EPropRelation.Parent, m_centerStep);
 		prop.ValueText = CenterPointObject; 
 
 		// read-only (ie data output)
 		prop = props.Create(5400, "Result", "CenterPntObjResult", 
-			0x3AFC, 0x121B, EPropRelation.PROP_RDATA, m_centerPntObjResult);
+			0x3AFC, 0x121B, EPropRelation.Child, m_centerPntObjResult);
 		prop.ValueText = (m_centerPntObjResult == 0) ? "All" : 
 			string.Format("{0}", m_centerPntObjResult) ;
 
 		props.Create(5100, "OffsetX", "CenterPntOffsetX", 
-			0x426F, 0x1218, EPropRelation.PROP_RDATA, 
+			0x426F, 0x1218, EPropRelation.Child, 
 			m_centerOffsetX, "pixels");
 
 		// read-only (ie data output)
 		props.Create(5200, "OffsetY", "CenterPntOffsetY", 
-			0x4270, 0x1219, EPropRelation.PROP_RDATA, 
+			0x4270, 0x1219, EPropRelation.Child, 
 			m_centerOffsetY, "pixels");
 
 		SSupportVersions ver = Sequence.CameraSupportedVersions;
@@ -72,7 +72,7 @@ public partial class CVisionObject
 		{
 			// read-only (ie data output)
 			props.Create(5450, "RotateOffset", "CenterPntRotOffset", 
-				0x3C2E, 0x131F, EPropRelation.PROP_RDATA, 
+				0x3C2E, 0x131F, EPropRelation.Child, 
 				m_centerPntRotOffset);
 		}
 	}
@@ -110,7 +110,7 @@ public partial class CVisionObject
 		// available.
 		if (calIndex > 0)
 		{
-			calib = (CCalib)Sequence.Project.Calibs[calIndex];
+			calib = (CCalib)Sequence.Project.get_Calibs(calIndex);
 			if(calib != null && calib.CalComplete)
 			{
 				calFound = true;
@@ -135,14 +135,13 @@ public partial class CVisionObject
 					// RobotX, RobotY and RobotU keep their earlier values.
 					switch(calib.CameraOrientation)
 					{
-						case CCalib.ECameraOrientation.OverheadRotated_270:
-						case CCalib.ECameraOrientation.OverheadRotated_90:
-						case CCalib.ECameraOrientation.OverheadRotated_180:
-						case CCalib.ECameraOrientation.OverheadRotated_0:
-						case CCalib.ECameraOrientation.FloorRotated_270:
-						case CCalib.ECameraOrientation.FloorRotated_90:
-						case CCalib.ECameraOrientation.FloorRotated_180:
-						case CCalib.ECameraOrientation.FloorRotated_0:
+						case CCalib.ECameraOrientation.FixedDownward:
+						case CCalib.ECameraOrientation.FixedUpward:
+						case CCalib.ECameraOrientation.MobileJ2:
+						case CCalib.ECameraOrientation.MobileJ4:
+						case CCalib.ECameraOrientation.MobileJ5:
+						case CCalib.ECameraOrientation.MobileJ6:
+						case CCalib.ECameraOrientation.Conveyor:
 							rFound = true;
 
 							x = m_results[ii].PixelX;

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using AxPropGrid;
 using beldaNor;
 
 namespace jalmeTix
@@ -696,8 +695,8 @@ namespace jalmeTix
                 EAngleMode angleMode = value;
                 switch (angleMode)
                 {
-                    case EAngleMode.Directed:
-                    case EAngleMode.Undirected:
+                    case EAngleMode.Default:
+                    case EAngleMode.UseAngleBase:
                         if (Vision.SetDataOnly == false && Vision.ServerMode == false)
                         {
                             error = VSet(EVisionProps.VP_ANGLEMODE, (int)value);
@@ -908,8 +907,8 @@ namespace jalmeTix
                     EArcSearchType arcSearchType = value;
                     switch (arcSearchType)
                     {
-                        case EArcSearchType.Arc:
-                        case EArcSearchType.Sector:
+                        case EArcSearchType.Circle:
+                        case EArcSearchType.Ellipse:
                             break;
 
                         default:

@@ -1350,6 +1350,161 @@ namespace jalmeTix
 		}
 
 		/// <summary>
+		/// Loads an image file into the buffer in place of a snapshot (SImageBuffer.LoadFile),
+		/// scaled by scale. A missing file gives 7528. With saveImage the result is kept as the
+		/// snapshot original too.
+		/// </summary>
+		public unsafe int LoadImage(CCamera camera, int bufferIndex, string path, EImageColor imageColor, double scale, CCalib calib, bool saveImage)
+		{
+			SImageBuffer imageBuffer = null;
+			int errCode = 0;
+
+			if (!File.Exists(path))
+			{
+				return 7528;
+			}
+			imageBuffer = this.GetBuffer(camera, bufferIndex);
+			try
+			{
+				imageBuffer.Lock();
+				errCode = imageBuffer.LoadFile(path, scale);
+				if (errCode == 0 && saveImage)
+				{
+					errCode = this.SaveSnapshot(camera, bufferIndex);
+				}
+			}
+			finally
+			{
+				imageBuffer.Unlock();
+			}
+			if (errCode < 0)
+			{
+				errCode = this.Vision.LogError(errCode, "CVisionProject::LoadImage", path);
+			}
+			return errCode;
+		}
+
+		/// <summary>
+		/// Renders the buffer for a display of displayWidth x displayHeight: display pixel (x, y)
+		/// shows image pixel ((x + xOffset) / zoom, (y + yOffset) / zoom); a zoom of 0 or less fits
+		/// the whole image. data gets one gray byte a pixel, or with showColor and a color image
+		/// R, G, B bytes a pixel. Pixels outside the image are black.
+		/// </summary>
+		public unsafe int GetVideo(CCamera camera, int bufferIndex, int displayWidth, int displayHeight, int xOffset, int yOffset, double zoom, bool showColor, byte[] data)
+		{
+			SImageBuffer imageBuffer = this.GetBuffer(camera, bufferIndex);
+			bool color = showColor && imageBuffer.ColorImage != null && data.Length >= displayWidth * displayHeight * 3;
+			_EIL_IMG* img;
+			byte* pixels;
+			int width, height, pitch, bpp, x, y, ix, iy, o;
+
+			try
+			{
+				imageBuffer.Lock();
+				img = Module1.ImageGetEil(color ? imageBuffer.ColorImage : imageBuffer.Image);
+				width = *(int*)((nint)img + 4);
+				height = *(int*)((nint)img + 8);
+				pitch = *(int*)((nint)img + 12);
+				pixels = (byte*)*(nint*)((nint)img + 16);
+				bpp = color ? 3 : 1;
+				if (zoom <= 0.0)
+				{
+					zoom = Math.Min((double)displayWidth / width, (double)displayHeight / height);
+				}
+				for (y = 0; y < displayHeight; y++)
+				{
+					iy = (int)((y + yOffset) / zoom);
+					for (x = 0; x < displayWidth; x++)
+					{
+						ix = (int)((x + xOffset) / zoom);
+						o = (y * displayWidth + x) * bpp;
+						if (ix < 0 || iy < 0 || ix >= width || iy >= height || pixels == null)
+						{
+							data[o] = 0;
+							if (color)
+							{
+								data[o + 1] = 0;
+								data[o + 2] = 0;
+							}
+						}
+						else if (color)
+						{
+							// stored blue, green, red
+							byte* p = pixels + iy * pitch + ix * 3;
+							data[o] = p[2];
+							data[o + 1] = p[1];
+							data[o + 2] = p[0];
+						}
+						else
+						{
+							data[o] = pixels[iy * pitch + ix];
+						}
+					}
+				}
+			}
+			finally
+			{
+				imageBuffer.Unlock();
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Gray-level histogram (256 bins) of the buffer's gray image inside the bounds of
+		/// searchWin, clipped to the image.
+		/// </summary>
+		public unsafe int GetHistogram(CCamera camera, int bufferIndex, CVisWindow searchWin, ref int[] data)
+		{
+			SImageBuffer imageBuffer = this.GetBuffer(camera, bufferIndex);
+			CImageMivolix child;
+			_EIL_IMG* img;
+			uint* hd = stackalloc uint[256];
+			int left = 0, top = 0, width = 0, height = 0, errCode, i;
+
+			searchWin.GetBounds(ref left, ref top, ref width, ref height);
+			Module1.ImageConstruct(&child);
+			try
+			{
+				imageBuffer.Lock();
+				img = Module1.ImageGetEil(imageBuffer.Image);
+				if (left < 0) { width += left; left = 0; }
+				if (top < 0) { height += top; top = 0; }
+				width = Math.Min(width, *(int*)((nint)img + 4) - left);
+				height = Math.Min(height, *(int*)((nint)img + 8) - top);
+				if (width <= 0 || height <= 0)
+				{
+					return 7509;
+				}
+				errCode = Module1.ImageCreateChild(&child, imageBuffer.Image, left, top, width, height);
+				if (errCode == 0)
+				{
+					errCode = Module1.EilImgHistogram(Module1.ImageGetEil(&child), hd);
+				}
+				if (errCode == 0)
+				{
+					if (data == null || data.Length < 256)
+					{
+						data = new int[256];
+					}
+					for (i = 0; i < 256; i++)
+					{
+						data[i] = (int)hd[i];
+					}
+				}
+			}
+			finally
+			{
+				imageBuffer.Unlock();
+				Module1.ImageDestruct(&child);
+			}
+			if (errCode < 0)
+			{
+				errCode = this.Vision.LogError(errCode, "CVisionProject::GetHistogram");
+			}
+			return errCode;
+		}
+
+		/// <summary>
 		/// Copies the saved originals back into the working images; the reverse of SaveSnapshot.
 		/// </summary>
 		public unsafe int RestoreSnapshot(CCamera camera, int bufferIndex)
@@ -1359,10 +1514,10 @@ namespace jalmeTix
 			int errCode;
 			errCode = 0;
 			imageBuffer = this.GetBuffer(camera, bufferIndex);
-			Module1.ll(imageBuffer.Image, imageBuffer.OrgImage);
+			Module1.ImageCopy(imageBuffer.Image, imageBuffer.OrgImage);
 			if (imageBuffer.OrgColorImage != null)
 			{
-				Module1.ll(imageBuffer.ColorImage, imageBuffer.OrgColorImage);
+				Module1.ImageCopy(imageBuffer.ColorImage, imageBuffer.OrgColorImage);
 			}
 			RestoreSnapshotRet = errCode;
 			return RestoreSnapshotRet;
@@ -1594,7 +1749,7 @@ namespace jalmeTix
 			{
 				image = GetEILImageBuffer(camera, bufferIndex);
 			}
-			eCode = Module1.gd(image, path, imageFormat);
+			eCode = Module1.ImageExport(image, path, imageFormat);
 			SaveImageRet = eCode;
 			return SaveImageRet;
 		}
@@ -1606,10 +1761,10 @@ namespace jalmeTix
 			SImageBuffer imageBuffer = null;
 			errCode = 0;
 			imageBuffer = this.GetBuffer(camera, bufferIndex);
-			errCode = Module1.ll(imageBuffer.OrgImage, imageBuffer.Image);
+			errCode = Module1.ImageCopy(imageBuffer.OrgImage, imageBuffer.Image);
 			if (errCode == 0 && imageBuffer.OrgColorImage != null)
 			{
-				errCode = Module1.ll(imageBuffer.OrgColorImage, imageBuffer.ColorImage);
+				errCode = Module1.ImageCopy(imageBuffer.OrgColorImage, imageBuffer.ColorImage);
 			}
 			if (errCode != 0)
 			{

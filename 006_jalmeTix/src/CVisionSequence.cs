@@ -3232,10 +3232,10 @@ namespace jalmeTix
             props.Data = m_propData;
             versions = CameraSupportedVersions;
             props.SupportedVersions = versions;
-            props.Create(2350, "AsyncMode", 15200, 4618, m_asyncMode, "", true, true, EPropValueStyle.List);
-            item = props.Create(2700, "Calibration", 15011, 4622, m_calIndex, "", null, true, EPropValueStyle.List);
+            props.Create(2350, "AsyncMode", 15200, 4618, m_asyncMode, "", true, true, EPropValueStyle.DropDown);
+            item = props.Create(2700, "Calibration", 15011, 4622, m_calIndex, "", null, true, EPropValueStyle.DropDown);
             item.ValueText = Calibration;
-            props.Create(2900, "Camera", 15012, 4625, m_camera, "", null, true, EPropValueStyle.List);
+            props.Create(2900, "Camera", 15012, 4625, m_camera, "", null, true, EPropValueStyle.DropDown);
             if (camera != null)
             {
                 defBrightness = camera.CameraDef.DefaultBrightness;
@@ -3244,7 +3244,7 @@ namespace jalmeTix
             {
                 defBrightness = 128;
             }
-            props.Create(3000, "CameraBrightness", 17622, 4626, m_cameraBrightness, "", defBrightness, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 3, "");
+            props.Create(3000, "CameraBrightness", 17622, 4626, m_cameraBrightness, "", defBrightness, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 3, "");
             if (camera != null)
             {
                 defContrast = camera.CameraDef.DefaultContrast;
@@ -3253,31 +3253,31 @@ namespace jalmeTix
             {
                 defContrast = 128;
             }
-            props.Create(3100, "CameraContrast", 17623, 4627, m_cameraContrast, "", defContrast, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 3, "");
-            props.Create(7450, "ExposureDelay", 17075, 4679, m_exposureDelay, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 7, "");
-            props.Create(7500, "ExposureTime", 17080, 4680, m_exposureTime, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 6, "");
+            props.Create(3100, "CameraContrast", 17623, 4627, m_cameraContrast, "", defContrast, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 3, "");
+            props.Create(7450, "ExposureDelay", 17075, 4679, m_exposureDelay, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 7, "");
+            props.Create(7500, "ExposureTime", 17080, 4680, m_exposureTime, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 6, "");
             // EPropertyMode.All lists every property; otherwise some are offered only when the
             // camera supports them.
             if ((mode == EPropertyMode.All) || ((camera != null) && camera.SupportedVersions.RC714))
             {
-                props.Create(8149, "Grid", "Grid", 17365, 0, EPropRelation.Child, "", "", null, false, EPropValueStyle.Text);
-                props.Create(8150, "Color", "GridColor", 17350, 4698, EPropRelation.NextInGroup, m_gridColor, "", null, true, EPropValueStyle.List);
-                props.Create(8152, "PitchX", "GridPitchX", 17355, 4699, EPropRelation.NextInGroup, m_gridPitchX, "", null, true, EPropValueStyle.Edit, EPropEditStyle.IncrementDouble, 7, "");
-                props.Create(8154, "PitchY", "GridPitchY", 17360, 4700, EPropRelation.NextInGroup, m_gridPitchY, "", null, true, EPropValueStyle.Edit, EPropEditStyle.IncrementDouble, 7, "");
-                props.Create(8156, "Show", "GridShow", 17365, 4701, EPropRelation.NextInGroup, m_gridShow, "", null, true, EPropValueStyle.List);
-                props.Create(8158, "Type", "GridType", 17370, 4702, EPropRelation.NextInGroup, m_gridType, "", null, true, EPropValueStyle.List);
-                props.Create(8160, "Units", "GridUnits", 17375, 4703, EPropRelation.NextInGroup, m_gridUnits, "", null, true, EPropValueStyle.List);
+                props.Create(8149, "Grid", "Grid", 17365, 0, EPropRelation.Child, "", "", null, false, EPropValueStyle.ReadOnly);
+                props.Create(8150, "Color", "GridColor", 17350, 4698, EPropRelation.Child, m_gridColor, "", null, true, EPropValueStyle.DropDown);
+                props.Create(8152, "PitchX", "GridPitchX", 17355, 4699, EPropRelation.Child, m_gridPitchX, "", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 7, "");
+                props.Create(8154, "PitchY", "GridPitchY", 17360, 4700, EPropRelation.Child, m_gridPitchY, "", null, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 7, "");
+                props.Create(8156, "Show", "GridShow", 17365, 4701, EPropRelation.Child, m_gridShow, "", null, true, EPropValueStyle.DropDown);
+                props.Create(8158, "Type", "GridType", 17370, 4702, EPropRelation.Child, m_gridType, "", null, true, EPropValueStyle.DropDown);
+                props.Create(8160, "Units", "GridUnits", 17375, 4703, EPropRelation.Child, m_gridUnits, "", null, true, EPropValueStyle.DropDown);
             }
             if ((mode == EPropertyMode.All) || CameraSupportedVersions.RC730)
             {
-                props.Create(8170, "HDRMode", 25060, 4704, m_HDRMode, "", false, true, EPropValueStyle.List);
+                props.Create(8170, "HDRMode", 25060, 4704, m_HDRMode, "", false, true, EPropValueStyle.DropDown);
             }
             if ((mode == EPropertyMode.All) || CameraSupportedVersions.RC70)
             {
-                props.Create(8250, "ImageBuffer", 14246, 4706, m_imageBuffer, "", 0, true, EPropValueStyle.List);
+                props.Create(8250, "ImageBuffer", 14246, 4706, m_imageBuffer, "", 0, true, EPropValueStyle.DropDown);
                 if (CameraSupportedVersions.RC70 && bColorCamera)
                 {
-                    props.Create(8270, "ImageColor", 15416, 4709, m_imageColor, "", EImageColor.All, true, EPropValueStyle.List);
+                    props.Create(8270, "ImageColor", 15416, 4709, m_imageColor, "", EImageColor.All, true, EPropValueStyle.DropDown);
                 }
             }
             // The list shows only the file name; the full path stays as the property value.
@@ -3289,15 +3289,15 @@ namespace jalmeTix
             {
                 fileName = "None";
             }
-            item = props.Create(8300, "ImageFile", 17003, 4710, m_imageFile, "", null, true, EPropValueStyle.Browse);
+            item = props.Create(8300, "ImageFile", 17003, 4710, m_imageFile, "", null, true, EPropValueStyle.EllipsesButton);
             item.ValueText = fileName;
             if ((mode == EPropertyMode.All) || CameraSupportedVersions.RC71)
             {
-                props.Create(8325, "ImageFileScale", 180, 4711, m_imageFileScale, "", 0.0, true, EPropValueStyle.Edit, EPropEditStyle.IncrementDouble, 4, "");
+                props.Create(8325, "ImageFileScale", 180, 4711, m_imageFileScale, "", 0.0, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 4, "");
             }
             if ((mode == EPropertyMode.All) || CameraSupportedVersions.RC70)
             {
-                item = props.Create(8350, "ImageSize", 15622, 4712, m_imageSize, "", null, true, EPropValueStyle.List);
+                item = props.Create(8350, "ImageSize", 15622, 4712, m_imageSize, "", null, true, EPropValueStyle.DropDown);
                 item.AddChoice("320 x 240", EImageSize.Size320x240);
                 item.AddChoice("640 x 480", EImageSize.Size640x480);
                 // Sizes are offered up to the camera's maximum. A 1024 x 768 maximum offers 320 x
@@ -3333,26 +3333,26 @@ namespace jalmeTix
                 }
                 item.ValueText = item.GetChoiceName(m_imageSize);
             }
-            props.Create(8400, "ImageSource", 17002, 4713, m_imageSource, "", null, true, EPropValueStyle.List);
-            props.Create(8550, "Index", 15624, 4715, SequenceNumber, "", null, false, EPropValueStyle.Text);
-            props.Create(11800, "Name", 15053, 4766, m_name, "", null, true, EPropValueStyle.Edit, EPropEditStyle.NoSpaceName, 16, "_");
-            props.Create(18400, "RuntimeAcquire", 15002, 4815, m_runtimeAcquire, "", null, true, EPropValueStyle.List);
-            props.Create(18500, "RuntimeFreeze", 15034, 4816, m_runtimeFreeze, "", null, true, EPropValueStyle.List);
-            props.Create(18700, "SaveImage", 17009, 4817, "Click to save", "", null, false, EPropValueStyle.Browse);
-            props.Create(21600, "ShowProcessing", 17620, 4852, m_showProcessing, "", true, true, EPropValueStyle.List);
+            props.Create(8400, "ImageSource", 17002, 4713, m_imageSource, "", null, true, EPropValueStyle.DropDown);
+            props.Create(8550, "Index", 15624, 4715, SequenceNumber, "", null, false, EPropValueStyle.ReadOnly);
+            props.Create(11800, "Name", 15053, 4766, m_name, "", null, true, EPropValueStyle.Edit, EPropEditStyle.AlphaNumeric, 16, "_");
+            props.Create(18400, "RuntimeAcquire", 15002, 4815, m_runtimeAcquire, "", null, true, EPropValueStyle.DropDown);
+            props.Create(18500, "RuntimeFreeze", 15034, 4816, m_runtimeFreeze, "", null, true, EPropValueStyle.DropDown);
+            props.Create(18700, "SaveImage", 17009, 4817, "Click to save", "", null, false, EPropValueStyle.EllipsesButton);
+            props.Create(21600, "ShowProcessing", 17620, 4852, m_showProcessing, "", true, true, EPropValueStyle.DropDown);
             if ((mode == EPropertyMode.All) || CameraSupportedVersions.RC71)
             {
-                props.Create(22530, "StrobeBlackVideo", 185, 4865, m_strobeBlackVideo, "", true, true, EPropValueStyle.List);
+                props.Create(22530, "StrobeBlackVideo", 185, 4865, m_strobeBlackVideo, "", true, true, EPropValueStyle.DropDown);
             }
-            props.Create(22540, "StrobeDelay", 15405, 4866, m_strobeDelay, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 8, "");
-            props.Create(22570, "StrobeTime", 15411, 4867, m_strobeTime, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 8, "");
+            props.Create(22540, "StrobeDelay", 15405, 4866, m_strobeDelay, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 8, "");
+            props.Create(22570, "StrobeTime", 15411, 4867, m_strobeTime, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 8, "");
             // Shown for local cameras, or for GigE cameras with RC711 support.
             if ((mode == EPropertyMode.All) || !bNetworkCamera ||
                 (CameraSupportedVersions.RC711 && (camera != null) && (camera.Interface == ECameraInterfaces.GigE)))
             {
-                props.Create(24150, "TriggerDebounce", 190, 4879, m_triggerDebounce, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.Increment, 5, "");
+                props.Create(24150, "TriggerDebounce", 190, 4879, m_triggerDebounce, units, 0, true, EPropValueStyle.Edit, EPropEditStyle.PosInteger, 5, "");
             }
-            props.Create(24200, "TriggerMode", 17082, 4880, m_triggerMode, "", ETriggerMode.Leading, true, EPropValueStyle.List);
+            props.Create(24200, "TriggerMode", 17082, 4880, m_triggerMode, "", ETriggerMode.Leading, true, EPropValueStyle.DropDown);
         }
         public void GetGUIResults(CMyProperties results)
         {
@@ -4514,6 +4514,137 @@ namespace jalmeTix
             }
             return errCode;
         }
+        /// <summary>
+        /// Copies the settings and steps of source into this sequence: source is written to a
+        /// temporary settings file and read back under its own sequence number. The name and
+        /// number of this sequence stay.
+        /// </summary>
+        public void Copy(CVisionSequence source)
+        {
+            string tempFile = Path.GetTempFileName();
+            CWBCommon wb = new CWBCommon();
+            int sequenceNumber = m_sequenceNumber;
+
+            File.Delete(tempFile);
+            try
+            {
+                if (wb.EnvOpenFile(tempFile))
+                {
+                    source.Save(wb);
+                    wb.EnvFlushFile();
+                    m_sequenceNumber = source.SequenceNumber;
+                    this.Load(wb);
+                    wb.EnvCloseFile();
+                }
+            }
+            finally
+            {
+                m_sequenceNumber = sequenceNumber;
+                File.Delete(tempFile);
+            }
+            this.Changed = true;
+        }
+        /// <summary>
+        /// Lets the user pick the image file of the sequence (bmp, tif or jpg) and sets it.
+        /// Returns true when a file was set.
+        /// </summary>
+        public bool GUIImageFile()
+        {
+            CMyOpenFileDialog openFileDialog = new CMyOpenFileDialog();
+            string initDir = null;
+            string drive = null;
+            string filename = null;
+
+            if ((m_userImageFile == "None") || string.IsNullOrEmpty(m_userImageFile) || !File.Exists(m_userImageFile))
+            {
+                initDir = Vision.AppDriveAndPath + @"vision\images";
+            }
+            else
+            {
+                Utils.SplitPath(m_userImageFile, ref drive, ref initDir, ref filename);
+                initDir = drive + initDir;
+            }
+            if (!Directory.Exists(initDir))
+            {
+                initDir = "";
+            }
+            openFileDialog.InitialDirectory = initDir;
+            openFileDialog.Filter = "Image Files (*.bmp;*.tif;*.jpg)|*.bmp;*.tif;*.jpg|Bitmap File (*.bmp)|*.bmp|Tiff File (*.tif)|*.tif|JPEG File (*.jpg)|*.jpg|All Files (*.*)|*.*";
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+            {
+                return false;
+            }
+            if (SetImageFile(openFileDialog.FileName) != 0)
+            {
+                return false;
+            }
+            // Choosing a file makes the file the image source.
+            if (m_imageSource != EImageSource.File)
+            {
+                ImageSource = EImageSource.File;
+            }
+            return true;
+        }
+        /// <summary>
+        /// Writes the sequence under "Sequence&lt;n&gt;/": every persistent property the sequence
+        /// shows, under its file name, then the keys Load reads that are not properties, then the
+        /// steps ("Sequence&lt;n&gt;/Step&lt;m&gt;/ObjectType" and each step's own keys).
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool Save(CWBCommon wb)
+        {
+            string prefix = "Sequence" + m_sequenceNumber + "/";
+            CVisProperties saveProps = new CVisProperties();
+            int i;
+
+            GetGUIProps(saveProps, EPropertyMode.All);
+            SavePersistentProps(wb, prefix, saveProps);
+            wb.EnvSetValue(prefix + "Name", m_name);
+            wb.EnvSetValue(prefix + "AsyncMode", m_asyncMode);
+            wb.EnvSetValue(prefix + "Calibration", m_calIndex);
+            wb.EnvSetValue(prefix + "Camera", m_camera);
+            wb.EnvSetValue(prefix + "ImageFile", m_userImageFile);
+            wb.EnvSetValue(prefix + "ImageSource", (int)m_imageSource);
+            wb.EnvSetValue(prefix + "ImageSize", (int)m_imageSize);
+            wb.EnvSetValue(prefix + "VideoWidth", m_videoWidth);
+            wb.EnvSetValue(prefix + "VideoHeight", m_videoHeight);
+            wb.EnvSetValue(prefix + "StepCount", m_objects.Count);
+            for (i = 1; i <= m_objects.Count; i++)
+            {
+                wb.EnvSetValue(string.Format("Sequence{0}/Step{1}/ObjectType", m_sequenceNumber, i), (int)this[i].ObjectType);
+                this[i].Save(wb);
+            }
+            return true;
+        }
+        /// <summary>
+        /// Writes each persistent property of props under prefix plus its file name: strings,
+        /// booleans, numbers, enums (as ints) and colours (by name). Other types are not written.
+        /// </summary>
+        internal static void SavePersistentProps(CWBCommon wb, string prefix, CMyProperties props)
+        {
+            object value;
+            System.Type propertyType;
+
+            for (int i = 0; i < props.Count; i++)
+            {
+                if (!props[i].Persistent || props[i].PropValue == null)
+                    continue;
+                value = props[i].PropValue;
+                propertyType = value.GetType();
+                if (propertyType == typeof(string))
+                    wb.EnvSetValue(prefix + props[i].PropNameInFile, (string)value);
+                else if (propertyType == typeof(bool))
+                    wb.EnvSetValue(prefix + props[i].PropNameInFile, (bool)value);
+                else if (propertyType == typeof(int))
+                    wb.EnvSetValue(prefix + props[i].PropNameInFile, (int)value);
+                else if (propertyType == typeof(double))
+                    wb.EnvSetValue(prefix + props[i].PropNameInFile, (double)value);
+                else if (propertyType.IsEnum)
+                    wb.EnvSetValue(prefix + props[i].PropNameInFile, Convert.ToInt32(value));
+                else if (propertyType == typeof(Color))
+                    wb.EnvSetValue(prefix + props[i].PropNameInFile, ((Color)value).Name);
+            }
+        }
         public int SetImageFile(string path)
         {
             int errCode = 0;
@@ -4792,14 +4923,14 @@ namespace jalmeTix
             // Must use the same test as GetGUIResults, or get_Item finds no such item.
             if (versions.RC70)
             {
-                results.get_Item("AllPassed").ValueText = CVision.GetBooleanName(m_allPassed);
+                results["AllPassed"].ValueText = CVision.GetBooleanName(m_allPassed);
             }
             else
             {
-                results.get_Item("AllFound").ValueText = CVision.GetBooleanName(m_allFound);
+                results["AllFound"].ValueText = CVision.GetBooleanName(m_allFound);
             }
             int num = m_time;
-            results.get_Item("Time").ValueText = num.ToString();
+            results["Time"].ValueText = num.ToString();
         }
         public void UpdateRunable()
         {
@@ -5041,7 +5172,7 @@ namespace jalmeTix
                 camera = Project.get_Cameras(m_camera);
                 saveImageFile = string.Format("{0}\\Project{1}Seq{2}Image.bmp", Vision.AppLogPath, Project.ProjectNumber, SequenceNumber);
                 imagePtr = this.Project.GetEILImageBuffer(camera, m_imageBuffer);
-                Module1.gd(imagePtr, saveImageFile, 0);
+                Module1.ImageExport(imagePtr, saveImageFile, 0);
                 Vision.SequenceLog.AddEntry(Project.ProjectNumber, SequenceNumber, Name, "Start processing");
             }
         }

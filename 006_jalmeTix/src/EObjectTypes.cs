@@ -4,7 +4,7 @@ namespace jalmeTix
 	{
 		/// <summary>
 		/// None is 0. The members after it are numbered 1 to 22 in order, so a new kind added above
-		/// V_TEXT would shift every later value. V_SEQ_OR_CAL stands apart at 100.
+		/// V_TEXT would shift every later value. V_DECISION and V_BLOB99 follow V_TEXT. V_SEQ_OR_CAL stands apart at 100.
 		/// </summary>
 		None,
 		V_CORR,
@@ -30,6 +30,8 @@ namespace jalmeTix
 		V_CORNERFINDER,
 		V_CONTOUR,
 		V_TEXT,
+		V_DECISION,
+		V_BLOB99,
 		V_SEQ_OR_CAL = 100
 	}
 }

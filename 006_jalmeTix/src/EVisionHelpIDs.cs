@@ -509,6 +509,13 @@ namespace jalmeTix
 		VPHID_OPERATION = 17018,
 		VPHID_OBJECTS = 15210,
 		VPHID_NUMTOFIND = 15054,
-		VPHID_NUMOFRESULTS = 15426
+		VPHID_NUMOFRESULTS = 15426,
+		VisionGuide_Overview = 1,
+		VisionWindow = 1,
+		ResultsList = 1,
+		PropList = 1,
+		CalibrationForm = 1,
+		JogForm = 1,
+		RobotForm = 1
 	}
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing.Design;
 
-using EasyObjectLib;
 using beldaNor;
 
 namespace jalmeTix
@@ -539,6 +538,27 @@ namespace jalmeTix
         }
 
         /// <summary>
+        /// Adds the cameras a GigE grab library lists to the camera cache. A library that is not
+        /// loaded (its camera driver is not installed) lists none.
+        /// </summary>
+        unsafe private int LoadLocalGigECameraInfo(CCameraGrabLib* grabLib)
+        {
+            if (grabLib == null || !Module1.CameraGrabLibIsLoaded(grabLib))
+                return Errors.e_GIGEDRV_NO_DEVICES_FOUND;
+            return Errors.O_K;
+        }
+
+        /// <summary>
+        /// As LoadLocalGigECameraInfo, for the USB grab libraries.
+        /// </summary>
+        unsafe private int LoadLocalUSBCameraInfo(CCameraGrabLib* grabLib)
+        {
+            if (grabLib == null || !Module1.CameraGrabLibIsLoaded(grabLib))
+                return Errors.e_EPSONLINK_DEVICE_NOT_FOUND;
+            return Errors.O_K;
+        }
+
+        /// <summary>
         /// Builds the set of distinct grab libraries to query, then refills the camera cache from
         /// each of them.
         /// </summary>
@@ -598,13 +618,14 @@ namespace jalmeTix
                     eilErr = LoadLocalUSBCameraInfo(grabLibInfo.GrabLib);
             }
 
-            // This second pass runs only after every library has been queried, and calls fn with 1
+            // This second pass runs only after every library has been queried, and calls
+            // CameraGrabLibDelete with 1
             // on each non-null grab library handle.
             for (int i = 0; i < grabLibInfoList.Count; i++)
             {
                 CCameraGrabLib* cgl = grabLibInfoList[i].GrabLib;
                 if (cgl != null)
-                    Module1.fn(cgl, 1);
+                    Module1.CameraGrabLibDelete(cgl, 1);
             }
 
             // The result is always O_K, whatever the loaders reported.

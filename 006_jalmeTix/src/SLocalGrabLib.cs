@@ -9,12 +9,23 @@ public class SLocalGrabLib : IDisposable
 public string FileName;
 public ECameraInterfaces Interface;
 unsafe public CCameraGrabLib* GrabLib;
+	/// <summary>
+	/// Names the grab library of one camera interface. The library instance starts zeroed, that
+	/// is not loaded; it is released by Dispose.
+	/// </summary>
+	public unsafe SLocalGrabLib(string fileName, ECameraInterfaces @interface)
+	{
+	  FileName = fileName;
+	  Interface = @interface;
+	  GrabLib = (CCameraGrabLib*)Module1.@new((uint)sizeof(CCameraGrabLib));
+	  Module1.memset(GrabLib, 0, (uint)sizeof(CCameraGrabLib));
+	}
 	#region local function
 	private unsafe void ReleaseGrabLib()
 	{
 	  // Skips the native call when no grab library instance was ever assigned.
 	  if (GrabLib!=null)
-	    Module1.fn(GrabLib,1);
+	    Module1.CameraGrabLibDelete(GrabLib,1);
 	}
 	#endregion
 	protected virtual void Dispose( 

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using erc70PClient;
+using ProcessClient;
 using Infragistics.Win.UltraWinTabControl;
 
 namespace jalmeTix
@@ -233,7 +233,7 @@ namespace jalmeTix
 				if (seq.Objects.Count > 0)
 				{
 					cmbObj.SelectedIndex = 0;
-					tabVision.SelectedTab = tabVision.Tabs[(int)CVisTabIndex.OBJECT];
+					tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Obj];
 					// Sequence objects are indexed from 1 to Count, while the grid rows and combo
 					// box are indexed from 0, which is why m_nextStep - 1 is used below.
 					for (step = 1; step <= seq.Objects.Count; ++step)
@@ -336,7 +336,7 @@ namespace jalmeTix
 			propcode = m_seqProps[row].PropCode;
 			switch(propcode)
 			{
-				case (int)ECvsSequenceProps.PROP_GRID_COLOR: //8150
+				case (int)EVisionProps.VP_GRIDCOLOR: //8150
 					// Display a color selection dialog						
 					color = seq.GridColor;
 					if (GetColor(dgSeqProps, ref color))
@@ -348,13 +348,13 @@ namespace jalmeTix
 					}
 					break;
 				
-				case (int)ECvsSequenceProps.PROP_IMAGE_FILE: // 8300
+				case (int)EVisionProps.VP_IMAGEFILE: // 8300
 					// image file select button was pressed
 					if(Vision.CheckReadOnly())	return;
 					if (seq.GUIImageFile())
 					{
 						m_seqProps[e.propNum].PropValue = seq.ImageFile;
-						m_seqProps.get_Data(m_seqProps[e.propNum].PropCode).Changed = true;
+						m_seqProps.GetData(m_seqProps[e.propNum].PropCode).Changed = true;
 						dgSeqProps.set_ValueChanged(row, true);
 						beldaNor.Utils.SplitPath(Vision.CurrentSequence.ImageFile, ref path, ref name, ref filename);
 						m_seqProps[e.propNum].ValueText = filename;
@@ -391,7 +391,7 @@ namespace jalmeTix
 					}
 					break;
 				
-				case (int)ECvsSequenceProps.PROP_IMAGE_SAVE: // 18700
+				case (int)EVisionProps.VP_SAVEIMAGE: // 18700
 					// image save file select button was pressed
 					if (seq.GUISaveImage())
 					{
@@ -417,17 +417,17 @@ namespace jalmeTix
 
 			switch (m_seqProps[row].PropCode)
 			{
-				case (int)ECvsSequenceProps.PROP_LOCATE_CALIB:
+				case (int)EVisionProps.VP_CALIBRATION:
 					// Update calibration choice
 					dgSeqProps.set_Choices(row, Vision.Calibs.Count + 1); // choice count is number of calibs plus one for choice or None
 					break;
 				
-				case (int)ECvsSequenceProps.PROP_CAMERA:
+				case (int)EVisionProps.VP_CAMERA:
 					// Update camera choice
 					dgSeqProps.set_Choices(row, Vision.MaxCameras);
 					break;
 
-				case (int)ECvsSequenceProps.PROP_BUFFERS:
+				case (int)EVisionProps.VP_IMAGEBUFFER:
 					// Buffer choices run from 0 to MaxBuffers inclusive, hence the + 1.
 					dgSeqProps.set_Choices(row, Vision.MaxBuffers + 1);
 					break;
@@ -504,7 +504,7 @@ namespace jalmeTix
 				case Keys.Delete:
 					switch(m_seqProps[propNum].PropCode)
 					{
-						case (int)ECvsSequenceProps.PROP_IMAGE_FILE:
+						case (int)EVisionProps.VP_IMAGEFILE:
 							// Delete clears the image file and falls back to camera source; the
 							// grid, the property cache and the sequence are all updated together.
 							Vision.CurrentSequence.ImageFile = "None";
@@ -533,18 +533,18 @@ namespace jalmeTix
 		{
 			switch (m_seqProps[e.propNum].PropCode)
 			{
-				case (int)ECvsSequenceProps.PROP_LOCATE_CALIB: // PROP_LOCATE_CALIB
+				case (int)EVisionProps.VP_CALIBRATION: // PROP_LOCATE_CALIB
 					if (e.choiceNum == 0)
 						e.choice = "None";
 					else
 						e.choice = Vision.get_Calibs(e.choiceNum).Name;
 					break;
 				
-				case (int)ECvsSequenceProps.PROP_CAMERA:
+				case (int)EVisionProps.VP_CAMERA:
 					e.choice = (e.choiceNum + 1).ToString();
 					break;
 
-				case (int)ECvsSequenceProps.PROP_BUFFERS://PROP_BUFFERS
+				case (int)EVisionProps.VP_IMAGEBUFFER://PROP_BUFFERS
 					e.choice = e.choiceNum.ToString();
 					break;				
 
@@ -587,28 +587,28 @@ namespace jalmeTix
 			switch (propcode)
 			{
 				// Update choice list with current list
-				case (int)EVisionProps.VA_POINT1_OBJ: //1400
-				case (int)EVisionProps.VA_POINT2_OBJ: //1850
-				case (int)EVisionProps.VA_OFFSET_OBJ: //5300
-				case (int)EVisionProps.PR_BASE_FRAME: //7100
-				case (int)EVisionProps.VA_BCAM_GRAB_OFFSET_OBJ: //12400
-				case (int)EVisionProps.VA_FIXTURE_COORD_OBJ://21050
-				case (int)EVisionProps.VA_CENTER_OBJ: //25800
-				case (int)EVisionProps.VA_MODEL_FRAME:
+				case (int)EVisionProps.VP_ANGLEOBJECT: //1400
+				case (int)EVisionProps.VP_ARCOBJECT: //1850
+				case (int)EVisionProps.VP_CENTERPOINT: //5300
+				case (int)EVisionProps.VP_ENDPOINT: //7100
+				case (int)EVisionProps.VP_ORIGINPOINT: //12400
+				case (int)EVisionProps.VP_SHIFTOBJECT://21050
+				case (int)EVisionProps.VP_YAXISPOINT: //25800
+				case (int)EVisionProps.VP_STARTPOINT:
 					dgObjProps.set_Choices(row, Vision.CurrentSequence.GetObjDropDownCount((EVisionProps)m_objProps[row].PropCode, obj));
 					break;
 				
-				case (int)EVisionProps.VA_SEARCH_STEP: //1875
-				case (int)EVisionProps.VA_GEOMETRIC_STEP: //5400
-				case (int)EVisionProps.VA_HIGH_SPEED_MODE:
-				case (int)EVisionProps.VA_FAST_SEARCH:
-				case (int)EVisionProps.VA_EDGE_THRESHOLD: //9550
-				case (int)EVisionProps.VA_EDGE_ORIENTATION: //9630
-				case (int)EVisionProps.VA_EDGE_MATCH: //9640
-				case (int)EVisionProps.VA_HISTO_ANGULAR: //12300
-				case (int)EVisionProps.VA_REGION_AND_LINE: // 25700
-				case (int)EVisionProps.VA_COMPLEX:
-				case (int)EVisionProps.VA_ANGLE_STEP:
+				case (int)EVisionProps.VP_ARCOBJRESULT: //1875
+				case (int)EVisionProps.VP_CENTERPNTOBJRESULT: //5400
+				case (int)EVisionProps.VP_ENDPNTOBJRESULT:
+				case (int)EVisionProps.VP_FRAMERESULT:
+				case (int)EVisionProps.VP_LINEOBJ1RESULT: //9550
+				case (int)EVisionProps.VP_LINEOBJ2RESULT: //9630
+				case (int)EVisionProps.VP_LINEOBJRESULT: //9640
+				case (int)EVisionProps.VP_ORIGINPNTOBJRESULT: //12300
+				case (int)EVisionProps.VP_YAXISPNTOBJRESULT: // 25700
+				case (int)EVisionProps.VP_STARTPNTOBJRESULT:
+				case (int)EVisionProps.VP_ANGLEOBJECTRESULT:
 					// GEOMETRIC STEP and SEARCH STEP
 					beldaNor.SSupportVersions ses = obj.Sequence.CameraSupportedVersions;
 					// Objects that can search multiple times get 101 choices, where choice 0 is
@@ -619,11 +619,11 @@ namespace jalmeTix
 						dgObjProps.set_Choices(row, 100);
 					break;
 				
-				case (int)EVisionProps.VA_NUMRESULTS: // 6600
+				case (int)EVisionProps.VP_CURRESULT: // 6600
 					dgObjProps.set_Choices(row, obj.NumOfResults);
 					break;
 				
-				case (int)EVisionProps.VA_LINE_ORIG_FRAME: // 7200
+				case (int)EVisionProps.VP_ENDPOINTTYPE: // 7200
 					// When the end step is a line or line finder, one entry of the choice list is
 					// hidden; LoadPropChoice skips it by shifting the index by one.
 					if (obj.EndStep == 0) // get number of rows in choice
@@ -635,24 +635,24 @@ namespace jalmeTix
 					dgObjProps.set_Choices(row, count);
 					break;
 				
-				case (int)EVisionProps.VA_POINTSET_DIMENSION: // 8000
+				case (int)EVisionProps.VP_FRAME: // 8000
 					// One extra choice is offered beyond the count of prior frame objects.
 					dgObjProps.set_Choices(row, Vision.CurrentSequence.GetPreviousObjectCount(obj.StepNumber, EObjectTypes.V_FRAME) + 1);
 					break;
 
-				case (int)EVisionProps.VA_IMAGE_BUFFER://8260
-				case (int)EVisionProps.VA_SOURCE://8265
+				case (int)EVisionProps.VP_IMAGEBUFFER1://8260
+				case (int)EVisionProps.VP_IMAGEBUFFER2://8265
 					dgObjProps.set_Choices(row, Vision.MaxBuffers + 1);
 					break;
 
-				case (int)EVisionProps.VA_LINE_MEASURE_MOD://9460
-				case (int)EVisionProps.VA_LINE_DIST_MOD://9500
-				case (int)EVisionProps.VA_LINE_FIT_MOD:// 9600
+				case (int)EVisionProps.VP_LINEOBJECT://9460
+				case (int)EVisionProps.VP_LINEOBJ1://9500
+				case (int)EVisionProps.VP_LINEOBJ2:// 9600
 					// Update to current line count
 					dgObjProps.set_Choices(row, Vision.CurrentSequence.GetPreviousObjectCount(obj.StepNumber, EObjectTypes.V_LINE, EObjectTypes.V_LINEFINDER) + 1);
 					break;
 
-				case (int)EVisionProps.VA_MODEL_STEP://10800
+				case (int)EVisionProps.VP_MODELOBJECT://10800
 					// Choice 0 is "Self"; each earlier object of the same type that is not itself
 					// using a model adds one choice. This count must match the loop in
 					// LoadPropChoice.
@@ -665,13 +665,13 @@ namespace jalmeTix
 					dgObjProps.set_Choices(row, count);
 					break;
 
-				case (int)EVisionProps.VA_NUM_TO_FIND: // 12000
+				case (int)EVisionProps.VP_NUMTOFIND: // 12000
 					// Update the number to find
 					count = obj.MaxNumberToFind + 1;
 					dgObjProps.set_Choices(row, count);
 					break;
 
-				case (int)EVisionProps.VA_FIRST_LINE_STEP://22200
+				case (int)EVisionProps.VP_STARTPOINTTYPE://22200
 					if (obj.StartStep == 0) // get count of rows in choice
 						count = 1;
 					else if (Vision.CurrentSequence[obj.StartStep].ObjectType == EObjectTypes.V_LINE || Vision.CurrentSequence[obj.StartStep].ObjectType == EObjectTypes.V_LINEFINDER)
@@ -746,7 +746,7 @@ namespace jalmeTix
 				{
 					bool search = false;
 					// Display previous/next search result (CRC7121-2)
-					if (m_objProps[dgObjProps.Row].PropCode == (int)EVisionProps.VA_NUMRESULTS) //6600
+					if (m_objProps[dgObjProps.Row].PropCode == (int)EVisionProps.VP_CURRESULT) //6600
 					{
 						// Shift+Up/Down steps through results and wraps around; for example, with
 						// 4 results, Up from 1 goes to 4 and Down from 4 goes to 1.
@@ -827,29 +827,29 @@ namespace jalmeTix
 			obj = Vision.CurrentSequence[cmbObj.SelectedIndex + 1];
 			switch ((EVisionProps)m_objProps[e.propNum].PropCode)
 			{
-				case EVisionProps.VA_POINT1_OBJ: //1400
-				case EVisionProps.VA_POINT2_OBJ: //1850
-				case EVisionProps.VA_OFFSET_OBJ: //5300
-				case EVisionProps.PR_BASE_FRAME: //7100
-				case EVisionProps.VA_BCAM_GRAB_OFFSET_OBJ: //12400
-				case EVisionProps.VA_FIXTURE_COORD_OBJ://21050
-				case EVisionProps.VA_CENTER_OBJ: //25800
-				case EVisionProps.VA_MODEL_FRAME:
+				case EVisionProps.VP_ANGLEOBJECT: //1400
+				case EVisionProps.VP_ARCOBJECT: //1850
+				case EVisionProps.VP_CENTERPOINT: //5300
+				case EVisionProps.VP_ENDPOINT: //7100
+				case EVisionProps.VP_ORIGINPOINT: //12400
+				case EVisionProps.VP_SHIFTOBJECT://21050
+				case EVisionProps.VP_YAXISPOINT: //25800
+				case EVisionProps.VP_STARTPOINT:
 					// Name is either "None" or object name
 					e.choice = Vision.CurrentSequence.GetObjDropDownName((EVisionProps)m_objProps[e.propNum].PropCode, obj, e.choiceNum);
 					break;
 				
-				case EVisionProps.VA_SEARCH_STEP: // 1875
-				case EVisionProps.VA_GEOMETRIC_STEP: // 5400
-				case EVisionProps.VA_HIGH_SPEED_MODE:
-				case EVisionProps.VA_FAST_SEARCH:
-				case EVisionProps.VA_EDGE_THRESHOLD: //9550
-				case EVisionProps.VA_EDGE_ORIENTATION: //9630
-				case EVisionProps.VA_EDGE_MATCH: //9640
-				case EVisionProps.VA_HISTO_ANGULAR: //12300
-				case EVisionProps.VA_REGION_AND_LINE: // 25700
-				case EVisionProps.VA_COMPLEX:
-				case EVisionProps.VA_ANGLE_STEP:
+				case EVisionProps.VP_ARCOBJRESULT: // 1875
+				case EVisionProps.VP_CENTERPNTOBJRESULT: // 5400
+				case EVisionProps.VP_ENDPNTOBJRESULT:
+				case EVisionProps.VP_FRAMERESULT:
+				case EVisionProps.VP_LINEOBJ1RESULT: //9550
+				case EVisionProps.VP_LINEOBJ2RESULT: //9630
+				case EVisionProps.VP_LINEOBJRESULT: //9640
+				case EVisionProps.VP_ORIGINPNTOBJRESULT: //12300
+				case EVisionProps.VP_YAXISPNTOBJRESULT: // 25700
+				case EVisionProps.VP_STARTPNTOBJRESULT:
+				case EVisionProps.VP_ANGLEOBJECTRESULT:
 					// GEOMETRIC STEP and SEARCH STEP
 					beldaNor.SSupportVersions ses = obj.Sequence.CameraSupportedVersions;
 					if (ses.RC70 && obj.CanMultipleSearch)
@@ -863,11 +863,11 @@ namespace jalmeTix
 						e.choice = (e.choiceNum + 1).ToString(); // account for "Self" not in list
 					break;
 				
-				case EVisionProps.VA_NUMRESULTS: // 6600
+				case EVisionProps.VP_CURRESULT: // 6600
 					e.choice = (e.choiceNum + 1).ToString();
 					break;
 				
-				case EVisionProps.VA_LINE_ORIG_FRAME: // 7200
+				case EVisionProps.VP_ENDPOINTTYPE: // 7200
 					index = e.choiceNum;
 					if (obj.EndStep > 0)
 					{
@@ -878,7 +878,7 @@ namespace jalmeTix
 					e.choice = m_objProps[e.propNum].GetChoiceNameByIndex(index);
 					break;
 
-				case EVisionProps.VA_FIRST_LINE_STEP://22200
+				case EVisionProps.VP_STARTPOINTTYPE://22200
 					index = e.choiceNum;
 					if ( obj.StartStep > 0)
 					{
@@ -889,22 +889,22 @@ namespace jalmeTix
 					e.choice = m_objProps[e.propNum].GetChoiceNameByIndex(index);
 					break;
 
-				case EVisionProps.VA_POINTSET_DIMENSION: // 8000
+				case EVisionProps.VP_FRAME: // 8000
 					e.choice = Vision.CurrentSequence.GetPreviousObjectName(e.choiceNum, EObjectTypes.V_FRAME);
 					break;
 
-				case EVisionProps.VA_IMAGE_BUFFER://8260
-				case EVisionProps.VA_SOURCE://8265
+				case EVisionProps.VP_IMAGEBUFFER1://8260
+				case EVisionProps.VP_IMAGEBUFFER2://8265
 					e.choice = (e.choiceNum).ToString();
 					break;
 
-				case EVisionProps.VA_LINE_MEASURE_MOD://9460
-				case EVisionProps.VA_LINE_DIST_MOD://9500
-				case EVisionProps.VA_LINE_FIT_MOD:// 9600
+				case EVisionProps.VP_LINEOBJECT://9460
+				case EVisionProps.VP_LINEOBJ1://9500
+				case EVisionProps.VP_LINEOBJ2:// 9600
 					e.choice = Vision.CurrentSequence.GetPreviousObjectName(e.choiceNum, EObjectTypes.V_LINE, EObjectTypes.V_LINEFINDER);
 					break;
 
-				case EVisionProps.VA_MODEL_STEP://10800
+				case EVisionProps.VP_MODELOBJECT://10800
 					if (e.choiceNum == 0)
 						e.choice = "Self";
 					else
@@ -929,7 +929,7 @@ namespace jalmeTix
 					}
 					break;
 
-				case EVisionProps.VA_NUM_TO_FIND://12000
+				case EVisionProps.VP_NUMTOFIND://12000
 					if (e.choiceNum == 0)
 						e.choice = "All";
 					else

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using beldaNor;
-using ecDrawingLib;
 using Infragistics.Win.UltraWinToolbars;
 using AxPropGrid70;
 using PropGrid70;
@@ -110,7 +109,7 @@ namespace jalmeTix {
 					break;
 				default:
 					valueStyle = m_calProps[row].ValueStyle;
-					if (m_calProps[row].ValueStyle == EPropValueStyle.EPropValueStyleDropDownList) {
+					if (m_calProps[row].ValueStyle == EPropValueStyle.DropDown) {
 						i = m_calProps[row].GetChoiceCount();
 						dgCalProps.set_Choices(row, i);
 					}
@@ -165,7 +164,7 @@ namespace jalmeTix {
 					break;
 				default:
 					valueStyle = m_calProps[e.propNum].ValueStyle;
-					if (valueStyle == EPropValueStyle.EPropValueStyleDropDownList) {
+					if (valueStyle == EPropValueStyle.DropDown) {
 						e.choice = m_calProps[e.propNum].GetChoiceNameByIndex(e.choiceNum);
 					}
 					break;

@@ -36,7 +36,7 @@ public partial class ctlVisionGuide : ctlVisionGuideBase
                 lblJogDist1.Text = "J1 (deg)";
                 lblJogDist2.Text = "J2 (deg)";
             }
-            if (robotType == SolneLinType.SixAxis || robotType == SolneLinType.NSeries)
+            if (robotType == SolneLinType.SixAxis || robotType == SolneLinType.N)
                 lblJogDist3.Text = "J3 (deg)";
             else
                 lblJogDist3.Text = "J3 (mm)";
@@ -108,7 +108,7 @@ public partial class ctlVisionGuide : ctlVisionGuideBase
 
             // SixAxis, NSeries and Scara show J3 with the rotated, sign-swapped arrows. Other
             // types keep the plain Z arrows.
-            if (robotType == SolneLinType.SixAxis || robotType == SolneLinType.NSeries || robotType == SolneLinType.Scara)
+            if (robotType == SolneLinType.SixAxis || robotType == SolneLinType.N || robotType == SolneLinType.Scara)
             {
                 btnJogZPlus.ImageIndex = 4;
                 btnJogZMinus.ImageIndex = 5;

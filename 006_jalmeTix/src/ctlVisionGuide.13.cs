@@ -1,9 +1,7 @@
 using System;
-using ecPClient;
+using ProcessClient;
 using Infragistics.Win.UltraWinTabControl;
-using ecDefs;
 using System.Drawing;
-using ecStandardErrors;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using PropGrid70;
@@ -55,30 +53,6 @@ namespace jalmeTix
 
         #region protected methods
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                // base.Dispose sits in finally so the base class is still disposed even if
-                // disposing the components throws.
-                try
-                {
-                    if (components != null)
-                    {
-                        components.Dispose();
-                    }
-                }
-                finally
-                {
-                    base.Dispose(disposing);
-                }
-            }
-            else
-            {
-                base.Dispose(disposing);
-            }
-
-        }
         #endregion
 
         #region private event handlers
@@ -360,7 +334,7 @@ namespace jalmeTix
                         // On OK, the new offset is written into the grid and marked changed, so it
                         // is saved with the calibration.
                         m_calProps[row].PropValue = calib.RobotUOffset;
-                        m_calProps.get_Data(m_calProps[row].PropCode).Changed = true;
+                        m_calProps.GetData(m_calProps[row].PropCode).Changed = true;
                         dgCalProps.set_ValueChanged(row, true);
                         LoadCalProps(true);
                     }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinStatusBar;
 
 using beldaNor;
-using ecPClient;
+using ProcessClient;
 
 
 namespace jalmeTix

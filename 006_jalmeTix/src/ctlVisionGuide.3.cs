@@ -10,23 +10,12 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinChart;
-using alvaRia;
 using AxPropGrid70;
-using torviLia;
 
 namespace jalmeTix
 {
 	public partial class ctlVisionGuide : ctlVisionGuideBase
 	{
-
-		/// <summary>
-		/// Holds a column and row index for an entry in m_teachCalData.
-		/// </summary>
-		public struct STeachCalData
-		{
-			public int curcol;
-			public int currow;
-		}
 
 
 		//Column widths for results lists

@@ -6,15 +6,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using ecAppUtils;
 using beldaNor;
-using ecEventArgsLib;
-using jalmeTixForms;
-using jalmeTixInterfaces;
-using ecPropGridLib;
-using ecUtilities;
-using jalmeTixClientLib;
-using jalmeTixSharedLib;
 
 namespace jalmeTix
 {
@@ -422,7 +414,7 @@ namespace jalmeTix
                 //  Change props colors / valuestyle
                 for (lTemp = 0; lTemp < m_objProps.Count; lTemp++)
                 {
-                    prop = (EVisionProps)m_objProps.get_Item(lTemp).PropCode;
+                    prop = (EVisionProps)m_objProps[lTemp].PropCode;
                     objType = m_modelObject.ObjectType;
                     // The grid is greyed out and made read-only while a model is shown, except the
                     // model origin properties of objects that have a model window, since those can
@@ -538,7 +530,7 @@ namespace jalmeTix
             {
                 for (lTemp = 0; lTemp < m_objProps.Count; lTemp++)
                 {
-                    dgObjProps.set_ValueStyle(lTemp, m_objProps.get_Item(lTemp).ValueStyle);
+                    dgObjProps.set_ValueStyle(lTemp, (PropGrid70.pgValueStyle)m_objProps[lTemp].ValueStyle);
                     dgObjProps.set_NameForeColor(lTemp, unchecked((uint)System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Black)));
                     dgObjProps.set_ValueForeColor(lTemp, unchecked((uint)System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.DarkBlue)));
                 }

@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
-using ecTools;
 using beldaNor;
 
 namespace jalmeTix
@@ -33,7 +32,7 @@ namespace jalmeTix
 			// The combo box index is zero-based but sequence steps are numbered from 1, so m is
 			// the step number of the selected object. For example, selected index 2 gives step 3.
 			m = this.cmbObj.SelectedIndex + 1;
-			obj = ctlVisionGuideBase.Vision.CurrentSequence[m];
+			obj = this.Vision.CurrentSequence[m];
 			if (askConfirmation)
 			{
 				strMsg = string.Format(beldaNor.CCaptions.GetCaption(1144), obj.GetObjectTypeName(), obj.Name);
@@ -43,19 +42,19 @@ namespace jalmeTix
 					return;
 				}
 			}
-			if (obj.ObjectType == ecTools.EObjectTypes.V_FRAME)
+			if (obj.ObjectType == EObjectTypes.V_FRAME)
 			{
 				// Any step that uses the frame being deleted is warned about once and detached, so
 				// it does not keep pointing at a step number that will be reused.
 				ii = 1;
-				while (ii <= ctlVisionGuideBase.Vision.CurrentSequence.Objects.Count)
+				while (ii <= this.Vision.CurrentSequence.Objects.Count)
 				{
-					jalmeTix.CVisionObject obj2 = ctlVisionGuideBase.Vision.CurrentSequence[ii];
+					jalmeTix.CVisionObject obj2 = this.Vision.CurrentSequence[ii];
 					if (obj2.FrameStep == m)
 					{
 						strMsg = string.Format(beldaNor.CCaptions.GetCaption(1145), obj2.Name, obj.Name);
 						beldaNor.Utils.MsgBox(strMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						ctlVisionGuideBase.Vision.CurrentSequence[ii].FrameStep = 0;
+						this.Vision.CurrentSequence[ii].FrameStep = 0;
 					}
 					ii++;
 				}
@@ -63,30 +62,30 @@ namespace jalmeTix
 			this.picVision.Mouse.DeactivateObject();
 			// Painting stays off while references are rewritten and the step is removed. It is
 			// turned back on only after the lists are rebuilt.
-			ctlVisionGuideBase.Vision.NoPaint = true;
+			this.Vision.NoPaint = true;
 			// Every reference to step m is cleared to 0, and every reference above m moves down by
 			// one. This is needed because each later step moves up one slot when step m is
 			// removed. For example, with m = 3, a reference to 5 becomes 4, a reference to 3
 			// becomes 0, and a reference to 2 stays as it is. Since steps start at 1, a reference
 			// of 0 never equals m and is never greater than it, so unused references stay at 0.
-			for (ii = 1; ii <= ctlVisionGuideBase.Vision.CurrentSequence.Objects.Count; ii++)
+			for (ii = 1; ii <= this.Vision.CurrentSequence.Objects.Count; ii++)
 			{
 				int step = 0;
 				int angleStep;
 				jalmeTix.CVisionObject currObj;
-				currObj = ctlVisionGuideBase.Vision.CurrentSequence[ii];
-				ecTools.EObjectTypes eOT = currObj.ObjectType;
+				currObj = this.Vision.CurrentSequence[ii];
+				EObjectTypes eOT = currObj.ObjectType;
 				angleStep = 0;
-				ecTools.EObjectTypes modelCheckType = eOT;
+				EObjectTypes modelCheckType = eOT;
 				// The switch tests eOT - 1, so each case label matches the object type whose enum
 				// value is one above that label. The label None therefore matches the member just
 				// after None, not None itself.
 				switch (modelCheckType - 1)
 				{
-					case ecTools.EObjectTypes.None:
-					case ecTools.EObjectTypes.V_EDGE:
-					case ecTools.EObjectTypes.V_CODE:
-					case ecTools.EObjectTypes.V_CAL:
+					case EObjectTypes.None:
+					case EObjectTypes.V_EDGE:
+					case EObjectTypes.V_CODE:
+					case EObjectTypes.V_CAL:
 						if (currObj.ModelStep == m)
 						{
 							currObj.ModelStep = 0;
@@ -97,78 +96,78 @@ namespace jalmeTix
 						}
 						break;
 										
-					case ecTools.EObjectTypes.V_CORR:
+					case EObjectTypes.V_CORR:
 					
 						break;						
 						
-					case ecTools.EObjectTypes.V_BLOB:
+					case EObjectTypes.V_BLOB:
 					
 						break;
 						
 						
-					case ecTools.EObjectTypes.V_POLAR:
+					case EObjectTypes.V_POLAR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_LINE:
+					case EObjectTypes.V_LINE:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_POINT:
+					case EObjectTypes.V_POINT:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_FRAME:
+					case EObjectTypes.V_FRAME:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_IMAGEOP:
+					case EObjectTypes.V_IMAGEOP:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_OCR:
+					case EObjectTypes.V_OCR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_GEO:
+					case EObjectTypes.V_GEO:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_SEQ:
+					case EObjectTypes.V_SEQ:
 					
 						break;
 						
 				}
-				ecTools.EObjectTypes centerType;
+				EObjectTypes centerType;
 				centerType = eOT;
 				// Same one-off offset as the switch above: the labels name the type one below the
 				// object's actual type.
-				centerType = (ecTools.EObjectTypes)(centerType - 1);
+				centerType = (EObjectTypes)(centerType - 1);
 				switch (centerType)
 				{
-					case ecTools.EObjectTypes.None:
-					case ecTools.EObjectTypes.V_CODE:
-					case ecTools.EObjectTypes.V_CAL:
-					case ecTools.EObjectTypes.V_COLORMATCH:
-					case ecTools.EObjectTypes.V_LINEFINDER:
-					case ecTools.EObjectTypes.V_ARCFINDER:
-					case ecTools.EObjectTypes.V_BOXFINDER:
-					case ecTools.EObjectTypes.V_CORNERFINDER:
-					case ecTools.EObjectTypes.V_LINEINSPECTOR:
-					case ecTools.EObjectTypes.V_ARCINSPECTOR:
-					case ecTools.EObjectTypes.V_IMAGEOP:
+					case EObjectTypes.None:
+					case EObjectTypes.V_CODE:
+					case EObjectTypes.V_CAL:
+					case EObjectTypes.V_COLORMATCH:
+					case EObjectTypes.V_LINEFINDER:
+					case EObjectTypes.V_ARCFINDER:
+					case EObjectTypes.V_BOXFINDER:
+					case EObjectTypes.V_CORNERFINDER:
+					case EObjectTypes.V_LINEINSPECTOR:
+					case EObjectTypes.V_ARCINSPECTOR:
+					case EObjectTypes.V_IMAGEOP:
 					
-					case ecTools.EObjectTypes.V_EDGE:
+					case EObjectTypes.V_EDGE:
 					
-					case ecTools.EObjectTypes.V_BLOB:
+					case EObjectTypes.V_BLOB:
 					
-					case ecTools.EObjectTypes.V_CORR:
+					case EObjectTypes.V_CORR:
 					
 						if (currObj.CenterPointStep == m)
 						{
 							// The warning is skipped for an edge that searches along a line, but
 							// its center reference is still cleared.
-							if ((currObj.ObjectType != ecTools.EObjectTypes.V_EDGE) || (currObj.SearchType != jalmeTix.CVisionObject.ESearchType.Line))
+							if ((currObj.ObjectType != EObjectTypes.V_EDGE) || (currObj.SearchType != jalmeTix.CVisionObject.ESearchType.Line))
 							{
 								strMsg = string.Format(beldaNor.CCaptions.GetCaption(1146), currObj.Name, obj.Name);
 								beldaNor.Utils.MsgBox(strMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -183,12 +182,12 @@ namespace jalmeTix
 						break;
 						
 						
-					case ecTools.EObjectTypes.V_POLAR:
+					case EObjectTypes.V_POLAR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_LINE:
-					case ecTools.EObjectTypes.V_FRAME:
+					case EObjectTypes.V_LINE:
+					case EObjectTypes.V_FRAME:
 						
 						angleStep = currObj.AngleStep;
 						if (angleStep == m)
@@ -205,51 +204,51 @@ namespace jalmeTix
 						}
 						break;
 						
-					case ecTools.EObjectTypes.V_POINT:
+					case EObjectTypes.V_POINT:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_OCR:
+					case EObjectTypes.V_OCR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_GEO:
+					case EObjectTypes.V_GEO:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_SEQ:
+					case EObjectTypes.V_SEQ:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_DEFECTFINDER:
+					case EObjectTypes.V_DEFECTFINDER:
 						break;
 						
 				}
 				string tool = null;
 				string lineOrOrigin = null;
 				string startOrVector = null;
-				ecTools.EObjectTypes refType;
+				EObjectTypes refType;
 				refType = eOT;
 				// This switch and the nested switches below use an offset of 3, so each label
 				// matches the type three values above the named member. Any case added here must
 				// use that same offset in all five of these switches, or the lookup, reset and
 				// shift will disagree.
-				refType = (ecTools.EObjectTypes)(refType - 3);
+				refType = (EObjectTypes)(refType - 3);
 				switch (refType)
 				{
-					case ecTools.EObjectTypes.None:
-					case ecTools.EObjectTypes.V_BLOB:
-					case ecTools.EObjectTypes.V_POLAR:
-					case ecTools.EObjectTypes.V_LINEFINDER:
-					case ecTools.EObjectTypes.V_ARCFINDER:
+					case EObjectTypes.None:
+					case EObjectTypes.V_BLOB:
+					case EObjectTypes.V_POLAR:
+					case EObjectTypes.V_LINEFINDER:
+					case EObjectTypes.V_ARCFINDER:
 						string targetType;
 						targetType = "Screen";
-						ecTools.EObjectTypes toolType;
+						EObjectTypes toolType;
 						toolType = eOT;
-						toolType = (ecTools.EObjectTypes)(toolType - 3);
+						toolType = (EObjectTypes)(toolType - 3);
 						switch (toolType)
 						{
-							case ecTools.EObjectTypes.None:
+							case EObjectTypes.None:
 							
 								tool = "EDGE";
 								lineOrOrigin = "StartPointObject";
@@ -258,11 +257,11 @@ namespace jalmeTix
 								angleStep = currObj.EndStep;
 								break;
 								
-							case ecTools.EObjectTypes.V_CORR:
+							case EObjectTypes.V_CORR:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_BLOB:
+							case EObjectTypes.V_BLOB:
 							
 								tool = "LINE";
 								lineOrOrigin = "StartPointObject";
@@ -271,11 +270,11 @@ namespace jalmeTix
 								angleStep = currObj.EndStep;
 								break;
 								
-							case ecTools.EObjectTypes.V_EDGE:
+							case EObjectTypes.V_EDGE:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_POLAR:
+							case EObjectTypes.V_POLAR:
 							
 								tool = "FRAME";
 								lineOrOrigin = "OriginPoint";
@@ -284,47 +283,47 @@ namespace jalmeTix
 								angleStep = ((jalmeTix.CVFrame)currObj).YAxisStep;
 								break;
 								
-							case ecTools.EObjectTypes.V_LINE:
+							case EObjectTypes.V_LINE:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_POINT:
+							case EObjectTypes.V_POINT:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_FRAME:
+							case EObjectTypes.V_FRAME:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_IMAGEOP:
+							case EObjectTypes.V_IMAGEOP:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_OCR:
+							case EObjectTypes.V_OCR:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_CODE:
+							case EObjectTypes.V_CODE:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_GEO:
+							case EObjectTypes.V_GEO:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_SEQ:
+							case EObjectTypes.V_SEQ:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_CAL:
+							case EObjectTypes.V_CAL:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_COLORMATCH:
+							case EObjectTypes.V_COLORMATCH:
 							
 								break;
 								
-							case ecTools.EObjectTypes.V_LINEFINDER:
+							case EObjectTypes.V_LINEFINDER:
 							
 								tool = "LINE INSPECTOR";
 								step = ((jalmeTix.CLineInspector)currObj).LineStep;
@@ -345,7 +344,7 @@ namespace jalmeTix
 								}
 								break;
 								
-							case ecTools.EObjectTypes.V_ARCFINDER:
+							case EObjectTypes.V_ARCFINDER:
 							
 								tool = "ARC INSPECTOR";
 								step = ((jalmeTix.CArcInspector)currObj).ArcStep;
@@ -361,21 +360,21 @@ namespace jalmeTix
 						{
 							// Edges that search along an arc get no message, but their reference
 							// is still reset.
-							if ((currObj.ObjectType != ecTools.EObjectTypes.V_EDGE) || (currObj.SearchType != jalmeTix.CVisionObject.ESearchType.Arc))
+							if ((currObj.ObjectType != EObjectTypes.V_EDGE) || (currObj.SearchType != jalmeTix.CVisionObject.ESearchType.Arc))
 							{
 								object[] par2;
 								par2 = new object[]{tool, currObj.Name, obj.Name, lineOrOrigin, targetType};
 								strMsg = string.Format(beldaNor.CCaptions.GetCaption(1147), par2);
 								beldaNor.Utils.MsgBox(strMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
-							ecTools.EObjectTypes startResetType;
+							EObjectTypes startResetType;
 							startResetType = eOT;
-							startResetType = (ecTools.EObjectTypes)(startResetType - 3);
+							startResetType = (EObjectTypes)(startResetType - 3);
 							switch (startResetType)
 							{
-								case ecTools.EObjectTypes.None:
+								case EObjectTypes.None:
 								
-								case ecTools.EObjectTypes.V_BLOB:
+								case EObjectTypes.V_BLOB:
 								
 									currObj.StartStep = 0;
 									// Once the referenced step is gone, the point type falls back
@@ -383,61 +382,61 @@ namespace jalmeTix
 									currObj.StartPointType = jalmeTix.CVisionObject.ELinePointType.Point;
 									break;
 									
-								case ecTools.EObjectTypes.V_CORR:
+								case EObjectTypes.V_CORR:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_EDGE:
+								case EObjectTypes.V_EDGE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_POLAR:
+								case EObjectTypes.V_POLAR:
 								
 									((jalmeTix.CVFrame)currObj).OriginStep = 0;
 									((jalmeTix.CVFrame)currObj).OriginPntObjResult = 1;
 									break;
 									
-								case ecTools.EObjectTypes.V_LINE:
+								case EObjectTypes.V_LINE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_POINT:
+								case EObjectTypes.V_POINT:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_FRAME:
+								case EObjectTypes.V_FRAME:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_IMAGEOP:
+								case EObjectTypes.V_IMAGEOP:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_OCR:
+								case EObjectTypes.V_OCR:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_CODE:
+								case EObjectTypes.V_CODE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_GEO:
+								case EObjectTypes.V_GEO:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_SEQ:
+								case EObjectTypes.V_SEQ:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_CAL:
+								case EObjectTypes.V_CAL:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_COLORMATCH:
+								case EObjectTypes.V_COLORMATCH:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_LINEFINDER:
+								case EObjectTypes.V_LINEFINDER:
 								
 									if (((jalmeTix.CLineInspector)currObj).LineStep > 0)
 									{
@@ -450,7 +449,7 @@ namespace jalmeTix
 									}
 									break;
 									
-								case ecTools.EObjectTypes.V_ARCFINDER:
+								case EObjectTypes.V_ARCFINDER:
 								
 									((jalmeTix.CArcInspector)currObj).ArcStep = 0;
 									break;
@@ -459,59 +458,59 @@ namespace jalmeTix
 						}
 						else if (step > m)
 						{
-							ecTools.EObjectTypes startShiftType;
+							EObjectTypes startShiftType;
 							startShiftType = eOT;
-							startShiftType = (ecTools.EObjectTypes)(startShiftType - 3);
+							startShiftType = (EObjectTypes)(startShiftType - 3);
 							switch (startShiftType)
 							{
-								case ecTools.EObjectTypes.None:
-								case ecTools.EObjectTypes.V_BLOB:
+								case EObjectTypes.None:
+								case EObjectTypes.V_BLOB:
 									currObj.StartStep = currObj.StartStep - 1;
 									break;
 									
-								case ecTools.EObjectTypes.V_CORR:
+								case EObjectTypes.V_CORR:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_EDGE:
+								case EObjectTypes.V_EDGE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_POLAR:
+								case EObjectTypes.V_POLAR:
 									((jalmeTix.CVFrame)currObj).OriginStep = ((jalmeTix.CVFrame)currObj).OriginStep - 1;
 									break;
 									
-								case ecTools.EObjectTypes.V_LINE:
+								case EObjectTypes.V_LINE:
 									break;
 									
-								case ecTools.EObjectTypes.V_POINT:
+								case EObjectTypes.V_POINT:
 									break;
 									
-								case ecTools.EObjectTypes.V_FRAME:
+								case EObjectTypes.V_FRAME:
 									break;
 									
-								case ecTools.EObjectTypes.V_IMAGEOP:
+								case EObjectTypes.V_IMAGEOP:
 									break;
 									
-								case ecTools.EObjectTypes.V_OCR:
+								case EObjectTypes.V_OCR:
 									break;
 									
-								case ecTools.EObjectTypes.V_CODE:
+								case EObjectTypes.V_CODE:
 									break;
 									
-								case ecTools.EObjectTypes.V_GEO:
+								case EObjectTypes.V_GEO:
 									break;
 									
-								case ecTools.EObjectTypes.V_SEQ:
+								case EObjectTypes.V_SEQ:
 									break;
 									
-								case ecTools.EObjectTypes.V_CAL:
+								case EObjectTypes.V_CAL:
 									break;
 									
-								case ecTools.EObjectTypes.V_COLORMATCH:
+								case EObjectTypes.V_COLORMATCH:
 									break;
 									
-								case ecTools.EObjectTypes.V_LINEFINDER:
+								case EObjectTypes.V_LINEFINDER:
 									if (((jalmeTix.CLineInspector)currObj).LineStep > 0)
 									{
 										((jalmeTix.CLineInspector)currObj).LineStep = ((jalmeTix.CLineInspector)currObj).LineStep - 1;
@@ -522,7 +521,7 @@ namespace jalmeTix
 									}
 									break;
 									
-								case ecTools.EObjectTypes.V_ARCFINDER:
+								case EObjectTypes.V_ARCFINDER:
 									((jalmeTix.CArcInspector)currObj).ArcStep = ((jalmeTix.CArcInspector)currObj).ArcStep - 1;
 									
 									break;
@@ -531,79 +530,79 @@ namespace jalmeTix
 						}
 						if (angleStep == m)
 						{
-							if ((currObj.ObjectType != ecTools.EObjectTypes.V_EDGE) || (currObj.SearchType != jalmeTix.CVisionObject.ESearchType.Arc))
+							if ((currObj.ObjectType != EObjectTypes.V_EDGE) || (currObj.SearchType != jalmeTix.CVisionObject.ESearchType.Arc))
 							{
 								object[] par3;
 								par3 = new object[]{tool, currObj.Name, obj.Name, startOrVector, "Screen"};
 								strMsg = string.Format(beldaNor.CCaptions.GetCaption(1147), par3);
 								beldaNor.Utils.MsgBox(strMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
-							ecTools.EObjectTypes endResetType;
+							EObjectTypes endResetType;
 							endResetType = eOT;
-							endResetType = (ecTools.EObjectTypes)(endResetType - 3);
+							endResetType = (EObjectTypes)(endResetType - 3);
 							switch (endResetType)
 							{
-								case ecTools.EObjectTypes.None:
+								case EObjectTypes.None:
 								
-								case ecTools.EObjectTypes.V_BLOB:
+								case EObjectTypes.V_BLOB:
 								
-								case ecTools.EObjectTypes.V_LINEFINDER:
+								case EObjectTypes.V_LINEFINDER:
 								
 									currObj.EndStep = 0;
 									currObj.EndPointType = jalmeTix.CVisionObject.ELinePointType.Point;
 									break;
 									
-								case ecTools.EObjectTypes.V_CORR:
+								case EObjectTypes.V_CORR:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_EDGE:
+								case EObjectTypes.V_EDGE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_POLAR:
+								case EObjectTypes.V_POLAR:
 								
 									((jalmeTix.CVFrame)currObj).YAxisStep = 0;
 									((jalmeTix.CVFrame)currObj).OriginPntObjResult = 1;
 									break;
 									
-								case ecTools.EObjectTypes.V_LINE:
+								case EObjectTypes.V_LINE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_POINT:
+								case EObjectTypes.V_POINT:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_FRAME:
+								case EObjectTypes.V_FRAME:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_IMAGEOP:
+								case EObjectTypes.V_IMAGEOP:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_OCR:
+								case EObjectTypes.V_OCR:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_CODE:
+								case EObjectTypes.V_CODE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_GEO:
+								case EObjectTypes.V_GEO:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_SEQ:
+								case EObjectTypes.V_SEQ:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_CAL:
+								case EObjectTypes.V_CAL:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_COLORMATCH:
+								case EObjectTypes.V_COLORMATCH:
 								
 									break;
 									
@@ -611,68 +610,68 @@ namespace jalmeTix
 						}
 						else if (angleStep > m)
 						{
-							ecTools.EObjectTypes endShiftType;
+							EObjectTypes endShiftType;
 							endShiftType = eOT;
-							endShiftType = (ecTools.EObjectTypes)(endShiftType - 3);
+							endShiftType = (EObjectTypes)(endShiftType - 3);
 							switch (endShiftType)
 							{
-								case ecTools.EObjectTypes.None:
-								case ecTools.EObjectTypes.V_BLOB:
-								case ecTools.EObjectTypes.V_LINEFINDER:
+								case EObjectTypes.None:
+								case EObjectTypes.V_BLOB:
+								case EObjectTypes.V_LINEFINDER:
 									currObj.EndStep = currObj.EndStep - 1;
 									break;
 									
-								case ecTools.EObjectTypes.V_CORR:
+								case EObjectTypes.V_CORR:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_EDGE:
+								case EObjectTypes.V_EDGE:
 								
 									break;
 									
-								case ecTools.EObjectTypes.V_POLAR:
+								case EObjectTypes.V_POLAR:
 									((jalmeTix.CVFrame)currObj).YAxisStep = ((jalmeTix.CVFrame)currObj).YAxisStep - 1;
 									break;
 									
-								case ecTools.EObjectTypes.V_LINE:
+								case EObjectTypes.V_LINE:
 									break;
 									
-								case ecTools.EObjectTypes.V_POINT:
+								case EObjectTypes.V_POINT:
 									break;
 									
-								case ecTools.EObjectTypes.V_FRAME:
+								case EObjectTypes.V_FRAME:
 									break;
 									
-								case ecTools.EObjectTypes.V_IMAGEOP:
+								case EObjectTypes.V_IMAGEOP:
 									break;
 									
-								case ecTools.EObjectTypes.V_OCR:
+								case EObjectTypes.V_OCR:
 									break;
 									
-								case ecTools.EObjectTypes.V_CODE:
+								case EObjectTypes.V_CODE:
 									break;
 									
-								case ecTools.EObjectTypes.V_GEO:
+								case EObjectTypes.V_GEO:
 									break;
 									
-								case ecTools.EObjectTypes.V_SEQ:
+								case EObjectTypes.V_SEQ:
 									break;
 									
-								case ecTools.EObjectTypes.V_CAL:
+								case EObjectTypes.V_CAL:
 									break;
 									
-								case ecTools.EObjectTypes.V_COLORMATCH:
+								case EObjectTypes.V_COLORMATCH:
 									break;
 									
 							}
 						}
 						break;						
 						
-					case ecTools.EObjectTypes.V_CORR:
+					case EObjectTypes.V_CORR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_EDGE:
+					case EObjectTypes.V_EDGE:
 					
 						jalmeTix.CVPoint point;
 						point = (jalmeTix.CVPoint)currObj;
@@ -719,43 +718,43 @@ namespace jalmeTix
 						}
 						break;
 						
-					case ecTools.EObjectTypes.V_LINE:
+					case EObjectTypes.V_LINE:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_POINT:
+					case EObjectTypes.V_POINT:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_FRAME:
+					case EObjectTypes.V_FRAME:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_IMAGEOP:
+					case EObjectTypes.V_IMAGEOP:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_OCR:
+					case EObjectTypes.V_OCR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_CODE:
+					case EObjectTypes.V_CODE:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_GEO:
+					case EObjectTypes.V_GEO:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_SEQ:
+					case EObjectTypes.V_SEQ:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_CAL:
+					case EObjectTypes.V_CAL:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_COLORMATCH:
+					case EObjectTypes.V_COLORMATCH:
 					
 						break;
 						
@@ -764,31 +763,31 @@ namespace jalmeTix
 			
 			// The step is removed only after every reference has been renumbered. Until this call,
 			// indexes in the loop above still point at the old positions, including step m itself.
-			ctlVisionGuideBase.Vision.CurrentSequence.DeleteObject(m);
+			this.Vision.CurrentSequence.DeleteObject(m);
 			// Frame references equal to m were already set to 0 before deletion, so only those
 			// above m remain to shift down.
-			for (ii = 1; ii <= ctlVisionGuideBase.Vision.CurrentSequence.Objects.Count; ii++)
+			for (ii = 1; ii <= this.Vision.CurrentSequence.Objects.Count; ii++)
 			{
-				jalmeTix.CVisionObject obj3 = ctlVisionGuideBase.Vision.CurrentSequence[ii];
-				ecTools.EObjectTypes eOT = obj3.ObjectType;
-				ecTools.EObjectTypes frameCheckType = eOT;
+				jalmeTix.CVisionObject obj3 = this.Vision.CurrentSequence[ii];
+				EObjectTypes eOT = obj3.ObjectType;
+				EObjectTypes frameCheckType = eOT;
 				switch (frameCheckType - 1)
 				{
-					case ecTools.EObjectTypes.None:
-					case ecTools.EObjectTypes.V_CORR:
-					case ecTools.EObjectTypes.V_BLOB:
-					case ecTools.EObjectTypes.V_EDGE:
-					case ecTools.EObjectTypes.V_POLAR:
-					case ecTools.EObjectTypes.V_LINE:
-					case ecTools.EObjectTypes.V_FRAME:
-					case ecTools.EObjectTypes.V_IMAGEOP:
-					case ecTools.EObjectTypes.V_CODE:
-					case ecTools.EObjectTypes.V_CAL:
-					case ecTools.EObjectTypes.V_COLORMATCH:
-					case ecTools.EObjectTypes.V_LINEFINDER:
-					case ecTools.EObjectTypes.V_ARCFINDER:
-					case ecTools.EObjectTypes.V_DEFECTFINDER:
-					case ecTools.EObjectTypes.V_LINEINSPECTOR:
+					case EObjectTypes.None:
+					case EObjectTypes.V_CORR:
+					case EObjectTypes.V_BLOB:
+					case EObjectTypes.V_EDGE:
+					case EObjectTypes.V_POLAR:
+					case EObjectTypes.V_LINE:
+					case EObjectTypes.V_FRAME:
+					case EObjectTypes.V_IMAGEOP:
+					case EObjectTypes.V_CODE:
+					case EObjectTypes.V_CAL:
+					case EObjectTypes.V_COLORMATCH:
+					case EObjectTypes.V_LINEFINDER:
+					case EObjectTypes.V_ARCFINDER:
+					case EObjectTypes.V_DEFECTFINDER:
+					case EObjectTypes.V_LINEINSPECTOR:
 						if (obj3.FrameStep > m)
 						{
 							obj3.FrameStep = obj3.FrameStep - 1;
@@ -796,19 +795,19 @@ namespace jalmeTix
 						break;
 						
 						
-					case ecTools.EObjectTypes.V_POINT:
+					case EObjectTypes.V_POINT:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_OCR:
+					case EObjectTypes.V_OCR:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_GEO:
+					case EObjectTypes.V_GEO:
 					
 						break;
 						
-					case ecTools.EObjectTypes.V_SEQ:
+					case EObjectTypes.V_SEQ:
 					
 						break;
 						
@@ -818,21 +817,21 @@ namespace jalmeTix
 			// newIndex is a zero-based combo index. If the last step was deleted, the new last
 			// step is selected. For example, after deleting step 5 of 5, the count is 4 and the
 			// index is 3. Otherwise m - 1 selects the step that moved into the deleted slot.
-			if (m > ctlVisionGuideBase.Vision.CurrentSequence.Objects.Count)
+			if (m > this.Vision.CurrentSequence.Objects.Count)
 			{
-				newIndex = ctlVisionGuideBase.Vision.CurrentSequence.Objects.Count - 1;
+				newIndex = this.Vision.CurrentSequence.Objects.Count - 1;
 			}
 			else
 			{
 				newIndex = m - 1;
 			}
-			ctlVisionGuideBase.Vision.CurrentSequence.DrawDesign();
+			this.Vision.CurrentSequence.DrawDesign();
 			this.LoadObjectList(newIndex);
 			this.LoadStepGrid();
 			this.EnableVisButtons(true);
 			this.UpdateHistoButton();
 			this.UpdateStatsButton();
-			ctlVisionGuideBase.Vision.NoPaint = false;
+			this.Vision.NoPaint = false;
 			byte copyAvailable;
 			if (this.m_copyObject != null)
 			{
@@ -847,7 +846,7 @@ namespace jalmeTix
 			this.raise_ClipboardChanged(this, new ClipboardChangedEventArgs(false, copyAvailable != 0));
 			// The snapshot is taken after all references and lists are updated, so it records the
 			// sequence as it is after the deletion.
-			ctlVisionGuideBase.Vision.CurrentSequence.Snapshot();
+			this.Vision.CurrentSequence.Snapshot();
 			this.picVision.NewVideoReady = true;
 		}
 
@@ -870,7 +869,7 @@ namespace jalmeTix
 			{
 				// On enable, the row gets back the value style stored in props instead of a fixed
 				// style. This keeps each property's own editor type.
-				pg.set_ValueStyle(ii, props.get_Item(ii).ValueStyle);
+				pg.set_ValueStyle(ii, (PropGrid70.pgValueStyle)props[ii].ValueStyle);
 				System.Drawing.Color color1;
 				System.Drawing.Color color2 = System.Drawing.Color.Black;
 				// The ActiveX grid takes OLE colour values, hence ToOle and the cast to uint.
@@ -928,7 +927,7 @@ namespace jalmeTix
 			this.EnableUserCmd("Color", enable);
 			// Running, stepping and cycle count also need the controller to be online, so offline
 			// mode disables them even when editing is allowed.
-			if ((enable) && (!(ctlVisionGuideBase.Vision.OffLineMode)))
+			if ((enable) && (!(this.Vision.OffLineMode)))
 			{
 				this.btnRunSequence.Enabled = enable;
 			}
@@ -936,7 +935,7 @@ namespace jalmeTix
 			{
 				this.btnRunSequence.Enabled = false;
 			}
-			if ((enable) && (!(ctlVisionGuideBase.Vision.OffLineMode)))
+			if ((enable) && (!(this.Vision.OffLineMode)))
 			{
 				cyclesEnabled = enable;
 			}
@@ -945,7 +944,7 @@ namespace jalmeTix
 				cyclesEnabled = false;
 			}
 			this.txtCycles.Enabled = cyclesEnabled;
-			if ((enable) && (!(ctlVisionGuideBase.Vision.OffLineMode)))
+			if ((enable) && (!(this.Vision.OffLineMode)))
 			{
 				this.lblCycles.Enabled = enable;
 			}
@@ -957,9 +956,9 @@ namespace jalmeTix
 			// missing sequence counts as having none.
 			if (enable)
 			{
-				if (ctlVisionGuideBase.Vision.CurrentSequence != null)
+				if (this.Vision.CurrentSequence != null)
 				{
-					enable = ctlVisionGuideBase.Vision.CurrentSequence.Objects.Count > 0;
+					enable = this.Vision.CurrentSequence.Objects.Count > 0;
 				}
 				else
 				{
@@ -968,7 +967,7 @@ namespace jalmeTix
 			}
 			this.EnableUserCmd("ShowCurrObject", enable);
 			this.EnableUserCmd("DeleteObject", enable);
-			if ((enable) && (!(ctlVisionGuideBase.Vision.OffLineMode)))
+			if ((enable) && (!(this.Vision.OffLineMode)))
 			{
 				this.btnStep.Enabled = enable;
 			}
@@ -1063,7 +1062,7 @@ namespace jalmeTix
 			else
 			{
 				item = (beldaNor.SListItem)this.cmbCal.SelectedItem;
-				result = ctlVisionGuideBase.Vision.get_Calibs(item.Value);
+				result = this.Vision.get_Calibs(item.Value);
 			}
 			return result;
 			
@@ -1085,7 +1084,7 @@ namespace jalmeTix
 			else
 			{
 				item = (beldaNor.SListItem)this.cmbSeq.SelectedItem;
-				result = ctlVisionGuideBase.Vision[item.Value];
+				result = this.Vision[item.Value];
 			}
 			return result;
 			
@@ -1112,7 +1111,7 @@ namespace jalmeTix
 			ttFontName = null;
 			// For language 1, font name and size come from captions. int.Parse throws if caption
 			// 3151 is not an integer.
-			if (ctlVisionGuideBase.Vision.LangID == 1)
+			if (this.Vision.LangID == 1)
 			{
 				ttFontName = beldaNor.CCaptions.GetCaption(3150);
 				int fontSize;
@@ -1133,7 +1132,7 @@ namespace jalmeTix
 				propGrid.NameTitle = beldaNor.CCaptions.GetCaption(1418);
 				propGrid.ValueTitle = beldaNor.CCaptions.GetCaption(1419);
 			}
-			((System.Windows.Forms.AxHost)propGrid).ImeMode = System.Windows.Forms.ImeMode.Disable;
+			propGrid.ImeMode = System.Windows.Forms.ImeMode.Disable;
 			propGrid.BorderStyle = (short)1;
 			propGrid.AllowColumnSizing = true;
 			propGrid.IntegralHeight = false;
@@ -1148,10 +1147,10 @@ namespace jalmeTix
 			bool result;
 			result = false;
 			beldaNor.Utils.SetCursor(Cursors.WaitCursor);
-			result = ctlVisionGuideBase.Vision.RCIF.ConnectToController(false);
+			result = this.Vision.RCIF.ConnectToController(false);
 			if (result)
 			{
-				ctlVisionGuideBase.Vision.RCIF.InitRobotStatus();
+				this.Vision.RCIF.InitRobotStatus();
 				this.UpdateRobotControls();
 				this.m_robotTabInitialized = true;
 				this.UpdateRobotStatus();

@@ -5,9 +5,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using beldaNor;
-using ecDisplay;
 using jalmeTix;
-using ecWorldData;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
@@ -49,11 +47,11 @@ namespace jalmeTix
 				}
 
 				dgCalProps.AddProperty(s, m_calProps[i].ValueText,
-					m_calProps[i].ValueStyle);
+					(PropGrid70.pgValueStyle)m_calProps[i].ValueStyle);
 				// Every per-row setter is indexed by i, so rows must be added in the same order as
 				// m_calProps.
 				dgCalProps.set_ValueEditStyle(i, 
-					m_calProps[i].EditStyle);
+					(PropGrid70.pgEditStyle)m_calProps[i].EditStyle);
 				dgCalProps.set_ValueMaxChars(i, m_calProps[i].MaxChars);
 				dgCalProps.set_ValueSpecialChars(i,
 					m_calProps[i].SpecialChars);
@@ -65,7 +63,7 @@ namespace jalmeTix
 
 				// The Changed flag is looked up by property code, not by index, so it follows the
 				// property rather than its grid position.
-				dgCalProps.set_ValueChanged(i, m_calProps.get_Data(
+				dgCalProps.set_ValueChanged(i, m_calProps.GetData(
 					m_calProps[i].PropCode).Changed);
 				dgCalProps.set_ValueIsDefault(i, m_calProps[i].IsDefaultValue);
 			}
@@ -142,7 +140,7 @@ namespace jalmeTix
 			for (i = 0; i < m_calResults.Count; i += 1)
 			{
 				dgCalResults.AddProperty(m_calResults[i].PropName, "",
-					m_calResults[i].ValueStyle);
+					(PropGrid70.pgValueStyle)m_calResults[i].ValueStyle);
 				Color color = Color.DarkBlue;
 				dgCalResults.set_ValueForeColor(i,
 					(uint)ColorTranslator.ToOle(color));
@@ -202,7 +200,7 @@ namespace jalmeTix
 			for (i = 0; i < m_seqResults.Count; i += 1)
 			{
 				dgSeqResults.AddProperty(m_seqResults[i].PropName, "", 
-					m_seqResults[i].ValueStyle);
+					(PropGrid70.pgValueStyle)m_seqResults[i].ValueStyle);
 				Color color = Color.DarkBlue;
 				dgSeqResults.set_ValueForeColor(i,
 					(uint)ColorTranslator.ToOle(color));
@@ -335,7 +333,7 @@ namespace jalmeTix
 				int i;
 				for (i = 0; i < e.PropCodes.Count; i += 1)
 				{
-					m_objProps.get_Data((int)e.PropCodes[i]).Changed = true;
+					m_objProps.GetData((int)e.PropCodes[i]).Changed = true;
 				}
 			}
 
@@ -370,12 +368,12 @@ namespace jalmeTix
 			{
 				// Don't display the Model Window properties when the model is shown
 				if (!(m_showingModel && 
-					(m_objProps[i].PropCode == EVisionProps.VP_MODELWINDOW || 
-					 m_objProps[i].PropCode == EVisionProps.VP_MODELWINDOWLX)))
+					(m_objProps[i].PropCode == (int)EVisionProps.VP_MWIN || 
+					 m_objProps[i].PropCode == (int)EVisionProps.VP_MWLEFT)))
 				{
 					dgObjProps.set_Value(i, m_objProps[i].ValueText);
 					dgObjProps.set_ValueChanged(i,
-						m_objProps.get_Data(m_objProps[i].PropCode).Changed);
+						m_objProps.GetData(m_objProps[i].PropCode).Changed);
 				}
 			}
 
@@ -447,19 +445,19 @@ namespace jalmeTix
 
 			switch (code)
 			{
-				case EVisionProps.VP_MAXRGB:
+				case (int)EVisionProps.VP_MAXRGB:
 					((CImageOp)obj).MaxRGB = color;
 					break;
-				case EVisionProps.VP_MINRGB:
+				case (int)EVisionProps.VP_MINRGB:
 					((CImageOp)obj).MinRGB = color;
 					break;
-				case EVisionProps.VP_FAILCOLOR:
+				case (int)EVisionProps.VP_FAILCOLOR:
 					obj.FailColor = color;
 					break;
-				case EVisionProps.VP_LABELCOLOR2:
+				case (int)EVisionProps.VP_LABELBACKCOLOR:
 					obj.LabelBackColor = color;
 					break;
-				case EVisionProps.VP_PASSCOLOR:
+				case (int)EVisionProps.VP_PASSCOLOR:
 					obj.PassColor = color;
 					break;
 			}
@@ -487,13 +485,13 @@ namespace jalmeTix
 
 			switch (prop.PropCode)
 			{
-				case EVisionProps.VP_FAILCOLOR:
+				case (int)EVisionProps.VP_FAILCOLOR:
 					obj.FailColor = c;
 					break;
-				case EVisionProps.VP_LABELCOLOR2:
+				case (int)EVisionProps.VP_LABELBACKCOLOR:
 					obj.LabelBackColor = c;
 					break;
-				case EVisionProps.VP_PASSCOLOR:
+				case (int)EVisionProps.VP_PASSCOLOR:
 					obj.PassColor = c;
 					break;
 			}
@@ -515,7 +513,7 @@ namespace jalmeTix
 			if (prop.PropValue != value)
 			{
 				prop.PropValue = value;
-				m_objProps.get_Data(prop.PropCode).Changed = true;
+				m_objProps.GetData(prop.PropCode).Changed = true;
 				dgObjProps.set_ValueChanged(prop.Index, true);
 				dgObjProps.set_ValueIsDefault(prop.Index,
 					prop.IsDefaultValue);

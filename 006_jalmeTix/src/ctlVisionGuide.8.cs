@@ -294,9 +294,9 @@ namespace jalmeTix
                     // The first four axes always show a value; axes 5 and 6 are filled only for
                     // SCARA, cylindrical and Athena robots. For other robots those boxes keep
                     // their earlier text and state.
-                    if (i < 4 || Vision.RCIF.RobotType == SolneLinType.kSCARA ||
-                        Vision.RCIF.RobotType == SolneLinType.kCYLINDRICAL ||
-                            Vision.RCIF.RobotType == SolneLinType.kATHENA)
+                    if (i < 4 || Vision.RCIF.RobotType == SolneLinType.Scara ||
+                        Vision.RCIF.RobotType == SolneLinType.Cylindrical ||
+                            Vision.RCIF.RobotType == SolneLinType.SixAxis)
                     {
                         float tempFloat = m_jogDists[i];
                         m_txtJogDist[i].Text = tempFloat.ToString("0.000");

@@ -434,15 +434,15 @@ namespace jalmeTix
 					if (tabNumber == 0)
 					{
 						step = dgSeqProps.Row;
-						if (m_seqProps.get_Item(step).HasDefaultValue)
+						if (m_seqProps[step].HasDefaultValue)
 						{
-							dgSeqProps.set_UserValue(step, m_seqProps.get_Item(step).DefaultValue.ToString());
+							dgSeqProps.set_UserValue(step, m_seqProps[step].DefaultValue.ToString());
 						}
 					}
 					else if (tabNumber == 1)
 					{
 						step = dgObjProps.Row;
-						prop = m_objProps.get_Item(step);
+						prop = m_objProps[step];
 						if (prop.HasDefaultValue)
 						{
 							// Colour defaults go through SetObjDefaultColor instead of ToString.
@@ -465,9 +465,9 @@ namespace jalmeTix
 					else if (tabNumber == 2)
 					{
 						step = dgCalProps.Row;
-						if (m_calProps.get_Item(step).HasDefaultValue)
+						if (m_calProps[step].HasDefaultValue)
 						{
-							dgCalProps.set_UserValue(step, m_calProps.get_Item(step).DefaultValue.ToString());
+							dgCalProps.set_UserValue(step, m_calProps[step].DefaultValue.ToString());
 						}
 					}
 				}
@@ -634,7 +634,7 @@ namespace jalmeTix
 
 				picVision.PaintImage();
 
-				if (seq.RuntimeAcquire == CVisionSequence.ERuntimeAcquire.RestoreSnapshot)
+				if (seq.RuntimeAcquire == CVisionSequence.ERuntimeAcquire.None)
 				{
 					seq.RestoreSnapshot();
 				}
@@ -705,7 +705,7 @@ namespace jalmeTix
 				picVision.HideSizeHandles();
 				// make sure last image is grabbed so teach will work.
 				// Unless it was a file.
-				if (seq.RuntimeAcquire == CVisionSequence.ERuntimeAcquire.RestoreSnapshot)
+				if (seq.RuntimeAcquire == CVisionSequence.ERuntimeAcquire.None)
 				{
 					seq.RestoreSnapshot();
 				}

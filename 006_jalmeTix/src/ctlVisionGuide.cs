@@ -227,11 +227,9 @@ namespace jalmeTix
 	}
 
 	/// <summary>
-	/// Declared with new, so it hides the base method rather than overriding it. Only calls made
-	/// through a ctlVisionGuide reference run jz first; calls through a base-typed reference go
-	/// straight to the base Dispose.
+	/// Overrides the base method, so every Dispose of the control runs jz first.
 	/// </summary>
-	public new void Dispose(bool disposing) 
+	protected override void Dispose(bool disposing) 
 	{
 		// Unhooks events and frees components before the base class tears down the control.
 		jz();

@@ -54,6 +54,24 @@ namespace jalmeTix
 				Result = result;
 			}
 		}
+		/// <summary>
+		/// Language of the captions (CVision.LangID), numbered as the caption files
+		/// (CCaptions.CAPTION_*); Spanish and Italian follow the listed ones.
+		/// </summary>
+		public enum EVisionLangID
+		{
+			English = 0,
+			Japanese = 1,
+			German = 2,
+			French = 3,
+			ChineseTraditional = 4,
+			ChineseSimplified = 5,
+			Swedish = 6,
+			Korean = 7,
+			Czech = 8,
+			Spanish = 9,
+			Italian = 10
+		}
 		public enum EModes
 		{
 			FullEdit,

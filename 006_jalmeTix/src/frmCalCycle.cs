@@ -175,7 +175,7 @@ namespace jalmeTix
 
          switch (CalCycleMode)
             {
-            case ECalCycleModes.None:
+            case 0:
                break;
 
             case ECalCycleModes.CameraCalibration:
@@ -196,13 +196,12 @@ namespace jalmeTix
                   case EDefToolModes.UpWithCal:
                      ErrorCode = DefToolWithUpCal();
                      break;
-                  case EDefToolModes.RotateToAngle:
-                  case EDefToolModes.RotateSweep:
+                  case EDefToolModes.FixedWithoutCal:
+                  case EDefToolModes.MobileJ4J6: case EDefToolModes.MobileJ5:
                      ErrorCode = m_tlset.VTLSet(RobotNumber, DefToolMode,
                                  null, SeqName, InitRotation, FinalRotation,
                                  TargetTolerance, RobotSpeed, RobotAccel, ToolDefPoint);
                      break;
-                  case EDefToolModes.NoMove:
                   default:
                      break;
                   }
@@ -215,7 +214,7 @@ namespace jalmeTix
                   RobotSpeed, RobotAccel, RefPoint, LocalDefPoint);
                break;
 
-            case ECalCycleModes.TeachLocal:
+            case ECalCycleModes.GoCenter:
                ErrorCode = m_vision.VGoCenter(RobotNumber, false, SeqName, LocalNumber, TargetTolerance, 0, RobotSpeed, RobotAccel);
                break;
 

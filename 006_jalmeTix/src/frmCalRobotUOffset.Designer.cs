@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 
-using ecDevice;
-using ecCameraDevice;
 using beldaNor;
-using ecSequence;
 
 namespace jalmeTix
 {

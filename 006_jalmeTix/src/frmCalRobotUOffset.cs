@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using System.IO;
-using ecDevice;
-using ecCameraDevice;
 using beldaNor;
-using ecSequence;
 
 namespace jalmeTix
 {
@@ -529,7 +526,7 @@ namespace jalmeTix
 				obj.GetGUIResults(props);
 				// Only objects that report a RobotU result can be chosen, since the offset is
 				// measured against that value.
-				if(props.Contains(ePropIDs.ROBOTUISENABLED))
+				if(props.Contains((int)EVisionProps.VP_ROBOTU))
 				{
 					cmbObj.Items.Add(obj.Name);
 				}

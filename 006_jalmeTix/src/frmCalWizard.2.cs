@@ -55,26 +55,6 @@ namespace jalmeTix
 
         #region Init & dispose
 
-        /// <summary>
-        /// DisposeManaged runs inside try so that base.Dispose(true) still runs if it throws. With
-        /// disposing false, only the base class is called.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                    DisposeManaged();
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-                base.Dispose(false);
-        }
 
         #endregion
 

@@ -174,11 +174,6 @@ namespace jalmeTix
         private beldaNor.ecLabel lblFinalRotUnits;
         private beldaNor.ecLabel lblInitRotUnits;
         /// <summary>
-        /// Designer-managed container for non-control components; disposed together with the form.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
-
-        /// <summary>
         /// Calibration being assembled by the wizard across its steps.
         /// </summary>
         private CCalib m_newCal;

@@ -1490,12 +1490,12 @@ namespace jalmeTix
         private void btnChangePasscode_Click(object sender, EventArgs e)
         {
             int errorCode = 0;
-            frmChangePassword frmChangePassword = null;
+            frmChangePassword frmPassword = null;
 
-            frmChangePassword = new frmChangePassword(EPasswordMode.Passcode);
-            if (frmChangePassword.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            frmPassword = new frmChangePassword(EPasswordMode.Passcode);
+            if (frmPassword.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                errorCode = m_networkCamera.SetConfigPasscode(frmChangePassword.NewPassword);
+                errorCode = m_networkCamera.SetConfigPasscode(frmPassword.NewPassword);
                 if (errorCode != 0)
                     Utils.MsgBox(m_networkCamera.Vision.RCIF.GetErrorMsg(errorCode));
             }

@@ -3,7 +3,7 @@ using System.Net;
 using System.Windows.Forms;
 using Infragistics.Win;
 using System.Runtime.InteropServices;
-using erc70PClient;
+using ProcessClient;
 
 namespace jalmeTix
 {

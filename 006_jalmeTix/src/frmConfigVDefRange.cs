@@ -178,6 +178,59 @@ namespace jalmeTix
             this.ResumeLayout(false);
         }
 
+        /// <summary>
+        /// Shows the motion range of the robot: the maximum move distance, and the LJM mode
+        /// (0 = off, 1 to 8) for robots that take one.
+        /// </summary>
+        private void frmConfigVDefRange_Load(object sender, EventArgs e)
+        {
+            double maxMoveDist = 0.0;
+            double maxPoseDiffAngle = 0.0;
+            int ljmMode = 0;
+
+            beldaNor.CCaptions.LoadCaptions(this.Controls);
+            beldaNor.Utils.MyPerformScaling(this);
+            m_robotType = m_vision.RCIF.get_RobotType(m_robotNumber);
+            m_vision.VDefGetMotionRange(m_robotNumber, ref maxMoveDist, ref maxPoseDiffAngle, ref ljmMode);
+            txtMaxMoveDist.Text = maxMoveDist.ToString("0.###");
+            cmbLJMMode.Items.Clear();
+            for (int i = 0; i <= 8; i++)
+            {
+                cmbLJMMode.Items.Add(i.ToString());
+            }
+            cmbLJMMode.SelectedIndex = ljmMode;
+            this.CenterToParent();
+        }
+
+        /// <summary>
+        /// Stores the range through VDefSetMotionRange; a value it rejects shows the error and
+        /// keeps the dialog open.
+        /// </summary>
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            double maxMoveDist = 0.0;
+            double maxPoseDiffAngle = 0.0;
+            int ljmMode = 0;
+            int rslt;
+
+            m_vision.VDefGetMotionRange(m_robotNumber, ref maxMoveDist, ref maxPoseDiffAngle, ref ljmMode);
+            if (!double.TryParse(txtMaxMoveDist.Text, out maxMoveDist))
+            {
+                rslt = (int)ECCAPTION.cs_VDefMotionRngInvalidMaxMoveDist;
+            }
+            else
+            {
+                rslt = m_vision.VDefSetMotionRange(m_robotNumber, maxMoveDist, maxPoseDiffAngle, cmbLJMMode.SelectedIndex);
+            }
+            if (rslt != 0)
+            {
+                beldaNor.Utils.MsgBox(m_vision.RCIF.GetErrorMsg(rslt));
+                return;
+            }
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.Close();
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Setting DialogResult before Close lets a ShowDialog caller read Cancel.

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using beldaNor;
-using ecPGControls;
 
 namespace jalmeTix
 {

@@ -1,5 +1,5 @@
 using beldaNor;
-using ecPClient;
+using ProcessClient;
 using System;
 using System.ComponentModel;
 using System.Drawing;

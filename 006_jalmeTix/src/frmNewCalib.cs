@@ -6,7 +6,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 
 using beldaNor;
-using ecPGControls;
 
 namespace jalmeTix
 {

@@ -102,7 +102,7 @@ namespace jalmeTix
             // lblCamera
             // 
             this.lblCamera.AutoSize = true;
-            this.lblCamera.CaptionID = ((long)(1222));
+            this.lblCamera.CaptionID = ((int)(1222));
             this.lblCamera.Location = new System.Drawing.Point(20, 80);
             this.lblCamera.Name = "lblCamera";
             this.lblCamera.Size = new System.Drawing.Size(166, 13);
@@ -123,7 +123,7 @@ namespace jalmeTix
             // lblCopyFromExisting
             // 
             this.lblCopyFromExisting.AutoSize = true;
-            this.lblCopyFromExisting.CaptionID = ((long)(2698));
+            this.lblCopyFromExisting.CaptionID = ((int)(2698));
             this.lblCopyFromExisting.Location = new System.Drawing.Point(20, 128);
             this.lblCopyFromExisting.Name = "lblCopyFromExisting";
             this.lblCopyFromExisting.Size = new System.Drawing.Size(145, 13);
@@ -144,7 +144,7 @@ namespace jalmeTix
             // lblName
             // 
             this.lblName.AutoSize = true;
-            this.lblName.CaptionID = ((long)(1219));
+            this.lblName.CaptionID = ((int)(1219));
             this.lblName.Location = new System.Drawing.Point(20, 32);
             this.lblName.Name = "lblName";
             this.lblName.Size = new System.Drawing.Size(152, 13);
@@ -153,7 +153,7 @@ namespace jalmeTix
             // 
             // btnOK
             // 
-            this.btnOK.CaptionID = ((long)(1));
+            this.btnOK.CaptionID = ((int)(1));
             this.btnOK.Location = new System.Drawing.Point(244, 8);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(80, 24);
@@ -164,7 +164,7 @@ namespace jalmeTix
             // 
             // btnCancel
             // 
-            this.btnCancel.CaptionID = ((long)(2));
+            this.btnCancel.CaptionID = ((int)(2));
             this.btnCancel.Location = new System.Drawing.Point(244, 44);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(80, 24);

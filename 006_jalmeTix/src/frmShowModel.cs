@@ -111,7 +111,7 @@ namespace jalmeTix
 
       if(OwnerHwnd != 0)
       {
-        beldaNor.Utils.SetWindowLong((int)this.Handle, beldaNor.CAPIConst.GWL_HWNDPARENT, OwnerHwnd);
+        beldaNor.Utils.SetWindowLong((int)this.Handle, Win32API.GWL_HWNDPARENT, OwnerHwnd);
       }
 
       this.CenterToScreen();

@@ -210,17 +210,17 @@ namespace jalmeTix
 			// Each optional column is added only when its property ID is in props, and the row
 			// filling below checks the same IDs. A column written in the fill loop without being
 			// added here would throw on the DataRow indexer.
-			if (props.Contains((int)EObjPropID.P_V_I_SCORE))
+			if (props.Contains((int)EVisionProps.VP_SCORE))
 			{
 				myColumn = new DataColumn("Score", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_AREA))
+			if (props.Contains((int)EVisionProps.VP_AREA))
 			{
 				myColumn = new DataColumn("Area", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_CENTERX))
+			if (props.Contains((int)EVisionProps.VP_PIXELX))
 			{
 				myColumn = new DataColumn("PixelX", typeof(string));
 				myTable.Columns.Add(myColumn);
@@ -228,7 +228,7 @@ namespace jalmeTix
 				myTable.Columns.Add(myColumn);
 			}
 			bool bDoublePoint = false;
-			if (props.Contains((int)EObjPropID.P_V_R_P1CENTERX))
+			if (props.Contains((int)EVisionProps.VP_PIXELX1))
 			{
 				bDoublePoint = true;
 				myColumn = new DataColumn("PixelX1", typeof(string));
@@ -241,7 +241,7 @@ namespace jalmeTix
 				myTable.Columns.Add(myColumn);
 			}
 			bool bQuadPoint = false;
-			if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERX))
+			if (props.Contains((int)EVisionProps.VP_PIXELX3))
 			{
 				bQuadPoint = true;
 				myColumn = new DataColumn("PixelX3", typeof(string));
@@ -253,31 +253,31 @@ namespace jalmeTix
 				myColumn = new DataColumn("PixelY4", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_ANGLE))
+			if (props.Contains((int)EVisionProps.VP_ANGLE))
 			{
 				myColumn = new DataColumn("Angle", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_ARCANGLE1))
+			if (props.Contains((int)EVisionProps.VP_ANGLE1))
 			{
 				myColumn = new DataColumn("Angle1", typeof(string));
 				myTable.Columns.Add(myColumn);
 				myColumn = new DataColumn("Angle2", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_CENTERXWLD))
+			if (props.Contains((int)EVisionProps.VP_ROBOTX))
 			{
 				myColumn = new DataColumn("RobotX", typeof(string));
 				myTable.Columns.Add(myColumn);
 				myColumn = new DataColumn("RobotY", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_ANGLEWLD))
+			if (props.Contains((int)EVisionProps.VP_ROBOTU))
 			{
 				myColumn = new DataColumn("RobotU", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_CENTERXCAM))
+			if (props.Contains((int)EVisionProps.VP_CAMERAX))
 			{
 				myColumn = new DataColumn("CameraX", typeof(string));
 				myTable.Columns.Add(myColumn);
@@ -287,7 +287,7 @@ namespace jalmeTix
 	
 			// These flags are set again for robot and camera point sets, so wider columns are used
 			// even when only robot or camera variants of the points exist.
-			if (props.Contains((int)EObjPropID.P_V_R_P1CENTERXWLD))
+			if (props.Contains((int)EVisionProps.VP_ROBOTX1))
 			{
 				bDoublePoint = true;
 				myColumn = new DataColumn("RobotX1", typeof(string));
@@ -299,7 +299,7 @@ namespace jalmeTix
 				myColumn = new DataColumn("RobotY2", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERXWLD))
+			if (props.Contains((int)EVisionProps.VP_ROBOTX3))
 			{
 				bQuadPoint = true;
 				myColumn = new DataColumn("RobotX3", typeof(string));
@@ -311,7 +311,7 @@ namespace jalmeTix
 				myColumn = new DataColumn("RobotY4", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_P1CENTERXCAM))
+			if (props.Contains((int)EVisionProps.VP_CAMERAX1))
 			{
 				bDoublePoint = true;
 				myColumn = new DataColumn("CameraX1", typeof(string));
@@ -323,7 +323,7 @@ namespace jalmeTix
 				myColumn = new DataColumn("CameraY2", typeof(string));
 				myTable.Columns.Add(myColumn);
 			}
-			if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERXCAM))
+			if (props.Contains((int)EVisionProps.VP_CAMERAX3))
 			{
 				bQuadPoint = true;
 				myColumn = new DataColumn("CameraX3", typeof(string));
@@ -440,7 +440,7 @@ namespace jalmeTix
 						row["ColorIndex"] = iColor.ToString();
 						row["ColorName"] = ((CColorMatch)m_visionObject).get_ColorName(iRow);
 					}
-					if (props.Contains((int)EObjPropID.P_V_R_AREA))
+					if (props.Contains((int)EVisionProps.VP_AREA))
 					{
 						// Only these four types fill Area; any other type that reports P_V_R_AREA
 						// leaves the cell empty. Line and arc inspectors read area through their
@@ -468,13 +468,13 @@ namespace jalmeTix
 							break;
 						}
 					}	
-					if (props.Contains((int)EObjPropID.P_V_I_SCORE))
+					if (props.Contains((int)EVisionProps.VP_SCORE))
 					{
 						// Score is assigned without formatting, so the column's string type
 						// converts whatever get_Score returns.
 						row["Score"] = m_visionObject.get_Score(iRow);
 					}		
-					if (props.Contains((int)EObjPropID.P_V_R_CENTERX))
+					if (props.Contains((int)EVisionProps.VP_PIXELX))
 					{
 						double pixX = m_visionObject.get_PixelX(iRow);
 						// The "0.0##" format keeps one to three decimals, so 12.5 shows as "12.5",
@@ -483,7 +483,7 @@ namespace jalmeTix
 						double pixY = m_visionObject.get_PixelY(iRow);
 						row["PixelY"] = pixY.ToString("0.0##");
 					}
-					if (props.Contains((int)EObjPropID.P_V_R_P1CENTERX))
+					if (props.Contains((int)EVisionProps.VP_PIXELX1))
 					{
 						double pixX1 = m_visionObject.get_PixelX1(iRow);
 						row["PixelX1"] = pixX1.ToString("0.0##");
@@ -494,7 +494,7 @@ namespace jalmeTix
 						double pixY2 = m_visionObject.get_PixelY2(iRow);
 						row["PixelY2"] = pixY2.ToString("0.0##");
 					}
-					if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERX))
+					if (props.Contains((int)EVisionProps.VP_PIXELX3))
 					{
 						double pixX3 = m_visionObject.get_PixelX3(iRow);
 						row["PixelX3"] = pixX3.ToString("0.0##");
@@ -506,12 +506,12 @@ namespace jalmeTix
 						row["PixelY4"] = pixY4.ToString("0.0##");
 					}
 
-					if (props.Contains((int)EObjPropID.P_V_R_ANGLE))
+					if (props.Contains((int)EVisionProps.VP_ANGLE))
 					{
 						double angle = m_visionObject.get_Angle(iRow);
 						row["Angle"] = angle.ToString("0.0##");
 					}
-					else if (props.Contains((int)EObjPropID.P_V_R_ARCANGLE1))
+					else if (props.Contains((int)EVisionProps.VP_ANGLE1))
 					{
 						double angle1 = ((CArcFinder)m_visionObject).get_Angle1(iRow);
 						row["Angle1"] = angle1.ToString("0.0##");
@@ -521,14 +521,14 @@ namespace jalmeTix
 			
 					if (bRobotCam)
 					{
-						if (props.Contains((int)EObjPropID.P_V_R_CENTERXWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTX))
 						{
 							double robotx = m_visionObject.get_RobotX(iRow);
 							row["RobotX"] = robotx.ToString("0.0##");
 							double roboty = m_visionObject.get_RobotY(iRow);
 							row["RobotY"] = roboty.ToString("0.0##");
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_P1CENTERXWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTX1))
 						{
 							double robotx1 = m_visionObject.get_RobotX1(iRow);
 							row["RobotX1"] = robotx1.ToString("0.0##");
@@ -539,7 +539,7 @@ namespace jalmeTix
 							double roboty2 = m_visionObject.get_RobotY2(iRow);
 							row["RobotY2"] = roboty2.ToString("0.0##");
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERXWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTX3))
 						{
 							double robotx3 = m_visionObject.get_RobotX3(iRow);
 							row["RobotX3"] = robotx3.ToString("0.0##");
@@ -550,7 +550,7 @@ namespace jalmeTix
 							double roboty4 = m_visionObject.get_RobotY4(iRow);
 							row["RobotY4"] = roboty4.ToString("0.0##");
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_ANGLEWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTU))
 						{
 							double robotu = m_visionObject.get_RobotU(iRow);
 							row["RobotU"] = robotu.ToString("0.0##");
@@ -558,40 +558,40 @@ namespace jalmeTix
 					}
 					else
 					{
-						if (props.Contains((int)EObjPropID.P_V_R_CENTERXWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTX))
 						{
 							row["RobotX"] = "(no cal)";
 							row["RobotY"] = "(no cal)";
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_P1CENTERXWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTX1))
 						{
 							row["RobotX1"] = "(no cal)";
 							row["RobotY1"] = "(no cal)";
 							row["RobotX2"] = "(no cal)";
 							row["RobotY2"] = "(no cal)";
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERXWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTX3))
 						{
 							row["RobotX3"] = "(no cal)";
 							row["RobotY3"] = "(no cal)";
 							row["RobotX4"] = "(no cal)";
 							row["RobotY4"] = "(no cal)";
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_ANGLEWLD))
+						if (props.Contains((int)EVisionProps.VP_ROBOTU))
 						{
 							row["RobotU"] ="(no cal)";
 						}
 					}
 					if (bCamera)
 					{
-						if (props.Contains((int)EObjPropID.P_V_R_CENTERXCAM))
+						if (props.Contains((int)EVisionProps.VP_CAMERAX))
 						{
 							double camx = m_visionObject.get_CameraX(iRow);
 							row["CameraX"] = camx.ToString("0.0##");
 							double camy = m_visionObject.get_CameraY(iRow);
 							row["CameraY"] = camy.ToString("0.0##");
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_P1CENTERXCAM))
+						if (props.Contains((int)EVisionProps.VP_CAMERAX1))
 						{
 							double camx1 = m_visionObject.get_CameraX1(iRow);
 							row["CameraX1"] = camx1.ToString("0.0##");
@@ -602,7 +602,7 @@ namespace jalmeTix
 							double camy2 = m_visionObject.get_CameraY2(iRow);
 							row["CameraY2"] = camy2.ToString("0.0##");
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERXCAM))
+						if (props.Contains((int)EVisionProps.VP_CAMERAX3))
 						{
 							double camx3 = m_visionObject.get_CameraX3(iRow);
 							row["CameraX3"] = camx3.ToString("0.0##");
@@ -616,19 +616,19 @@ namespace jalmeTix
 					}
 					else
 					{
-						if (props.Contains((int)EObjPropID.P_V_R_CENTERXCAM))
+						if (props.Contains((int)EVisionProps.VP_CAMERAX))
 						{
 							row["CameraX"] = "(no cal)";
 							row["CameraY"] = "(no cal)";
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_P1CENTERXCAM))
+						if (props.Contains((int)EVisionProps.VP_CAMERAX1))
 						{
 							row["CameraX1"] = "(no cal)";
 							row["CameraY1"] = "(no cal)";
 							row["CameraX2"] = "(no cal)";
 							row["CameraY2"] = "(no cal)";
 						}
-						if (props.Contains((int)EObjPropID.P_V_R_Q1CENTERXCAM))
+						if (props.Contains((int)EVisionProps.VP_CAMERAX3))
 						{
 							row["CameraX3"] = "(no cal)";
 							row["CameraY3"] = "(no cal)";

@@ -498,7 +498,9 @@ namespace jalmeTix
             this.lblStepType.TabIndex = 12;
             this.lblStepType.Text = "      Blob";
             this.lblStepType.TextAlign = ContentAlignment.MiddleLeft;
-            this.imgList16.ImageStream = (ImageListStreamer)manager.GetObject("imgList16.ImageStream");
+            // The icon strip is absent: one blank placeholder per key named below.
+            for (int i = 0; i < 21; i++)
+                this.imgList16.Images.Add(new Bitmap(this.imgList16.ImageSize.Width, this.imgList16.ImageSize.Height));
             this.imgList16.TransparentColor = Color.Transparent;
             this.imgList16.Images.SetKeyName(0, "blob.ico");
             this.imgList16.Images.SetKeyName(1, "corr.ico");
@@ -679,7 +681,9 @@ namespace jalmeTix
             this.ultraTabSharedControlsPage1.Location = new Point(-10000, -10000);
             this.ultraTabSharedControlsPage1.Name = "ultraTabSharedControlsPage1";
             this.ultraTabSharedControlsPage1.Size = new Size(0x200, 0x11c);
-            this.imgList32.ImageStream = (ImageListStreamer)manager.GetObject("imgList32.ImageStream");
+            // The icon strip is absent: one blank placeholder per key named below.
+            for (int i = 0; i < 5; i++)
+                this.imgList32.Images.Add(new Bitmap(this.imgList32.ImageSize.Width, this.imgList32.ImageSize.Height));
             this.imgList32.TransparentColor = Color.Transparent;
             this.imgList32.Images.SetKeyName(0, "Locate.ico");
             this.imgList32.Images.SetKeyName(1, "Count.ico");

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using beldaNor;
-using Mivolix.ISii.RC700.Library;
 
 namespace jalmeTix
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinGrid;
 
-using erc70PClient;
+using ProcessClient;
 using beldaNor;
 
 namespace jalmeTix

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using beldaNor;
-using Mivolix.ISii.RC700.Library;
 
 
 namespace jalmeTix
@@ -292,6 +291,56 @@ namespace jalmeTix
         m_networkCamera.CloseTelnet(false);        // get rid of dos window
       }
       m_ftpUploadComplete = true;
+    }
+
+    /// <summary>
+    /// Starts the upload on its own thread: the firmware file goes to \cedisk on the camera. The
+    /// progress bar counts seconds up to an estimate from the file size; the timer watches the
+    /// thread.
+    /// </summary>
+    private void frmUpdateFirmware_Shown(object sender, System.EventArgs e)
+    {
+      System.Threading.Thread thread = null;
+
+      m_fileName = Utils.ExtractFileName(m_sourceFile);
+      m_destPath = "/cedisk/" + m_fileName;
+      m_success = true;
+      m_ftpUploadComplete = false;
+      m_seconds = 0;
+      // About one second per 100 KB, with a minute for the unpacking.
+      m_totalSeconds = (int)(new System.IO.FileInfo(m_sourceFile).Length / 100000) + 60;
+      pbStatus.Minimum = 0;
+      pbStatus.Maximum = m_totalSeconds;
+      pbStatus.Value = 0;
+      lblMsg.Text = m_fileName;
+      btnClose.Enabled = true;
+
+      thread = new System.Threading.Thread(new System.Threading.ThreadStart(FTPUploadThread));
+      thread.IsBackground = true;
+      thread.Start();
+      tmrProgress.Start();
+    }
+
+    /// <summary>
+    /// Advances the progress bar each second. When the upload thread has finished, the result
+    /// is shown and the dialog closes; an abort asked for closes it too once the thread ends.
+    /// </summary>
+    private void tmrProgress_Tick(object sender, System.EventArgs e)
+    {
+      m_seconds++;
+      pbStatus.Value = Math.Min(m_seconds, pbStatus.Maximum);
+      if (!m_ftpUploadComplete)
+      {
+        return;
+      }
+      tmrProgress.Stop();
+      pbStatus.Value = pbStatus.Maximum;
+      if (!m_success && !m_abort)
+      {
+        Utils.MsgBox(String.IsNullOrEmpty(m_errorCaption) ? CCaptions.GetCaption(3166) : m_errorCaption);
+      }
+      DialogResult = m_success ? DialogResult.OK : DialogResult.Cancel;
+      Close();
     }
 
     private void frmUpdateFirmware_Load(object sender, System.EventArgs e)

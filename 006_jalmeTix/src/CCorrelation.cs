@@ -1,0 +1,360 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+using beldaNor;
+
+namespace jalmeTix
+{
+	/// <summary>
+	/// This is a VGCorrelation object: it finds its taught model (the image under the model window)
+	/// in the search window by normalised grey-value correlation, optionally over an angle range.
+	/// Results are at the model origin; scores run from 0 to 1000.
+	/// </summary>
+	public unsafe class CCorrelation : CSearchObject
+	{
+		/// <summary>
+		/// the maximum number of correlation results which can be found per step
+		/// </summary>
+		private static int CORR_MAX_NUMBERTOFIND = 100;
+
+		/// <summary>
+		/// the taught model in the image library
+		/// </summary>
+		protected _EIL_PATMDL m_model;
+
+		// ---------
+		// PUBLIC
+		// ---------
+
+		public CCorrelation()
+		{
+			m_objectType = EObjectTypes.V_CORR;
+			m_canMultiSearch = true;
+			m_canShowModel = true;
+			m_hasModel = true;
+			m_hasModelWindow = true;
+			m_hasSearchWindow = true;
+			m_hasPixelXYUResult = true;
+			m_teachable = true;
+			m_accept = 700;
+			m_confusion = 800;
+			m_angleRange = 10.0;
+			m_maxNumberToFind = CCorrelation.CORR_MAX_NUMBERTOFIND;
+			m_modelOrgAutoCenter = true;
+			m_modelWin = new CVisWindow(25, 25, 50, 50);
+			m_model = new _EIL_PATMDL();
+		}
+
+		~CCorrelation()
+		{
+			this.DeleteNativeModel();
+		}
+
+		public override void DeleteModel()
+		{
+			this.DeleteNativeModel();
+			m_modelOK = false;
+			m_modelDeleted = true;
+		}
+
+		public override int GetModelInfo(ref double modelOrgX, ref double modelOrgY, ref int modelWidth, ref int modelHeight)
+		{
+			if (!m_modelOK)
+			{
+				return 7511;
+			}
+			modelOrgX = m_modelOrgX;
+			modelOrgY = m_modelOrgY;
+			modelWidth = m_model.width;
+			modelHeight = m_model.height;
+			return 0;
+		}
+
+		public override void GetGUIProps(CVisProperties props, EPropertyMode mode)
+		{
+			props.RemoveAll();
+			props.Data = this.m_propData;
+			props.SupportedVersions = this.Sequence.CameraSupportedVersions;
+
+			this.AddCommonProperty(props, EVisionProps.VP_ABORTSEQONFAIL);
+			this.AddCommonProperty(props, EVisionProps.VP_ACCEPT, 700);
+			this.AddAngleProps(props);
+			this.AddCommonProperty(props, EVisionProps.VP_CAPTION);
+			this.AddCenterPointProps(props);
+			this.AddCommonProperty(props, EVisionProps.VP_CONFUSION, 800);
+			this.AddCommonProperty(props, EVisionProps.VP_CURRESULT);
+			this.AddCommonProperty(props, EVisionProps.VP_ENABLED);
+			this.AddCommonProperty(props, EVisionProps.VP_FAILCOLOR);
+			this.AddCommonProperty(props, EVisionProps.VP_FRAME);
+			this.AddCommonProperty(props, EVisionProps.VP_FRAMERESULT);
+			this.AddCommonProperty(props, EVisionProps.VP_GRAPHICS);
+			this.AddCommonProperty(props, EVisionProps.VP_LABELBACKCOLOR);
+			this.AddModelWinProps(props);
+			this.AddCommonProperty(props, EVisionProps.VP_NAME);
+			this.AddCommonProperty(props, EVisionProps.VP_NUMTOFIND);
+			this.AddCommonProperty(props, EVisionProps.VP_PASSCOLOR);
+			this.AddCommonProperty(props, EVisionProps.VP_PASSTYPE);
+			this.AddCommonProperty(props, EVisionProps.VP_REJECTONEDGE);
+			this.AddSearchWinProps(props);
+			this.AddCommonProperty(props, EVisionProps.VP_SHOWMODEL);
+			this.AddCommonProperty(props, EVisionProps.VP_SORT);
+		}
+
+		public override void GetGUIResults(CMyProperties results)
+		{
+			results.RemoveAll();
+			this.AddCommonResult(results, EVisionProps.VP_ANGLE);
+			this.AddCommonResult(results, EVisionProps.VP_CAMERAX);
+			this.AddCommonResult(results, EVisionProps.VP_CAMERAY);
+			this.AddCommonResult(results, EVisionProps.VP_FOUND);
+			this.AddCommonResult(results, EVisionProps.VP_FOUNDONEDGE);
+			this.AddCommonResult(results, EVisionProps.VP_NUMFOUND);
+			this.AddCommonResult(results, EVisionProps.VP_PASSED);
+			this.AddCommonResult(results, EVisionProps.VP_PIXELX);
+			this.AddCommonResult(results, EVisionProps.VP_PIXELY);
+			this.AddCommonResult(results, EVisionProps.VP_ROBOTX);
+			this.AddCommonResult(results, EVisionProps.VP_ROBOTY);
+			this.AddCommonResult(results, EVisionProps.VP_ROBOTU);
+			this.AddCommonResult(results, EVisionProps.VP_SCORE);
+			this.AddCommonResult(results, EVisionProps.VP_TIME);
+		}
+
+		/// <summary>
+		/// Reads the settings; the vision server also reads the model saved beside the project.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Load(CWBCommon wb)
+		{
+			string prefix = String.Format("Sequence{0}/Step{1}/", Sequence.SequenceNumber, StepNumber);
+
+			base.Load(wb);
+			m_accept = wb.EnvGetValue(prefix + "Accept", 700);
+			m_confusion = wb.EnvGetValue(prefix + "Confusion", 800);
+			m_angleEnable = wb.EnvGetValue(prefix + "AngleEnable", false);
+			m_angleRange = wb.EnvGetValue(prefix + "AngleRange", 10.0);
+			if (Vision.ServerMode && !string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+			{
+				this.LoadModel(this.GetModelFileName(), false);
+			}
+			m_changed = false;
+			return true;
+		}
+
+		/// <summary>
+		/// Reads a model file saved by SaveModel. A missing file is an error only when
+		/// fileMustExist is set.
+		/// </summary>
+		public override int LoadModel(string path, [MarshalAs(UnmanagedType.U1)] bool fileMustExist)
+		{
+			int ret;
+
+			if (!File.Exists(path))
+			{
+				return fileMustExist ? 7508 : 0;
+			}
+			ret = this.RestoreNativeModel(path);
+			if (ret == 0)
+			{
+				m_modelOK = true;
+				m_modelDeleted = false;
+			}
+			return MivolixProcessor.CheckMivolixError(ret);
+		}
+
+		public override int SaveModel(string path)
+		{
+			int ret;
+
+			if (!m_modelOK)
+			{
+				return 7511;
+			}
+			ret = this.SaveNativeModel(path);
+			if (ret == 0)
+			{
+				m_modelChanged = false;
+			}
+			return MivolixProcessor.CheckMivolixError(ret);
+		}
+
+		/// <summary>
+		/// Teaches the model from the image under the model window. A client passes the call to
+		/// the vision server; the server keeps the model in the model file beside the project.
+		/// </summary>
+		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
+		{
+			int ret;
+			int status = 0;
+			CImageMivolix* image;
+			CImageMivolix* mask;
+			int left, top;
+
+			if (!Vision.ServerMode)
+			{
+				return Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+			}
+			this.ImageBuffer = Sequence.ImageBuffer;
+			ret = this.GetSearchImage(m_mivolixImageBuffer, m_modelWin, out image, out mask, out left, out top);
+			if (ret == 0)
+			{
+				ret = MivolixProcessor.CheckMivolixError(this.CreateNativeModel(image));
+				ReleaseSearchImage(image, mask);
+			}
+			else if (ret < 0)
+			{
+				// a model window outside the image
+				ret = 7509;
+			}
+			if (ret == 0)
+			{
+				m_modelOK = true;
+				m_modelDeleted = false;
+				m_modelChanged = true;
+				if (m_modelOrgAutoCenter)
+				{
+					m_modelOrgX = m_modelWin.Width / 2.0;
+					m_modelOrgY = m_modelWin.Height / 2.0;
+				}
+				if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+				{
+					ret = this.SaveModel(this.GetModelFileName());
+				}
+			}
+			return ret;
+		}
+
+		public override int Teach()
+		{
+			return this.Teach(false, false);
+		}
+
+		// ---------
+		// PROTECTED
+		// ---------
+
+		protected void AddAngleProps(CVisProperties props)
+		{
+			props.Create((int)EVisionProps.VP_ANGLEENABLE, "AngleEnable", 15005, 0, m_angleEnable, "", false, true, EPropValueStyle.DropDown);
+			props.Create((int)EVisionProps.VP_ANGLERANGE, "AngleRange", 15008, 0, m_angleRange, "deg", 10.0, true, EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, "");
+		}
+
+		protected virtual int CreateNativeModel(CImageMivolix* image)
+		{
+			_EIL_PATMDL_PROPERTY prop = new _EIL_PATMDL_PROPERTY();
+
+			prop.size = sizeof(_EIL_PATMDL_PROPERTY);
+			fixed (_EIL_PATMDL* model = &m_model)
+			{
+				return Module1.EilPatModelCreate(Module1.ImageGetEil(image), model, &prop);
+			}
+		}
+
+		protected virtual void DeleteNativeModel()
+		{
+			if (m_model.handle != 0)
+			{
+				fixed (_EIL_PATMDL* model = &m_model)
+				{
+					Module1.EilPatModelDelete(model);
+				}
+			}
+		}
+
+		protected virtual int RestoreNativeModel(string path)
+		{
+			sbyte* ansiPath = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(path);
+			int ret;
+
+			fixed (_EIL_PATMDL* model = &m_model)
+			{
+				ret = Module1.EilPatModelRestore(model, ansiPath);
+			}
+			Marshal.FreeHGlobal((IntPtr)(void*)ansiPath);
+			return ret;
+		}
+
+		protected virtual int SaveNativeModel(string path)
+		{
+			sbyte* ansiPath = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(path);
+			int ret;
+
+			fixed (_EIL_PATMDL* model = &m_model)
+			{
+				ret = Module1.EilPatModelSave(model, ansiPath);
+			}
+			Marshal.FreeHGlobal((IntPtr)(void*)ansiPath);
+			return ret;
+		}
+
+		protected virtual int SearchNativeModel(CImageMivolix* image, CImageMivolix* mask, _EIL_PAT_PROPERTY* prop, _EIL_PAT_RESULT_HEADER* header, _EIL_PAT_RESULT_ITEM* items)
+		{
+			fixed (_EIL_PATMDL* model = &m_model)
+			{
+				return (mask == null) ?
+					Module1.EilPatSearch(Module1.ImageGetEil(image), model, prop, header, items) :
+					Module1.EilPatSearchWithMask(Module1.ImageGetEil(image), Module1.ImageGetEil(mask), model, prop, header, items);
+			}
+		}
+
+		/// <summary>
+		/// Finds the model in win; each result is placed at the model origin, turned with the
+		/// found angle.
+		/// </summary>
+		protected override int Search(CVisWindow win, int firstResult, int maxResults)
+		{
+			CImageMivolix* image;
+			CImageMivolix* mask;
+			int left, top, ret, i, n;
+			double angle, ox, oy;
+			_EIL_PAT_PROPERTY prop = new _EIL_PAT_PROPERTY();
+			_EIL_PAT_RESULT_HEADER header = new _EIL_PAT_RESULT_HEADER();
+			_EIL_PAT_RESULT_ITEM[] items = new _EIL_PAT_RESULT_ITEM[maxResults];
+
+			if (!m_modelOK)
+			{
+				return 7511;
+			}
+			ret = this.GetSearchImage(m_mivolixImageBuffer, win, out image, out mask, out left, out top);
+			if (ret != 0)
+			{
+				return ret < 0 ? 0 : ret;
+			}
+			prop.size = sizeof(_EIL_PAT_PROPERTY);
+			prop.accept = m_accept;
+			prop.confusion = m_confusion;
+			prop.maxresults = maxResults;
+			prop.angleenable = m_angleEnable ? 1 : 0;
+			prop.anglestart = -m_angleRange;
+			prop.angleend = m_angleRange;
+			prop.anglestep = 1.0;
+			prop.timeout = m_timeout;
+			fixed (_EIL_PAT_RESULT_ITEM* pItems = items)
+			{
+				ret = this.SearchNativeModel(image, mask, &prop, &header, pItems);
+			}
+			ReleaseSearchImage(image, mask);
+			if (ret != 0)
+			{
+				return MivolixProcessor.CheckMivolixError(ret);
+			}
+
+			for (i = 0; i < header.numfound; i++)
+			{
+				n = firstResult + i;
+				angle = items[i].angle * Module1.dp;
+				// The origin's offset from the model centre, turned counterclockwise on screen.
+				ox = m_modelOrgX - (m_model.width - 1) / 2.0;
+				oy = m_modelOrgY - (m_model.height - 1) / 2.0;
+				m_results[n].Found = true;
+				m_results[n].PixelX = items[i].x + left + ox * Math.Cos(angle) + oy * Math.Sin(angle);
+				m_results[n].PixelY = items[i].y + top - ox * Math.Sin(angle) + oy * Math.Cos(angle);
+				m_results[n].Angle = items[i].angle;
+				m_results[n].Score = items[i].score;
+				m_results[n].Scale = items[i].scale;
+				m_results[n].TimedOut = header.timedout != 0;
+				m_results[n].FoundOnEdge = this.IsFoundOnEdge(n);
+			}
+			return 0;
+		}
+	}
+}

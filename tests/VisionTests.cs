@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using beldaNor;
+using jalmeTix;
+using Xunit;
+
+namespace MivolixRC70.Tests
+{
+	/// <summary>
+	/// The vision library as erc70PServer runs it (a CVision in server mode, over a camera of the
+	/// hardware configuration): a sequence that takes its image from a file, with a blob step and a
+	/// correlation step, run step by step as the server runs a sequence.
+	/// </summary>
+	public class VisionTests
+	{
+		[Fact]
+		public void BlobAndCorrelationFindThePartInAnImageFileAndNothingInAnEmptyOne()
+		{
+			string work = ProgramRunner.NewFolder();
+			// a dark 40 x 30 part on a light background; pixel edges count from 0, so the part
+			// whose pixels run from 300 to 339 has its centre at 320
+			WriteBmp(Path.Combine(work, "teach.bmp"), (x, y) => x >= 300 && x < 340 && y >= 200 && y < 230);
+			WriteBmp(Path.Combine(work, "moved.bmp"), (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			WriteBmp(Path.Combine(work, "empty.bmp"), (x, y) => false);
+			WriteHardwareConfig(work);
+			CVision vision = new CVision { ServerMode = true };
+			vision.Initialize();
+			vision.AppDriveAndPath = work + Path.DirectorySeparatorChar;
+			Assert.Equal(0, vision.LoadConfig());
+			CVisionProject project = vision.CurrentProject;
+			Assert.True(project.Load(work + Path.DirectorySeparatorChar, "parts"));
+			int err = 0;
+			CVisionSequence seq = project.CreateSequence(1, "FindPart", "", ref err);
+			Assert.Equal(0, err);
+			seq.ImageFile = Path.Combine(work, "teach.bmp");
+			seq.ImageSource = CVisionSequence.EImageSource.File;
+			CBlob blob = (CBlob)seq.CreateObject("Blob01", EObjectTypes.V_BLOB, 0);
+			blob.SearchWinLeft = 0;
+			blob.SearchWinTop = 0;
+			blob.SearchWinWidth = 640;
+			blob.SearchWinHeight = 480;
+			CCorrelation corr = (CCorrelation)seq.CreateObject("Corr01", EObjectTypes.V_CORR, 0);
+			corr.SearchWinLeft = 0;
+			corr.SearchWinTop = 0;
+			corr.SearchWinWidth = 640;
+			corr.SearchWinHeight = 480;
+			corr.ModelWinLeft = 290;
+			corr.ModelWinTop = 190;
+			corr.ModelWinWidth = 60;
+			corr.ModelWinHeight = 50;
+			Assert.Equal(0, seq.Snapshot());
+			Assert.Equal(0, corr.Teach());
+
+			seq.ImageFile = Path.Combine(work, "moved.bmp");
+			RunSequence(seq);
+			Assert.Equal(1, blob.NumberFound);
+			Assert.Equal(1200, blob.get_Area(1));
+			Assert.Equal(170, blob.get_PixelX(1), 3);
+			Assert.Equal(115, blob.get_PixelY(1), 3);
+			Assert.Equal(1, corr.NumberFound);
+			Assert.Equal(170, corr.get_PixelX(1), 1);
+			Assert.Equal(115, corr.get_PixelY(1), 1);
+			Assert.True(corr.get_Score(1) > 950);
+
+			seq.ImageFile = Path.Combine(work, "empty.bmp");
+			RunSequence(seq);
+			Assert.Equal(0, blob.NumberFound);
+			Assert.False(blob.get_Found(1));
+			Assert.Equal(0, corr.NumberFound);
+			Assert.False(corr.get_Found(1));
+			vision.Shutdown();
+		}
+
+		/// <summary>
+		/// What the server does for a sequence run: an image, then every step in order.
+		/// </summary>
+		private static void RunSequence(CVisionSequence seq)
+		{
+			Assert.Equal(0, seq.Snapshot());
+			for (int i = 1; i <= seq.Objects.Count; i++)
+			{
+				Assert.Equal(0, seq[i].Run(0, 0, 0, 0, 0, 0, false));
+			}
+		}
+
+		/// <summary>
+		/// One virtual 640 x 480 local camera, in the vision folder of the install folder.
+		/// </summary>
+		private static void WriteHardwareConfig(string work)
+		{
+			string folder = Path.Combine(work, "Vision");
+			Directory.CreateDirectory(folder);
+			CWBCommon wb = new CWBCommon();
+			wb.EnvOpenFile(Path.Combine(folder, "CameraDefs.dat"));
+			wb.EnvSetValue("NumOfDefs", 1);
+			wb.EnvSetValue("Def1/Model", "TestCam");
+			wb.EnvSetValue("Def1/VideoWidth", 640);
+			wb.EnvSetValue("Def1/VideoHeight", 480);
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
+			wb = new CWBCommon();
+			wb.EnvOpenFile(Path.Combine(folder, "VisHWConfig.dat"));
+			wb.EnvSetValue("NumOfCameras", 1);
+			wb.EnvSetValue("Camera1/Model", "TestCam");
+			wb.EnvSetValue("Camera1/Type", "Local");
+			wb.EnvSetValue("Camera1/IsVirtual", true);
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
+		}
+
+		/// <summary>
+		/// A 640 x 480 8-bit grey BMP: grey 30 where isPart holds, 200 elsewhere.
+		/// </summary>
+		private static void WriteBmp(string path, Func<int, int, bool> isPart)
+		{
+			const int width = 640, height = 480;
+			using (BinaryWriter bmp = new BinaryWriter(File.Create(path)))
+			{
+				bmp.Write((byte)'B');
+				bmp.Write((byte)'M');
+				bmp.Write(54 + 1024 + width * height);
+				bmp.Write(0);
+				bmp.Write(54 + 1024);
+				bmp.Write(40);
+				bmp.Write(width);
+				bmp.Write(height);
+				bmp.Write((short)1);
+				bmp.Write((short)8);
+				bmp.Write(0);
+				bmp.Write(width * height);
+				bmp.Write(2835);
+				bmp.Write(2835);
+				bmp.Write(256);
+				bmp.Write(0);
+				for (int i = 0; i < 256; i++)
+				{
+					bmp.Write(new byte[] { (byte)i, (byte)i, (byte)i, 0 });
+				}
+				for (int y = height - 1; y >= 0; y--)
+				{
+					for (int x = 0; x < width; x++)
+					{
+						bmp.Write(isPart(x, y) ? (byte)30 : (byte)200);
+					}
+				}
+			}
+		}
+	}
+}
