@@ -13,7 +13,9 @@ namespace MivolixRC70.Tests
 		{
 			string work = ProgramRunner.NewFolder();
 			string appPath = Path.Combine(work, "MivolixRC70");
-			Directory.CreateDirectory(Path.Combine(appPath, "exe"));
+			Directory.CreateDirectory(appPath);
+			// The install folder's programs are the ones built into out/exe.
+			System.Diagnostics.Process.Start("ln", "-s \"" + ProgramRunner.ExeFolder + "\" \"" + Path.Combine(appPath, "exe") + "\"").WaitForExit();
 			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", appPath);
 			string sysconfig = Path.Combine(work, "opt", "VG", "sysconfig.dat");
 			Directory.CreateDirectory(Path.GetDirectoryName(sysconfig));
@@ -30,7 +32,9 @@ namespace MivolixRC70.Tests
 				["NETSH_LOG"] = Path.Combine(work, "netsh.log")
 			};
 
-			int exitCode = ProgramRunner.Run("CVStart.exe", "", work, out string output, env);
+			bool monitorRan = false;
+			int exitCode = ProgramRunner.Run("CVStart.exe", "", work, out string output, env,
+				afterExit: () => monitorRan = ProgramRunner.KillProgramsUnder(appPath) > 0);
 
 			string[] written = File.ReadAllLines(sysconfig);
 			Assert.Contains("sCH1=\"192.168.31.1 255.255.255.0\"", written);
@@ -41,8 +45,8 @@ namespace MivolixRC70.Tests
 				"interface ip set address CH2 static 192.168.12.1 255.255.255.0",
 				"interface ip set address CH3 static 192.168.13.1 255.255.255.0",
 				"interface ip set address CH4 static 192.168.14.1 255.255.255.0" }, File.ReadAllLines(env["NETSH_LOG"]));
-			// No monitor in the install folder: it does not come up, and erc70 is not started.
-			Assert.Contains("Starting Vision Guide", output);
+			// The monitor comes up; erc70.exe is not built yet, so it does not.
+			Assert.True(monitorRan, output);
 			Assert.Equal(255, exitCode);
 		}
 

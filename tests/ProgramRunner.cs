@@ -48,6 +48,31 @@ namespace MivolixRC70.Tests
 			values.Save(file);
 		}
 
+		/// <summary>Kills the programs running from folder (as Mono runs them) and returns how many there were.</summary>
+		internal static int KillProgramsUnder(string folder)
+		{
+			int killed = 0;
+			foreach (Process p in Process.GetProcessesByName("mono-sgen"))
+			{
+				string cmdLine;
+				try
+				{
+					cmdLine = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+				}
+				catch (IOException)
+				{
+					continue;
+				}
+				if (cmdLine.Contains(folder + Path.DirectorySeparatorChar))
+				{
+					p.Kill();
+					p.WaitForExit();
+					killed++;
+				}
+			}
+			return killed;
+		}
+
 		internal static Process Start(string exe, string args, string workFolder, IDictionary<string, string> env = null)
 		{
 			var info = new ProcessStartInfo("mono", "\"" + Path.Combine(ExeFolder, exe) + "\" " + args)
@@ -68,18 +93,43 @@ namespace MivolixRC70.Tests
 			return Process.Start(info);
 		}
 
-		internal static int Run(string exe, string args, string workFolder, out string output, IDictionary<string, string> env = null, int timeoutMs = 60000)
+		/// <summary>
+		/// Runs a program to its end. afterExit runs once it has ended, before the rest of its output
+		/// is read: programs it started keep its output open until they end.
+		/// </summary>
+		internal static int Run(string exe, string args, string workFolder, out string output, IDictionary<string, string> env = null, int timeoutMs = 60000, Action afterExit = null)
 		{
 			using (Process p = Start(exe, args, workFolder, env))
 			{
-				var stderr = p.StandardError.ReadToEndAsync();
-				output = p.StandardOutput.ReadToEnd();
+				var text = new System.Text.StringBuilder();
+				var ended = new System.Threading.CountdownEvent(2);
+				DataReceivedEventHandler collect = (sender, e) =>
+				{
+					if (e.Data == null)
+					{
+						ended.Signal();
+						return;
+					}
+					lock (text)
+					{
+						text.AppendLine(e.Data);
+					}
+				};
+				p.OutputDataReceived += collect;
+				p.ErrorDataReceived += collect;
+				p.BeginOutputReadLine();
+				p.BeginErrorReadLine();
 				if (!p.WaitForExit(timeoutMs))
 				{
 					p.Kill();
-					throw new TimeoutException(exe + " did not end: " + output);
+					throw new TimeoutException(exe + " did not end: " + text);
 				}
-				output += stderr.Result;
+				afterExit?.Invoke();
+				ended.Wait(10000);
+				lock (text)
+				{
+					output = text.ToString();
+				}
 				return p.ExitCode;
 			}
 		}

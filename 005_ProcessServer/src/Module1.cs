@@ -17,7 +17,7 @@ internal class Module1
 		Application.EnableVisualStyles();
 		Application.SetCompatibleTextRenderingDefault(false);
 		Thread.CurrentThread.CurrentCulture = Utils.RCCulture;
-		Utils.RCMode = Utils.ERCMode.atomic;
+		Utils.RCMode = Utils.ERCMode.RCPLUS_70;
 		Utils.Initialize();
 		int timePeriod = Utils.GetMachineRegistryValue("Misc", "TimePeriod", 0);
 		string appPath;

@@ -114,12 +114,22 @@ namespace ProcessServer
                     newClient = new CCVSocketClient(socket);
                     // keep track of who owns this client
                     newClient.Server = this;
-                    // The list is changed here without taking m_clientMutex, so readers on other
-                    // threads share the list with no lock.
+                    m_clientMutex.WaitOne();
                     m_clients.Add(newClient);
+                    m_clientMutex.ReleaseMutex();
                 }
             }
             return newClient;
+        }
+
+        /// <summary>
+        /// Called by a client when it closes.
+        /// </summary>
+        public void RemoveClient(CCVSocketClient client)
+        {
+            m_clientMutex.WaitOne();
+            m_clients.Remove(client);
+            m_clientMutex.ReleaseMutex();
         }
 
         /// <summary>

@@ -32,6 +32,18 @@ namespace ProcessServer
         GreaterThanOrEqual,
     }
 
+    /// <summary>
+    /// Force sensing errors beside 7950 (no such sensor), 7951 (no such axis) and 7953 (sensor not
+    /// created) of CForceSensors.
+    /// </summary>
+    internal enum SFSErrors
+    {
+        eVirtualSensorNotInitialized = 7952,
+        eInitializationFailed = 7954,
+        eFCCError = 7955,
+        eCycleStopped = 7956,
+    }
+
     // Defining interfaces used by controller
     internal interface ForceSensingIF
     {

@@ -1,0 +1,364 @@
+// Stand-in for the robot controller behind WBProxy70Lib (a device that can't be had here).
+// ControllerMemory is what such a controller keeps: its settings and status values, global
+// variables, robot positions and points, I/O bits, tasks and its files. It lives in a folder of this
+// machine so that it survives reconnects and restarts, as the memory of a controller does.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using Microsoft.Win32;
+
+namespace WBProxy70Lib
+{
+    internal class ControllerMemory
+    {
+        public const int IOBits = 1024;
+        public const int MaxTasks = 32;
+
+        public readonly string Folder;
+        public readonly string FilesFolder;
+        public readonly SpelTask[] Tasks = new SpelTask[MaxTasks + 1];
+        private SortedDictionary<string, string> m_values = new SortedDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly object m_lock = new object();
+        private DateTime m_fileTime;
+        private long m_fileLength;
+        private DateTime m_lastCheck;
+
+        /// <summary>Controllers already open in this process, by folder, so that every proxy sees one memory.</summary>
+        private static readonly Dictionary<string, ControllerMemory> s_open = new Dictionary<string, ControllerMemory>(StringComparer.OrdinalIgnoreCase);
+
+        private ControllerMemory(string folder)
+        {
+            Folder = folder;
+            FilesFolder = Path.Combine(folder, "files");
+            Directory.CreateDirectory(FilesFolder);
+            for (int i = 0; i <= MaxTasks; i++)
+                Tasks[i] = new SpelTask { Number = i };
+            // A new controller comes with one robot and the standard I/O.
+            Update(v =>
+            {
+                SetDefault(v, "Name", "RC700");
+                SetDefault(v, "SerialNumber", "SN" + Math.Abs(Folder.GetHashCode() % 1000000).ToString("000000"));
+                SetDefault(v, "MACAddress", "00-00-00-00-00-00");
+                SetDefault(v, "FirmwareVersion", "7.4.3.0");
+                SetDefault(v, "IPAddress", "127.0.0.1");
+                SetDefault(v, "IPMask", "255.0.0.0");
+                SetDefault(v, "Gateway", "0.0.0.0");
+                SetDefault(v, "OperationMode", "0");
+                SetDefault(v, "Robot.Count", "1");
+                SetDefault(v, "R1.Name", "robot1");
+                SetDefault(v, "R1.Model", "SCARA-450");
+                SetDefault(v, "R1.Type", "3");
+                SetDefault(v, "R1.Family", "3");
+                SetDefault(v, "R1.Joints", "4");
+                SetDefault(v, "R1.Pos", "0,300,0,0,0,0");
+                SetDefault(v, "IO.StandardInputs", "24");
+                SetDefault(v, "IO.StandardOutputs", "16");
+            });
+        }
+
+        /// <summary>
+        /// The folder of a controller: Virtual\NAME for a virtual controller, Controllers\ID for one
+        /// reached over Ethernet or USB, both in the install folder (machine setting Misc\AppPath).
+        /// </summary>
+        public static ControllerMemory Open(bool isVirtual, string id)
+        {
+            string root = null;
+            try
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Misc"))
+                    root = key?.GetValue("AppPath") as string;
+            }
+            catch (Exception)
+            {
+            }
+            if (string.IsNullOrEmpty(root))
+                root = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (char c in Path.GetInvalidFileNameChars())
+                id = id.Replace(c, '_');
+            string folder = Path.Combine(root.Replace('\\', Path.DirectorySeparatorChar), isVirtual ? "Virtual" : "Controllers", id);
+            lock (s_open)
+            {
+                ControllerMemory mem;
+                if (!s_open.TryGetValue(folder, out mem))
+                {
+                    mem = new ControllerMemory(folder);
+                    s_open[folder] = mem;
+                }
+                return mem;
+            }
+        }
+
+        private string StateFile => Path.Combine(Folder, "controller.dat");
+
+        private static void SetDefault(IDictionary<string, string> values, string key, string value)
+        {
+            if (!values.ContainsKey(key))
+                values[key] = value;
+        }
+
+        private SortedDictionary<string, string> ReadFile()
+        {
+            var values = new SortedDictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            var fi = new FileInfo(StateFile);
+            if (fi.Exists)
+            {
+                foreach (string line in File.ReadAllLines(StateFile, Encoding.UTF8))
+                {
+                    int eq = line.IndexOf('=');
+                    if (eq > 0)
+                        values[line.Substring(0, eq)] = line.Substring(eq + 1).Replace("\\n", "\n").Replace("\\\\", "\\");
+                }
+                m_fileTime = fi.LastWriteTimeUtc;
+                m_fileLength = fi.Length;
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// The erc70 and process server processes share one controller: what the other one
+        /// wrote is read again when the file changed, at most every 50 ms.
+        /// </summary>
+        private void Refresh()
+        {
+            DateTime now = DateTime.UtcNow;
+            if ((now - m_lastCheck).TotalMilliseconds < 50)
+                return;
+            m_lastCheck = now;
+            var fi = new FileInfo(StateFile);
+            if (fi.Exists && (fi.LastWriteTimeUtc != m_fileTime || fi.Length != m_fileLength))
+            {
+                lock (m_lock)
+                    m_values = ReadFile();
+            }
+        }
+
+        /// <summary>
+        /// Changes the memory and writes the values that changed into the file, merged with what
+        /// the file holds, under a lock shared by the processes.
+        /// </summary>
+        public void Update(Action<IDictionary<string, string>> change)
+        {
+            lock (m_lock)
+            {
+                using (FileStream lockFile = LockFile())
+                {
+                    var before = ReadFile();
+                    var values = new SortedDictionary<string, string>(before, StringComparer.OrdinalIgnoreCase);
+                    change(values);
+                    var sb = new StringBuilder();
+                    foreach (var pair in values)
+                        sb.Append(pair.Key).Append('=').Append(pair.Value.Replace("\\", "\\\\").Replace("\n", "\\n")).Append('\n');
+                    string temp = StateFile + ".tmp";
+                    File.WriteAllText(temp, sb.ToString(), Encoding.UTF8);
+                    if (File.Exists(StateFile))
+                        File.Delete(StateFile);
+                    File.Move(temp, StateFile);
+                    var fi = new FileInfo(StateFile);
+                    m_fileTime = fi.LastWriteTimeUtc;
+                    m_fileLength = fi.Length;
+                    m_values = values;
+                }
+            }
+        }
+
+        private FileStream LockFile()
+        {
+            string path = Path.Combine(Folder, "controller.lock");
+            for (int i = 0; ; i++)
+            {
+                FileStream fs = new FileStream(path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                try
+                {
+                    fs.Lock(0, 1);
+                    return fs;
+                }
+                catch (IOException)
+                {
+                    fs.Dispose();
+                    if (i > 200)
+                        throw;
+                    System.Threading.Thread.Sleep(10);
+                }
+            }
+        }
+
+        public string Get(string key, string defaultValue)
+        {
+            Refresh();
+            lock (m_lock)
+            {
+                string v;
+                return m_values.TryGetValue(key, out v) ? v : defaultValue;
+            }
+        }
+
+        public bool Has(string key)
+        {
+            return Get(key, null) != null;
+        }
+
+        public int GetInt(string key, int defaultValue)
+        {
+            int v;
+            return int.TryParse(Get(key, ""), NumberStyles.Integer, CultureInfo.InvariantCulture, out v) ? v : defaultValue;
+        }
+
+        /// <summary>The values whose keys start with prefix.</summary>
+        public List<KeyValuePair<string, string>> GetAll(string prefix)
+        {
+            Refresh();
+            lock (m_lock)
+            {
+                var list = new List<KeyValuePair<string, string>>();
+                foreach (var pair in m_values)
+                {
+                    if (pair.Key.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+                        list.Add(pair);
+                }
+                return list;
+            }
+        }
+
+        public void Set(string key, string value)
+        {
+            Update(v => v[key] = value ?? "");
+        }
+
+        public void Remove(string key)
+        {
+            Update(v => v.Remove(key));
+        }
+
+        private static readonly string[] AreaKeys = { "IO.In", "IO.Out", "IO.Mem" };
+
+        /// <summary>I/O bit of area 0 inputs, 1 outputs, 2 memory I/O; kept as a hex string.</summary>
+        public bool GetBit(int area, int bit)
+        {
+            string hex = Get(AreaKeys[Math.Min(Math.Max(area, 0), 2)], "");
+            int digit = bit / 4;
+            if (digit >= hex.Length)
+                return false;
+            return (Convert.ToInt32(hex.Substring(digit, 1), 16) & (1 << (bit % 4))) != 0;
+        }
+
+        /// <summary>Sets count bits from firstBit to the bits of value.</summary>
+        public void SetBits(int area, int firstBit, int count, int value)
+        {
+            string key = AreaKeys[Math.Min(Math.Max(area, 0), 2)];
+            Update(v =>
+            {
+                string hex;
+                v.TryGetValue(key, out hex);
+                char[] digits = (hex ?? "").PadRight(IOBits / 4, '0').ToCharArray();
+                for (int b = 0; b < count; b++)
+                {
+                    int bit = firstBit + b;
+                    int d = Convert.ToInt32(digits[bit / 4].ToString(), 16);
+                    d = ((value >> b) & 1) != 0 ? d | (1 << (bit % 4)) : d & ~(1 << (bit % 4));
+                    digits[bit / 4] = d.ToString("X")[0];
+                }
+                v[key] = new string(digits).TrimEnd('0');
+            });
+        }
+
+        private static bool Starts(string key, params string[] prefixes) =>
+            Array.Exists(prefixes, p => key.StartsWith(p, StringComparison.OrdinalIgnoreCase));
+
+        /// <summary>The memory each part of a backup holds; robot settings are the R1., R2. ... keys.</summary>
+        private static readonly Func<string, bool>[] RestoreParts =
+        {
+            k => Starts(k, "Project."),
+            k => System.Text.RegularExpressions.Regex.IsMatch(k, @"^R\d+\.") || Starts(k, "Robot.", "DU", "PG", "Encoder"),
+            k => Starts(k, "Health."),
+            k => Starts(k, "Vision."),
+            k => Starts(k, "Password"),
+            k => Starts(k, "ForceSensorIF.")
+        };
+
+        private static readonly string[] RestoreFolders = { "Mounted Volume\\Project", null, null, "Mounted Volume\\Vision", "Mounted Volume\\PCSystem", null };
+
+        public bool Backup(string folder)
+        {
+            Directory.CreateDirectory(folder);
+            Update(v => { });
+            File.Copy(StateFile, Path.Combine(folder, "controller.dat"), true);
+            CopyFolder(FilesFolder, Path.Combine(folder, "files"));
+            return true;
+        }
+
+        public bool Restore(string folder, int parts)
+        {
+            string state = Path.Combine(folder, "controller.dat");
+            if (!File.Exists(state))
+                return false;
+            var saved = new Dictionary<string, string>();
+            foreach (string line in File.ReadAllLines(state, Encoding.UTF8))
+            {
+                int eq = line.IndexOf('=');
+                if (eq > 0)
+                    saved[line.Substring(0, eq)] = line.Substring(eq + 1);
+            }
+            for (int i = 0; i < RestoreParts.Length; i++)
+            {
+                if ((parts & (1 << i)) == 0)
+                    continue;
+                Func<string, bool> inPart = RestoreParts[i];
+                Update(v =>
+                {
+                    foreach (string key in new List<string>(v.Keys))
+                        if (inPart(key))
+                            v.Remove(key);
+                    foreach (var pair in saved)
+                        if (inPart(pair.Key))
+                            v[pair.Key] = pair.Value.Replace("\\n", "\n").Replace("\\\\", "\\");
+                });
+                if (RestoreFolders[i] != null)
+                {
+                    string src = Path.Combine(folder, "files", RestoreFolders[i].Replace('\\', Path.DirectorySeparatorChar));
+                    if (Directory.Exists(src))
+                        CopyFolder(src, FilePath(RestoreFolders[i]));
+                }
+            }
+            return true;
+        }
+
+        private static void CopyFolder(string src, string dest)
+        {
+            Directory.CreateDirectory(dest);
+            foreach (string file in Directory.GetFiles(src))
+                File.Copy(file, Path.Combine(dest, Path.GetFileName(file)), true);
+            foreach (string dir in Directory.GetDirectories(src))
+                CopyFolder(dir, Path.Combine(dest, Path.GetFileName(dir)));
+        }
+
+        /// <summary>A controller path such as \Mounted Volume\Project\main.prg as a file of the folder.</summary>
+        public string FilePath(string controllerPath)
+        {
+            string rel = controllerPath.Replace('/', '\\').TrimStart('\\');
+            string[] parts = rel.Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries);
+            string path = FilesFolder;
+            foreach (string part in parts)
+            {
+                if (part == ".." || part == ".")
+                    continue;
+                path = Path.Combine(path, part);
+            }
+            return path;
+        }
+    }
+
+    /// <summary>One task slot of the controller.</summary>
+    internal class SpelTask
+    {
+        public int Number;
+        public string Function = "";
+        public int Status;          // see WBPControllerClass.TaskStatus*
+        public int Type;            // 0 normal, 1 no pause, 2 no emergency stop, 3 background
+        public int Line;
+        public volatile bool QuitRequested;
+        public volatile bool Halted;
+        public volatile bool StepOnce;
+    }
+}

@@ -1,0 +1,238 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using beldaNor;
+using jalmeTix;
+using ProcessClient;
+using Xunit;
+
+namespace MivolixRC70.Tests
+{
+	/// <summary>
+	/// erc70PServer started as a user (or erc70) starts it and driven through ProcessClient.ClientIF on
+	/// loopback, on the default ports; the tests of this class run one after another.
+	/// </summary>
+	public class ProcessServerTests
+	{
+		private const string CalFile =
+			"<FTSensor Serial=\"FT01234\" BodyStyle=\"Mini45\"><Calibration ForceUnits=\"N\" TorqueUnits=\"N-m\">" +
+			"<Axis Name=\"Fx\" max=\"290\"/><Axis Name=\"Fy\" max=\"290\"/><Axis Name=\"Fz\" max=\"580\"/>" +
+			"<Axis Name=\"Tx\" max=\"10\"/><Axis Name=\"Ty\" max=\"10\"/><Axis Name=\"Tz\" max=\"10\"/></Calibration></FTSensor>";
+
+		[Fact]
+		public void SequenceRunOnAnImageFileReturnsItsResults()
+		{
+			string work = NewWork();
+			WriteVisionSetup(work);
+			string[] results = null;
+			int sent = 0;
+
+			WithServer(work, client =>
+			{
+				// What erc70 sends when it starts the server, opens a project and builds a sequence.
+				Assert.Equal(0, client.SetCaptionInfo(Path.Combine(work, "captions"), 0));
+				Assert.Equal(0, client.LoadConfig());
+				Assert.Equal(0, client.Load(1, work + Path.DirectorySeparatorChar, "parts", false));
+				Assert.Equal(0, client.SetCurrentProject(1));
+				Assert.Equal(0, client.CreateSequence(0, 1, 1, "FindPart"));
+				Assert.Equal(0, client.VSet(0, 1, "FindPart", "", (int)EVisionProps.VP_IMAGEFILE, Path.Combine(work, "part.bmp"), ref sent));
+				Assert.Equal(0, client.VSet(0, 1, "FindPart", "", (int)EVisionProps.VP_IMAGESRC, "File", ref sent));
+				Assert.Equal(0, client.CreateObject(0, 1, "FindPart", "Blob01", (int)EObjectTypes.V_BLOB));
+				Assert.Equal(0, client.VSet(0, 1, "FindPart", "Blob01", 20500, "640", ref sent));
+				Assert.Equal(0, client.VSet(0, 1, "FindPart", "Blob01", 20200, "480", ref sent));
+				Assert.Equal(0, client.RunSequence("FindPart", 0, 0, 0, 0, 0, 0, 3, ref results));
+			});
+			// The sequence's line, the blob's line and its one result: found, centred at 170, 115.
+			Assert.Equal(3, results.Length);
+			string[] blob = results[2].Split(',');
+			var fields = new List<string>(Array.ConvertAll(typeof(CVisionObject.SResults).GetFields(), f => f.Name));
+			Assert.Equal("1", blob[fields.IndexOf("Found")]);
+			Assert.Equal(170, double.Parse(blob[fields.IndexOf("PixelX")], CultureInfo.InvariantCulture), 3);
+			Assert.Equal(115, double.Parse(blob[fields.IndexOf("PixelY")], CultureInfo.InvariantCulture), 3);
+		}
+
+		[Fact]
+		public void ForceSensorsReadTheInputAreBiasedAndTrigger()
+		{
+			string work = NewWork();
+			string forces = Path.Combine(work, "forces.txt");
+			File.WriteAllText(forces, "dev1,1.5,2,3,0.1,0.2,0.3\n");
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Force Sensing", "ATI_InputFile", forces);
+			double[] values = new double[6];
+			string config = null;
+
+			WithServer(work, client =>
+			{
+				// As erc70 does: the saved setup is loaded first, then the new one sent.
+				Assert.Equal(0, client.InitForceSensing());
+				Assert.Equal(0, client.SetFSConfig("dev1," + Path.Combine(work, "ft.cal") + ",N,N-m,False\n"));
+				Assert.Equal(0, client.GetFSConfig(ref config));
+				Assert.Equal("dev1," + Path.Combine(work, "ft.cal") + ",N,N-m,290,290,580,10,10,10,False,False\n", config);
+				Assert.Equal(0, client.SetFSCurrSensor(1));
+				Assert.Equal(0, client.GetForces(values));
+				Assert.Equal(new[] { 1.5, 2, 3, 0.1, 0.2, 0.3 }, values);
+				Assert.Equal(0, client.CalibrateForceSensor());
+				File.WriteAllText(forces, "dev1,1.5,2,9,0.1,0.2,0.3\n");
+				Assert.Equal(0, client.GetForces(values));
+				Assert.Equal(new[] { 0, 0, 6.0, 0, 0, 0 }, values);
+				Assert.Equal(7951, client.SetFSTrigger(7, 5.0, 1));
+				Assert.Equal(0, client.SetFSTrigger(3, 5.0, 1));
+				Assert.Equal(0, client.EnableForceSensingScan(true));
+				WaitForController(work, "FS1.Threshold=1");
+				Assert.Equal(0, client.SetFSCurrSensor(0));
+				Assert.Equal(7950, client.GetForces(values));
+			});
+		}
+
+		[Fact]
+		public void ForceSensorSetupIsSavedAndLoadedAgain()
+		{
+			string work = NewWork();
+			File.WriteAllText(Path.Combine(work, "forces.txt"), "dev2,0,0,0,0,0,0\n");
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Force Sensing", "ATI_InputFile", Path.Combine(work, "forces.txt"));
+			string config = null;
+			WithServer(work, client =>
+			{
+				Assert.Equal(0, client.InitForceSensing());
+				Assert.Equal(0, client.SetFSConfig("dev2," + Path.Combine(work, "ft.cal") + ",lb,in-lb,False\n"));
+			});
+
+			WithServer(work, client =>
+			{
+				Assert.Equal(0, client.InitForceSensing());
+				Assert.Equal(0, client.GetFSConfig(ref config));
+			});
+			Assert.Equal("dev2," + Path.Combine(work, "ft.cal") + ",lb,in-lb,290,290,580,10,10,10,False,False\n", config);
+		}
+
+		[Fact]
+		public void FieldbusDataGoesThroughTheMasterWithTheDebugWindowShown()
+		{
+			string work = NewWork();
+			File.WriteAllText(Path.Combine(work, "board.txt"), "1,4,2\n2,2,4\n");
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Fieldbus Master", "BoardFile", Path.Combine(work, "board.txt"));
+			// The server only starts from the debug window's Shown handler.
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Process Server", "ShowDebugLog", "1");
+			Directory.CreateDirectory(Path.Combine(work, "Controllers", "USB"));
+			File.WriteAllText(Path.Combine(work, "Controllers", "USB", "controller.dat"), "FBus1.Out=0A0B0C0D0E0F\n");
+			string config = null;
+
+			WithServer(work, client =>
+			{
+				Assert.Equal(0, client.InitFieldbus());
+				Assert.Equal(0, client.GetFbusConfig(ref config));
+				Assert.Equal("6,6\n1,4,2\n2,2,4\n", config);
+				Assert.Equal(0, client.SetFbusMasterConfig(6, 6, 10));
+				Assert.Equal(0, client.EnableFbusMasterScan(true));
+				// The controller's outputs reach the master's outputs, which are wired back to its inputs.
+				WaitForController(work, "FBus1.In=0A0B0C0D0E0F");
+				Assert.Equal(0, client.EnableFbusMasterScan(false));
+			});
+		}
+
+		/// <summary>
+		/// A test folder holding the settings (Misc\AppPath is the folder, where the controller
+		/// stand-in keeps its memory) and the force sensor's calibration file.
+		/// </summary>
+		private static string NewWork()
+		{
+			string work = ProgramRunner.NewFolder();
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", work);
+			File.WriteAllText(Path.Combine(work, "ft.cal"), CalFile);
+			return work;
+		}
+
+		/// <summary>
+		/// One virtual 640 x 480 camera in the vision folder, an (empty) caption file and a 640 x 480
+		/// grey image with a dark 40 x 30 part from 150, 100.
+		/// </summary>
+		private static void WriteVisionSetup(string work)
+		{
+			Directory.CreateDirectory(Path.Combine(work, "Vision"));
+			CWBCommon wb = new CWBCommon();
+			wb.EnvOpenFile(Path.Combine(work, "Vision", "CameraDefs.dat"));
+			wb.EnvSetValue("NumOfDefs", 1);
+			wb.EnvSetValue("Def1/Model", "TestCam");
+			wb.EnvSetValue("Def1/VideoWidth", 640);
+			wb.EnvSetValue("Def1/VideoHeight", 480);
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
+			wb.EnvOpenFile(Path.Combine(work, "Vision", "VisHWConfig.dat"));
+			wb.EnvSetValue("NumOfCameras", 1);
+			wb.EnvSetValue("Camera1/Model", "TestCam");
+			wb.EnvSetValue("Camera1/Type", "Local");
+			wb.EnvSetValue("Camera1/IsVirtual", true);
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
+			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
+			using (BinaryWriter bmp = new BinaryWriter(File.Create(Path.Combine(work, "part.bmp"))))
+			{
+				bmp.Write(new byte[] { (byte)'B', (byte)'M' });
+				foreach (int value in new[] { 54 + 1024 + 640 * 480, 0, 54 + 1024, 40, 640, 480 })
+					bmp.Write(value);
+				bmp.Write((short)1);
+				bmp.Write((short)8);
+				foreach (int value in new[] { 0, 640 * 480, 2835, 2835, 256, 0 })
+					bmp.Write(value);
+				for (int i = 0; i < 256; i++)
+					bmp.Write(new byte[] { (byte)i, (byte)i, (byte)i, 0 });
+				for (int y = 479; y >= 0; y--)
+					for (int x = 0; x < 640; x++)
+						bmp.Write(x >= 150 && x < 190 && y >= 100 && y < 130 ? (byte)30 : (byte)200);
+			}
+		}
+
+		/// <summary>
+		/// Starts the server, connects as erc70 does (repeating SetAppPaths until the server answers), runs
+		/// the job and shuts the server down.
+		/// </summary>
+		private static void WithServer(string work, Action<ClientIF> job)
+		{
+			var client = new ClientIF();
+			Process server = ProgramRunner.Start("erc70PServer.exe", "", work,
+				new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry") });
+			try
+			{
+				client.Initialize();
+				for (int i = 0; client.SetAppPaths(work + Path.DirectorySeparatorChar, work + Path.DirectorySeparatorChar) != 0; i++)
+				{
+					Assert.True(i < 300 && !server.HasExited, "erc70PServer did not answer");
+					Thread.Sleep(100);
+				}
+				job(client);
+				Assert.Equal(0, client.Shutdown());
+				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
+			}
+			finally
+			{
+				client.Dispose();
+				if (!server.HasExited)
+					server.Kill();
+			}
+		}
+
+		/// <summary>
+		/// Waits until the controller stand-in's memory holds the line.
+		/// </summary>
+		private static void WaitForController(string work, string line)
+		{
+			string file = Path.Combine(work, "Controllers", "USB", "controller.dat");
+			for (int i = 0; i < 100; i++)
+			{
+				try
+				{
+					if (File.Exists(file) && File.ReadAllText(file).Contains(line + "\n"))
+						return;
+				}
+				catch (IOException)
+				{
+				}
+				Thread.Sleep(100);
+			}
+			Assert.Fail("The controller never got " + line);
+		}
+	}
+}
