@@ -63,7 +63,7 @@ namespace beldaTo
 			{
 				foreach (SBreakpoint breakpointData in m_breakpoints)
 				{
-					if (breakpointData.breakpointType == beldaNor.EBreakpointType.Guide)
+					if (breakpointData.breakpointType == beldaNor.EBreakpointType.ForceGuide)
 					{
 						return true;
 					}
@@ -81,7 +81,7 @@ namespace beldaTo
 
 			if (!BreakpointExists(funcName, lineNumber, docIndex))
 			{
-				objBreakpoint.breakpointType = beldaNor.EBreakpointType.Normal;
+				objBreakpoint.breakpointType = beldaNor.EBreakpointType.Program;
 				objBreakpoint.funcName = funcName;
 				objBreakpoint.lineNumber = lineNumber;
 				objBreakpoint.docIndex = docIndex;
@@ -110,7 +110,7 @@ namespace beldaTo
 		{
 			foreach (SBreakpoint breakpointData in m_breakpoints)
 			{
-				if (breakpointData.breakpointType == beldaNor.EBreakpointType.Normal &&
+				if (breakpointData.breakpointType == beldaNor.EBreakpointType.Program &&
 					breakpointData.funcName == funcName &&
 					breakpointData.lineNumber == lineNumber &&
 					breakpointData.docIndex == docIndex)
@@ -150,7 +150,7 @@ namespace beldaTo
 			// Unlike UpdateClearBreakPointCmd, this does not send for RunningGUI or a
 			// remote-enabled run window.
 			if (tempLocal_AppMain.Controller.TasksRunning 
-				|| (tempLocal_AppMain.MainForm.Visible && AppMain.StartMode == beldaNor.EStartMode.Pdf))
+				|| (tempLocal_AppMain.MainForm.Visible && AppMain.StartMode == beldaNor.EStartMode.Program))
 			{
 				SendToController();
 			}
@@ -165,7 +165,7 @@ namespace beldaTo
 		{
 			for (int i = m_breakpoints.Count - 1; i >= 0; i--)
 			{
-				if (m_breakpoints[i].breakpointType == beldaNor.EBreakpointType.Guide)
+				if (m_breakpoints[i].breakpointType == beldaNor.EBreakpointType.ForceGuide)
 				{
 					m_breakpoints.RemoveAt(i);
 				}
@@ -180,7 +180,7 @@ namespace beldaTo
 		{
 			foreach (SBreakpoint breakpointData in m_breakpoints)
 			{
-				if (breakpointData.breakpointType == beldaNor.EBreakpointType.Normal &&
+				if (breakpointData.breakpointType == beldaNor.EBreakpointType.Program &&
 					breakpointData.lineNumber == lineNumber &&
 					breakpointData.docIndex == docIndex)
 				{
@@ -216,7 +216,7 @@ namespace beldaTo
 		{
 			for (int i = m_breakpoints.Count - 1; i >= 0; i--)
 			{
-				if (m_breakpoints[i].breakpointType == beldaNor.EBreakpointType.Normal &&
+				if (m_breakpoints[i].breakpointType == beldaNor.EBreakpointType.Program &&
 					m_breakpoints[i].docIndex == docIndex)
 				{
 					m_breakpoints.RemoveAt(i);
@@ -244,7 +244,7 @@ namespace beldaTo
 			AppMain.Controller.ClearBreakpoints();
 			foreach (SBreakpoint breakpointData in m_breakpoints)
 			{
-				if (breakpointData.breakpointType != beldaNor.EBreakpointType.Guide)
+				if (breakpointData.breakpointType != beldaNor.EBreakpointType.ForceGuide)
 				{
 					linenumber = breakpointData.lineNumber;
                     // Uses the stored line with the index of the named function. funcIndex and
@@ -307,7 +307,7 @@ namespace beldaTo
 			if (tempLocal_AppMain.Controller.TasksRunning
                 || tempLocal_AppMain.RunningGUI
                 || tempLocal_AppMain.RunWindow.RemoteEnabled
-                || (tempLocal_AppMain.MainForm.Visible && AppMain.StartMode == beldaNor.EStartMode.Pdf))
+                || (tempLocal_AppMain.MainForm.Visible && AppMain.StartMode == beldaNor.EStartMode.Program))
 			{
 				SendToController();
 			}

@@ -120,11 +120,11 @@ namespace beldaTo
 						sec = "Conveyor" + n.ToString() + "/";
 						conveyor.ConveyorNumber = n;
 						env.EnvGetValue(sec + "Name", "noname", ref conveyor.Name);
-						conveyor.Type = (EConveyorTypes)env.EnvGetValue(sec + "Type", (int)EConveyorTypes.Linear);
+						conveyor.Type = (EConveyorTypes)env.EnvGetValue(sec + "Type", (int)EConveyorTypes.Sensor);
 						conveyor.RobotNumber = env.EnvGetValue(sec + "RobotNumber", 1);
 						conveyor.EncoderNumber = env.EnvGetValue(sec + "EncoderNumber", 1);
 						conveyor.DownstreamConveyor = env.EnvGetValue(sec + "DownstreamConveyor", 1);
-						conveyor.Orientation = (EConveyorOrientation)env.EnvGetValue(sec + "Orientation", (int)EConveyorOrientation.Downward);
+						conveyor.Orientation = (EConveyorOrientation)env.EnvGetValue(sec + "Orientation", (int)EConveyorOrientation.Tilted);
 					
 						// A machine-wide registry setting marks every conveyor as calibrated,
 						// whatever the file says.
@@ -202,7 +202,7 @@ namespace beldaTo
 						conveyor.OrientationOffsetU = env.EnvGetValue(sec + "UOrientationOffset", 0.0);
 						conveyor.OrientationOffsetV = env.EnvGetValue(sec + "VOrientationOffset", 0.0);
 						conveyor.OrientationOffsetW = env.EnvGetValue(sec + "WOrientationOffset", 0.0);
-						conveyor.QueRejectMode = env.EnvGetValue(sec + "QueRejectMode", (int)QueRejectModes.FlushAndReject);
+						conveyor.QueRejectMode = env.EnvGetValue(sec + "QueRejectMode", conveyor.QueRejectMode);
 						conveyor.TrackAvoidSingularity = env.EnvGetValue(sec + "TrackAvoidSingularity", false);
 					
 						conveyor.DiagonalUpstreamOffset = env.EnvGetValue(sec + "DiagonalUpstreamOffset", 0.0);

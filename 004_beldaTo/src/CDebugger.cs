@@ -187,6 +187,31 @@ namespace beldaTo
             }
         }
 
+        /// <summary>
+        /// Shows where a halted task stands: the program holding its function (funcID, the link
+        /// number of the build) opens with the task's line marked, and stepping goes to that
+        /// task.
+        /// </summary>
+        public void ShowStepLine(int taskID, int funcID, int lineNumber)
+        {
+            string funcName = "";
+            string fileName = "";
+            if (!AppMain.Parser.GetFuncInfo(funcID, ref funcName, ref fileName))
+            {
+                return;
+            }
+            CProgramFile programFile = AppMain.Project.ProgramFiles.Find(p => string.Compare(p.FileName, fileName, true) == 0);
+            if (programFile == null || !programFile.Open())
+            {
+                return;
+            }
+            UnHighLightStepLines();
+            frmEditor f = programFile.m_frmEditors[0];
+            f.TaskID = taskID;
+            AppMain.MainForm.MyActivateMdiChild(f);
+            f.StepLine = lineNumber;
+        }
+
         public void StepInto(frmEditor f)
         {
             f.Step(frmEditor.EStepType.StepInto);
@@ -360,6 +385,28 @@ namespace beldaTo
         public void LogMsg(string msg)
         {
             LogMsg(msg, false, true);
+        }
+
+        /// <summary>
+        /// Writes a formatted log message to the debug window, when it exists, and startup messages
+        /// to the startup log.
+        /// </summary>
+        public void ProcessLogMsg(string msg, bool addToStartupLog)
+        {
+            if (m_debugFormInit && m_debugForm != null && !m_debugForm.IsDisposed)
+            {
+                m_debugForm.txtDebug.AppendText(msg + "\r\n");
+            }
+            if (addToStartupLog)
+            {
+                try
+                {
+                    File.AppendAllText(m_startupLogFile, msg + "\r\n");
+                }
+                catch (IOException)
+                {
+                }
+            }
         }
 
         public bool StartupComplete

@@ -107,7 +107,7 @@ internal class CFieldbusMaster
                         {
                             ecCore appMain = AppMain;
                             // Passes true when the application has no start mode set.
-                            byte wasLoading = (byte)(appMain.StartMode == EStartMode.EStartModeNone ? 1 : 0);
+                            byte wasLoading = (byte)(appMain.StartMode == EStartMode.Program ? 1 : 0);
                             status = appMain.RestartController(false, wasLoading != 0);
                         }
                     }

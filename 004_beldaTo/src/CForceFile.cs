@@ -3,8 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using beldaNor;
-using ecCore;
-using ecUtils;
+using ecUtils = beldaNor.Utils;
 using ecForce;
 using Microsoft.Win32;
 
@@ -164,7 +163,7 @@ namespace beldaTo
 			{
 				return m_isOpenInRobotManager &&
                         (this.Project.AppMain.RobotManager.IsVisible() ||
-                        (this.Project.AppMain.Controller.OperationMode == EOperationMode.Edit));
+                        (this.Project.AppMain.Controller.OperationMode == CController.EOperationMode.Teach));
 			}
 			set
 			{
@@ -269,7 +268,7 @@ namespace beldaTo
                 frmRobotManager form = this.Project.AppMain.RobotManager.m_theForm;
                 if (form != null )
                 {
-                    form.Activate(SolneLinMgrPages.ForceFile);
+                    form.Activate(frmRobotManager.ETabRobotManager.ForceCurveShape);
                 }
             }
             else if (!this.IsOpen)

@@ -1269,6 +1269,69 @@ namespace beldaTo
 				m_frmForceGuide.FGControl.AddResultData(e.FGResultData);
 		}
 
+		/// <summary>
+		/// Monitor data from the controller goes to the force monitor 2 queue of its channel (when
+		/// the monitor or the impedance wizard takes data) and, for data recorded by sequences and
+		/// programs, to the log file of its sequence, monitor and channel, which is saved when the
+		/// recording's last block has come.
+		/// </summary>
+		private void FGNewMonitorData(object sender, CController.FGNewMonitorDataEventArgs e)
+		{
+			ecForce.SFGMonitorData monitorData = e.MonitorData;
+			if(monitorData == null)	return;
+
+			LockFM2Que();
+			AddFM2DataToQue(Math.Max(0, Math.Min(3, monitorData.Channel - 1)), monitorData);
+			UnlockFM2Que();
+
+			if(monitorData.Channel != (int)ecForce.ecvraep.FTGM_LIVE_MONITOR_DATA) {
+				CFGLogFile logFile = GetFGLogFile(monitorData);
+				logFile.AddData(monitorData);
+				if(monitorData.LastBlock)
+					logFile.Save(monitorData, null);
+			}
+		}
+
+		/// <summary>Starts the SPEL function of a sequence in a free task.</summary>
+		public int StartFGSequence(string seqName)
+		{
+			CFGSequence seq = m_force.Sequences[seqName];
+			if(seq != null) {
+				seq.TaskError = 0;
+				seq.TaskID = 0;
+			}
+			return AppMain.Controller.StartTask(seqName);
+		}
+
+		/// <summary>
+		/// Waits while a task runs the sequence's function. Returns the error the sequence's task
+		/// reported, or 0.
+		/// </summary>
+		public int WaitFGSequenceDone(string seqName)
+		{
+			bool running = true;
+			while(running && AppMain.Controller.IsConnected) {
+				running = false;
+				for(int i = 1; i <= AppMain.Controller.TaskCount; i++) {
+					CController.STaskData task = (CController.STaskData)AppMain.Controller[i];
+					if(string.Compare(task.Name, seqName, true) == 0 &&
+						(task.Status == CController.ETaskStatus.Run || task.Status == CController.ETaskStatus.Halt || task.Status == CController.ETaskStatus.Pause)) {
+						running = true;
+						CFGSequence seq = m_force.Sequences[seqName];
+						if(seq != null)
+							seq.TaskID = i;
+						break;
+					}
+				}
+				if(running) {
+					Utils.MyDoEvents();
+					System.Threading.Thread.Sleep(50);
+				}
+			}
+			CFGSequence done = m_force.Sequences[seqName];
+			return done != null ? done.TaskError : 0;
+		}
+
 		private CFGLogFile GetFGLogFile(ecForce.SFGMonitorData monitorData)
 		{
 			// Log files are keyed by sequence, monitor number and channel; an unmatched key

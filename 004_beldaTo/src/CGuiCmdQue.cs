@@ -174,6 +174,17 @@ namespace beldaTo {
 
 
       /// <summary>
+      /// A command record with its first parameters, for AddQueCmd.
+      /// </summary>
+      public CGuiCmdQue(CGuiCmdQue.EGuiCmds cmd, object param1 = null, object param2 = null) : this()
+      {
+         this.Command = cmd;
+         this.Param1 = param1;
+         this.Param2 = param2;
+      }
+
+
+      /// <summary>
       /// Each command is wrapped in a new CGuiCmdQue that serves only as a record: its own queue is
       /// never initialized, and only this instance's queue receives it. The caller gets the record
       /// back, so it can read Executed, ErrCode or DeleteAfterExecuted later.
@@ -278,6 +289,24 @@ namespace beldaTo {
             // This clears only the local parameter. The queued object and the caller's reference
             // are untouched.
             queCmd = null;
+         }
+         finally
+         {
+            m_queMutex.ReleaseMutex();
+         }
+      }
+
+
+      /// <summary>
+      /// Takes the oldest queued command off the queue, under the same mutex as AddQueCmd;
+      /// null when the queue is empty.
+      /// </summary>
+      public CGuiCmdQue GetCmd()
+      {
+         try
+         {
+            m_queMutex.WaitOne();
+            return m_que.Count > 0 ? (CGuiCmdQue) m_que.Dequeue() : null;
          }
          finally
          {

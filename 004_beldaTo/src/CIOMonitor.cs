@@ -244,7 +244,7 @@ namespace beldaTo
             m_theForm = IOMonitor;
             m_theForm.RunForOperator = runForOperator;
             // Centres on the main form only when running stand-alone with that form visible.
-            if ((appMain.StartMode == beldaNor.EStartMode.esmStandAlone) && appMain.MainForm.Visible)
+            if ((appMain.StartMode == beldaNor.EStartMode.Program) && appMain.MainForm.Visible)
             {
                 AppMain.CenterOnMainForm(m_theForm);
             }

@@ -424,6 +424,29 @@ namespace beldaTo
 
 
         /// <summary>
+        /// Memory double word n spans memory words 2n and 2n + 1, low word first.
+        /// </summary>
+        public int get_MemDwords(int index)
+        {
+            int num = index * 2;
+            if ((num + 1) >= NUM_MEM_WORDS)
+            {
+                return 0;
+            }
+            return ((m_memWords[num] & 0xffff) | (m_memWords[num + 1] << 0x10));
+        }
+
+        public void set_MemDwords(int index, int value)
+        {
+            int num = index * 2;
+            if ((num + 1) < NUM_MEM_WORDS)
+            {
+                m_memWords[num] = value & 0xffff;
+                m_memWords[num + 1] = (value >> 0x10) & 0xffff;
+            }
+        }
+
+        /// <summary>
         /// Packs words index and index + 1 little-endian into a float: the low word supplies bytes
         /// 0..1 and the next word bytes 2..3. Needs index + 1 to be inside the array, otherwise it
         /// throws.
@@ -471,6 +494,30 @@ namespace beldaTo
             for (int k = 0; k < m_memWords.Length; k++)
             {
                 m_memWords[k] = srcIOStatus.m_memWords[k];
+            }
+        }
+
+        /// <summary>
+        /// Reads the input, output and memory words from the controller into the image. Nothing
+        /// is read while the controller is not connected, so the image keeps its last values.
+        /// </summary>
+        public void Update()
+        {
+            if (!m_controller.IsConnected)
+            {
+                return;
+            }
+            for (int i = 0; i < m_inputWords.Length; i++)
+            {
+                m_inputWords[i] = m_controller.GetIO_InWord(i);
+            }
+            for (int j = 0; j < m_outputWords.Length; j++)
+            {
+                m_outputWords[j] = m_controller.GetIO_OutWord(j);
+            }
+            for (int k = 0; k < m_memWords.Length; k++)
+            {
+                m_memWords[k] = m_controller.GetMemIO_Word(k);
             }
         }
 

@@ -3,10 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.IO;
 
-using ecSimulator70;
-using ERSimulator7;
 
-using ecSpelParser70;
 using beldaNor;
 
 namespace beldaTo
@@ -111,7 +108,7 @@ namespace beldaTo
 
                 // Only the first open editor gets its caption updated.
                 if (m_frmEditors.Count > 0)
-                    SetCaption((IChildEditor)m_frmEditors[0]);
+                    SetCaption(m_frmEditors[0]);
 
                 // The parser is refreshed after the rename so it sees the new include file name.
                 Project.UpdateParserIncludeFiles();

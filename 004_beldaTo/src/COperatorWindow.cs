@@ -1,15 +1,4 @@
 using System.Windows.Forms;
-using ALDUELib;
-using ERTelnet;
-using ERDrawng;
-using ERSimulator;
-using RTEError;
-using ECCore;
-using CCONTROLLERCLNTLib;
-using FG2Tree;
-using ESimSharedGUI;
-using ORCA.Simulator;
-using ECSimInterface;
 
 namespace beldaTo
 {

@@ -195,7 +195,7 @@ namespace beldaTo
 		
 		
 		//try to convert the value to int and is wihtin min max range, return true if according to parameters
-		public static bool CheckPropIntValue(string value, int min, int max, int capID, bool multipleOf5, ref int intValue)
+		public static bool CheckPropIntValue(string value, double min, double max, int capID, bool multipleOf5, ref int intValue)
 		{
 			int intVal=0;
 			bool ok = Int32.TryParse(value, out intVal);
@@ -255,87 +255,87 @@ namespace beldaTo
 		  SPGJointParams jointParams = robot.Joints[jointNumber - 1].PGParams;
 		  jointProps.RemoveAll();
 		  string emptyString = ""; 
-		  jointProps.Create((int)EPGJointProps.MotorType, CCaptions.GetCaption(2513), emptyString, 0, 0, EPropRelation.emNone , jointParams.MotorType, emptyString, EPGMotorType.Servo, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.MotorType, CCaptions.GetCaption(2513), emptyString, 0, 0, EPropRelation.None , jointParams.MotorType, emptyString, EPGMotorType.Servo, false , EPropValueStyle.DropDown ); 
 		  string emptyString1 = ""; 
-		  jointProps.Create((int)EPGJointProps.PulseOutput, CCaptions.GetCaption(2514), emptyString1, 0, 0, EPropRelation.emNone , jointParams.PulseOutput, emptyString1, EPGPulseOutput.CwCcw, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.PulseOutput, CCaptions.GetCaption(2514), emptyString1, 0, 0, EPropRelation.None , jointParams.PulseOutput, emptyString1, EPGPulseOutput.CwCcw, false , EPropValueStyle.DropDown ); 
 		  string emptyString2 = ""; 
-		  jointProps.Create((int)EPGJointProps.InitialPulseWidth, CCaptions.GetCaption(2515), emptyString2, 0, 0, EPropRelation.emNone , jointParams.InitPulseWidth, "Hz", 5000, false , EPropValueStyle.emEdit, EPropEditStyle.emPositiveNumeric, 7, emptyString2 ); 
+		  jointProps.Create((int)EPGJointProps.InitialPulseWidth, CCaptions.GetCaption(2515), emptyString2, 0, 0, EPropRelation.None , jointParams.InitPulseWidth, "Hz", 5000, false , EPropValueStyle.Edit, EPropEditStyle.PosFloat, 7, emptyString2 ); 
 		  string emptyString3 = ""; 
-		  jointProps.Create((int)EPGJointProps.LimitStopMode, CCaptions.GetCaption(2516), emptyString3, 0, 0, EPropRelation.emNone , jointParams.LimitStopMode, emptyString3, EPGLimitStopMode.DecelStop, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.LimitStopMode, CCaptions.GetCaption(2516), emptyString3, 0, 0, EPropRelation.None , jointParams.LimitStopMode, emptyString3, EPGLimitStopMode.DecelStop, false , EPropValueStyle.DropDown ); 
 		  string emptyString4 = ""; 
-		  jointProps.Create((int)EPGJointProps.AlarmLogic, CCaptions.GetCaption(2517), emptyString4, 0, 0, EPropRelation.emNone , jointParams.AlarmLogic, emptyString4, EPGAlarmLogic.ActiveLow, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.AlarmLogic, CCaptions.GetCaption(2517), emptyString4, 0, 0, EPropRelation.None , jointParams.AlarmLogic, emptyString4, EPGAlarmLogic.ActiveLow, false , EPropValueStyle.DropDown ); 
 		  string emptyString5 = ""; 
-		  jointProps.Create((int)EPGJointProps.RatioPulses, CCaptions.GetCaption(3351), emptyString5, 0, 0, EPropRelation.emNone , jointParams.RatioPulses, "pls", 1000, false , EPropValueStyle.emEdit, EPropEditStyle.emFloat, 9, emptyString5 ); 
+		  jointProps.Create((int)EPGJointProps.RatioPulses, CCaptions.GetCaption(3351), emptyString5, 0, 0, EPropRelation.None , jointParams.RatioPulses, "pls", 1000, false , EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 9, emptyString5 ); 
 		  string emptyString6 = ""; 
-		  jointProps.Create((int)EPGJointProps.RatioJoint, CCaptions.GetCaption(3352), emptyString6, 0, 0, EPropRelation.emNone , jointParams.RatioJoint, "mm or deg", 1000, false , EPropValueStyle.emEdit, EPropEditStyle.emFloat, 9, emptyString6 ); 
+		  jointProps.Create((int)EPGJointProps.RatioJoint, CCaptions.GetCaption(3352), emptyString6, 0, 0, EPropRelation.None , jointParams.RatioJoint, "mm or deg", 1000, false , EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 9, emptyString6 ); 
 		  string emptyString7 = ""; 
-		  jointProps.Create((int)EPGJointProps.DefMinRange, CCaptions.GetCaption(2539), emptyString7, 0, 0, EPropRelation.emNone , jointParams.DefMinRange, "pls", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emNearInt, 11, emptyString7 ); 
+		  jointProps.Create((int)EPGJointProps.DefMinRange, CCaptions.GetCaption(2539), emptyString7, 0, 0, EPropRelation.None , jointParams.DefMinRange, "pls", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosInteger, 11, emptyString7 ); 
 		  string emptyString8 = ""; 
-		  jointProps.Create((int)EPGJointProps.DefMaxRange, CCaptions.GetCaption(2540), emptyString8, 0, 0, EPropRelation.emNone , jointParams.DefMaxRange, "pls", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emNearInt, 11, emptyString8 ); 
+		  jointProps.Create((int)EPGJointProps.DefMaxRange, CCaptions.GetCaption(2540), emptyString8, 0, 0, EPropRelation.None , jointParams.DefMaxRange, "pls", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosInteger, 11, emptyString8 ); 
 		  string emptyString9 = ""; 
-		  jointProps.Create((int)EPGJointProps.PhysLogDirection, CCaptions.GetCaption(2519), emptyString9, 0, 0, EPropRelation.emNone , jointParams.PhysLogDirection, emptyString9, EPGPhysLogDirection.Same, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.PhysLogDirection, CCaptions.GetCaption(2519), emptyString9, 0, 0, EPropRelation.None , jointParams.PhysLogDirection, emptyString9, EPGPhysLogDirection.Same, false , EPropValueStyle.DropDown ); 
 		  string emptyString10 = ""; 
 		  // ZJoint, RelativeMotion and ContinuousMotion are shown only under the same robot
 		  // conditions under which they are read and written. This keeps the grid in step with the
 		  // controller.
 		  if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 		  {
-		    if (robot.Type == SolneLinType.emScara)
+		    if (robot.Type == SolneLinType.Scara)
 		    {
-		      jointProps.Create((int)EPGJointProps.ZJoint, CCaptions.GetCaption(3366), emptyString10, 0, 0, EPropRelation.emNone , jointParams.ZJoint, emptyString10, false, false , EPropValueStyle.emChoice ); 
+		      jointProps.Create((int)EPGJointProps.ZJoint, CCaptions.GetCaption(3366), emptyString10, 0, 0, EPropRelation.None , jointParams.ZJoint, emptyString10, false, false , EPropValueStyle.DropDown ); 
 		    }
 		  }
 		  string emptyString11 = ""; 
-		  jointProps.Create((int)EPGJointProps.MaxSpeed, CCaptions.GetCaption(2525), emptyString11, 0, 0, EPropRelation.emNone , jointParams.MaxSpeed, "pls/sec", 1000, false , EPropValueStyle.emEdit, EPropEditStyle.emFloat, 11, emptyString11 ); 
-		  jointProps.Create((int)EPGJointProps.MaxAccel, CCaptions.GetCaption(2526), "", 0, 0, EPropRelation.emNone , jointParams.MaxAccel, CCaptions.GetCaption(4251), 1000, false , EPropValueStyle.emEdit, EPropEditStyle.emFloat, 11, "" ); 
-		  jointProps.Create((int)EPGJointProps.MaxDecel, CCaptions.GetCaption(2527), "", 0, 0, EPropRelation.emNone , jointParams.MaxDecel, CCaptions.GetCaption(4251), 1000, false , EPropValueStyle.emEdit, EPropEditStyle.emFloat, 11, "" ); 
+		  jointProps.Create((int)EPGJointProps.MaxSpeed, CCaptions.GetCaption(2525), emptyString11, 0, 0, EPropRelation.None , jointParams.MaxSpeed, "pls/sec", 1000, false , EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 11, emptyString11 ); 
+		  jointProps.Create((int)EPGJointProps.MaxAccel, CCaptions.GetCaption(2526), "", 0, 0, EPropRelation.None , jointParams.MaxAccel, CCaptions.GetCaption(4251), 1000, false , EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 11, "" ); 
+		  jointProps.Create((int)EPGJointProps.MaxDecel, CCaptions.GetCaption(2527), "", 0, 0, EPropRelation.None , jointParams.MaxDecel, CCaptions.GetCaption(4251), 1000, false , EPropValueStyle.Edit, EPropEditStyle.PosNegFloat, 11, "" ); 
 		  string emptyString12 = ""; 
-		  jointProps.Create((int)EPGJointProps.SCurve, CCaptions.GetCaption(3358), emptyString12, 0, 0, EPropRelation.emNone , jointParams.SCurve, emptyString12, EPGEnableDisable.Disable, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.SCurve, CCaptions.GetCaption(3358), emptyString12, 0, 0, EPropRelation.None , jointParams.SCurve, emptyString12, EPGEnableDisable.Disable, false , EPropValueStyle.DropDown ); 
 		  if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 		  {
-		    if (robot.Type == SolneLinType.emScara)
+		    if (robot.Type == SolneLinType.Scara)
 		    {
 		      string emptyString13 = ""; 
-		      jointProps.Create((int)EPGJointProps.RelativeMotion, CCaptions.GetCaption(3355), emptyString13, 0, 0, EPropRelation.emNone , jointParams.RelativeMotion, emptyString13, EPGEnableDisable.Disable, false , EPropValueStyle.emChoice ); 
+		      jointProps.Create((int)EPGJointProps.RelativeMotion, CCaptions.GetCaption(3355), emptyString13, 0, 0, EPropRelation.None , jointParams.RelativeMotion, emptyString13, EPGEnableDisable.Disable, false , EPropValueStyle.DropDown ); 
 		    }
 		  }
 		  if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 		  {
-		    if (robot.Type == SolneLinType.emScara)
+		    if (robot.Type == SolneLinType.Scara)
 		    {
 		      if (robot.NumOfPGJoints == 1)
 		      {
 		        string emptyString14 = ""; 
-		        jointProps.Create((int)EPGJointProps.ContinuousMotion, CCaptions.GetCaption(3354), emptyString14, 0, 0, EPropRelation.emNone , jointParams.ContinuousMotion, emptyString14, EPGEnableDisable.Disable, false , EPropValueStyle.emChoice ); 
+		        jointProps.Create((int)EPGJointProps.ContinuousMotion, CCaptions.GetCaption(3354), emptyString14, 0, 0, EPropRelation.None , jointParams.ContinuousMotion, emptyString14, EPGEnableDisable.Disable, false , EPropValueStyle.DropDown ); 
 		      }
 		    }
 		  }
 		  string emptyString15 = ""; 
-		  jointProps.Create((int)EPGJointProps.CalType, CCaptions.GetCaption(2528), emptyString15, 0, 0, EPropRelation.emNone , jointParams.CalType, emptyString15, 0, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.CalType, CCaptions.GetCaption(2528), emptyString15, 0, 0, EPropRelation.None , jointParams.CalType, emptyString15, 0, false , EPropValueStyle.DropDown ); 
 		  string emptyString16 = ""; 
-		  jointProps.Create((int)EPGJointProps.CalOrgDetectSpeed, CCaptions.GetCaption(2529), emptyString16, 0, 0, EPropRelation.emNone , jointParams.CalOrgDetectSpeed, "pls/sec", 300, false , EPropValueStyle.emEdit, EPropEditStyle.emPositiveNumeric, 5, emptyString16 ); 
+		  jointProps.Create((int)EPGJointProps.CalOrgDetectSpeed, CCaptions.GetCaption(2529), emptyString16, 0, 0, EPropRelation.None , jointParams.CalOrgDetectSpeed, "pls/sec", 300, false , EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, emptyString16 ); 
 		  string emptyString17 = ""; 
-		  jointProps.Create((int)EPGJointProps.OriginPulses, CCaptions.GetCaption(3416), emptyString17, 0, 0, EPropRelation.emNone , jointParams.OriginPulses, "pls", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emNearInt, 11, emptyString17 ); 
+		  jointProps.Create((int)EPGJointProps.OriginPulses, CCaptions.GetCaption(3416), emptyString17, 0, 0, EPropRelation.None , jointParams.OriginPulses, "pls", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosInteger, 11, emptyString17 ); 
 		  string emptyString18 = ""; 
-		  jointProps.Create((int)EPGJointProps.CalLimitDelay, CCaptions.GetCaption(2530), emptyString18, 0, 0, EPropRelation.emNone , jointParams.CalLimitDelay, "msec", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emPositiveNumeric, 5, emptyString18 ); 
+		  jointProps.Create((int)EPGJointProps.CalLimitDelay, CCaptions.GetCaption(2530), emptyString18, 0, 0, EPropRelation.None , jointParams.CalLimitDelay, "msec", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, emptyString18 ); 
 		  string emptyString19 = ""; 
-		  jointProps.Create((int)EPGJointProps.CalScanDelay, CCaptions.GetCaption(2531), emptyString19, 0, 0, EPropRelation.emNone , jointParams.CalScanDelay, "msec", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emPositiveNumeric, 5, emptyString19 ); 
+		  jointProps.Create((int)EPGJointProps.CalScanDelay, CCaptions.GetCaption(2531), emptyString19, 0, 0, EPropRelation.None , jointParams.CalScanDelay, "msec", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, emptyString19 ); 
 		  string emptyString20 = ""; 
-		  jointProps.Create((int)EPGJointProps.CalJogDelay, CCaptions.GetCaption(2532), emptyString20, 0, 0, EPropRelation.emNone , jointParams.CalJogDelay, "msec", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emPositiveNumeric, 5, emptyString20 ); 
+		  jointProps.Create((int)EPGJointProps.CalJogDelay, CCaptions.GetCaption(2532), emptyString20, 0, 0, EPropRelation.None , jointParams.CalJogDelay, "msec", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosFloat, 5, emptyString20 ); 
 		  string emptyString21 = ""; 
-		  jointProps.Create((int)EPGJointProps.MarginPulses, CCaptions.GetCaption(3353), emptyString21, 0, 0, EPropRelation.emNone , jointParams.MarginPulses, "pls", 0, false , EPropValueStyle.emEdit, EPropEditStyle.emNearInt, 9, emptyString21 ); 
+		  jointProps.Create((int)EPGJointProps.MarginPulses, CCaptions.GetCaption(3353), emptyString21, 0, 0, EPropRelation.None , jointParams.MarginPulses, "pls", 0, false , EPropValueStyle.Edit, EPropEditStyle.PosInteger, 9, emptyString21 ); 
 		  string emptyString22 = ""; 
-		  jointProps.Create((int)EPGJointProps.CalDirection, CCaptions.GetCaption(2523), emptyString22, 0, 0, EPropRelation.emNone , jointParams.CalDirection, emptyString22, EPGCalDirection.Normal, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.CalDirection, CCaptions.GetCaption(2523), emptyString22, 0, 0, EPropRelation.None , jointParams.CalDirection, emptyString22, EPGCalDirection.Normal, false , EPropValueStyle.DropDown ); 
 		  string emptyString23 = ""; 
-		  jointProps.Create((int)EPGJointProps.ClearMcalMotorOff, CCaptions.GetCaption(2534), emptyString23, 0, 0, EPropRelation.emNone , jointParams.ClearMcalMotorOff, emptyString23, false, false , EPropValueStyle.emChoice ); 
+		  jointProps.Create((int)EPGJointProps.ClearMcalMotorOff, CCaptions.GetCaption(2534), emptyString23, 0, 0, EPropRelation.None , jointParams.ClearMcalMotorOff, emptyString23, false, false , EPropValueStyle.DropDown ); 
 		  if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 		  {
 		    string emptyString24 = ""; 
 		    // The default of 1 for the order steps is used only here. The steps hold orders 1..N,
 		    // with 0 meaning none.
-		    jointProps.Create((int)EPGJointProps.DefHordrStep, CCaptions.GetCaption(3335), emptyString24, 0, 0, EPropRelation.emNone , jointParams.DefHordrStep, emptyString24, 1, false , EPropValueStyle.emChoice ); 
+		    jointProps.Create((int)EPGJointProps.DefHordrStep, CCaptions.GetCaption(3335), emptyString24, 0, 0, EPropRelation.None , jointParams.DefHordrStep, emptyString24, 1, false , EPropValueStyle.DropDown ); 
 		    string emptyString25 = ""; 
-		    jointProps.Create((int)EPGJointProps.DefMcordrStep, CCaptions.GetCaption(3336), emptyString25, 0, 0, EPropRelation.emNone , jointParams.DefMcordrStep, emptyString25, 1, false , EPropValueStyle.emChoice ); 
+		    jointProps.Create((int)EPGJointProps.DefMcordrStep, CCaptions.GetCaption(3336), emptyString25, 0, 0, EPropRelation.None , jointParams.DefMcordrStep, emptyString25, 1, false , EPropValueStyle.DropDown ); 
 		  }
 		  
 	      // Sorting is skipped for language 1, so the grid then keeps the order in which the
@@ -435,7 +435,7 @@ namespace beldaTo
 				// joint, the same condition under which it is shown and written.
 				if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 				{
-					if (robot.Type == SolneLinType.emScara)
+					if (robot.Type == SolneLinType.Scara)
 					{
 						if (robot.NumOfPGJoints == 1)
 						{
@@ -492,7 +492,7 @@ namespace beldaTo
 					ShowPGReadParamError(jointNum, CPGRobot.EPGCaptions.PulseOutput, err);
 				if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 				{
-					if (robot.Type == SolneLinType.emScara) 
+					if (robot.Type == SolneLinType.Scara) 
 					{
 						err = controller.PGGetRelativeMotion(jointNum, ref pgj.RelativeMotion);
 						if (err != 0)
@@ -504,7 +504,7 @@ namespace beldaTo
 					ShowPGReadParamError(jointNum, CPGRobot.EPGCaptions.SCurve, err);
 				if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 				{
-					if (robot.Type == SolneLinType.emScara) 
+					if (robot.Type == SolneLinType.Scara) 
 					{
 					err = controller.PGGetZJoint(jointNum, ref pgj.ZJoint);
 					if (err != 0)
@@ -685,7 +685,7 @@ namespace beldaTo
 											{
 												if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 												{
-													if (robot.Type == SolneLinType.emScara)
+													if (robot.Type == SolneLinType.Scara)
 													{
 														if (robot.NumOfPGJoints == 1)
 														{
@@ -757,7 +757,7 @@ namespace beldaTo
 																										{
 																											if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 																											{
-																												if (robot.Type == SolneLinType.emScara)
+																												if (robot.Type == SolneLinType.Scara)
 																												{
 																													capID = (int)EPGCaptions.RelativeMotion;
 																													err = controller.PGSetRelativeMotion(jointNumber, pgjointparams.RelativeMotion); 
@@ -771,7 +771,7 @@ namespace beldaTo
 																												{
 																													if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
 																													{
-																														if (robot.Type == SolneLinType.emScara) 
+																														if (robot.Type == SolneLinType.Scara) 
 																														{
 																															capID = (int)EPGCaptions.ZJoint;
 																															err = controller.PGSetZJoint(jointNumber, pgjointparams.ZJoint); 

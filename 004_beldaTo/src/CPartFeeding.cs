@@ -610,6 +610,17 @@ internal partial class CPartFeeding
     }
 
     /// <summary>
+    /// Runs one of the controller's part feeding routines, such as "PF__sub_CAL_Amplitude(1,0)",
+    /// for the part's robot and returns the controller's error code; callers show the message.
+    /// Calibration results come back through PFNewCalResults.
+    /// </summary>
+    public int RunCal(CPartFeedPart part, string cmd)
+    {
+        string reply = null;
+        return AppMain.Controller.ExecSPELCmd(part.RobotNumber, "Call " + cmd, ref reply, true, false, false, 0);
+    }
+
+    /// <summary>
     /// Errors from the backlight and hopper calls are shown as messages and not returned, so
     /// callers cannot tell whether the change took effect.
     /// </summary>

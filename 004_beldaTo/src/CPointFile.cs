@@ -105,7 +105,7 @@ namespace beldaTo
             {
                 if (m_isOpenInRobotManager &&
                     (Project.AppMain.RobotManager.IsVisible() ||
-                    Project.AppMain.Controller.OperationMode == EAuto.Manual))
+                    Project.AppMain.Controller.OperationMode == CController.EOperationMode.Teach))
                 {
                     return true;
                 }
@@ -259,7 +259,7 @@ namespace beldaTo
                 frmRobotManager theForm = Project.AppMain.RobotManager.m_theForm;
                 if (null != theForm)
                 {
-                    theForm.Activate(EManType.AtCurrent);
+                    theForm.Activate(frmRobotManager.ETabRobotManager.PointsDef);
                 }
             }
             else
@@ -304,7 +304,7 @@ namespace beldaTo
                     beldaNor.ecPointEditor dgPoints = m_frmPoints.dgPoints;
                     m_pointEditor = dgPoints;
                     dgPoints.DisplayMode = 
-                        beldaNor.ecPointEditor.EDisplayModes.Default;
+                        beldaNor.ecPointEditor.EDisplayModes.All;
                     // Load needs m_pointEditor, which is assigned just above.
                     Load();
                     m_wasOpen = false;
@@ -481,7 +481,7 @@ namespace beldaTo
 				// Robot 0 is switched to the PC display mode before writing.
 				if (RobotNumber == 0)
 				{
-					m_pointEditor.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.PC;
+					m_pointEditor.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.All;
 				}
 				
 				pathName = Project.ProjectDir + m_fileName;
@@ -620,7 +620,7 @@ namespace beldaTo
 			int i;
 			for (i = lineIndex; i < m_pointEditor.NumberOfPoints; i++)
 			{
-				beldaNor.CRobotPoint point = m_pointEditor.get_Points(i);
+				beldaNor.CRobotPoint point = m_pointEditor[i];
 				bool flag;
                 if (wholeWord)
                 {

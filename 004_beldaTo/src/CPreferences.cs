@@ -154,6 +154,16 @@ namespace beldaTo
             frm.ShowDialog();
         }
 
+        /// <summary>
+        /// What a session opens at start: Workspace.SessionStartMode holds one of these.
+        /// </summary>
+        public enum ESessionStartMode
+        {
+            NoProject = 0,
+            LastProgramFiles = 1,
+            LastAllFiles = 2
+        }
+
         /////////////////////////////////////////////
         // Preference Classes
         /////////////////////////////////////////////
@@ -954,6 +964,27 @@ namespace beldaTo
                 // makes them mean "changed since load".
                 this.m_autoStartChanged = false;
                 this.m_loginChanged = false;
+            }
+
+            /// <summary>
+            /// Writes the start-up settings back to the Startup section that Load reads.
+            /// </summary>
+            public bool Save()
+            {
+                Utils.SetMachineRegistryValue("Startup", "GUIMode", (int)this.GUIMode);
+                Utils.SetMachineRegistryValue("Startup", "StartMode", (int)this.StartMode);
+                Utils.SetMachineRegistryValue("Startup", "AutoStartProgram", this.AutoStartProgram);
+                Utils.SetMachineRegistryValue("Startup", "AutoStartDelay", this.AutoStartDelay);
+                Utils.SetMachineRegistryValue("Startup", "CommandLine", this.CommandLine ?? "");
+                Utils.SetMachineRegistryValue("Startup", "Password", this.Password ?? "");
+                Utils.SetMachineRegistryValue("Startup", "EnableWindowsLogin", this.EnableWindowsLogin);
+                Utils.SetMachineRegistryValue("Startup", "WinLoginName", this.WinLoginName ?? "");
+                Utils.SetMachineRegistryValue("Startup", "WinLoginPassword", this.WinLoginPassword ?? "");
+                Utils.SetMachineRegistryValue("Startup", "WinLoginDomain", this.WinLoginDomain ?? "");
+                this.m_prevEnableLogin = this.EnableWindowsLogin;
+                this.m_autoStartChanged = false;
+                this.m_loginChanged = false;
+                return true;
             }
         }
 

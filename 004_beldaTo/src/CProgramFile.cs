@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using ecCore;
 using beldaNor;
 using ProgEdit70;
 using SpelParser70Lib;
@@ -43,8 +42,8 @@ namespace beldaTo
         {
             bool errorsFound = true;
 
-            // Compile returns true when errors were found, so m_isCompiled is set only after a
-            // failed compile; callers get the parser's result unchanged.
+            // Compile returns true when the file compiled without errors; callers get the
+            // parser's result unchanged.
             bool retVal = Project.AppMain.Parser.SpelParser.Compile(FileName);
 
             if (retVal == errorsFound)

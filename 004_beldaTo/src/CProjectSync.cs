@@ -5,8 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.IO;
 
-using ecBasic;
-using ecBasic.IO;
 using System.Runtime.CompilerServices;
 using beldaNor;
 using jalmeTix;

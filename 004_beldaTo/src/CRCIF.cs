@@ -239,18 +239,18 @@ namespace beldaTo
 
             switch (AppMain.Robots[index].SubType)
             {
-                case SolneLinSubType.RS3Wall:
-                case SolneLinSubType.RS4Wall:
-                case SolneLinSubType.RS3BrWall:
+                case SolneLinSubType.C8W:
                     retval = SolneLinMountType.Wall;
                     break;
 
-                case SolneLinSubType.RS4Ceiling:
-                    retval = SolneLinMountType.Ceiling;
+                case SolneLinSubType.C4R:
+                case SolneLinSubType.C8R:
+                case SolneLinSubType.N2R:
+                    retval = SolneLinMountType.Reverse;
                     break;
 
                 default:
-                    retval = SolneLinMountType.Table;
+                    retval = SolneLinMountType.Standard;
                     break;
             }
 
@@ -264,18 +264,18 @@ namespace beldaTo
 
                 switch (AppMain.Robots.CurrRobot.SubType)
                 {
-                    case SolneLinSubType.RS3Wall:
-                    case SolneLinSubType.RS4Wall:
-                    case SolneLinSubType.RS3BrWall:
+                    case SolneLinSubType.C8W:
                         retval = SolneLinMountType.Wall;
                         break;
 
-                    case SolneLinSubType.RS4Ceiling:
-                        retval = SolneLinMountType.Ceiling;
+                    case SolneLinSubType.C4R:
+                case SolneLinSubType.C8R:
+                case SolneLinSubType.N2R:
+                        retval = SolneLinMountType.Reverse;
                         break;
 
                     default:
-                        retval = SolneLinMountType.Table;
+                        retval = SolneLinMountType.Standard;
                         break;
                 }
 
@@ -294,14 +294,14 @@ namespace beldaTo
 		}
 
         /// <summary>
-        /// An unknown robot number gives RS instead of throwing.
+        /// An unknown robot number gives None instead of throwing.
         /// </summary>
         public virtual SolneLinSubType get_RobotSubType(int index)
         {
             CRobot robot = AppMain.Robots[index];
             if (robot != null)
                 return robot.SubType;
-            return SolneLinSubType.RS;
+            return SolneLinSubType.None;
         }
 
 
@@ -322,7 +322,7 @@ namespace beldaTo
             CRobot robot = AppMain.Robots[index];
             if (robot != null)
                 return robot.Type;
-            return SolneLinType.SCARA; 
+            return SolneLinType.Scara; 
         }
         public SolneLinType RobotType
 		{
@@ -331,7 +331,7 @@ namespace beldaTo
                 CRobot robot = AppMain.Robots.CurrRobot;
                 if (robot != null)
                     return robot.Type;
-                return SolneLinType.SCARA;
+                return SolneLinType.Scara;
 			}
 		}
 
@@ -339,18 +339,26 @@ namespace beldaTo
 		/// Returns the type name for a robot number, falling back to SCARA when the robot is
 		/// unknown.
 		/// </summary>
-		public string this[int index]
+		public virtual string get_RobotTypeName(int index)
 		{
-			get
-			{
 				CRobot robot = AppMain.Robots[index];
-                SolneLinType robotType = SolneLinType.SCARA;
+                SolneLinType robotType = SolneLinType.Scara;
                 if (robot != null)
                 {
                     robotType = robot.Type;
                 }
                 return CRobot.GetRobotTypeName(robotType);
-			}
+		}
+
+		public virtual bool get_RobotIsSixAxis(int index)
+		{
+			CRobot robot = AppMain.Robots[index];
+			return robot != null && robot.IsSixAxis;
+		}
+
+		public bool RobotIsSixAxis
+		{
+			get { return get_RobotIsSixAxis(AppMain.Robots.CurrRobotNum); }
 		}
 
 		public string RobotTypeName
@@ -358,7 +366,7 @@ namespace beldaTo
 			get
 			{
                 CRobot robot = AppMain.Robots.CurrRobot;
-                SolneLinType robotType = SolneLinType.SCARA;
+                SolneLinType robotType = SolneLinType.Scara;
                 if (robot != null)
                 {
                     robotType = robot.Type;
@@ -758,7 +766,7 @@ namespace beldaTo
 			{
                 // A runtime error from the function is shown to the user only in Teach mode. In
                 // other modes it is only returned.
-                if (AppMain.Controller.OperationMode == EOpMode.Teach)
+                if (AppMain.Controller.OperationMode == CController.EOperationMode.Teach)
 					MessageBox.Show(string.Format(CCaptions.GetCaption(3440), function, retVal, AppMain.Controller.GetErrorMsg(retVal)),
 
 						ecCore.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand,
@@ -970,7 +978,7 @@ namespace beldaTo
                 {
                     case CController.EConnectType.ConnectTypeUSB: connection.Type = ECtrlrConnectType.USB; break;
                     case CController.EConnectType.ConnectTypeETH: connection.Type = ECtrlrConnectType.Ethernet; break;
-                    case CController.EConnectType.ConnectTypeVirtual: connection.Type = ECtrlrConnectType.VirtualRC; break;
+                    case CController.EConnectType.ConnectTypeVirtual: connection.Type = ECtrlrConnectType.Virtual; break;
 
                 }
                 retVal.Add(connection);
@@ -1398,6 +1406,45 @@ namespace beldaTo
 		{
             return AppMain.Controller.Halt(taskNumber);
         }
+
+		/// <summary>
+		/// forceControl and forceCoordSys must be a CFCControl and a CFCCoordSys. propCode is
+		/// updated only when the dialog returns OK.
+		/// </summary>
+		public bool ImpedanceWizard(int robotNumber, object forceControl, object forceCoordSys, ref int propCode)
+		{
+			bool retVal = false;
+			frmImpedanceWizard frm = new frmImpedanceWizard();
+			frm.AppMain = AppMain;
+			frm.RobotNumber = robotNumber;
+			frm.ForceControl = (CFCControl)forceControl;
+			frm.ForceCoordSys = (CFCCoordSys)forceCoordSys;
+			frm.PropCode = (EForceProps)propCode;
+			if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				propCode = (int)frm.PropCode;
+				retVal = true;
+			}
+			return retVal;
+		}
+
+		/// <summary>
+		/// Adds a connection to the controller's list and saves the list. A name already in the
+		/// list is refused.
+		/// </summary>
+		public int AddControllerConnection(SCtrlrConnection newConnection)
+		{
+			CController controller = AppMain.Controller;
+			for (int i = 0; i < controller.Connections.Count; i++)
+			{
+				if (string.Compare(controller.Connections[i].Name, newConnection.Name, true) == 0)
+					return 1;
+			}
+			controller.AddConnection(newConnection.Name, (CController.EConnectType)newConnection.Type, newConnection.IPAddress, -1);
+			controller.SaveSettings();
+			AppMain.MainForm.UpdateConnectionList();
+			return 0;
+		}
 
 		public bool ImpedanceWizardFG(object fgObj, ref int propCode)
 		{

@@ -9,7 +9,7 @@ namespace beldaTo {
             public float DepartZ;
         }
 
-        public class CArch {
+        public partial class CArch {
             // For remembering robot's Arch settings
 
             public CRobot Robot;
@@ -82,7 +82,7 @@ namespace beldaTo {
         }
 
         // For remebering robot's Arm settings
-        public class CArm {
+        public partial class CArm {
             public CRobot Robot;
             public bool DataRcvdFromController;
             public SArmData[] Data;
@@ -221,7 +221,7 @@ namespace beldaTo {
 
         public partial class CBox {
             public CRobot Robot;
-            public ValueType[] Data;
+            public SBoxData[] Data;
             public bool DataRcvdFromController;
 
             public bool Write() {
@@ -261,7 +261,7 @@ namespace beldaTo {
         public partial class CEcp {
             public CRobot Robot;
             public bool DataRcvdFromController;
-            public ValueType[] Data;
+            public SEcpData[] Data;
             public int CurrentEcp;
 
             public bool Write() {
@@ -589,7 +589,7 @@ namespace beldaTo {
 
             public CRobot Robot;
             public bool DataRcvdFromController;
-            public ValueType[] Data;
+            public SLocalData[] Data;
 
             public int CurrentLocal;
 
@@ -651,7 +651,7 @@ namespace beldaTo {
         public partial class CMass {
             public CRobot Robot;
             public bool DataRcvdFromController;
-            public ValueType[] Data;
+            public SMassData[] Data;
 
             public int CurrentMass;
             public float GravityX;
@@ -809,7 +809,7 @@ namespace beldaTo {
             //Class to remember Pallet Definitions
             public CRobot Robot;
             public bool DataRcvdFromController;
-            public System.ValueType[] Data;
+            public SPalletData[] Data;
 
             public bool Write() {
                 return Write(-1);
@@ -856,7 +856,7 @@ namespace beldaTo {
         }
 
         // For remembering ALL HOME RANGE settings
-        public class CRange {
+        public partial class CRange {
             public CRobot Robot;
 
             public bool DataRcvdFromController;
@@ -973,7 +973,7 @@ namespace beldaTo {
             // For remembering TOOL settings
 
             public CRobot Robot;
-            public ValueType[] Data;
+            public SToolData[] Data;
             public bool DataRcvdFromController;
 
             public int CurrentTool;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using ecCore;
 using beldaNor;
 
 namespace beldaTo
@@ -13,7 +12,44 @@ namespace beldaTo
     /// </summary>
     class CRobotManager
     {
-        public ecCore.ecCore AppMain = null;
+        /// <summary>
+        /// Jog modes as the controller numbers them; 3 is the jog in a local, 4 in an ECP.
+        /// </summary>
+        public enum EJogModes
+        {
+            WORLD = 0,
+            JOINT = 1,
+            TOOL = 2,
+            CYLINDER = 3,
+            EXTERNAL = 4
+        }
+
+        /// <summary>Values of frmRobotManager.Mode for the main and the operator window.</summary>
+        public enum EDisplayMode
+        {
+            MDICHILD = 0,
+            FOR_OPERATOR = 1
+        }
+
+        /// <summary>Mode of a robot manager shown to teach one point of a point file.</summary>
+        public static class EMode
+        {
+            public const int TeachPointMode = 2;
+        }
+
+        public enum SolneLinManagerTabs
+        {
+            FORCE_SENSOR = 15
+        }
+
+        /// <summary>Preferences.RobotMgr.DisplayMode: an MDI child window or a dialog.</summary>
+        public enum SolneLinManagerDisplay
+        {
+            MDICHILD = 0,
+            DIALOG = 1
+        }
+
+        public ecCore AppMain = null;
         public frmRobotManager m_theForm = null;
 
         /// <summary>
@@ -109,7 +145,7 @@ namespace beldaTo
             }
             catch (Exception excp)
             {
-                ecCore.ecCore.LogGUIError(excp);
+                ecCore.LogGUIError(excp);
             }
         }
 
@@ -182,19 +218,19 @@ namespace beldaTo
 
         public void FillJogModeCombo(ComboBox cmb)
         {
-            // The list depends on the current robot: type V robots get only WORLD, and EXTERNAL
+            // The list depends on the current robot: Cartesian robots get only WORLD, and EXTERNAL
             // also needs the ECP option. If the robot's jog mode is not in the list, no item is
             // selected.
             cmb.Items.Clear();
             CRobot robot = AppMain.Robots.CurrRobot;
-            if (robot.Type != SolneLinType.V)
+            if (robot.Type != SolneLinType.Cartesian)
             {
                 cmb.Items.Add(new SListItem(robot.GetJogModeName((int)EJogModes.JOINT), (int)EJogModes.JOINT));
                 cmb.Items.Add(new SListItem(robot.GetJogModeName((int)EJogModes.CYLINDER), (int)EJogModes.CYLINDER));
                 cmb.Items.Add(new SListItem(robot.GetJogModeName((int)EJogModes.TOOL), (int)EJogModes.TOOL));
             }
             cmb.Items.Add(new SListItem(robot.GetJogModeName((int)EJogModes.WORLD), (int)EJogModes.WORLD));
-            if (AppMain.Options.IsOptionActive(EOptions.ECP) && robot.Type != SolneLinType.V)
+            if (AppMain.Options.IsOptionActive(EOptions.ECP) && robot.Type != SolneLinType.Cartesian)
             {
                 cmb.Items.Add(new SListItem(robot.GetJogModeName((int)EJogModes.EXTERNAL), (int)EJogModes.EXTERNAL));
             }
@@ -258,7 +294,7 @@ namespace beldaTo
             }
             catch (Exception excp)
             {
-                ecCore.ecCore.LogGUIError(excp);
+                ecCore.LogGUIError(excp);
             }
             return false;
         }
@@ -533,7 +569,7 @@ namespace beldaTo
 
                         if (controller.ConnectFromGUI() == 0)
                         {
-                            ecCore.ecCore t = AppMain;
+                            ecCore t = AppMain;
 
                             if (!t.Controller.MonitorMode)
                             {
@@ -656,7 +692,7 @@ namespace beldaTo
                 }
                 catch (Exception excp)
                 {
-                    ecCore.ecCore.LogGUIError(excp);
+                    ecCore.LogGUIError(excp);
                 }
 
                 AppMain.MainForm.EnableCmdTimer(true);

@@ -3,21 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 using ERSimulator7;
-using ecUtilities;
 using beldaNor;
-using ecPoint;
-using ecProject;
-using ecController;
-using ecMotionProfile;
-using ecRobotManager;
-using ecMotionSetup;
-using ecMainForm;
-using ecGuiBuilder;
-using ecGlobals;
-using ecForceGuideGui;
-using ecForceGuide;
-using ecRobotControlStatus;
-using ecForceBase;
 using ecForce;
 
 namespace beldaTo
@@ -489,6 +475,48 @@ namespace beldaTo
 				simPtData.PointName = point.Label;
 				m_simulator.PointChangedFromRC(simPtData);
 				m_changedPointsFromRC.Add(simPtData);
+			}
+		}
+
+		/// <summary>
+		/// A force object changed in the robot manager is passed to the simulator and queued like
+		/// the changed points, so it is sent again after a reconnect.
+		/// </summary>
+		public void RCForceObjChanged(int robotNumber, string forceFile, CFCObject forceObj)
+		{
+			if (m_enabled) {
+				var simForceData = new SSimForceObjectData();
+				simForceData.RobotNumber = robotNumber;
+				simForceData.FileName = forceFile;
+				simForceData.ObjectType = (int)forceObj.ObjectType;
+				simForceData.Number = forceObj.Number;
+				simForceData.IsVisibleInSim = forceObj.SimVisible;
+				m_simulator.ForceObjectChangedFromRC(simForceData);
+				m_changedForceObjsFromRC.Add(simForceData);
+			}
+		}
+
+		/// <summary>
+		/// A force guide sequence that gained or lost objects, or changed as a whole, is taken
+		/// again from the project's force guide file, when the force guide may update the
+		/// simulator.
+		/// </summary>
+		public void RCFGSeqChanged(CFGSequence sequence, CForce.SequenceChangedEventArgs e)
+		{
+			if (m_enabled && m_fgAllowSimUpdates)
+				m_simulator.ReLoadForceGuideFile(AppMain.Project.Name + ".fg");
+		}
+
+		/// <summary>
+		/// A changed force guide object is passed to the simulator, when the force guide may update
+		/// it.
+		/// </summary>
+		public void RCFGObjChanged(CFGObject fgObj, CForce.SequenceChangedEventArgs e)
+		{
+			if (m_enabled && m_fgAllowSimUpdates) {
+				var simFGObjData = new SSimForceGuideObjectData();
+				GetFGObjData(simFGObjData, fgObj);
+				m_simulator.ForceGuideObjectChangedFromRC(simFGObjData);
 			}
 		}
 
@@ -999,7 +1027,7 @@ namespace beldaTo
 			}
 		}
 
-		void ClipboardChanged(object sender, ClipboardChangedEventArgs e)
+		void ClipboardChanged(object sender, ERSimulator7.ClipboardChangedEventArgs e)
 		{
 			m_canCopyCut = e.CanCopyCut;
 			m_canPaste = e.CanPaste;

@@ -172,7 +172,7 @@ namespace beldaTo
                 while (enumerator.MoveNext())
                 {
                     current = enumerator.Current;
-                    if ((current.breakpointType == EBreakpointType.bkLine) && (current.docIndex == this.m_docIndex))
+                    if ((current.breakpointType == EBreakpointType.Program) && (current.docIndex == this.m_docIndex))
                     {
                         int lineNumber = current.lineNumber;
                         // Breakpoints past the end of the file, for example after the file was

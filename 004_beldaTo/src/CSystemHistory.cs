@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using ecCore;
 using beldaNor;
 
 namespace beldaTo
@@ -11,12 +10,12 @@ namespace beldaTo
     /// </summary>
     class CSystemHistory
     {
-        public ecCore.ecCore AppMain = null;
+        public ecCore AppMain = null;
 
         private frmSystemHistory m_theForm = null;                      // System History
         private bool m_init = false;
 
-        public CSystemHistory(ecCore.ecCore appMain)
+        public CSystemHistory(ecCore appMain)
         {
             AppMain = appMain;
             m_init = false;

@@ -1,13 +1,12 @@
 using System.Windows.Forms;
 
-using ecCore;
 using beldaNor;
 
 namespace beldaTo
 {
     partial class CTaskManager
     {
-        public ecCore.ecCore AppMain = null;
+        public ecCore AppMain = null;
 
         private frmTaskManager m_theForm = null;                      // Task Manager
         private bool m_init = false;
@@ -16,7 +15,7 @@ namespace beldaTo
         /// Holds at most one task manager window under the same m_init rule as the system history
         /// window.
         /// </summary>
-        public CTaskManager(ecCore.ecCore appMain)
+        public CTaskManager(ecCore appMain)
         {
             AppMain = appMain;
             m_init = false;
@@ -49,6 +48,14 @@ namespace beldaTo
             {
                 m_theForm.ProcessControllerEvent(e);
             }
+        }
+
+        /// <summary>
+        /// Fills the task list at once, so a window shown again does not wait for the next update.
+        /// </summary>
+        private void InitUpdateStatus()
+        {
+            m_theForm.Update();
         }
 
         public void SetClosed()

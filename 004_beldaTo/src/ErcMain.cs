@@ -7,7 +7,6 @@ using System.Resources;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.Misc;
 using Infragistics.Win;
-using ecGUIPanel;
 using Microsoft.VisualC;
 using System.Text.RegularExpressions;
 

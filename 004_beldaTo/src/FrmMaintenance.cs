@@ -3,9 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ecInterface;
 using beldaNor;
-using ecUtilities;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
@@ -13,7 +11,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
-using ecApplication;
 
 namespace beldaTo
 {
@@ -27,7 +24,7 @@ namespace beldaTo
 		private CController.EOperationMode m_prevOperationMode;
 		private bool m_restoreOperationMode;
 
-		public ecApplication.ecCore AppMain;
+		public ecCore AppMain;
 		public int OwnerHwnd;
 		private ecButton btnBackupSystem;
 		private ecButton btnRestoreSystem;
@@ -341,7 +338,7 @@ namespace beldaTo
 		private bool SetProgramMode()
 		{
 			// If operation mode is not Program, set it to Program mode temporarily
-			ecApplication.ecCore appMain = AppMain;
+			ecCore appMain = AppMain;
 			CController.EOperationMode opMode = appMain.Controller.OperationMode;
 			// The previous mode is saved before any change, and the restore flag is cleared. A
 			// restore is then only attempted when this call really switched the mode.
@@ -646,6 +643,45 @@ namespace beldaTo
 			}
 		}
 
+		private void btnRestoreSystem_Click(object sender, System.EventArgs e)
+		{
+			// Must be connected
+			if (AppMain.Controller.ConnectFromGUI(true) == 0 && CheckNoTasksRunning())
+			{
+				// A restore takes a folder written by Backup, which holds CurrentStatus.txt.
+				string path = null;
+				string name = null;
+				if (!frmViewStatus.GetStatusFolder(CCaptions.GetCaption(2950), ref path, ref name))
+				{
+					return;
+				}
+
+				frmRestoreController dlg = new frmRestoreController(AppMain);
+				if (dlg.ShowDialog() == DialogResult.OK && SetProgramMode())
+				{
+					beldaNor.Utils.MyDoEvents();
+					beldaNor.Utils.SetCursor(Cursors.WaitCursor);
+
+					int iError = AppMain.Controller.RestoreSystem(path, dlg.chkRestoreProject.Checked, dlg.chkRestoreRobot.Checked,
+						dlg.chkRestoreRobotMaint.Checked, dlg.chkVisionConfig.Checked, dlg.chkSecurityConfig.Checked, dlg.chkForceIF.Checked);
+
+					beldaNor.Utils.SetCursor(Cursors.Default);
+
+					if (iError != 0)
+					{
+						beldaNor.Utils.MsgBox(String.Format(CCaptions.GetCaption(1834), iError, AppMain.Controller.GetErrorMsg(iError)));
+						RestoreOperationMode();
+					}
+					else
+					{
+						// The restored settings take effect when the controller starts again.
+						RestoreOperationMode();
+						AppMain.RestartController(true, true);
+					}
+				}
+			}
+		}
+
 		private void btnLoadFirmware_Click(object sender, System.EventArgs e)
 		{
 			// Must be connected
@@ -749,7 +785,7 @@ namespace beldaTo
 		private void btnControllerAlarms_Click(object sender, EventArgs e)
 		{
 			// Without the SysConfig right, the click does nothing and shows no message.
-			if (AppMain.Security.UserHasRight(ecUtilities.EUserRights.SysConfig, false))
+			if (AppMain.Security.UserHasRight(EUserRights.SysConfig, false))
 			{
 				if (AppMain.Controller.ConnectFromGUI(true) == 0)
 				{

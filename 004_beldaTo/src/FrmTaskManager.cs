@@ -562,10 +562,10 @@ namespace beldaTo
             // tasks run.
             if (!tmpController.MonitorMode)
             {
-                if ((tmpController.OperationMode == CController.EOperationMode.Program || tmpController.ControlDevice == CController.ECtrlDevice.Panel) && (tmpController.NormalTasksRunning || tmpController.BGTasksRunning))
+                if ((tmpController.OperationMode == CController.EOperationMode.Program || tmpController.ControlDevice == CController.EControlDevice.PC) && (tmpController.NormalTasksRunning || tmpController.BGTasksRunning))
                 {
                     btnStop.Enabled = true;
-                    if (tmpController.ControlDevice == CController.ECtrlDevice.Panel)
+                    if (tmpController.ControlDevice == CController.EControlDevice.PC)
                     {
                         // Under panel control an active safeguard blocks both Pause and Continue.
                         // A paused controller allows Continue only when no error is present.
@@ -676,7 +676,7 @@ namespace beldaTo
             CController tmpController = AppMain.Controller;
             // Button states change only under panel control or in Program mode. Other modes leave
             // the buttons as they are.
-            if (tmpController.ControlDevice == CController.ECtrlDevice.Panel || tmpController.OperationMode == CController.EOperationMode.Program)
+            if (tmpController.ControlDevice == CController.EControlDevice.PC || tmpController.OperationMode == CController.EOperationMode.Program)
             {
                 switch (e.EventID)
                 {
@@ -694,7 +694,7 @@ namespace beldaTo
                         btnQuit.Enabled = false;
                         break;
                     case CController.EControllerEvent.mMCtrlStart:
-                        if (tmpController.ControlDevice == CController.ECtrlDevice.Panel)
+                        if (tmpController.ControlDevice == CController.EControlDevice.PC)
                         {
                             btnPause.Enabled = false;
                             // When a start comes from the panel, Continue is offered only if
@@ -705,7 +705,7 @@ namespace beldaTo
                         }
                         break;
                     case CController.EControllerEvent.tTaskStateChanged:
-                        if (tmpController.ControlDevice == CController.ECtrlDevice.Panel)
+                        if (tmpController.ControlDevice == CController.EControlDevice.PC)
                         {
                             btnPause.Enabled = tmpController.PausableTasksRunning;
                             btnContinue.Enabled = false;
@@ -719,7 +719,7 @@ namespace beldaTo
                         break;
                     case CController.EControllerEvent.mMCtrlStop:
                         btnStop.Enabled = true;
-                        if (tmpController.ControlDevice == CController.ECtrlDevice.Panel)
+                        if (tmpController.ControlDevice == CController.EControlDevice.PC)
                         {
                             btnPause.Enabled = tmpController.PausableTasksRunning;
                         }
@@ -733,7 +733,7 @@ namespace beldaTo
                     case CController.EControllerEvent.mMCtrlMotorsOn:
                         break;
                     case CController.EControllerEvent.mMCtrlSafeguardError:
-                        if (tmpController.TasksRunning && tmpController.ControlDevice == CController.ECtrlDevice.Panel)
+                        if (tmpController.TasksRunning && tmpController.ControlDevice == CController.EControlDevice.PC)
                         {
                             btnContinue.Enabled = tmpController.Paused;
                         }
@@ -821,6 +821,62 @@ namespace beldaTo
                 AppMain.Project.TaskMgrWindow.Height = Height;
             }
 
+        }
+
+        private void btnHalt_Click(object _sender, EventArgs _e)
+        {
+            // Same task mapping as Quit: the grid row index plus one.
+            int t = dgTasks.ActiveRow.Index + 1;
+            int errValue = AppMain.Controller.Halt(AppMain.Controller[t].SpelTaskID);
+            if (errValue == 0)
+            {
+                btnHalt.Enabled = false;
+                btnResume.Enabled = true;
+                btnQuit.Enabled = true;
+            }
+            else
+            {
+                _ = Utils.MsgBox(AppMain.Controller.MakeErrMsg(errValue));
+            }
+        }
+
+        /// <summary>
+        /// Shows each task's name, status, line, function and program as the controller reports
+        /// them. The rows follow the task indexes as InitTaskGrid laid them out.
+        /// </summary>
+        public new void Update()
+        {
+            bool BGTasksSupported = AppMain.Controller.AllowBGTasks;
+            int row = 0;
+            for (int i = 1; i <= 59 && row < m_dataTable.Rows.Count; i++)
+            {
+                if (i >= 33 && !BGTasksSupported && i <= 48)
+                    continue;
+                DataRow tmpRow = m_dataTable.Rows[row];
+                row += 1;
+                if (AppMain.Controller[i].Status == CController.ETaskStatus.Quit)
+                {
+                    tmpRow["Name"] = "";
+                    tmpRow["Status"] = "";
+                    tmpRow["Line"] = "";
+                    tmpRow["Function"] = "";
+                    tmpRow["Program"] = "";
+                    continue;
+                }
+                string funcName = "", moduleName = "";
+                int lineNo = AppMain.Controller[i].LineNumber;
+                if (lineNo > 0)
+                    AppMain.Parser.GetFuncInfo(AppMain.Controller[i].FuncID, ref funcName, ref moduleName);
+                tmpRow["Name"] = AppMain.Controller[i].Name;
+                tmpRow["Status"] = AppMain.Controller[i].Status.ToString();
+                tmpRow["Line"] = lineNo > 0 ? lineNo.ToString() : "";
+                tmpRow["Function"] = funcName;
+                tmpRow["Program"] = moduleName;
+            }
+            // The buttons follow the state of the active task.
+            if (dgTasks.ActiveRow != null)
+                dgTasks_AfterRowActivate(this, null);
+            base.Update();
         }
 
         private void btnResume_Click(object _sender, EventArgs _e)
@@ -913,7 +969,7 @@ namespace beldaTo
             int t = dgTasks.ActiveRow.Index + 1;
 
             tmpController = AppMain.Controller;
-            if (tmpController.OperationMode == CController.EOperationMode.Program || tmpController.ControlDevice == CController.ECtrlDevice.Panel)
+            if (tmpController.OperationMode == CController.EOperationMode.Program || tmpController.ControlDevice == CController.EControlDevice.PC)
             {
 
                 if (!tmpController.MonitorMode)
@@ -1008,7 +1064,7 @@ namespace beldaTo
                     {
                         if (e.Button == MouseButtons.Right)
                         {
-                            _ = m_tbarMgr.ShowPopup("menu", this);
+                            m_tbarMgr.ShowPopup("menu", this);
                         }
                     }
                 }

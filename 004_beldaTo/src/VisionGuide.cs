@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
 
-using ecCore;
 using beldaNor;
 
 using jalmeTix;
@@ -15,7 +14,7 @@ namespace beldaTo
 		#region MEMBER VARIABLES
 		private const int CameraNotFoundError = 10509;
 
-		public ecCore.ecCore AppMain;
+		public ecCore AppMain;
 		private CRCIF m_RCIF;
 
 		public bool Enabled;
@@ -163,7 +162,7 @@ namespace beldaTo
 		#endregion
 
 		#region METHODS
-		public CVisionGuide(ecCore.ecCore appMain)
+		public CVisionGuide(ecCore appMain)
 		{
 			this.AppMain = appMain;
 			
@@ -180,9 +179,9 @@ namespace beldaTo
 			if (b != 0)
 			{
 				m_vision = new CVision();
-				m_vision.LangID = ecCore.ecCore.LangID;
-				m_vision.AppDriveAndPath = ecCore.ecCore.AppDriveAndPath;
-				m_vision.AppLogPath = ecCore.ecCore.AppLogPath;
+				m_vision.LangID = ecCore.LangID;
+				m_vision.AppDriveAndPath = ecCore.AppDriveAndPath;
+				m_vision.AppLogPath = ecCore.AppLogPath;
 				m_vision.CriticalError += new CVision.CriticalErrorEventHandler(this.m_vision_CriticalError);
 				m_vision.DataChanged += new CVision.DataChangedEventHandler(this.m_vision_DataChanged);
 				m_vision.SequenceChanged += new CVision.SequenceChangedEventHandler(this.m_vision_SequenceChanged);
@@ -261,7 +260,7 @@ namespace beldaTo
 					{
 						// Check for unused cameras - do not attempt to connect them.
 						int j = 1;
-						while ((j <= m_vision.Sequences.Count) && (m_vision.get_Sequences(j).Camera != i)) j++;
+						while ((j <= m_vision.Sequences.Count) && (m_vision[j].Camera != i)) j++;
 						if (j <= m_vision.Sequences.Count)
 						{
 							if (firstUsedCamera == 0) firstUsedCamera = i;
@@ -336,7 +335,7 @@ namespace beldaTo
 		{
 			if(Enabled)
 			{
-				ecCore.CProject project = AppMain.Project;
+				CProject project = AppMain.Project;
 				m_vision.OpenProject(project.ProjectDir, project.Name, project.GUID);
 
 				m_vision.CurrentProject.ProjectReadOnly = AppMain.Project.ReadOnly;
@@ -633,7 +632,7 @@ namespace beldaTo
 			// instance.
 			Close(false);
 
-			if (AppMain.GUIMode != EGUIMode.OnlineNoPC)
+			if (AppMain.GUIMode != EGUIMode.EZ)
 			{
 				error = UpdateNetworkCameraFiles(false, false);
 				// Unlike Show, a camera update error ends the call and returns the code instead of
@@ -651,7 +650,7 @@ namespace beldaTo
 			m_theForm.MinimizeBox = false;
 			m_theForm.MaximizeBox = false;
 
-			if (AppMain.StartMode == EStartMode.USER1 && AppMain.MainForm != null && AppMain.MainForm.Visible && AppMain.MainForm.WindowState != FormWindowState.Minimized)
+			if (AppMain.StartMode == EStartMode.Program && AppMain.MainForm != null && AppMain.MainForm.Visible && AppMain.MainForm.WindowState != FormWindowState.Minimized)
 			{
 				AppMain.CenterOnMainForm(m_theForm);
 			}
@@ -679,7 +678,7 @@ namespace beldaTo
 		{
 			if (Enabled)
 			{
-				if (Utils.CVSlave || AppMain.GUIMode == EGUIMode.OnlineNoPC || AppMain.Project.IsOpen)
+				if (Utils.CVSlave || AppMain.GUIMode == EGUIMode.EZ || AppMain.Project.IsOpen)
 				{
 					return m_vision.Update();
 				}
@@ -750,7 +749,7 @@ namespace beldaTo
 
 		public void UpdateLanguage()
 		{
-			if (Enabled) m_vision.LangID = ecCore.ecCore.LangID;
+			if (Enabled) m_vision.LangID = ecCore.LangID;
 		}
 
 		/// <summary>
@@ -788,7 +787,7 @@ namespace beldaTo
 					}
 				}
 
-				ecCore.ecCore ecmAppMain = this.AppMain;
+				ecCore ecmAppMain = this.AppMain;
 				// Master fieldbus bits are listed only when the master option is active or a
 				// listed master type is set, and also installed.
 				if (ecmAppMain.Options.IsOptionActive(EOptions.FieldbusMaster)
@@ -854,7 +853,7 @@ namespace beldaTo
 		{
 			if(!Utils.CVSlave)
 			{
-				ecCore.ecCore ecmAppMain = this.AppMain;
+				ecCore ecmAppMain = this.AppMain;
 				// Changes made while tasks are running do not mark the project changed.
 				if(!ecmAppMain.Controller.TasksRunning)
 				{
@@ -863,7 +862,7 @@ namespace beldaTo
 
 					if (m_init)
 					{
-						ecCore.ecCore appMain = this.AppMain;
+						ecCore appMain = this.AppMain;
 						// Save buttons and title follow only when the vision window is the current
 						// child.
 						if(appMain.CurrentChild == m_theForm)
@@ -911,7 +910,7 @@ namespace beldaTo
 			}
 		}
 
-		public void Run(ecCore.ecCore appMain)
+		public void Run(ecCore appMain)
 		{
 			m_ezGUI = new ecEZGUI.CEZGUI();
 			CRCIF newRCIF = new CRCIF();

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
-using ecCM1894;
 using beldaNor;
 
 namespace beldaTo
@@ -536,7 +535,7 @@ namespace beldaTo
                 if (!m_firstLoginDone && !AppMain.MainForm.Visible)
                 {
                     var app = AppMain;
-                    if ((app.StartMode != EStartMode.Remote) || (app.StartLoginID == ""))
+                    if ((app.StartMode != EStartMode.API) || (app.StartLoginID == ""))
                     {
                         m_currUserIndex = GetUserIndex((int)ESecurityUser.Guest);
                         loggedIn = true;
@@ -617,7 +616,7 @@ namespace beldaTo
 
             var Time_loginTime = DateTime.Now;
             m_loginTime = Time_loginTime.ToString();
-            if (!string.IsNullOrEmpty(loginID) && AppMain.StartMode == EStartMode.Normal)
+            if (!string.IsNullOrEmpty(loginID) && AppMain.StartMode == EStartMode.Program)
             {
                 Utils.SetMachineRegistryValue("Misc", "LU", userID);
             }

@@ -141,7 +141,7 @@ namespace beldaTo
             CriticalStartupErrCode = 0;
             EndingApplication = false;
             SpelCom = null;
-            StartMode = EStartMode.Develop;
+            StartMode = EStartMode.Program;
             Security = null;
             VisionGuide = null;
             FieldbusMaster = null;
@@ -389,7 +389,7 @@ namespace beldaTo
             EndingApplication = true;
             if (!Utils.CVSlave)
             {
-                Project.Close(false, false);
+                Project?.Close(false, false);
                 CSecurity sec = Security;
                 if (sec != null)
                     sec.LogAudit(EAuditActions.LoggedOut, "");
@@ -1194,7 +1194,7 @@ namespace beldaTo
             // The help file is read again after the switch because its default name comes from a
             // caption: 2484 in develop mode and 2875 in operator mode. A registry value overrides
             // the default.
-            if (StartMode == EStartMode.Develop)
+            if (StartMode == EStartMode.Program)
             {
                 AppHelpFile = Utils.GetUserRegistryValue("Misc", "AppHelpFile", "");
                 if (AppHelpFile == "")

@@ -37,7 +37,7 @@ namespace beldaTo
             // app.MainForm are only reached when this block has run.
             if (!Utils.CVSlave)
             {
-                if (app.GUIMode == EGUIMode.EZGUI)
+                if (app.GUIMode == EGUIMode.EZ)
                 {
                     CRCEZGUI EZGUI = new CRCEZGUI();
                     app.RCEZGUI = EZGUI;
@@ -56,7 +56,7 @@ namespace beldaTo
                 }
             }
 
-            if (app.StartMode == EStartMode.Operator)
+            if (app.StartMode == EStartMode.Auto)
             {
                 if (Utils.CVSlave)
                 {
@@ -94,7 +94,7 @@ namespace beldaTo
                         if(Utils.AskYesNo(CCaptions.GetCaption(437)) == DialogResult.Yes)
                         {
                             if(frmGetPassword.GetExistingPassword(CCaptions.GetCaption(398), app.Preferences.Startup.Password) == DialogResult.OK)
-                                app.StartMode = EStartMode.Normal;
+                                app.StartMode = EStartMode.Program;
                         }
                         else
                         {
@@ -113,7 +113,7 @@ namespace beldaTo
                 }
             }
 
-            if (app.StartMode == EStartMode.Normal)
+            if (app.StartMode == EStartMode.Program)
             {
                 if (!app.FirstSession && sCmdLine.IndexOf("/NOSESSIONWARNING") < 0)
                 {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using beldaNor;
-using ecGuiVision;
 using jalmeTix;
 
 namespace beldaTo
@@ -1183,7 +1182,7 @@ namespace beldaTo
 			{
 				for (int seqIndex = 1; seqIndex <= m_vision.Sequences.Count; seqIndex++)
 				{
-					jalmeTix.CVisionSequence visionSeq = m_vision.Sequences[seqIndex];
+					jalmeTix.CVisionSequence visionSeq = m_vision[seqIndex];
 					if (visionSeq.Camera == camNum && visionSeq.Objects.Count > 0)
 					{
 						m_vision.get_Calibs(visionSeq.CalIndex); // get calib
@@ -1214,6 +1213,12 @@ namespace beldaTo
 			// The robot manager is closed on both Cancel and Finish, so it does not outlive the
 			// wizard.
 			AppMain.RobotManager.Close(m_robotManager, true);
+			// An arm set on the Finish page is put back to its previous definition.
+			if (m_armChanged)
+			{
+				string cmd = m_prevArmData.Defined ? "ARMSET " + m_armNumber + ", " + m_prevArmData.ToString(m_robot.Type) : "ARMCLR " + m_armNumber;
+				AppMain.Controller.ExecSPELCmd(cmd, true, true, false, 5000);
+			}
 			DialogResult = DialogResult.Cancel;
 			Close();
 		}
@@ -1242,7 +1247,7 @@ namespace beldaTo
 					// Detection starts from the current arm definition on every pass through the
 					// first step; only this handler sets the mode, so it stays UseCurr for the
 					// whole wizard.
-					m_defArmMode = jalmeTix.EDefArmModes.UseCurr;
+					m_defArmMode = jalmeTix.EDefArmModes.MobileJ2;
 				}
 
 				// m_stepIndex is a position in m_steps, not a tab number. Each SStepData maps it
@@ -1270,7 +1275,7 @@ namespace beldaTo
 						m_robotManager.DefaultCamera = int.Parse(cmbCamera.Text);
 						m_robotManager.DefaultVisSeq = cmbSeq.Text;
 						m_robotManager.ShowVideo(true);
-						if (m_defArmMode == jalmeTix.EDefArmModes.UseCurr)
+						if (m_defArmMode == jalmeTix.EDefArmModes.MobileJ2)
 							m_robotManager.lblPrompt.Text = beldaNor.CCaptions.GetCaption(4449);
 					}
 					else
@@ -1446,7 +1451,7 @@ namespace beldaTo
 			txtMaxMoveDist.Text = dMaxMoveDist.ToString("0.0");
 
 			// LJM mode - only valid for this robot type
-			if (AppMain.Robots.CurrRobot.Type == beldaNor.SolneLinType.ER9)
+			if (AppMain.Robots.CurrRobot.Type == beldaNor.SolneLinType.SixAxis)
 			{
 				for (int i = 0; i <= 2; i++)
 					cmbLJMMode.Items.Add(i);
@@ -1485,6 +1490,51 @@ namespace beldaTo
 			AppMain.CenterOnMainForm(this);
 
 			InitStepData();
+		}
+
+		/// <summary>
+		/// Sets the buttons for the step shown. The Finish page sets the new arm on the controller
+		/// and shows it beside the previous definition.
+		/// </summary>
+		private void InitStepData()
+		{
+			ESteps step = m_steps[m_stepIndex].Step;
+			btnPrevious.Enabled = m_stepIndex > 0;
+			btnFinish.Enabled = false;
+			switch (step)
+			{
+				case ESteps.SelArm:
+					btnNext.Enabled = true;
+					btnTeach.Enabled = false;
+					break;
+				case ESteps.SelCamAndSeq:
+					btnNext.Enabled = cmbSeq.Items.Count > 0;
+					btnTeach.Enabled = false;
+					break;
+				case ESteps.TeachCamPoint:
+					btnNext.Enabled = m_steps[m_stepIndex].Complete;
+					btnTeach.Enabled = true;
+					break;
+				case ESteps.ExecVDefArm:
+					btnNext.Enabled = m_steps[m_stepIndex].Complete;
+					btnTeach.Enabled = false;
+					break;
+				case ESteps.Finish:
+					btnNext.Enabled = false;
+					btnTeach.Enabled = false;
+					m_newArmData.Defined = true;
+					string cmd = "ARMSET " + m_armNumber + ", " + m_newArmData.ToString(m_robot.Type);
+					if (AppMain.Controller.ExecSPELCmd(cmd, true, false, false, 5000) == 0)
+					{
+						AppMain.ProcessCmdsAndUpdate();
+						m_armChanged = true;
+						lblArmDefined.Text = lblArmDefined.Text.Replace("xx", m_armNumber.ToString());
+						lblPrevDef.Text = m_prevArmData.Defined ? m_prevArmData.ToString(m_robot.Type) : "";
+						lblNewDef.Text = m_newArmData.ToString(m_robot.Type);
+						btnFinish.Enabled = true;
+					}
+					break;
+			}
 		}
 
 		private void btnExec_Click(object sender, EventArgs e)
@@ -1554,9 +1604,9 @@ namespace beldaTo
 			}
 
 			// Jump mode
-			if (AppMain.Robots.CurrRobot.Type == beldaNor.SolneLinType.ER9)
+			if (AppMain.Robots.CurrRobot.Type == beldaNor.SolneLinType.SixAxis)
 			{
-				// The combo is filled only for ER9 robots, so only they parse its text; other
+				// The combo is filled only for six-axis robots, so only they parse its text; other
 				// types always use mode 0.
 				nLJMMode = Int32.Parse(this.cmbLJMMode.Text);		// LJM mode
 			}
@@ -1634,15 +1684,15 @@ namespace beldaTo
 				this.cmbSeq.Sorted = true;
 				for (index = 1; index <= m_vision.Sequences.Count; index++)
 				{
-					visionSeq = m_vision.Sequences[index];
+					visionSeq = m_vision[index];
 					if (!visionSeq.Hidden && visionSeq.Camera == iCamera)
 					{
 						m_vision.get_Calibs(visionSeq.CalIndex); // get calib
 						if (visionSeq.Objects.Count > 0)
 						{
-							// Objects is indexed from 1, so Objects[Count] is the last step. A
+							// Steps are indexed from 1, so step Count is the last step. A
 							// sequence qualifies only if its last step returns a PixelXYU result.
-							bValid = visionSeq.Objects[visionSeq.Objects.Count].HasPixelXYUResult;
+							bValid = visionSeq[visionSeq.Objects.Count].HasPixelXYUResult;
 							if (bValid == true)
 							{
 								cmbSeq.Items.Add(new beldaNor.SListItem(visionSeq.Name, index));
@@ -1669,11 +1719,11 @@ namespace beldaTo
 
 			// The sequence is looked up by its display name, so sequence names are assumed to be
 			// unique.
-			vseq = m_vision.Sequences[cmbSeq.Text];
+			vseq = m_vision[cmbSeq.Text];
 			this.cmbSeqStep.Items.Clear();
 			for (i = 1; i <= vseq.Objects.Count; i++)
 			{
-				obj = vseq.Objects[i];
+				obj = vseq[i];
 				if (obj.HasPixelXYUResult)
 					cmbSeqStep.Items.Add(new beldaNor.SListItem(obj.Name, i));
 			}

@@ -265,7 +265,7 @@ namespace beldaTo
 				// this form open.
 				if (!AppMain.Controller.NormalTasksRunning || Utils.AskYesNo(CCaptions.GetCaption(3097)) != DialogResult.No)
 				{
-					AppMain.StartMode = EStartMode.smNone;
+					AppMain.StartMode = EStartMode.Program;
 					Close();
 					return;
 				}

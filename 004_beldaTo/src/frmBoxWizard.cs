@@ -894,6 +894,92 @@ namespace beldaTo
             }
         }
 
+        /// <summary>
+        /// Sets the buttons for the current step. Reaching the Finish step sends the new box to
+        /// the controller, and closing the wizard without Finish puts the previous one back.
+        /// </summary>
+        private void InitStepData()
+        {
+            switch (m_step)
+            {
+                case 1:
+                case 4:
+                    btnPrevious.Enabled = m_step > 1;
+                    btnNext.Enabled = true;
+                    btnTeach.Enabled = false;
+                    btnFinish.Enabled = false;
+                    break;
+
+                case 2:
+                case 3:
+                    btnPrevious.Enabled = true;
+                    btnNext.Enabled = m_stepsComplete[m_step];
+                    btnTeach.Enabled = true;
+                    btnFinish.Enabled = false;
+                    break;
+
+                case NUM_OF_STEPS:
+                    CRobot rbt = AppMain.Robots[m_robotNumber];
+                    CRobot.SBoxData box = new CRobot.SBoxData();
+                    box.Defined = true;
+                    box.MinX = Math.Min(m_points[0].X, m_points[1].X);
+                    box.MaxX = Math.Max(m_points[0].X, m_points[1].X);
+                    box.MinY = Math.Min(m_points[0].Y, m_points[1].Y);
+                    box.MaxY = Math.Max(m_points[0].Y, m_points[1].Y);
+                    box.MinZ = Math.Min(m_points[0].Z, m_points[1].Z);
+                    box.MaxZ = Math.Max(m_points[0].Z, m_points[1].Z);
+                    box.Polarity = cmbPolarity.SelectedIndex;
+                    box.Local = int.Parse(cmbLocal.Text);
+                    rbt.Box.Data[m_boxNumber] = box;
+                    if (rbt.Box.Write(m_boxNumber))
+                    {
+                        m_boxChanged = true;
+                        bool hasLocals = AppMain.Controller.SupportedVersions.RC720;
+                        lblBoxDefined.Text = lblBoxDefined.Text.Replace("xx", m_boxNumber.ToString());
+                        lblPrevDef.Text = ((CRobot.SBoxData)m_prevBoxData).Defined ? ((CRobot.SBoxData)m_prevBoxData).ToString(hasLocals) : "";
+                        lblNewDef.Text = box.ToString(hasLocals);
+                        btnFinish.Enabled = true;
+                    }
+                    else
+                    {
+                        rbt.Box.Data[m_boxNumber] = (CRobot.SBoxData)m_prevBoxData;
+                        btnFinish.Enabled = false;
+                    }
+                    btnPrevious.Enabled = true;
+                    btnNext.Enabled = false;
+                    btnTeach.Enabled = false;
+                    break;
+            }
+        }
+
+        void btnNext_Click(object sender, EventArgs e)
+        {
+            if (m_step == 1)
+            {
+                // The previous definition is kept to show it and to put it back on cancel.
+                m_boxNumber = (int)cmbBoxNumber.SelectedItem;
+                CRobot rbt = AppMain.Robots[m_robotNumber];
+                rbt.Box.Read();
+                m_prevBoxData = rbt.Box.Data[m_boxNumber];
+            }
+            if (m_step < NUM_OF_STEPS)
+            {
+                m_step = m_step + 1;
+                tabWizard.SelectedTab = tabWizard.Tabs[m_step - 1];
+                InitStepData();
+            }
+        }
+
+        void frmBoxWizard_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (!m_stepsComplete[NUM_OF_STEPS] && m_boxChanged)
+            {
+                CRobot rbt = AppMain.Robots[m_robotNumber];
+                rbt.Box.Data[m_boxNumber] = (CRobot.SBoxData)m_prevBoxData;
+                rbt.Box.Write(m_boxNumber);
+            }
+        }
+
         void btnFinish_Click(object sender, EventArgs e)
         {
             // Length - 1 equals NUM_OF_STEPS, so this flags the Finish step as complete before the

@@ -965,7 +965,7 @@ namespace beldaTo {
         private void Configure(int displayNum) {
             frmCVConfig form = new frmCVConfig();
             if (!string.IsNullOrEmpty(m_settings.Passcode)) {
-                if (!frmCVPasscode.EnterPasscode(m_settings.Passcode)) {
+                if (frmGetPassword.GetExistingPassword("Passcode", m_settings.Passcode) != DialogResult.OK) {
                     return;
                 }
             }
@@ -1355,7 +1355,7 @@ namespace beldaTo {
                             } else {
                                 camIndex = GetCameraNumber(display.Project, display.CameraIndex);
                             }
-                            cam = proj.Cameras[camIndex];
+                            cam = proj.get_Cameras(camIndex);
                         }
                         if (proj.Valid && cam != null) {
                             camNum = cam.CameraNumber;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using beldaNor;
-using CController;
+using static beldaTo.CController;
 using System.Runtime.InteropServices;
 
 namespace beldaTo

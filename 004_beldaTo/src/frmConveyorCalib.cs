@@ -8,8 +8,6 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using ecPendant;
-using ecUtilities;
 using beldaNor;
 using jalmeTix;
 
@@ -1536,7 +1534,7 @@ namespace beldaTo
             // Preselects the calibration sequence's camera and name in the robot manager.
             if (vision != null)
             {
-                seq = vision.get_Sequences(this.Conveyor.VisionCalSequence);
+                seq = vision[this.Conveyor.VisionCalSequence];
                 if (seq != null)
                 {
                     m_robotManager.DefaultCamera = seq.Camera;
@@ -1550,7 +1548,7 @@ namespace beldaTo
             if (vision != null)
             {
                 vision.VideoDisplays.Primary = this.picVision;
-                m_vision.CurrentSequence = m_vision.get_Sequences(this.Conveyor.VisionCalSequence);
+                m_vision.CurrentSequence = m_vision[this.Conveyor.VisionCalSequence];
                 if (m_vision.CurrentSequence != null)
                 {
                     m_vision.CurrentCamera = m_vision.CurrentSequence.Camera;
@@ -2188,11 +2186,11 @@ namespace beldaTo
                 case ESteps.RunVision: {
                         int lastObject;
                         string objName;
-                        seq = m_vision.get_Sequences(this.Conveyor.VisionCalSequence);
+                        seq = m_vision[this.Conveyor.VisionCalSequence];
                         m_vision.RunSequence(seq);
                         lastObject = seq.Objects.Count;
-                        objName = seq.get_Objects(lastObject - 1).Name;
-                        seq.VGet(objName, EVisionProps.Found, ref found);
+                        objName = seq[lastObject - 1].Name;
+                        seq.VGet(objName, EVisionProps.VP_FOUND, ref found);
                         if (!found)
                         {
                             // Failed to locate part 1 because it reports not found.
@@ -2200,10 +2198,10 @@ namespace beldaTo
                             beldaNor.Utils.MsgBox(errStr, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             return;
                         }
-                        seq.VGet(objName, EVisionProps.ResultX, ref m_visionAtPart1.X);
-                        seq.VGet(objName, EVisionProps.ResultY, ref m_visionAtPart1.Y);
-                        objName = seq.get_Objects(lastObject).Name;
-                        seq.VGet(objName, EVisionProps.Found, ref found);
+                        seq.VGet(objName, EVisionProps.VP_CAMERAX, ref m_visionAtPart1.X);
+                        seq.VGet(objName, EVisionProps.VP_CAMERAY, ref m_visionAtPart1.Y);
+                        objName = seq[lastObject].Name;
+                        seq.VGet(objName, EVisionProps.VP_FOUND, ref found);
                         if (!found)
                         {
                             // Failed to locate part 2 because it reports not found.
@@ -2211,8 +2209,8 @@ namespace beldaTo
                             beldaNor.Utils.MsgBox(errStr, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             return;
                         }
-                        seq.VGet(objName, EVisionProps.ResultX, ref m_visionAtPart2.X);
-                        seq.VGet(objName, EVisionProps.ResultY, ref m_visionAtPart2.Y);
+                        seq.VGet(objName, EVisionProps.VP_CAMERAX, ref m_visionAtPart2.X);
+                        seq.VGet(objName, EVisionProps.VP_CAMERAY, ref m_visionAtPart2.Y);
                         // The count read right after the sequence is the one paired with both
                         // camera positions.
                         if (!m_simulatePulses)
@@ -2421,11 +2419,11 @@ namespace beldaTo
                             beldaNor.Utils.MsgBox(errStr, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             return;
                         }
-                        seq = this.m_vision.get_Sequences(this.cmbSeq.Text);
+                        seq = this.m_vision[this.cmbSeq.Text];
                         this.m_vision.RunSequence(seq);
                         int lastObject = seq.Objects.Count;
-                        string objName = seq.get_Objects(lastObject).Name;
-                        seq.VGet(objName, EVisionProps.Found, ref found);
+                        string objName = seq[lastObject].Name;
+                        seq.VGet(objName, EVisionProps.VP_FOUND, ref found);
                         if (!found)
                         {
                             // Failed to locate part because it reports not found.
@@ -2581,7 +2579,7 @@ namespace beldaTo
                         m_steps.Add(new SStepData(ESteps.DiagTrackAbortLine2));
                         break;
                     }
-                case EConveyorCalibModes.AskToTeachRobotOrient:
+                case EConveyorCalibModes.ScaraOrientation:
                     {
                         if (Conveyor.Type == EConveyorTypes.Vision)
                         {
@@ -2594,7 +2592,7 @@ namespace beldaTo
                         m_steps.Add(new SStepData(ESteps.ScaraOrientation));
                         break;
                     }
-                case EConveyorCalibModes.AskToTeachPartOrient:
+                case EConveyorCalibModes.SixAxisOrientation:
                     {
                         if (Conveyor.Type == EConveyorTypes.Vision)
                         {
@@ -2617,7 +2615,7 @@ namespace beldaTo
                 cmbSeq.Sorted = true;
                 for (i = 1;i<=(AppMain.VisionGuide.Vision.Sequences.Count);i++)
                 {
-                    cmbSeq.Items.Add(AppMain.VisionGuide.Vision.get_Sequences(i).Name);
+                    cmbSeq.Items.Add(AppMain.VisionGuide.Vision[i].Name);
                 }
                 if (cmbSeq.Items.Count > 0)
                 {
@@ -2651,7 +2649,7 @@ namespace beldaTo
             m_robotManager.Robot = AppMain.Robots.CurrRobot;
             m_robotManager.RobotManager = AppMain.RobotManager;
             m_robotManager.AppMain = AppMain;
-            m_robotManager.Mode = EAuxClients.Conveyor;
+            m_robotManager.Mode = frmRobotManager.RobotManagerMode.Calibration;
             m_robotManager.Text = beldaNor.CCaptions.GetCaption(3311);
             this.btnFinish.Enabled = false;
             beldaNor.Utils.MyPerformScaling(this);
@@ -2743,6 +2741,27 @@ namespace beldaTo
                 this.picInstructs.Visible = true;
                 this.panPartFlow.Visible = true;
             }
+        }
+
+        /// <summary>
+        /// Makes picVision the primary display for the conveyor's vision calibration sequence. The
+        /// Shown loop updates it, and restores the previous primary display when it ends.
+        /// </summary>
+        private void ShowVision()
+        {
+            m_vision = AppMain.VisionGuide.Vision;
+            m_vision.VideoDisplays.Add(picVision);
+            m_vision.VideoDisplays.SavePrimary();
+            m_vision.VideoDisplays.Primary = picVision;
+            picVision.VideoEnabled = true;
+            picVision.GraphicsEnabled = true;
+            CVisionSequence seq = m_vision[this.Conveyor.VisionCalSequence];
+            if (seq != null)
+            {
+                m_vision.CurrentCamera = seq.Camera;
+                m_vision.CurrentSequence = seq;
+            }
+            optVision.Checked = true;
         }
 
         private void optVision_CheckedChanged(Object sender, EventArgs e)

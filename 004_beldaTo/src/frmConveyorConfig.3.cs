@@ -71,6 +71,23 @@ namespace beldaTo
         }
 
         /// <summary>
+        /// Calibration needs the edits applied first, and a vision conveyor needs its calibration
+        /// sequence in the vision project.
+        /// </summary>
+        private bool CheckOKToCalibrateConveyor(int conveyorNumber)
+        {
+            if (IsApplyRestoreNeeded())
+                return false;
+            CConveyor cnv = AppMain.ConveyorTracking.Conveyors[conveyorNumber];
+            if (cnv.Type == EConveyorTypes.Vision && (string.IsNullOrEmpty(cnv.VisionCalSequence) || AppMain.VisionGuide.Vision[cnv.VisionCalSequence] == null))
+            {
+                Utils.MsgBox("No sequence was specified", System.Windows.Forms.MessageBoxIcon.Exclamation);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// On a parse failure, TryParse sets value to 0 and the caller gets false. The caller
         /// should then stop instead of using the 0.
         /// </summary>

@@ -160,7 +160,7 @@ namespace beldaTo
 						if (optOrientLevel.Checked)
 							newOrient = EConveyorOrientation.Level;
 						else
-							newOrient = EConveyorOrientation.Perpendicular;
+							newOrient = EConveyorOrientation.Tilted;
 						
 						if (newOrient != ConveyorOfInterest.Orientation)
 						{
@@ -752,7 +752,7 @@ namespace beldaTo
 				{//If
 					do 
 					{//Loop
-                        cmbVisionSequence.Items.Add(VisionGuide.Vision.get_Sequences(i).Name);
+                        cmbVisionSequence.Items.Add(VisionGuide.Vision[i].Name);
 						i++;
 					} while (!(i > visionSequences.Count));
 				}//End If

@@ -189,7 +189,7 @@ namespace beldaTo
 		{
 			// The wizard mode follows the stored diagonal flag, so the checkbox handler must have
 			// written it first.
-			EConveyorCalibModes eConveyorCalibMode = (!m_currCnv.DiagonalAbortLineExists) ? EConveyorCalibModes.TrackAbort : EConveyorCalibModes.TrackAbortDiag;
+			EConveyorCalibModes eConveyorCalibMode = (!m_currCnv.DiagonalAbortLineExists) ? EConveyorCalibModes.TrackAbortLine : EConveyorCalibModes.DiagTrackAbortLine;
 			ExecWizard(eConveyorCalibMode);
 		}
 
@@ -250,6 +250,22 @@ namespace beldaTo
 			{
 				e.Cancel = true;
 			}
+		}
+
+		/// <summary>
+		/// A conveyor node shows that conveyor's General tab, and a subnode shows the tab its key
+		/// names. Selecting the root node changes nothing.
+		/// </summary>
+		private void treeConveyors_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			TreeNode cnvNode = (e.Node.Level == 2) ? e.Node.Parent : e.Node;
+			if (cnvNode.Level != 1)
+			{
+				return;
+			}
+			m_currCnvIndex = cnvNode.Index + 1;
+			LoadConveyor(m_currCnvIndex);
+			tabConveyors.SelectedTab = tabConveyors.Tabs[(e.Node.Level == 2) ? e.Node.Name : "General"];
 		}
 
 		/// <summary>

@@ -25,6 +25,7 @@ namespace beldaTo
 
         private static frmDebug m_theForm;
         private static bool m_init = false;
+        private CController.EOperationMode m_savedOperationMode;
         public frmDebug()
         {
             InitializeComponent();
@@ -237,18 +238,18 @@ namespace beldaTo
             CController.ControllerEventArgs eventData = new CController.ControllerEventArgs();
             // The controller flag is updated before any command is queued for this change.
             AppMain.Controller.EstopOn = chkEstop.Checked;
-            AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.UpdateMainEstopSafeguard));
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.UpdateMainEstopSafeguard);
             if (chkEstop.Checked)
             {
-                AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.EstopOn, "ESTOP ON"));
+                AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.EstopOn, "ESTOP ON");
                 eventData.EventID = CController.EControllerEvent.EStopOn;
             }
             else
             {
-                AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.EstopOn, "ESTOP ON"));
+                AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.EstopOff, "ESTOP OFF");
                 eventData.EventID = CController.EControllerEvent.EStopOff;
             }
-            AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.ControllerEvent, eventData));
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.ControllerEvent, eventData);
         }
 
         private void chkSafeguard_CheckedChanged(object sender, EventArgs e)
@@ -256,18 +257,18 @@ namespace beldaTo
             //SafeguardOpen
             CController.ControllerEventArgs eventData = new CController.ControllerEventArgs();
             AppMain.Controller.SafeguardOn = chkSafeguard.Checked;
-            AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.UpdateMainEstopSafeguard));
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.UpdateMainEstopSafeguard);
             if (chkSafeguard.Checked)
             {
                 eventData.EventID = CController.EControllerEvent.SafeguardOpened;
-                AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.SafeguardOpen, "SAFEGUARD OPEN"));
+                AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.SafeguardOpen, "SAFEGUARD OPEN");
             }
             else
             {
                 eventData.EventID = CController.EControllerEvent.SafeguardClosed;
-                AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.SafeguardClose, "SAFEGUARD CLOSE"));
+                AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.SpelComEvent, ecSpelCom.SpelEvent.SafeguardClose, "SAFEGUARD CLOSE");
             }
-            AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.ControllerEvent, eventData));
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.ControllerEvent, eventData);
         }
 
         private void chkTeach_CheckedChanged(object sender, EventArgs e)
@@ -287,18 +288,18 @@ namespace beldaTo
                 CController controller1 = AppMain.Controller;
                 // Keeps the mode in force before switching to Test, so unchecking restores it
                 // rather than a fixed mode.
-                Module1.bp = controller1.OperationMode;
+                m_savedOperationMode = controller1.OperationMode;
                 controller1.DebugSetOperationMode(CController.EOperationMode.Test);
             }
             else
             {
-                AppMain.Controller.DebugSetOperationMode(Module1.bp);
+                AppMain.Controller.DebugSetOperationMode(m_savedOperationMode);
             }
 
             CController.ControllerEventArgs eventData = new CController.ControllerEventArgs();
             // Queued in both directions so listeners see the switch into Test and the restore.
             eventData.EventID = CController.EControllerEvent.OperationModeChanged;
-            AppMain.CmdQue.AddQueCmd(new CGuiCmdQue(CGuiCmdQue.EGuiCmds.ControllerEvent, eventData));
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.ControllerEvent, eventData);
         }
     }
 }

@@ -816,7 +816,7 @@ namespace beldaTo
 			m_robotNumber = AppMain.Robots.CurrRobotNum;
 			m_robotManager.RobotManager = AppMain.RobotManager;
 			m_robotManager.AppMain = AppMain;
-			m_robotManager.Mode = beldaNor.RobotManagerMode.rmTeaching;
+			m_robotManager.Mode = frmRobotManager.RobotManagerMode.rmTeaching;
 
 			m_stepsComplete = new bool [8];
 			Array.Clear(m_stepsComplete, 0, 8);

@@ -297,6 +297,47 @@ namespace beldaTo
             ShowParam(paramNum, paramVisible, 0, null, null);
         }
 
+        /// <summary>
+        /// Shows parameter paramNum (1 to 3) with its caption: a point list, a text box with
+        /// defaultText, or a ROT list with an empty entry for none.
+        /// </summary>
+        private void ShowParam(int paramNum, bool paramVisible, int paramType, string caption, string defaultText)
+        {
+            int i = paramNum - 1;
+            SCmdParam param = new SCmdParam();
+            param.paramVisible = paramVisible;
+            param.paramType = paramType;
+            m_params[i] = param;
+
+            m_lblParams[i].Visible = paramVisible;
+            m_txtParams[i].Visible = paramVisible && paramType == PARAM_TYPE_TEXT;
+            m_cmbParams[i].Visible = paramVisible && paramType != PARAM_TYPE_TEXT;
+            if (!paramVisible)
+                return;
+
+            m_lblParams[i].Text = caption;
+            if (paramType == PARAM_TYPE_TEXT)
+            {
+                m_txtParams[i].Text = defaultText;
+            }
+            else if (paramType == PARAM_TYPE_POINT)
+            {
+                LoadCmbPoints(m_cmbParams[i]);
+            }
+            else
+            {
+                m_cmbParams[i].Items.Clear();
+                m_cmbParams[i].Items.Add("");
+                m_cmbParams[i].Items.Add("ROT");
+                if (paramType == PARAM_TYPE_ROTECP && AppMain.Options.IsOptionActive(EOptions.ECP))
+                {
+                    m_cmbParams[i].Items.Add("ECP");
+                    m_cmbParams[i].Items.Add("ROT ECP");
+                }
+                m_cmbParams[i].SelectedIndex = 0;
+            }
+        }
+
 
         /// <summary>
         /// Loads a given combo box with point label strings.

@@ -7,7 +7,6 @@ namespace beldaTo
 	using System.Windows.Forms;
 	using beldaNor;
 	
-	using SimulatorLib70;
 
 	internal class frmFileOpenSimple : System.Windows.Forms.Form
 	{

@@ -18,6 +18,7 @@ namespace beldaTo
 		   private List<string> m_linesToPrint;
 		   private List<frmFilePrint.SPrintItem> m_printItems;
 		   private List<SIOLabel> m_ioLabels;
+		   private bool m_checking;
 		   private StreamReader m_streamToPrint;
 		   private Font m_printFont;
 		   private Font m_printUnderlineFont;
@@ -411,7 +412,7 @@ namespace beldaTo
 					break;
 				}
 				
-				p = m_dgPoints.get_Points(m_index);
+				p = m_dgPoints[m_index];
 				// Undefined points print nothing but still advance m_index. Each defined point
 				// takes six rows: five text rows and one blank.
 				if (p.Defined) {
@@ -1093,11 +1094,11 @@ namespace beldaTo
 
 		private void treePrint_AfterCheck(object sender, System.Windows.Forms.TreeViewEventArgs e)
 		{
-			// Setting subNode.Checked raises AfterCheck again for each child. Module1.bt is true
+			// Setting subNode.Checked raises AfterCheck again for each child. m_checking is true
 			// during that, so those nested calls return at once. Only the outer call cascades, and
 			// the buttons are refreshed once.
-			if (! Module1.bt) {
-				Module1.bt = true;
+			if (! m_checking) {
+				m_checking = true;
 				// Only direct children follow the parent's check state; deeper levels are not
 				// visited.
 				if (e.Node.Nodes.Count > 0) {
@@ -1109,7 +1110,7 @@ namespace beldaTo
 				}
 				UpdatePrintButton();
 				
-				Module1.bt = false;
+				m_checking = false;
 			}
 		}
 

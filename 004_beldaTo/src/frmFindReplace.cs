@@ -1264,7 +1264,7 @@ namespace beldaTo
                                     false, false, m_findWholeWord, m_matchCase);
                                 if (found)
                                 {
-                                    point = pf.PointEditor.get_Points(lineno);
+                                    point = pf.PointEditor[lineno];
                                     s = String.Format("{0} ({1}): {2}",
                                         pdoc.FileName,
                                         point.Number,

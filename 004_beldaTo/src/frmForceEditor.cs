@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ecCore;
 using beldaNor;
 using ecForce;
 
@@ -12,7 +11,7 @@ namespace beldaTo
 	/// MDI child window that hosts the force editor control for one CForceFile. It forwards menu
 	/// commands to that file and saves layout changes back into it.
 	/// </summary>
-	internal class frmForceEditor : beldaNor.CMyMdiChild
+	internal class frmForceEditor : CMyMdiChild
 	{
 		public ecForce.ctlForceEditor m_ctlForceEditor;
 

@@ -471,11 +471,11 @@ namespace beldaTo
 		{
 			if (e.Enabled)
 			{
-				AppMain.Project.Breakpoints.AddBreakpoint(EBreakpointType.eFGObj, e.SeqName, e.ObjName);
+				AppMain.Project.Breakpoints.AddBreakpoint(EBreakpointType.ForceGuide, e.SeqName, e.ObjName);
 			}
 			else
 			{
-				AppMain.Project.Breakpoints.RemoveBreakpoint(EBreakpointType.eFGObj, e.SeqName, e.ObjName);
+				AppMain.Project.Breakpoints.RemoveBreakpoint(EBreakpointType.ForceGuide, e.SeqName, e.ObjName);
 			}
 		}
 

@@ -967,6 +967,113 @@ namespace beldaTo
         }
 
         /// <summary>
+        /// New force monitor data from the controller, a run of 52-byte records: the step ID
+        /// (Int32), then FX to TZ and the position differences DX to DAZ (Single each). Data comes
+        /// on the controller's thread and is handled on the form's. Live mode scrolls the last 10
+        /// seconds and keeps the statistics; a recording waits for its trigger, marks each new
+        /// step ID on the time axis and asks to stop when the 10 seconds are full.
+        /// </summary>
+        private void FM1NewData(object sender, CController.FM1NewDataEventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new FM1NewDataDelagate(this.FM1NewData), new object[] { sender, e });
+                return;
+            }
+            if (this.m_closing || this.m_dataUpdateDisabled || e.Data == null || (!this.m_liveActive && !this.m_recording))
+            {
+                return;
+            }
+            PointF[][] points = new PointF[][] { this.m_g1s1Points, this.m_g1s2Points, this.m_g1s3Points, this.m_g2s1Points, this.m_g2s2Points, this.m_g2s3Points };
+            BinaryReader reader = new BinaryReader(new MemoryStream(e.Data));
+            float[] forces = new float[6];
+            float[] diffs = new float[6];
+            while (reader.BaseStream.Length - reader.BaseStream.Position >= 52)
+            {
+                int stepID = reader.ReadInt32();
+                for (int k = 0; k < 6; k++)
+                {
+                    forces[k] = reader.ReadSingle();
+                }
+                for (int k = 0; k < 6; k++)
+                {
+                    diffs[k] = reader.ReadSingle();
+                }
+                float[] values = this.m_monitorForce ? forces : diffs;
+                if (this.m_recording && !this.m_triggered)
+                {
+                    if (!this.TriggerReached(stepID, forces))
+                    {
+                        continue;
+                    }
+                    this.m_triggered = true;
+                }
+                int i = this.m_dataIndex;
+                if (i >= points[0].Length)
+                {
+                    if (this.m_recording)
+                    {
+                        this.m_stopRecording = true;
+                        break;
+                    }
+                    // Live: the window scrolls, the newest sample takes the last point.
+                    for (int k = 0; k < 6; k++)
+                    {
+                        for (int j = 0; j < points[k].Length - 1; j++)
+                        {
+                            points[k][j].Y = points[k][j + 1].Y;
+                        }
+                    }
+                    i = points[0].Length - 1;
+                }
+                else
+                {
+                    this.m_dataIndex++;
+                }
+                for (int k = 0; k < 6; k++)
+                {
+                    points[k][i].Y = values[k];
+                    if (this.m_liveActive)
+                    {
+                        this.m_forceData[k].Value = values[k];
+                    }
+                }
+                if (this.m_recording && stepID != this.m_stepID)
+                {
+                    this.graph1.XAxis.Marks.Add(new ecGraph.CMark("S" + stepID, points[0][i].X, stepID));
+                    this.graph2.XAxis.Marks.Add(new ecGraph.CMark("S" + stepID, points[0][i].X, stepID));
+                    this.m_stepID = stepID;
+                }
+            }
+            for (int k = 0; k < 3; k++)
+            {
+                this.graph1.Series[k].DataCount = this.m_dataIndex;
+                this.graph2.Series[k].DataCount = this.m_dataIndex;
+            }
+            this.m_updateGraphs = true;
+            this.m_updateData = this.m_liveActive;
+        }
+
+        /// <summary>
+        /// Source 7 triggers on the step ID; sources 1 to 6 on FX to TZ being inside (or outside)
+        /// the levels; source 0 at once.
+        /// </summary>
+        private bool TriggerReached(int stepID, float[] forces)
+        {
+            if (this.m_triggerIndex == 7)
+            {
+                return stepID == this.m_triggerStepID;
+            }
+            if (this.m_triggerIndex > 0 && this.m_triggerIndex < 7)
+            {
+                float value = forces[this.m_triggerIndex - 1];
+                bool inside = (value >= this.m_triggerLowerLevel) && (value <= this.m_triggerUpperLevel);
+                return inside == this.m_triggerInside;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Unhooks the controller event so it cannot call into the closed form.
         /// </summary>
         private void frmForceMonitor_FormClosed(object sender, FormClosedEventArgs e)
@@ -1586,7 +1693,7 @@ namespace beldaTo
             {
                 Utils.CenterOnScreen(this);
             }
-            else if ((this.AppMain.StartMode == EStartMode.ExeMode) && this.AppMain.MainForm.Visible)
+            else if ((this.AppMain.StartMode == EStartMode.Program) && this.AppMain.MainForm.Visible)
             {
                 this.AppMain.CenterOnMainForm(this);
             }

@@ -364,7 +364,7 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.XAxis.Title = CCaptions.GetCaption(4137);
 		graph.XAxis.TickValueFormat = "0.0";
 		graph.XAxis.AutoRange = true;
-		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.Relative;
+		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.MinToMax;
 		InitGraphAxisTimeRanges(graph.XAxis);
 		graph.YAxis.RangeMin = -1.0;
 		graph.YAxis.RangeMax = 1.0;
@@ -373,7 +373,7 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.YAxis.TickValueFormat = "0.00";
 		graph.YAxis.Units = AppMain.ForceGuide.Force.ForceTargetUnits;
 		graph.YAxis.AutoRange = true;
-		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.Absolute;
+		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.NearestInterval;
 		// Sets the smallest Y span the absolute auto-range may use.
 		graph.YAxis.AutoRangeMin = 0.1;
 		graph.YAxis.RangeConfigs.Add(new ecGraph.CRangeConfig(-250.0, 250.0, 50.0, 50.0));
@@ -561,7 +561,7 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.XAxis.Title = CCaptions.GetCaption(4137);
 		graph.XAxis.TickValueFormat = "0.0";
 		graph.XAxis.AutoRange = true;
-		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.Relative;
+		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.MinToMax;
 		InitGraphAxisTimeRanges(graph.XAxis);
 		graph.YAxis.RangeMin = -1.0;
 		graph.YAxis.RangeMax = 1.0;
@@ -569,7 +569,7 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.YAxis.GridInterval = 0.25;
 		graph.YAxis.TickValueFormat = "0.00";
 		graph.YAxis.AutoRange = true;
-		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.Absolute;
+		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.NearestInterval;
 		InitGraphAxisPosRanges(graph.YAxis);
 		graph.UpdateLayout();
 	}
@@ -629,7 +629,7 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.XAxis.TickInterval = 0.5;
 		graph.XAxis.TickValueFormat = "0.00";
 		graph.XAxis.AutoRange = true;
-		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.Absolute;
+		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.NearestInterval;
 		InitGraphAxisPosRanges(graph.XAxis);
 		graph.YAxis.RangeMin = -1.0;
 		graph.YAxis.RangeMax = 1.0;
@@ -637,7 +637,7 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.YAxis.GridInterval = 0.25;
 		graph.YAxis.TickValueFormat = "0.00";
 		graph.YAxis.AutoRange = true;
-		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.Absolute;
+		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.NearestInterval;
 		InitGraphAxisPosRanges(graph.YAxis);
 		graph.UpdateLayout();
 	}
@@ -724,14 +724,14 @@ internal partial class frmForceMonitor2 : System.Windows.Forms.Form
 		graph.XAxis.TickInterval = 2.0;
 		graph.XAxis.Title = CCaptions.GetCaption(4137);
 		graph.XAxis.AutoRange = true;
-		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.Relative;
+		graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.MinToMax;
 		InitGraphAxisTimeRanges(graph.XAxis);
 		graph.YAxis.RangeMin = -1.0;
 		graph.YAxis.RangeMax = 1.0;
 		graph.YAxis.TickInterval = 0.5;
 		graph.YAxis.GridInterval = 0.25;
 		graph.YAxis.AutoRange = true;
-		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.Absolute;
+		graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.NearestInterval;
 		InitGraphAxisPosRanges(graph.YAxis);
 		graph.UpdateLayout();
 	}

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
-using AppMain;
-using AppMain.ForceGuide;
 using beldaNor;
 
 namespace beldaTo
@@ -41,7 +39,7 @@ namespace beldaTo
             graph.XAxis.AutoRange = true;
             // Pts50 is the library's auto-range mode for the time axis; the torque axis below uses
             // MinMax instead.
-            graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.Pts50;
+            graph.XAxis.AutoRangeType = ecGraph.EAutoRangeType.MinToMax;
             InitGraphAxisTimeRanges(graph.XAxis);
 
             // Torque settings
@@ -50,9 +48,9 @@ namespace beldaTo
             graph.YAxis.TickInterval = 0.5F;
             graph.YAxis.GridInterval = 0.25F;
             graph.YAxis.TickValueFormat = "0.00";
-            graph.YAxis.Units = Force.TorqueTargetUnits;
+            graph.YAxis.Units = AppMain.ForceGuide.Force.TorqueTargetUnits;
             graph.YAxis.AutoRange = true;
-            graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.MinMax;
+            graph.YAxis.AutoRangeType = ecGraph.EAutoRangeType.MinToMax;
             // Keeps the auto range from shrinking below 5.0 units, so near-zero torque noise is
             // not blown up to fill the graph.
             graph.YAxis.AutoRangeMin = 5.0;
@@ -84,21 +82,21 @@ namespace beldaTo
             this.graphTxMulti.Title = "";
             this.graphTxMulti.XAxis.Title = CCaptions.GetCaption(4137);
 
-            this.graphTxMulti.YAxis.Title = string.Format("Tx ({0})", Force.TorqueTargetUnits);
+            this.graphTxMulti.YAxis.Title = string.Format("Tx ({0})", AppMain.ForceGuide.Force.TorqueTargetUnits);
 
             InitTorqueGraph(this.graphTyMulti);
             this.graphTyMulti.GraphMargins.Right = 20;
             InitMultiGraphSeries(this.graphTyMulti);
             this.graphTyMulti.Title = "";
             this.graphTyMulti.XAxis.Title = CCaptions.GetCaption(4137);
-            this.graphTyMulti.YAxis.Title = string.Format("Ty ({0})", Force.TorqueTargetUnits);
+            this.graphTyMulti.YAxis.Title = string.Format("Ty ({0})", AppMain.ForceGuide.Force.TorqueTargetUnits);
 
             InitTorqueGraph(this.graphTzMulti);
             this.graphTzMulti.GraphMargins.Right = 20;
             InitMultiGraphSeries(this.graphTzMulti);
             this.graphTzMulti.Title = "";
             this.graphTzMulti.XAxis.Title = CCaptions.GetCaption(4137);
-            this.graphTzMulti.YAxis.Title = string.Format("Tz ({0})", Force.TorqueTargetUnits);
+            this.graphTzMulti.YAxis.Title = string.Format("Tz ({0})", AppMain.ForceGuide.Force.TorqueTargetUnits);
         }
 
         /// <summary>

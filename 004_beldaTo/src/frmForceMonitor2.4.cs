@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ecCore;
 using ecForce;
 using beldaNor;
 using Infragistics.UltraChart.Core;

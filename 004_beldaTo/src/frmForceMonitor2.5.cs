@@ -6,13 +6,8 @@ using AxPropGrid70;
 using AxProgEdit70;
 using SpelParser70Lib;
 using ProgEdit70;
-using SimulatorLib70;
 using System.Threading;
-using EcFG;
-using EcEZGUI;
-using EcPClient;
 using ecForce;
-using ecRetval;
 using Infragistics.Win.UltraWinTabControl;
 
 namespace beldaTo
@@ -458,7 +453,7 @@ namespace beldaTo
             {
                 beldaNor.Utils.CenterOnScreen(this);
             }
-            else if (AppMain.StartMode == beldaNor.EStartMode.SM_CONFIGURE && AppMain.MainForm.Visible)
+            else if (AppMain.StartMode == beldaNor.EStartMode.Program && AppMain.MainForm.Visible)
             {
                 AppMain.CenterOnMainForm(this);
             }

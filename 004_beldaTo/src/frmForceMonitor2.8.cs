@@ -874,13 +874,13 @@ namespace beldaTo
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool e)
         {
-            // The finally block makes sure base.Dispose runs even if DisposeManaged throws.
+            // The finally block makes sure base.Dispose runs even if DisposeComponents throws.
             try
             {
                 // Managed resources are released only on an explicit Dispose, not from a
                 // finalizer.
                 if (e)
-                    DisposeManaged();
+                    DisposeComponents();
             }
             finally
             {

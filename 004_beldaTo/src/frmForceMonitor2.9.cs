@@ -5,7 +5,6 @@ using System.Management;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Security.Principal;
 
-using CPjt;
 
 namespace beldaTo
 {
@@ -78,12 +77,5 @@ namespace beldaTo
 				}
 			}
 		}
-
-		private enum EDisplayMode
-		{
-			Log=3,
-			Runtime=2,
-			Live=1
-		} ;
 	}
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using beldaNor;
+using ecForce;
 
 using Infragistics.Win.UltraWinTabControl;
 
@@ -29,30 +30,30 @@ namespace beldaTo
         #region Members and Definitions 
 
         // data view tab indices
-        private static int TAB_FM2_FORCE;        // must match order on form
+        private static int TAB_FM2_FORCE = 0;        // must match order on form
         /// <summary>
         /// These tab indices are static, so every instance of the form shares them. Each value must
         /// equal the position of its page in tabViews, or a lookup will select the wrong view.
         /// </summary>
-        private static int TAB_FM2_POS1D;
-        private static int TAB_FM2_POS2D;
-        private static int TAB_FM2_POSDIFF;
-        private static int TAB_FM2_FORCEMULTI;
-        private static int TAB_FM2_TORQUEMULTI;
-        private static int TAB_FM2_POS2DMULTI;
-        private static int TAB_FM2_POSDIFFMULTI;
+        private static int TAB_FM2_POS1D = 1;
+        private static int TAB_FM2_POS2D = 2;
+        private static int TAB_FM2_POSDIFF = 3;
+        private static int TAB_FM2_FORCEMULTI = 4;
+        private static int TAB_FM2_TORQUEMULTI = 5;
+        private static int TAB_FM2_POS2DMULTI = 6;
+        private static int TAB_FM2_POSDIFFMULTI = 7;
 
         // start and end time values that indicate no time is entered (not constrained)
         // max live monitoring time that can be entered
-        private static float INVALID_STARTENDTIME;
+        private static float INVALID_STARTENDTIME = -1f;
 		/// <summary>
 		/// Upper bound for a live monitoring time entered by the user. Like the other limits here,
 		/// it is static and shared by all instances.
 		/// </summary>
-		private static float MAX_LIVE_TIME;
+		private static float MAX_LIVE_TIME = 600f;
 
         // maximum number of log files that can be added for multi files view
-        private static int MAX_LOG_FILES;
+        private static int MAX_LOG_FILES = 50;
 
         // force and position data for data grids
         private SForceData[] m_forceData;

@@ -2033,7 +2033,7 @@ namespace beldaTo
                     }
                 }
                 // Widens the Label column to fit the longest label in the rows now visible.
-                this.dgLabels.DisplayLayout.Bands[0].Columns["Label"].PerformAutoResize(PerformAutoSizeType.VisibleRows, true);
+                this.dgLabels.DisplayLayout.Bands[0].Columns["Label"].PerformAutoResize();
                 this.dgLabels.Refresh();
                 this.dgLabels.EndUpdate();
             }

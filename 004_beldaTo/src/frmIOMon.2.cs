@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
-using CProject;
 using Infragistics.Win.Misc;
 
 namespace beldaTo

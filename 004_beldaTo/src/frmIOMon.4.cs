@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using beldaNor;
 using Infragistics.Win.UltraWinGrid;
-using CtrlLT;
 using System.Data;
 
 namespace beldaTo

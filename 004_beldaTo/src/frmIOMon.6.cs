@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using beldaNor;
-using SimulatorLib70;
 namespace beldaTo
 {
 	internal partial class frmIOMon : Form

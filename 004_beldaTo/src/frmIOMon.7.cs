@@ -1,6 +1,4 @@
 using beldaNor;
-using ecGUI;
-using SimulatorLib70;
 using System;
 using System.Data;
 using System.Drawing;

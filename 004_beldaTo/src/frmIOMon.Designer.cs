@@ -1046,7 +1046,7 @@ namespace beldaTo
             // 
             // imgList
             // 
-            this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
+            PlaceholderImages.Fill(this.imgList, System.Drawing.Color.LimeGreen, System.Drawing.Color.Gray);
             this.imgList.TransparentColor = System.Drawing.Color.Transparent;
             this.imgList.Images.SetKeyName(0, "ledon.ico");
             this.imgList.Images.SetKeyName(1, "ledoff.ico");

@@ -199,7 +199,7 @@ namespace beldaTo
 
 			if (VLossSet == 0) 
 			{
-				if (subType == beldaNor.SolneLinSubType.Scara)
+				if (subType == beldaNor.SolneLinSubType.None)
 				{
 					BaseGain = 9.255f;	
 					BaseMass = 0.5f;	

@@ -628,14 +628,14 @@ namespace beldaTo
       MemStr.Write((Int16)(myfm.Fmag_LPF_Enable ? 1 : 0));
       MemStr.Write((Int16)(myfm.Tmag_LPF_Enable ? 1 : 0));
       MemStr.Write((Int16)0);
-      MemStr.Write((double)myfm.Fx_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Fy_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Fz_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Tx_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Ty_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Tz_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Fmag_LPF_TimeConstant);
-      MemStr.Write((double)myfm.Tmag_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Fx_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Fy_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Fz_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Tx_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Ty_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Tz_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Fmag_LPF_TimeConstant);
+      MemStr.Write((float)myfm.Tmag_LPF_TimeConstant);
 
       AppMain.Controller.SetControllerString(MemStr, myfm.Label, 32);
       DateTime time = DateTime.UtcNow;

@@ -150,7 +150,7 @@ namespace beldaTo
 
 			// Put form in the right place
 			myMain = AppMain;
-			if( myMain.StartMode == EStartMode.ST_INTERACTIVE
+			if( myMain.StartMode == EStartMode.Program
 			&& myMain.MainForm.Visible == true )
 			{
 				AppMain.CenterOnMainForm( this );

@@ -1426,7 +1426,7 @@ namespace beldaTo
       {
         for (int seqIndex = 1; seqIndex <= m_vision.Sequences.Count; seqIndex++)
         {
-          CVisionSequence sequence = m_vision.get_Sequences(seqIndex);
+          CVisionSequence sequence = m_vision[seqIndex];
           // A camera is listed once, on its first qualifying sequence. The calibration plate
           // method accepts sequences with no objects, while the fixed camera method needs at least
           // one.
@@ -1445,6 +1445,73 @@ namespace beldaTo
       {
         cmbCamera.SelectedIndex = 0;
       }
+    }
+
+    /// <summary>
+    /// Builds the step list from the method step, fills the lists and the motion limits of the
+    /// camera methods, and creates the robot manager used to teach the points.
+    /// </summary>
+    private void frmLocalWizard_Load(object sender, EventArgs e)
+    {
+      CCaptions.LoadCaptions(Controls);
+      CancelButton = btnCancel;
+
+      m_robotNumber = AppMain.Robots.CurrRobotNum;
+      m_localChanged = false;
+      m_toolTips = new ToolTip();
+
+      m_robotManager = new frmRobotManager();
+      m_robotManager.MinimizeBox = false;
+      m_robotManager.MaximizeBox = false;
+      m_robotManager.Robot = AppMain.Robots.CurrRobot;
+      m_robotManager.RobotManager = AppMain.RobotManager;
+      m_robotManager.AppMain = AppMain;
+      m_robotManager.Mode = 3;
+
+      // The path starts with the method step on tab 5 and grows as Next is pressed.
+      m_steps = new List<SStepData>();
+      m_steps.Add(new SStepData(ESteps.ChooseMethod, 5));
+      m_stepIndex = 0;
+
+      m_points = new CRobotPoint[3];
+      for (int i = 0; i < 3; i++)
+        m_points[i] = new CRobotPoint();
+      m_localDefPoint = new CRobotPoint();
+
+      for (int i = 1; i < 16; i++)
+        cmbLocalNumber.Items.Add(i);
+      cmbLocalNumber.SelectedIndex = 0;
+      cmbPoints.Items.Add(new SListItem("1", 1));
+      cmbPoints.Items.Add(new SListItem("3", 3));
+      cmbPoints.SelectedIndex = 0;
+      optAlignX.Checked = true;
+
+      // The camera methods need vision; without it only manual definition is offered.
+      optManualDefine.Checked = true;
+      optDefCalPlateLocal.Enabled = AppMain.VisionGuide.Enabled;
+      optDefFixedCamLocal.Enabled = AppMain.VisionGuide.Enabled;
+      optCamJ6.Checked = true;
+      foreach (ECalPlateTypes plate in new ECalPlateTypes[] { ECalPlateTypes.Large, ECalPlateTypes.Medium, ECalPlateTypes.Small, ECalPlateTypes.ExtraSmall })
+        cmbCalPlate.Items.Add(new SListItem(plate.ToString(), (int)plate));
+      cmbCalPlate.SelectedIndex = 0;
+      for (int i = 0; i < 16; i++)
+        cmbCamOrTargetTool.Items.Add(new SListItem(i.ToString(), i));
+      cmbCamOrTargetTool.SelectedIndex = 0;
+      for (int i = CEcCommon.LJMMODE_MIN; i <= CEcCommon.LJMMODE_MAX; i++)
+        cmbLJMMode.Items.Add(i);
+      cmbLJMMode.SelectedIndex = CEcCommon.VDefMotionRanges[m_robotNumber].LJMMode - CEcCommon.LJMMODE_MIN;
+      txtTargetTol.Text = CEcDefLocal.ECLOCAL_TARGETTOL_DEFAULT.ToString();
+      txtMaxMoveDist.Text = CEcCommon.VDefMotionRanges[m_robotNumber].MaxMoveDist.ToString("0.0");
+      txtMaxPoseDiff.Text = CEcCommon.VDefMotionRanges[m_robotNumber].MaxPoseDiffAngle.ToString("0.0");
+      txtRobotSpeed.Text = CEcCommon.ROBOTSPEED_DEFAULT.ToString();
+      txtRobotAccel.Text = CEcCommon.ROBOTACCEL_DEFAULT.ToString();
+
+      Utils.MyPerformScaling(this);
+      AppMain.CenterOnMainForm(this);
+
+      tabWizard.SelectedTab = tabWizard.Tabs[m_steps[m_stepIndex].TabIndex];
+      InitStepData();
+      Utils.SetCursor(Cursors.Default);
     }
 
     private void frmLocalWizard_HelpButtonClicked(object sender, CancelEventArgs e)
@@ -1732,7 +1799,7 @@ namespace beldaTo
         cmbSeq.Sorted = true;
         for (int seqIndex = 1; seqIndex <= m_vision.Sequences.Count; seqIndex++)
         {
-          CVisionSequence sequence = m_vision.get_Sequences(seqIndex);
+          CVisionSequence sequence = m_vision[seqIndex];
           // Hidden sequences are left out here, although UpdateCameras counts them when deciding
           // whether a camera is listed.
           if (!sequence.Hidden && sequence.Camera == camera &&
@@ -1761,7 +1828,7 @@ namespace beldaTo
       EDefLocalModes mode;
       if (optDefCalPlateLocal.Checked)
       {
-        mode = optCamJ5.Checked ? EDefLocalModes.MobileJ5Camera : EDefLocalModes.MobileJ6Camera;
+        mode = optCamJ5.Checked ? EDefLocalModes.CalPlateJ5Cam : EDefLocalModes.CalPlateJ6Cam;
       }
       else
       {

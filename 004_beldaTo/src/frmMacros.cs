@@ -420,7 +420,7 @@ namespace beldaTo
                 this.btnClose.Enabled = false;
                 // Lets the disabled state paint before the possibly slow connect call.
                 beldaNor.Utils.MyDoEvents();
-                if (this.AppMain.Controller.ConnectFromGUI() != EXDNC_errors.DNCERR_no_error)
+                if (this.AppMain.Controller.ConnectFromGUI() != 0)
                 {
                     this.btnExecute.Enabled = true;
                     this.btnClose.Enabled = true;
@@ -509,6 +509,26 @@ namespace beldaTo
             this.btnClose.Enabled = true;
             this.m_executing = false;
             this.UpdateEditMenu();
+        }
+
+        /// <summary>
+        /// Stores the name and code of the selected key in the project's macros and saves them;
+        /// Execute then runs the stored code.
+        /// </summary>
+        private void btnApply_Click(object sender, EventArgs e)
+        {
+            SListItem selectedItem = (SListItem) this.cmbFunctionKey.SelectedItem;
+            this.AppMain.Project.Macros[selectedItem.Value].Name = this.txtMacroName.Text;
+            this.AppMain.Project.Macros[selectedItem.Value].Code = this.txtMacro.Text;
+            if (!this.AppMain.Project.SaveMacros())
+            {
+                beldaNor.Utils.MsgBox(beldaNor.CCaptions.GetCaption(0x3b9), MessageBoxIcon.Exclamation);
+                return;
+            }
+            this.m_dataChanged = false;
+            this.btnApply.Enabled = false;
+            this.btnRestore.Enabled = false;
+            this.btnExecute.Enabled = this.txtMacro.Text != "";
         }
 
         private void btnRestore_Click(object sender, EventArgs e)

@@ -131,7 +131,7 @@ namespace beldaTo
                             {
                                 // The collection is 1-based; null or hidden sequences are left out
                                 // of the tree.
-                                CVisionSequence sequence = vision.get_Sequences(k);
+                                CVisionSequence sequence = vision[k];
                                 if ((sequence != null) && !(sequence.Hidden))
                                 {
                                     list.Add(sequence.Name);
@@ -611,6 +611,26 @@ namespace beldaTo
                 this.txtStatus.GetCurrLineCol(ref line, ref col);
                 this.txtStatus.SetErrorInfo(line - 1, errNum, errLine, errProgram);
                 beldaNor.Utils.MyDoEvents();
+            }
+        }
+
+        /// <summary>
+        /// A message line in the status window in the given color. forceOpen shows the window
+        /// through the command queue, as for error messages; addTimePrefix adds the time.
+        /// </summary>
+        public void StatusWindowMessage(string msg, ProgEdit70.Colors color, bool forceOpen, bool addTimePrefix)
+        {
+            if (this.Visible)
+            {
+                if (forceOpen)
+                {
+                    CGuiCmdQue que = new CGuiCmdQue();
+                    que.Command = CGuiCmdQue.EGuiCmds.StatusWindowOpen;
+                    this.AppMain.CmdQue.AddQueCmd(que);
+                }
+                if (addTimePrefix)
+                    msg = System.DateTime.Now.ToString("HH:mm:ss") + " " + msg;
+                this.txtStatus.AppendText(ecCore.SetProgEditTextColor(msg + "\r\n", color));
             }
         }
 

@@ -4,20 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using erc70.erCore;
-using ePLCCore;
 using beldaNor;
-using erc70.erCore.PClient;
-using ecCore;
-using ecProject;
-using ecApp;
-using ErrorHandling;
-using erc70IPC;
-using erc70.erSimulator;
-using erc70.erGUIControls.ForceControl;
-using erc70.erDockContent;
-using erc70.ErrorHandling;
-using erc70.ProgEdit.Language;
 
 
 namespace beldaTo
@@ -776,7 +763,7 @@ namespace beldaTo
                         else if (string.Compare(e.Tool.Key, "ToolsForceMonitor") == 0)
                         {//*** ToolsForceMonitor ***
                             // Show the Force Monitor
-                            AppMain.ShowForceMonitor(this);
+                            AppMain.ShowForceMonitor(this, 0, true);
                         }
                         else if (string.Compare(e.Tool.Key, "ToolsSimulator") == 0)
                         {
@@ -1360,7 +1347,7 @@ namespace beldaTo
                             else if (_districtSelected == PROJEX_KEY_VCALIB)
                             {
                                 if (AppMain.VisionGuide.Show(AppMain.MainForm))
-                                    AppMain.VisionGuide.SetCurrCal(_identifierSelected);
+                                    AppMain.VisionGuide.SetCurrCal(_identifierSelected, true);
                             }
                             else if (_districtSelected == PROJEX_KEY_FORM)
                             {

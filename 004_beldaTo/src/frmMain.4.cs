@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.EnterpriseServices;
 using Infragistics.Win.UltraWinToolbars;
-using ecForce70;
 using beldaNor;
-using Data;
 using SpelParser70Lib;
 using Infragistics.Win;
 

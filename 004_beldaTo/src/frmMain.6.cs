@@ -44,6 +44,46 @@ namespace beldaTo
             return System.IO.File.Exists(ecCore.AppDriveAndPath + "manuals\\" + CCaptions.GetCaption(captionID));
         }
 
+        /// <summary>
+        /// Shows or hides a tool of the main toolbar as the user last chose; a tool with no stored
+        /// choice keeps its default, the same list SaveToolbarToolVisible uses.
+        /// </summary>
+        private void LoadToolbarToolVisible(string toolName)
+        {
+            ToolBase Tool = tbarMgrMain.Toolbars[1].Tools[toolName];
+            bool blnDefault;
+            switch (Tool.Key)
+            {
+                case "EditFind":
+                case "EditFindNext":
+                case "EditReplace":
+                case "EditSelectAll":
+                case "EditIndent":
+                case "EditOutdent":
+                case "EditCommentBlock":
+                case "EditUncommentBlock":
+                case "RunWalk":
+                case "RunToggleBreakpoint":
+                case "ToolsMacros":
+                case "ToolsUserErrors":
+                    blnDefault = false;
+                    break;
+                default:
+                    blnDefault = true;
+                    break;
+            }
+            bool blnPref = Utils.GetUserRegistryValue("Toolbar", toolName, blnDefault);
+            Tool.CustomizedVisible = blnPref ? Infragistics.Win.DefaultableBoolean.True : Infragistics.Win.DefaultableBoolean.False;
+        }
+
+        /// <summary>
+        /// A reset toolbar shows its default tools, so the stored choices are dropped too.
+        /// </summary>
+        private void tbarMgrMain_BeforeToolbarReset(object sender, CancelableToolbarEventArgs e)
+        {
+            Utils.DeleteUserRegistryKey("Toolbar");
+        }
+
         private void SaveToolbarPrefs()
         {
             // The whole key is deleted first, so entries for tools that are now back at their
@@ -434,9 +474,9 @@ namespace beldaTo
             if (e.Cancel == true)
                 return;
 
-            // In Vision start mode the close is always cancelled and the window is only hidden. A
+            // In API start mode the close is always cancelled and the window is only hidden. A
             // failed save leaves it visible so the user can react.
-            if ((AppMain.StartMode == EStartMode.Vision) && (ecCore.ShutdownBySystem == false))
+            if ((AppMain.StartMode == EStartMode.API) && (ecCore.ShutdownBySystem == false))
             {
                 ecCore core = AppMain;
                 CProject Project = core.Project;
@@ -465,7 +505,7 @@ namespace beldaTo
                     }
                 }
                 frmShutdown shutdownDlg = null;
-                if ((e.CloseReason == CloseReason.UserClosing) && (AppMain.StartMode == EStartMode.Normal) && (ecCore.ShutdownBySystem == false))
+                if ((e.CloseReason == CloseReason.UserClosing) && (AppMain.StartMode == EStartMode.Program) && (ecCore.ShutdownBySystem == false))
                 {
                     if (AppMain.Preferences.Workspace.ShowShutdownDialog == true)
                     {

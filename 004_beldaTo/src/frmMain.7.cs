@@ -36,7 +36,7 @@ namespace beldaTo
       CSecurity security;
       CProject project;
 
-      if (AppMain.StartMode == beldaNor.EStartMode.GUI)
+      if (AppMain.StartMode == beldaNor.EStartMode.Auto)
       { // Restart application in GUI runtime mode
 
         security = AppMain.Security;
@@ -164,8 +164,8 @@ namespace beldaTo
         Application.UseWaitCursor = false;
         frmAbout.CloseWindow();
 
-        // A simulator start skips the login and does not make the form visible here.
-        if (AppMain.StartMode != beldaNor.EStartMode.Simulator)
+        // A start by the API skips the login and does not make the form visible here.
+        if (AppMain.StartMode != beldaNor.EStartMode.API)
         {
           this.Visible = true;
           security = AppMain.Security;
@@ -201,16 +201,16 @@ namespace beldaTo
           {
             // Switch to local program (put in cold edit/debug mode) if connected
             controller = AppMain.Controller;
-            if (!controller.TasksRunning && AppMain.StartMode != beldaNor.EStartMode.Simulator)
+            if (!controller.TasksRunning && AppMain.StartMode != beldaNor.EStartMode.API)
             {
               controller.SetOperationMode(CController.EOperationMode.Program); // If fails, do nothing (process is not running anyway)
             }
           }
         }
 
-        if (AppMain.StartMode != beldaNor.EStartMode.Simulator)
+        if (AppMain.StartMode != beldaNor.EStartMode.API)
         {
-          if (AppMain.FirstSession && AppMain.Preferences.Workspace.SessionStartMode != CPreferences.ESessionStartMode.NoProject)
+          if (AppMain.FirstSession && AppMain.Preferences.Workspace.SessionStartMode != (int)CPreferences.ESessionStartMode.NoProject)
           {
             bool readOnly = false;
             // An empty project path means there is nothing to reopen. OKtoOpen may set readOnly,
@@ -233,7 +233,7 @@ namespace beldaTo
         }
 
         beldaNor.EStartMode startMode = AppMain.StartMode;
-        if (startMode == beldaNor.EStartMode.Regular && AppMain.Preferences.Workspace.ShowTipOfDay)
+        if (startMode == beldaNor.EStartMode.Program && AppMain.Preferences.Workspace.ShowTipOfDay)
         {
           frmTipOfDay.ShowTipOfDay(AppMain);
         }

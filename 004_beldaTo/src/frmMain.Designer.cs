@@ -5,32 +5,12 @@ using System.IO;
 using System.EnterpriseServices;
 using System.Windows.Forms;
 using System.Threading;
-using RegistryHelper;
 using String = System.String;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
-using ecCommunicationSettings;
-using ecController;
-using ecAudit;
-using ecErrors;
-using ecGuide;
-using ecIO;
-using ecTools;
 using jalmeTix;
-using ecPointSets;
-using ecUtilities;
-using ecMainControlFactory;
-using ecMainGUIEZForms;
-using ecPrograms;
-using ecProject;
-using ecResource;
-using ecProgram;
-using ecErrors.AllErrors;
-using ecSettings;
-using ecTextboxComboboxControl;
-using ecVariables;
 
 
 namespace beldaTo
@@ -493,6 +473,9 @@ namespace beldaTo
             // 
             this.imgListMain.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgListMain.ImageStream")));
             this.imgListMain.TransparentColor = System.Drawing.Color.Transparent;
+            // The explorer's icons are missing art: a blank placeholder for each key below.
+            for (int i = this.imgListMain.Images.Count; i < 11; i++)
+                this.imgListMain.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imgListMain.Images.SetKeyName(0, "OPENFOLD.ICO");
             this.imgListMain.Images.SetKeyName(1, "CLSDFOLD.ICO");
             this.imgListMain.Images.SetKeyName(2, "edProjectProgram.ICO");

@@ -224,7 +224,7 @@ namespace beldaTo
                     }
             }
             // E9 robots use their own image set, named with an "N_" prefix.
-            if (AppMain.Robots.CurrRobot.Type == SolneLinType.E9)
+            if (AppMain.Robots.CurrRobot.Type == SolneLinType.N)
             {
                 pictureName = "N_" + pictureName;
             }
@@ -408,6 +408,74 @@ namespace beldaTo
             }
         }
 
+        /// <summary>
+        /// Sets the buttons for the current step. The Finish step shows the mass properties and
+        /// gravity direction before and after the measurement.
+        /// </summary>
+        private void InitStepData()
+        {
+            btnPrevious.Enabled = m_step > 1;
+            btnTeach.Enabled = m_step == 2;
+            btnFinish.Enabled = m_step == NUM_OF_STEPS;
+            switch (m_step)
+            {
+                case 1:
+                    // The values before the measurement are kept to show them on the Finish step.
+                    if (m_prevMass == null)
+                    {
+                        m_prevMass = new CRobot.CMass(AppMain.Robots[m_robotNumber]);
+                        m_prevMass.Read();
+                    }
+                    btnNext.Enabled = true;
+                    break;
+                case 2:
+                case 3:
+                    btnNext.Enabled = m_stepsComplete[m_step];
+                    break;
+                default:
+                    btnNext.Enabled = false;
+                    NewMass.DataRcvdFromController = false;
+                    NewMass.Read();
+                    ShowMass(m_prevMass, lblPrevLabel, lblPrevMass, lblPrevMassX, lblPrevMassY, lblPrevMassZ, lblPrevGravityX, lblPrevGravityY, lblPrevGravityZ);
+                    ShowMass(NewMass, lblNewLabel, lblNewMass, lblNewMassX, lblNewMassY, lblNewMassZ, lblNewGravityX, lblNewGravityY, lblNewGravityZ);
+                    lblNewLabel.Text = txtMassLabel.Text;
+                    break;
+            }
+        }
+
+        private void ShowMass(CRobot.CMass mass, ecLabel label, ecLabel value, ecLabel x, ecLabel y, ecLabel z, ecLabel gx, ecLabel gy, ecLabel gz)
+        {
+            CRobot.SMassData data = mass.Data[MassNumber];
+            label.Text = data.Label;
+            value.Text = data.Mass.ToString("0.000");
+            x.Text = data.X.ToString("0.000");
+            y.Text = data.Y.ToString("0.000");
+            z.Text = data.Z.ToString("0.000");
+            gx.Text = mass.GravityX.ToString("0.000");
+            gy.Text = mass.GravityY.ToString("0.000");
+            gz.Text = mass.GravityZ.ToString("0.000");
+        }
+
+        /// <summary>
+        /// Moves through all eight postures from the first, as Step does one at a time.
+        /// </summary>
+        private void btnExecute_Click(object sender, EventArgs e)
+        {
+            dgPostures.ActiveRow = dgPostures.Rows[0];
+            for (int n = 0; n < 8; n++)
+            {
+                btnStep_Click(this, null);
+                // The move of a posture makes the next row active; a refused or failed move
+                // leaves the row and ends the run.
+                if (n < 7 && dgPostures.ActiveRow.Index != n + 1)
+                {
+                    return;
+                }
+            }
+            m_stepsComplete[m_step] = true;
+            btnNext.Enabled = true;
+        }
+
         private void frmMassWizard_FormClosed(object sender, FormClosedEventArgs e)
         {
         }
@@ -434,16 +502,16 @@ namespace beldaTo
             beldaNor.CCaptions.LoadCaptions(this.Controls);
             this.CancelButton = this.btnCancel;
             this.Text = CCaptions.GetCaption(4093);
-            // LangID is 1-based, while ECountry starts at 0. Spanish keeps the designer layout.
-            switch ((beldaNor.ECountry)(ecCore.LangID - 1))
+            // Each language gets its own label positions. Spanish keeps the designer layout.
+            switch (ecCore.LangID)
             {
-                case (beldaNor.ECountry.eEnglish):
+                case CCaptions.CAPTION_ENGLISH:
                     {
                         this.lblSelectMass.Left = 118;
                         this.lblMassLabel.Left = 118;
                         break;
                     }
-                case (beldaNor.ECountry.eFrench):
+                case CCaptions.CAPTION_FRENCH:
                     {
                         this.lblSelectMass.Left = 98;
                         this.lblMassLabel.Left = 98;
@@ -452,7 +520,7 @@ namespace beldaTo
                 // German captions are wider, so the value and unit columns on the finish page
                 // shift right by 12 pixels. The two label fields shrink by the same amount so
                 // their right edges stay in place.
-                case (beldaNor.ECountry.eGerman):
+                case CCaptions.CAPTION_GERMAN:
                     {
                         this.lblSelectMass.Left = 88;
                         this.lblMassLabel.Left = 88;
@@ -484,11 +552,11 @@ namespace beldaTo
                         this.lblNewGravityZ.Left = (this.lblNewGravityZ.Left + 12);
                         break;
                     }
-                case (beldaNor.ECountry.eSpanish):
+                case (int)ecCore.ELanguages.SPANISH:
                     {
                         break;
                     }
-                case (beldaNor.ECountry.eItalian):
+                case (int)ecCore.ELanguages.ITALIAN:
                     {
                         this.lblSelectMass.Left = 90;
                         this.lblMassLabel.Left = 90;
@@ -550,7 +618,7 @@ namespace beldaTo
             // Step 2 always shows the initial-pose image. Unlike LoadRobotPicture, this load does
             // not check that the file exists.
             string fileName = "J4Init_J5Init.jpg";
-            if (AppMain.Robots.CurrRobot.Type == SolneLinType.E9)
+            if (AppMain.Robots.CurrRobot.Type == SolneLinType.N)
             {
                 fileName = "N_" + fileName;
             }

@@ -88,6 +88,7 @@ namespace beldaTo
 			this.btnCancel.Size = new System.Drawing.Size(80, 24);
 			this.btnCancel.TabIndex = 2;
 			this.btnCancel.Text = "Cancel";
+			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.UseVisualStyleBackColor = true;
 			this.gboxNewFolder.Controls.Add(this.txtNewFolder);
 			this.gboxNewFolder.Controls.Add(this.lblNewFolder);
@@ -124,6 +125,16 @@ namespace beldaTo
 			// Scaling runs before centering so the dialog is centered at its final size.
 			beldaNor.Utils.MyPerformScaling(this);
 			base.CenterToParent();
+		}
+		private void btnOK_Click(object sender, System.EventArgs e)
+		{
+			// An empty name makes no folder, so the dialog stays open until a name is typed.
+			if (this.txtNewFolder.Text.Trim().Length == 0)
+			{
+				this.txtNewFolder.Focus();
+				return;
+			}
+			base.DialogResult = System.Windows.Forms.DialogResult.OK;
 		}
 		private void txtNewFolder_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{

@@ -1062,7 +1062,7 @@ namespace beldaTo
 		{
 			CController controller;
 			int result;
-			ValueType[] programs;
+			CProject.SOprProgram[] programs;
 			int programIndex;
 			string value = null;
 			if (!AppMain.Controller.IsConnected)

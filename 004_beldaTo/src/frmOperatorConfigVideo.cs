@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using CustomTypes;
 using beldaNor;
 using jalmeTix;
 
@@ -302,13 +301,13 @@ namespace beldaTo
 
 			switch (ecCore.LangID)
 			{
-				case LanguageIDs.NorthAmerica:
+				case CLanguage.ENGLISH:
 					{
 						//7.5.15.# combo box extra space
 						this.cmbCamera.Width += 16;
 						break;
 					}
-				case LanguageIDs.Chinese_PRC:
+				case CLanguage.CHINESE_S:
 					{
 						//7.5.15.# combo box extra space
 						this.cmbCamera.Width += 18;
@@ -493,7 +492,7 @@ namespace beldaTo
 			for (ni = 1; ni <= this.m_vision.GetNonHiddenSeqCount(); ni++)
 			{
 				string strCurrentSeqName = this.m_vision.CurrentProject.GetSortedSeqName(ni);
-				CVisionSequence oSeq = this.m_vision.get_Sequences(strCurrentSeqName);
+				CVisionSequence oSeq = this.m_vision[strCurrentSeqName];
 				// 7.6.16.0 Added select Auto camera option.
 				nSelectedCamera = oDisplay.Camera;
 				// Camera 0 (Auto) lists every non-hidden sequence; otherwise only sequences bound
@@ -640,7 +639,7 @@ namespace beldaTo
 							if (!bAutoCameraChecked)
 							{
 								strSeqName = this.lstSequences.GetItemText(this.lstSequences.Items[ni]);
-								oDisplay.Sequences.Add(this.m_vision.get_Sequences(strSeqName).SequenceNumber);
+								oDisplay.Sequences.Add(this.m_vision[strSeqName].SequenceNumber);
 							}
 							// if this item can't be selected then diselect it
 							else

@@ -4,11 +4,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using Infragistics.Win;
 using beldaNor;
-using MivolixRobots;
-using Mivolix.VisionGuide;
-using ER_Simulator;
-using procxLib;
-using ccProgEdit;
 
 namespace beldaTo
 {
@@ -152,7 +147,7 @@ namespace beldaTo
             m_robotNumber = AppMain.Robots.CurrRobotNum;
             m_robotManager.RobotManager = AppMain.RobotManager;
             m_robotManager.AppMain = AppMain;
-            m_robotManager.Mode = WizardModeFlag.WizardMode;
+            m_robotManager.Mode = 2;
             m_robotManager.Text = CCaptions.GetCaption(3897);
 
             // Sized NUM_OF_STEPS + 1 so it can be indexed by the 1-based step number; index 0 is
@@ -188,6 +183,101 @@ namespace beldaTo
             Utils.MyPerformScaling(this);
             AppMain.CenterOnMainForm(this);
             InitStepData();
+        }
+
+        /// <summary>
+        /// Sets the buttons for the current step. Reaching the Finish step sends the new pallet to
+        /// the controller, and closing the wizard without Finish puts the previous one back.
+        /// </summary>
+        private void InitStepData()
+        {
+            if (m_step == 1)
+            {
+                btnPrevious.Enabled = false;
+                btnNext.Enabled = true;
+                btnTeach.Enabled = false;
+                btnFinish.Enabled = false;
+            }
+            else if (m_step < NUM_OF_STEPS)
+            {
+                btnPrevious.Enabled = true;
+                btnNext.Enabled = m_stepsComplete[m_step];
+                btnTeach.Enabled = true;
+                btnFinish.Enabled = false;
+            }
+            else
+            {
+                CRobot robot = AppMain.Robots[m_robotNumber];
+                CRobot.SPalletData pallet = new CRobot.SPalletData();
+                pallet.Initialize(m_palletNumber);
+                pallet.Defined = true;
+                pallet.NumOfPoints = m_numOfTeachPoints;
+                pallet.Rows = int.Parse(txtRows.Text);
+                pallet.Columns = int.Parse(txtColumns.Text);
+                pallet.Outside = chkOutside.Checked;
+                for (int i = 0; i < m_numOfTeachPoints; i++)
+                {
+                    pallet.Points[i].Copy(m_points[i]);
+                }
+                pallet.Changed = true;
+                robot.Pallet.Data[m_palletNumber] = pallet;
+                btnFinish.Enabled = false;
+                if (robot.Pallet.Write(m_palletNumber))
+                {
+                    m_palletChanged = true;
+                    CRobot.SPalletData prev = (CRobot.SPalletData)m_prevPalletData;
+                    lblPalletDefined.Text = lblPalletDefined.Text.Replace("xx", m_palletNumber.ToString());
+                    lblPrevDef.Text = prev.Defined ? prev.ToString() : "";
+                    lblNewDef.Text = pallet.ToString();
+                    btnFinish.Enabled = true;
+                }
+                else
+                {
+                    robot.Pallet.Data[m_palletNumber] = (CRobot.SPalletData)m_prevPalletData;
+                }
+                btnPrevious.Enabled = true;
+                btnNext.Enabled = false;
+                btnTeach.Enabled = false;
+            }
+        }
+
+        private void btnNext_Click(object sender, System.EventArgs e)
+        {
+            if (m_step == 1)
+            {
+                int rows;
+                int columns;
+                // Rows and columns must be whole numbers of at least 1.
+                if (!int.TryParse(txtRows.Text, out rows) || !int.TryParse(txtColumns.Text, out columns) || rows < 1 || columns < 1)
+                {
+                    Utils.MsgBox(CCaptions.GetCaption(3083));
+                    return;
+                }
+                m_palletNumber = (int)cmbPalletNumber.SelectedItem;
+                m_numOfTeachPoints = (int)cmbNumTeachPoints.SelectedItem;
+                CRobot robot = AppMain.Robots[m_robotNumber];
+                robot.Pallet.Read();
+                m_prevPalletData = robot.Pallet.Data[m_palletNumber];
+            }
+            if (m_step < NUM_OF_STEPS)
+            {
+                // With three teach points the fourth-point step is skipped.
+                m_step = (m_step == 4 && m_numOfTeachPoints == 3) ? NUM_OF_STEPS : m_step + 1;
+                tabWizard.SelectedTab = tabWizard.Tabs[m_step - 1];
+                InitStepData();
+            }
+        }
+
+        private void frmPalletWizard_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (!m_stepsComplete[NUM_OF_STEPS] && m_palletChanged)
+            {
+                CRobot robot = AppMain.Robots[m_robotNumber];
+                CRobot.SPalletData prev = (CRobot.SPalletData)m_prevPalletData;
+                prev.Changed = true;
+                robot.Pallet.Data[m_palletNumber] = prev;
+                robot.Pallet.Write(m_palletNumber);
+            }
         }
 
         /// <summary>

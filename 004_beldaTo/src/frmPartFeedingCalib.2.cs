@@ -16,25 +16,25 @@ namespace beldaTo
             string str = null;
             switch (m_steps[m_stepIndex].StepNumber)
             {
-                case EPartFeedCalStep.VibAmp:
+                case ESteps.Amplitude:
                     str = CCaptions.GetCaption(5690);
                     break;
-                case EPartFeedCalStep.PartArea:
+                case ESteps.PartArea:
                     str = CCaptions.GetCaption(5747);
                     break;
-                case EPartFeedCalStep.OptNumParts:
+                case ESteps.OptNumParts:
                     str = CCaptions.GetCaption(5691);
                     break;
-                case EPartFeedCalStep.Separation:
+                case ESteps.Separation:
                     str = CCaptions.GetCaption(5695);
                     break;
-                case EPartFeedCalStep.Centering:
+                case ESteps.Centering:
                     str = CCaptions.GetCaption(5694);
                     break;
-                case EPartFeedCalStep.Shift:
+                case ESteps.Shift:
                     str = CCaptions.GetCaption(5692);
                     break;
-                case EPartFeedCalStep.Flip:
+                case ESteps.Flip:
                     str = CCaptions.GetCaption(5693);
                     break;
                 default:
@@ -236,12 +236,12 @@ namespace beldaTo
             SetPrompt(CCaptions.GetCaption(5742), Color.Blue);
             lblPartAreaResult.Text = "";
 
-            CVisionSequence seq = m_vision.get_Sequences(Part.VisCalSeqName);
-            CVisionObject obj = seq.get_Objects(Part.VisCalObjName);
+            CVisionSequence seq = m_vision[Part.VisCalSeqName];
+            CVisionObject obj = seq[Part.VisCalObjName];
 
             // Area limits can only be set on a blob object, so any other object type stops the
             // step here.
-            if (obj.ObjectType != EObjectTypes.objBlob)
+            if (obj.ObjectType != EObjectTypes.V_BLOB)
             {
                 Utils.MsgBox(CCaptions.GetCaption(5776), MessageBoxIcon.Error);
                 return;
@@ -256,7 +256,7 @@ namespace beldaTo
             }
             seq.Run();
             bool found = false;
-            seq.VGet(obj.Name, EVisionProps.vpFound, ref found);
+            seq.VGet(obj.Name, EVisionProps.VP_FOUND, ref found);
 
             if (!found)
             {
@@ -271,7 +271,7 @@ namespace beldaTo
                 return;
             }
             double area = 0;
-            seq.VGet(obj.Name, EVisionProps.vpArea, ref area);
+            seq.VGet(obj.Name, EVisionProps.VP_AREA, ref area);
             // The minimum blob area is set to 90% of the measured area, rounded. Example: area 300
             // gives 270. GetFeederAndPartPixels later divides by 0.9 to get the part size back.
             int testVal = (int)(area * 0.9 > 0 ? area * 0.9 + 0.5 : area * 0.9 - 0.5);
@@ -380,10 +380,10 @@ namespace beldaTo
             double paRealWorldDistanceBwNeighbors, lowMag;
 
             CVisionObject blob =
-           m_vision.get_Sequences(Part.VisCalSeqName).get_Objects(Part.VisCalObjName);
+           m_vision[Part.VisCalSeqName][Part.VisCalObjName];
             // The mm-per-pixel factors come from the calibration that the calibration sequence
             // uses, so the window size is converted with the same scale the vision sequence uses.
-            CCalib cal = m_vision.get_Calibs(m_vision.get_Sequences(Part.VisCalSeqName).CalIndex);
+            CCalib cal = m_vision.get_Calibs(m_vision[Part.VisCalSeqName].CalIndex);
 
             double centerLineSpacingY = cal.YmmPerPixel * blob.SearchWinHeight;
             double centerLineSpacingX = cal.XmmPerPixel * blob.SearchWinWidth;
@@ -404,8 +404,8 @@ namespace beldaTo
 
         void GetFeederAndPartPixels(ref int feederPixels, ref int partPixels)
         {
-            CVisionSequence seq = m_vision.get_Sequences(Part.VisCalSeqName);
-            CBlob blob = (CBlob)seq.get_Objects(Part.VisCalObjName);
+            CVisionSequence seq = m_vision[Part.VisCalSeqName];
+            CBlob blob = (CBlob)seq[Part.VisCalObjName];
 
             feederPixels = blob.SearchWinHeight * blob.SearchWinWidth;
 
@@ -458,7 +458,7 @@ namespace beldaTo
             int stepNum = m_stepIndex + 1;
             switch (m_steps[m_stepIndex].StepNumber)
             {
-                case EPartFeedCalStep.AskCalOptions:
+                case ESteps.SelectCal:
                     gboxSelectCal.Text = string.Format(CCaptions.GetCaption(5668), stepNum);
                     btnBack.Enabled = false;
                     btnNext.Enabled = true;
@@ -495,7 +495,7 @@ namespace beldaTo
 
                     break;
 
-                case EPartFeedCalStep.VibFreq:
+                case ESteps.Frequency:
                     gboxVibFreq.Text = string.Format(CCaptions.GetCaption(5670), stepNum);
                     btnBack.Enabled = true;
                     // Next stays disabled on this step until the frequency bit is set. This screen
@@ -510,7 +510,7 @@ namespace beldaTo
                     lblVibFreqInstructs.Text = string.Format(CCaptions.GetCaption(5544), Part.FeederNumber);
                     break;
 
-                case EPartFeedCalStep.VibAmp:
+                case ESteps.Amplitude:
                     gboxVibAmp.Text = string.Format(CCaptions.GetCaption(5671), stepNum);
                     btnBack.Enabled = true;
                     btnNext.Enabled = ((Part.CalibrationStatus >>
@@ -522,7 +522,7 @@ namespace beldaTo
                     lblVibAmpInstructs.Text = string.Format(CCaptions.GetCaption(5542), (int)5);
                     break;
 
-                case EPartFeedCalStep.PartArea:
+                case ESteps.PartArea:
                     gboxPartArea.Text = string.Format(CCaptions.GetCaption(5741), stepNum);
                     btnBack.Enabled = true;
                     btnNext.Enabled = ((Part.CalibrationStatus >>
@@ -534,7 +534,7 @@ namespace beldaTo
                     lblPartAreaInstructs.Text = string.Format(CCaptions.GetCaption(5542), 1);
                     break;
 
-                case EPartFeedCalStep.OptNumParts:
+                case ESteps.OptNumParts:
                     gboxOptNumParts.Text = string.Format(CCaptions.GetCaption(5669), stepNum);
                     btnBack.Enabled = true;
                     btnNext.Enabled = ((Part.CalibrationStatus >>
@@ -565,7 +565,7 @@ namespace beldaTo
                     }
                     break;
 
-                case EPartFeedCalStep.Separation:
+                case ESteps.Separation:
                     gboxSeparation.Text = string.Format(CCaptions.GetCaption(5674), stepNum);
                     btnBack.Enabled = true;
                     // From here on, Next is gated by GetCalComplete instead of reading the status
@@ -579,7 +579,7 @@ namespace beldaTo
                     lblSeparationInstructs.Text = string.Format(CCaptions.GetCaption(5542), optNumParts);
                     break;
 
-                case EPartFeedCalStep.Centering:
+                case ESteps.Centering:
                     gboxCentering.Text = string.Format(CCaptions.GetCaption(5675), stepNum);
                     btnBack.Enabled = true;
                     btnNext.Enabled = Part.GetCalComplete(EPartFeedCalType.Centering);
@@ -591,7 +591,7 @@ namespace beldaTo
                     lblCenteringInstructs.Text = string.Format(CCaptions.GetCaption(5542), centeringPart);
                     break;
 
-                case EPartFeedCalStep.Shift:
+                case ESteps.Shift:
                     gboxShift.Text = string.Format(CCaptions.GetCaption(5673), stepNum);
                     btnBack.Enabled = true;
                     btnNext.Enabled = Part.GetCalComplete(EPartFeedCalType.Shifting);
@@ -602,7 +602,7 @@ namespace beldaTo
                     lblShiftInstructs.Text = string.Format(CCaptions.GetCaption(5542), 1);
                     break;
 
-                case EPartFeedCalStep.Flip:
+                case ESteps.Flip:
                     gboxFlip.Text = string.Format(CCaptions.GetCaption(5672), stepNum);
                     btnBack.Enabled = true;
                     btnNext.Enabled = Part.GetCalComplete(EPartFeedCalType.Flip);
@@ -613,7 +613,7 @@ namespace beldaTo
                     lblFlipInstructs.Text = string.Format(CCaptions.GetCaption(5542), 1);
                     break;
 
-                case EPartFeedCalStep.Finish:
+                case ESteps.Finish:
                     btnNext.Enabled = false;
                     btnFinish.Enabled = true;
                     btnRun.Enabled = false;
@@ -636,7 +636,7 @@ namespace beldaTo
                     {
                         lblCenteringStatus.Text = "N/A";
                     }
-                    if (Part.PickArea == EPFeedPickArea.pfInlineWithShift)
+                    if (Part.PickArea != EPartFeedPickArea.Anywhere)
                     {
                         lblShiftStatus.Text = Part.GetCalComplete(EPartFeedCalType.Shifting) ? succeeded : notRun;
                     }

@@ -323,7 +323,7 @@ namespace beldaTo
             picVision.RuntimeGraphicsOnly = true;
             // The camera and sequence both come from the part's vision calibration sequence, so
             // the camera always matches the sequence.
-            var seq = m_vision.get_Sequences(Part.VisCalSeqName);
+            var seq = m_vision[Part.VisCalSeqName];
 
             m_vision.CurrentCamera = seq.Camera;
             m_vision.CurrentSequence = seq;
@@ -452,7 +452,7 @@ namespace beldaTo
             }
 
             // Amplitudes.
-            if (!Part.AmplitudesPreviouslyCalibrated)
+            if (!Part.GetCalComplete(EPartFeedCalType.Amplitude))
             {
                 chkVibAmp.Checked = true;
             }
@@ -469,13 +469,13 @@ namespace beldaTo
                 chkVibFreq.Visible = false;
                 lblVibFreq.Visible = false;
             }
-            else if (!Part.FrequenciesPreviouslyCalibrated)
+            else if (!Part.GetCalComplete(EPartFeedCalType.Frequency))
             {
                 chkVibFreq.Checked = true;
             }
             // Centering.
             if (Part.CenteringAction &&
-               (!Part.CenteringPreviouslyCalibrated))
+               (!Part.GetCalComplete(EPartFeedCalType.Centering)))
             {
                 chkCentering.Checked = true;
             }
@@ -486,7 +486,7 @@ namespace beldaTo
                 lblLongAxisCenter.Text = Part.CalCenteringLong.Duration.ToString();
             }
             // Separation.
-            if (!Part.SeparationPreviouslyCalibrated)
+            if (!Part.GetCalComplete(EPartFeedCalType.Separation))
             {
                 chkSeparation.Checked = true;
             }
@@ -499,7 +499,7 @@ namespace beldaTo
             }
             // Flip.
             if (Part.FlipRequired &&
-               (!Part.FlipPreviouslyCalibrated))
+               (!Part.GetCalComplete(EPartFeedCalType.Flip)))
             {
                 chkFlip.Checked = true;
             }
@@ -509,7 +509,7 @@ namespace beldaTo
             }
             // Shift.
             if (Part.PickArea != EPartFeedPickArea.Anywhere &&
-               (!Part.PickAreaCalibrated))
+               (!Part.GetCalComplete(EPartFeedCalType.Shifting)))
             {
                 chkShift.Checked = true;
             }
@@ -524,7 +524,7 @@ namespace beldaTo
                 lblBackSpeed.Text = Part.CalShiftBackward.Speed.ToString();
             }
             // Optimum Num Parts.
-            if (!Part.OptimumPartsCalibrated)
+            if (!Part.GetCalComplete(EPartFeedCalType.OptimumNumOfParts))
             {
                 chkOptPartNum.Checked = true;
             }
@@ -534,7 +534,7 @@ namespace beldaTo
                 lblOptParts.Text = Part.CorrectMaxNum.ToString();
             }
             // Part Area
-            if (!Part.PartAreaCalibrated)
+            if (!Part.GetCalComplete(EPartFeedCalType.PartArea))
             {
                 chkPartArea.Checked = true;
             }

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using beldaNor;
 using jalmeTix;
 using PropGrid70;
-using ecMain.Properties;
 
 namespace beldaTo
 {
@@ -207,7 +206,7 @@ namespace beldaTo
                 return;
             }
 
-            var seq = m_vision.get_Sequences(part.VisCalSeqName);
+            var seq = m_vision[part.VisCalSeqName];
             var cal = seq != null ? m_vision.get_Calibs(seq.CalIndex) : null;
 
 			if (cal == null || !cal.IsRobotCameraCal)
@@ -436,7 +435,7 @@ namespace beldaTo
             visObject = null;
             var part = AppMain.PartFeeding.Parts[m_currPartIndex];
             
-            var seq = m_vision.get_Sequences(cmbPartVisSeq.Text);
+            var seq = m_vision[cmbPartVisSeq.Text];
             if (seq == null)
                 strMsg = string.Format(CCaptions.GetCaption(5643), cmbPartVisSeq.Text);
             else

@@ -82,23 +82,23 @@ namespace beldaTo
         cmbOverlapObj.Enabled = true;
 
         // get the objects from the vision sequence
-        visSeq = m_vision.get_Sequences(cmbPartVisSeq.Text);
+        visSeq = m_vision[cmbPartVisSeq.Text];
         if (visSeq != null)
         {
           // Vision sequence objects are indexed from 1, not 0.
           for (i = 1; i <= visSeq.Objects.Count; i++)
           {
-            visObj = visSeq.get_Objects(i);
+            visObj = visSeq[i];
 
             switch (visObj.ObjectType)
             {
               // Only these shape and OCR object types can locate a part. Barcode objects are
               // listed only in the calibration object list.
-              case jalmeTix.EObjectTypes.eObjectRotatedRect:
-              case jalmeTix.EObjectTypes.eObjectRect:
-              case jalmeTix.EObjectTypes.eObjectCircle:
-              case jalmeTix.EObjectTypes.eObjectRegion:
-              case jalmeTix.EObjectTypes.eObjectOCR:
+              case jalmeTix.EObjectTypes.V_GEO:
+              case jalmeTix.EObjectTypes.V_CORR:
+              case jalmeTix.EObjectTypes.V_POLAR:
+              case jalmeTix.EObjectTypes.V_BLOB:
+              case jalmeTix.EObjectTypes.V_OCR:
                 cmbFrontObj.Items.Add(visObj.Name);
                 break;
             }
@@ -122,15 +122,15 @@ namespace beldaTo
           // back
           for (j = 1; j <= visSeq.Objects.Count; j++)
           {
-            visObj = visSeq.get_Objects(j);
+            visObj = visSeq[j];
 
             switch (visObj.ObjectType)
             {
-              case jalmeTix.EObjectTypes.eObjectRotatedRect:
-              case jalmeTix.EObjectTypes.eObjectRect:
-              case jalmeTix.EObjectTypes.eObjectCircle:
-              case jalmeTix.EObjectTypes.eObjectRegion:
-              case jalmeTix.EObjectTypes.eObjectOCR:
+              case jalmeTix.EObjectTypes.V_GEO:
+              case jalmeTix.EObjectTypes.V_CORR:
+              case jalmeTix.EObjectTypes.V_POLAR:
+              case jalmeTix.EObjectTypes.V_BLOB:
+              case jalmeTix.EObjectTypes.V_OCR:
                 cmbBackObj.Items.Add(visObj.Name);
                 break;
             }
@@ -152,15 +152,15 @@ namespace beldaTo
           // overlap
           for (k = 1; k <= visSeq.Objects.Count; k++)
           {
-            visObj = visSeq.get_Objects(k);
+            visObj = visSeq[k];
 
             switch (visObj.ObjectType)
             {
-              case jalmeTix.EObjectTypes.eObjectRotatedRect:
-              case jalmeTix.EObjectTypes.eObjectRect:
-              case jalmeTix.EObjectTypes.eObjectCircle:
-              case jalmeTix.EObjectTypes.eObjectRegion:
-              case jalmeTix.EObjectTypes.eObjectOCR:
+              case jalmeTix.EObjectTypes.V_GEO:
+              case jalmeTix.EObjectTypes.V_CORR:
+              case jalmeTix.EObjectTypes.V_POLAR:
+              case jalmeTix.EObjectTypes.V_BLOB:
+              case jalmeTix.EObjectTypes.V_OCR:
                 cmbOverlapObj.Items.Add(visObj.Name);
                 break;
             }
@@ -236,15 +236,15 @@ namespace beldaTo
         cmbCalVisObj.Enabled = true;
 
         // get the objects from the vision sequence
-        visSeq = m_vision.get_Sequences(cmbCalVisSeq.Text);
+        visSeq = m_vision[cmbCalVisSeq.Text];
         if (visSeq != null)
         {
           for (i = 1; i <= visSeq.Objects.Count; i++)
           {
-            jalmeTix.CVisionObject visObj = visSeq.get_Objects(i);
+            jalmeTix.CVisionObject visObj = visSeq[i];
 
             // Calibration needs barcode objects, which the part object lists leave out.
-            if (visObj.ObjectType == jalmeTix.EObjectTypes.eObjectBarCode)
+            if (visObj.ObjectType == jalmeTix.EObjectTypes.V_CODE)
             {
               cmbCalVisObj.Items.Add(visObj.Name);
             }

@@ -676,6 +676,65 @@ namespace beldaTo
 			DataChanged(this, null);
 		}
 
+		/// <summary>
+		/// Reloads the parts from the project file, so edits dropped at an earlier closing do not
+		/// come back, fills the fixed lists and the tree, and selects the first part.
+		/// </summary>
+		private void frmPartFeedingConfig_Load(object sender, EventArgs e)
+		{
+			m_loading = true;
+			CancelButton = btnClose;
+			CCaptions.LoadCaptions(Controls);
+			m_vision = AppMain.VisionGuide.Vision;
+			AppMain.PartFeeding.Load();
+			m_partWasDeleted = false;
+			for (int i = 1; i <= AppMain.Robots.Count; i++)
+			{
+				cmbRobot.Items.Add(new SListItem(i.ToString(), i));
+			}
+			for (int i = 1; i <= AppMain.Controller.PartFeeders.Count; i++)
+			{
+				if (AppMain.Controller.PartFeeders[i - 1].Enabled)
+				{
+					cmbFeeders.Items.Add(i.ToString());
+				}
+			}
+			cmbFeederOrientation.Items.Add(new SListItem("0", 0));
+			cmbFeederOrientation.Items.Add(new SListItem("180", 1));
+			cmbPickArea.Items.Add(new SListItem("Anywhere", (int)EPartFeedPickArea.Anywhere));
+			cmbPickArea.Items.Add(new SListItem("A", (int)EPartFeedPickArea.AreaA));
+			cmbPickArea.Items.Add(new SListItem("B", (int)EPartFeedPickArea.AreaB));
+			cmbPickArea.Items.Add(new SListItem("C", (int)EPartFeedPickArea.AreaC));
+			cmbPickArea.Items.Add(new SListItem("D", (int)EPartFeedPickArea.AreaD));
+			// Values 1 to 5 are the calibration groups LoadCalProps shows.
+			cmbCalType.Items.Add(new SListItem(CCaptions.GetCaption(5614), 1));
+			cmbCalType.Items.Add(new SListItem(CCaptions.GetCaption(5619), 2));
+			cmbCalType.Items.Add(new SListItem(CCaptions.GetCaption(5620), 3));
+			cmbCalType.Items.Add(new SListItem(CCaptions.GetCaption(5616), 4));
+			cmbCalType.Items.Add(new SListItem(CCaptions.GetCaption(5626), 5));
+			InitCalGrid();
+			LoadVisionLists();
+			gboxGeneral.Visible = false;
+			btnCalibrate.Enabled = false;
+			InitTree();
+			m_noPartLabel = new System.Windows.Forms.Label();
+			m_noPartLabel.Parent = gboxGeneral.Parent;
+			m_noPartLabel.Location = new System.Drawing.Point(60, 100);
+			m_noPartLabel.AutoSize = false;
+			m_noPartLabel.Size = new System.Drawing.Size(250, 200);
+			m_noPartLabel.Text = CCaptions.GetCaption(1032);
+			m_noPartLabel.Visible = (AppMain.PartFeeding.Parts.Count == 0);
+			m_loading = false;
+			if (AppMain.PartFeeding.Parts.Count > 0)
+			{
+				btnCalibrate.Enabled = true;
+				treeParts.SelectedNode = treeParts.Nodes[0].Nodes[0];
+			}
+			btnApply.Enabled = false;
+			btnRestore.Enabled = false;
+			Utils.MyPerformScaling(this);
+		}
+
 		private void frmPartFeedingConfig_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Cancelling keeps the dialog open whenever IsApplyRestoreNeeded reports true.

@@ -299,7 +299,7 @@ namespace beldaTo
 			cmbOverlapObj.SelectedIndex = 0;
 			// The sequence is looked up by the part's stored name. A null result leaves all three
 			// object combos on their placeholder.
-			vSeq = m_vision.get_Sequences(part.VisSeqName);
+			vSeq = m_vision[part.VisSeqName];
 			if (vSeq != null)
 			{
 				int rIndex2;
@@ -354,7 +354,7 @@ namespace beldaTo
 			cmbCalVisObj.Items.Clear();
 			cmbCalVisObj.Items.Add(beldaNor.CCaptions.GetCaption(5719));
 			cmbCalVisObj.SelectedIndex = 0;
-			vSeqAlt = m_vision.get_Sequences(part.VisCalSeqName);
+			vSeqAlt = m_vision[part.VisCalSeqName];
 			if (vSeqAlt != null)
 			{
 				int rIndex2;
@@ -539,7 +539,7 @@ namespace beldaTo
 				//- # of visible ones only
 				string str;
 				str = m_vision.CurrentProject.GetSortedSeqName(pIndex);
-				seq = m_vision.get_Sequences(str);
+				seq = m_vision[str];
 				calib = m_vision.get_Calibs(seq.CalIndex);
 				// Only sequences whose calibration belongs to the selected robot are listed. A
 				// sequence with no calibration is skipped.
@@ -554,7 +554,7 @@ namespace beldaTo
 							{
 								// One qualifying object is enough, and the break keeps each
 								// sequence from being listed more than once.
-								if (seq.get_Objects(j).HasPixelXYUResult)
+								if (seq[j].HasPixelXYUResult)
 								{
 									//- Yes, add it to list
 									cmbPartVisSeq.Items.Add(new SListItem(seq.Name, seq.SequenceNumber));
@@ -600,7 +600,7 @@ namespace beldaTo
 				//- # of visible seqs only
 				string str2;
 				str2 = m_vision.CurrentProject.GetSortedSeqName(pIndex);
-				seqAlt = m_vision.get_Sequences(str2);
+				seqAlt = m_vision[str2];
 				calibAlt = m_vision.get_Calibs(seqAlt.CalIndex);
 				if (calibAlt != null)
 				{
@@ -614,7 +614,7 @@ namespace beldaTo
 								// The background list needs at least one Background object,
 								// whereas the part list above needs an object with a pixel XYU
 								// result.
-								if (seqAlt.get_Objects(sortNumber).ObjectType == EObjectTypes.Background)
+								if (seqAlt[sortNumber].ObjectType == EObjectTypes.V_IMAGEOP)
 								{
 									cmbCalVisSeq.Items.Add(new SListItem(seqAlt.Name, seqAlt.SequenceNumber));
 									break;

@@ -1,11 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabControl;
-using ecCommon;
-using CoreInterfaces;
 using ecEZGUI;
-using PPConfigs;
-using CommonData;
 using jalmeTix;
 using beldaNor;
 namespace beldaTo

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using beldaNor;
-using ecGeneral;
 using jalmeTix;
 
 namespace beldaTo
@@ -408,7 +407,7 @@ namespace beldaTo
             picVision.GraphicsEnabled = true;
             picVision.RuntimeGraphicsOnly = true;
             // The part's vision calibration sequence picks the camera that is shown live.
-            CVisionSequence seq = m_vision.get_Sequences(Part.VisCalSeqName);
+            CVisionSequence seq = m_vision[Part.VisCalSeqName];
             m_vision.CurrentCamera = seq.Camera;
             m_vision.CurrentSequence = seq;
             m_vision.UpdateImageSizeDisplay = true;

@@ -636,6 +636,7 @@ namespace beldaTo
 			this.Text = "Plane Wizard";
 			this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.frmPlaneWizard_HelpButtonClicked);
 			this.Load += new System.EventHandler(this.frmPlaneWizard_Load);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmPlaneWizard_FormClosed);
 			this.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmPlaneWizard_HelpRequested);
 			this.ultraTabPageControl1.ResumeLayout(false);
 			this.gboxStep1.ResumeLayout(false);
@@ -804,6 +805,86 @@ namespace beldaTo
 				// tab.
 				tabWizard.SelectedTab = tabWizard.Tabs[m_step - 1];
 				InitStepData();
+			}
+		}
+
+		/// <summary>
+		/// Sets the buttons for the current step. Reaching the Finish step sends the new plane to
+		/// the controller, from its origin alone or from the origin, X and Y points.
+		/// </summary>
+		private void InitStepData()
+		{
+			if (m_step == 1)
+			{
+				btnPrevious.Enabled = false;
+				btnNext.Enabled = true;
+				btnTeach.Enabled = false;
+				btnFinish.Enabled = false;
+			}
+			else if (m_step < NUM_OF_STEPS)
+			{
+				btnPrevious.Enabled = true;
+				btnNext.Enabled = m_stepsComplete[m_step];
+				btnTeach.Enabled = true;
+				btnFinish.Enabled = false;
+			}
+			else
+			{
+				CRobot robot = AppMain.Robots[m_robotNumber];
+				string cmd;
+				if (m_numOfTeachPoints == 1)
+				{
+					cmd = string.Format("Plane {0}, {1}", m_planeNumber, m_points[0].GetXYString());
+				}
+				else
+				{
+					cmd = string.Format("Plane {0}, {1}, {2}, {3}", m_planeNumber, m_points[0].GetXYString(), m_points[1].GetXYString(), m_points[2].GetXYString());
+				}
+				btnFinish.Enabled = false;
+				if (AppMain.Controller.ExecSPELCmd(cmd, true, false, false, 5000) == 0)
+				{
+					m_planeChanged = true;
+					robot.Plane.DataRcvdFromController = false;
+					robot.Plane.Read();
+					CRobot.SPlaneData prev = (CRobot.SPlaneData)m_prevPlaneData;
+					lblPlaneDefined.Text = lblPlaneDefined.Text.Replace("xx", m_planeNumber.ToString());
+					lblPrevDef.Text = prev.Defined ? prev.ToString() : "";
+					lblNewDef.Text = ((CRobot.SPlaneData)robot.Plane.Data[m_planeNumber]).ToString();
+					btnFinish.Enabled = true;
+				}
+				btnPrevious.Enabled = true;
+				btnNext.Enabled = false;
+				btnTeach.Enabled = false;
+			}
+		}
+
+		private void btnNext_Click(object sender, System.EventArgs e)
+		{
+			if (m_step == 1)
+			{
+				// The previous definition is kept to show it and to put it back on cancel.
+				m_planeNumber = (int)cmbPlaneNumber.SelectedItem;
+				m_numOfTeachPoints = (int)cmbNumTeachPoints.SelectedItem;
+				CRobot robot = AppMain.Robots[m_robotNumber];
+				robot.Plane.Read();
+				m_prevPlaneData = robot.Plane.Data[m_planeNumber];
+			}
+			if (m_step < NUM_OF_STEPS)
+			{
+				// A one-point plane goes from the origin straight to Finish.
+				m_step = (m_step == 2 && m_numOfTeachPoints == 1) ? NUM_OF_STEPS : m_step + 1;
+				tabWizard.SelectedTab = tabWizard.Tabs[m_step - 1];
+				InitStepData();
+			}
+		}
+
+		private void frmPlaneWizard_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (!m_stepsComplete[NUM_OF_STEPS] && m_planeChanged)
+			{
+				CRobot robot = AppMain.Robots[m_robotNumber];
+				robot.Plane.Data[m_planeNumber] = m_prevPlaneData;
+				robot.Plane.Write(m_planeNumber);
 			}
 		}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
+using beldaNor;
 
 namespace beldaTo
 {
@@ -128,7 +129,7 @@ namespace beldaTo
 			dgPoints.ActiveRowIndex = 0;
 			dgPoints.AdjustHeight = false;
 			dgPoints.Changed = true;
-			dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Controller;
+			dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.All;
 			dgPoints.Dock = DockStyle.Fill;
 			dgPoints.FirstPointNumber = 0;
 			dgPoints.Location = new Point(0, 0);
@@ -231,28 +232,28 @@ namespace beldaTo
 			{
 				switch (robot.Type)
 				{
-				case SolneLinType.S132:
-					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.uLinear;
+				case SolneLinType.Joint:
+					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Joint;
 					break;
-				case SolneLinType.S201:
+				case SolneLinType.Cartesian:
 					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Cartesian;
 					break;
-				case SolneLinType.Generic:
-					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Controller;
+				case SolneLinType.SixAxis:
+					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.SixAxis;
 					break;
-				case SolneLinType.Sim3:
-					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.SimUnit;
+				case SolneLinType.RS:
+					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Scara;
 					break;
-				case SolneLinType.Sim7:
-					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Length;
+				case SolneLinType.N:
+					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.N;
 					break;
-				case SolneLinType.Sim12:
-					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.SimRadian;
+				case SolneLinType.SevenAxis:
+					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.SevenAxis;
 					break;
-				case SolneLinType.S240:
-				case SolneLinType.S241:
+				case SolneLinType.Scara:
+				case SolneLinType.Cylindrical:
 				default:
-					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.uRad;
+					dgPoints.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.Scara;
 					break;
 				}
 				dgPoints.ShowR = robot.Joints[6].Installed;

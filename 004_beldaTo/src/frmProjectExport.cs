@@ -651,7 +651,7 @@ namespace beldaTo
 					break;
 				case 3:
 					lblExportProject.Text = projectList.Path;
-					if (destProjectList.SelectionType == 1)
+					if (destProjectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 					{
 						lblExportDest.Text = (destProjectList.Path + "\\") + txtProjectName.Text;
 					}
@@ -677,7 +677,7 @@ namespace beldaTo
 				switch (m_step)
 				{
 					case 1:
-						if (projectList.SelectionType == 2) enabled = true;
+						if (projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ProjectFolder) enabled = true;
 						break;
 					case 2:
 						if (txtProjectName.Text != "") enabled = true;
@@ -763,7 +763,7 @@ namespace beldaTo
 			// SelectionType 1 places the new project under the selected Path; any other selection
 			// places it beside the selected project, under ParentPath. InitStepData builds the
 			// summary the same way, and the two must stay in step.
-			if (destProjectList.SelectionType == 1)
+			if (destProjectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 			{
 				destProjectFolder = destProjectList.Path + "\\" + newProjectName;
 			}
@@ -906,7 +906,7 @@ namespace beldaTo
 
 		private void destProjectList_Click(object sender, System.EventArgs e)
 		{
-			if (destProjectList.SelectionType == 1)
+			if (destProjectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 			{
 				btnNewFolder.Enabled = true;
 			}
@@ -920,7 +920,7 @@ namespace beldaTo
  
 		private void projectList_Click(object sender, System.EventArgs e)
 		{
-			if (projectList.SelectionType == 2)
+			if (projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ProjectFolder)
 			{
 				txtProjectName.Text = projectList.ProjectName;
 			}

@@ -990,7 +990,7 @@ namespace beldaTo
 					else if(optController.Checked) 
 					{
 						beldaNor.Utils.SetCursor(Cursors.WaitCursor);
-						if(AppMain.Controller.ConnectFromGUI(false) !=ErRetrn.ER_OK)
+						if(AppMain.Controller.ConnectFromGUI(false) != 0)
 						{
 							beldaNor.Utils.SetCursor(Cursors.Default);
 							return;
@@ -1005,7 +1005,7 @@ namespace beldaTo
                         // The controller project is refused unless its project folder holds at
                         // least one .prg file.
                         reply = AppMain.Controller.GetEnumFiles(@"\Mounted Volume\Project\", "*.prg", ref files);
-						if(reply != (int)ErRetrn.ER_OK)
+						if(reply != 0)
 						{
 							beldaNor.Utils.SetCursor(Cursors.Default);
                             beldaNor.Utils.MsgBox(string.Format(beldaNor.CCaptions.GetCaption(1834), reply, AppMain.Controller.GetErrorMsg(reply)), MessageBoxIcon.Error);
@@ -2511,7 +2511,7 @@ namespace beldaTo
                         // file list can be read like a PC project.
                         AppMain.Controller.GetProjectNameAndGUID(ref projectName, ref projectGUID);
                         path = ecCore.AppTempPath + projectName + ".sprj";
-                        AppMain.Controller.ExportProjectFile(projectName + ".sprj", path);
+                        AppMain.Controller.ExportProjectFile(projectName + ".sprj", ecCore.AppTempPath);
                     }
                     beldaNor.CWBCommon wb = new beldaNor.CWBCommon();
                     if (wb.EnvOpenFile(path))

@@ -196,7 +196,7 @@ namespace beldaTo
 				return;
 			}
 			string projectDir;
-			if (this.projectList.SelectionType == 1)
+			if (this.projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 			{
 				projectDir = this.projectList.Path;
 			}
@@ -297,7 +297,7 @@ namespace beldaTo
 				this.btnNewFolder.Width += 20;
 				base.Width += 20;
 			}
-			this.btnNewFolder.Enabled = (this.projectList.SelectionType == 1);
+			this.btnNewFolder.Enabled = (this.projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder);
 			this.txtProjectName.MaxLength = 24;
 			this.txtProjectName.ImeMode = System.Windows.Forms.ImeMode.Disable;
 			// An empty context menu removes the menu paste route, which would bypass the KeyPress
@@ -350,7 +350,7 @@ namespace beldaTo
 		}
 		private void projectList_Click(object sender, System.EventArgs e)
 		{
-			if (this.projectList.SelectionType == 1)
+			if (this.projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 			{
 				this.btnNewFolder.Enabled = true;
 				return;

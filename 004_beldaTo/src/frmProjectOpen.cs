@@ -260,7 +260,7 @@ namespace beldaTo
 
 		private void projectList_Click(object sender, System.EventArgs e)
 		{
-			if (projectList.SelectionType == ecFileSelectionTypeConstants.stDir)  
+			if (projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)  
 			{
 				btnOpen.Enabled = false;
 				btnProjectInfo.Enabled = false;

@@ -223,7 +223,7 @@ namespace beldaTo
 			{				
 				// The new folder goes under the selected directory, or under ParentPath when a
 				// file is selected; e.g. ParentPath "C:\P" and name "Arm2" give "C:\P\Arm2".
-				if (projectList.SelectionType == ecFileSelectionTypeConstants.stDir)  
+				if (projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)  
 				{
 					path = projectList.Path;
 				}
@@ -311,7 +311,7 @@ namespace beldaTo
         private void projectList_Click(object sender, System.EventArgs e)
         {
             // Clicking a directory leaves the typed name unchanged.
-            if (projectList.SelectionType == ecFileSelectionTypeConstants.stFile)
+            if (projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ProjectFolder)
             {
                 txtNewProjectName.Text = projectList.ProjectName;
             }

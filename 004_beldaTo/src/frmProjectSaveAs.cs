@@ -10,11 +10,7 @@ using System.Runtime;
 
 using System.Management;
 
-using ecCore;
-using ecSimulatorLib;
-using ecSpelParserLib;
 using beldaNor;
-using ecCompile;
 
 namespace beldaTo
 {
@@ -38,7 +34,7 @@ namespace beldaTo
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
-        public ecCore.ecCore AppMain;
+        public ecCore AppMain;
 
         public frmProjectSaveAs()
         {
@@ -220,7 +216,7 @@ namespace beldaTo
 
             // New Folder is only usable while a directory is selected; projectList_Click keeps
             // this in step.
-            this.btnNewFolder.Enabled = (this.projectList.SelectionType == eAddType.Directory);
+            this.btnNewFolder.Enabled = (this.projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder);
             this.txtProjectName.ImeMode = ImeMode.Disable;
             this.txtProjectName.MaxLength = 24;
             // Starts from the current project's name. TextChanged then enables OK if that name is
@@ -233,7 +229,7 @@ namespace beldaTo
             this.cmbDrives.SelectionChanged += new ecDriveCombo.SelectionChangedEventHandler(cmbDrives_SelectionChanged);
 
             //special language handling
-            switch (ecCore.ecCore.LangID)
+            switch (ecCore.LangID)
             {
                 // These languages widen all three buttons and the form by 20 pixels each. English
                 // keeps the designer sizes.
@@ -273,7 +269,7 @@ namespace beldaTo
         {
             // Keeps only the first two characters of the drive, e.g. "D:\" gives "D:" + AppDir, so
             // Drive must be at least two characters long.
-            this.projectList.RootDir = this.cmbDrives.Drive.Substring(0, 2) + ecCore.ecCore.AppDir;
+            this.projectList.RootDir = this.cmbDrives.Drive.Substring(0, 2) + ecCore.AppDir;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -282,7 +278,7 @@ namespace beldaTo
 
             // With a folder selected the new project goes inside it; otherwise it goes beside the
             // selected entry, in its parent.
-            if (this.projectList.SelectionType == eAddType.Directory)
+            if (this.projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
                 sDir = this.projectList.Path;
             else
                 sDir = this.projectList.ParentPath;
@@ -309,7 +305,7 @@ namespace beldaTo
 
         private void projectList_Click(object sender, EventArgs e)
         {
-            this.btnNewFolder.Enabled = (this.projectList.SelectionType == eAddType.Directory);
+            this.btnNewFolder.Enabled = (this.projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder);
         }
 
         private void frmProjectSaveAs_HelpButtonClicked(object sender, CancelEventArgs e)

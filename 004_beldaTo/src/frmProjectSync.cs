@@ -99,7 +99,7 @@ namespace beldaTo
             // 
             // btnStart
             // 
-            this.btnStart.CaptionID = ((long)(1057));
+            this.btnStart.CaptionID = 1057;
             this.btnStart.Location = new System.Drawing.Point(260, 312);
             this.btnStart.Name = "btnStart";
             this.btnStart.Size = new System.Drawing.Size(80, 24);
@@ -110,7 +110,7 @@ namespace beldaTo
             // 
             // btnClose
             // 
-            this.btnClose.CaptionID = ((long)(14));
+            this.btnClose.CaptionID = 14;
             this.btnClose.Location = new System.Drawing.Point(364, 312);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(80, 24);
@@ -121,7 +121,7 @@ namespace beldaTo
             // lblSyncMethod
             // 
             this.lblSyncMethod.AutoSize = true;
-            this.lblSyncMethod.CaptionID = ((long)(1054));
+            this.lblSyncMethod.CaptionID = 1054;
             this.lblSyncMethod.Location = new System.Drawing.Point(16, 16);
             this.lblSyncMethod.Name = "lblSyncMethod";
             this.lblSyncMethod.Size = new System.Drawing.Size(124, 13);

@@ -35,7 +35,7 @@ namespace beldaTo
 				{
 				for (j = 1; j <= AppMain.VisionGuide.Vision.Sequences.Count; j++)
 					{
-					if (AppMain.VisionGuide.Vision.get_Sequences(j).Camera == i)
+					if (AppMain.VisionGuide.Vision[j].Camera == i)
 						{
 						{
 						int localI = i;

@@ -23,6 +23,7 @@ namespace beldaTo
 		/// </summary>
 		private struct SMotionCmdParam
 		{
+			public bool paramVisible;
 			public bool canBeExternal;
 			public int paramType;
 			public int captionCode;

@@ -589,7 +589,7 @@ namespace beldaTo
 				// The counter runs over every slot, defined or not, so each item's value equals
 				// its slot index in Ecp.Data.
 				int i = 0;
-				ValueType[] ecpData = Robot.Ecp.Data;
+				CRobot.SEcpData[] ecpData = Robot.Ecp.Data;
 				int count = ecpData.Length;
 				while(i < count)
 				{

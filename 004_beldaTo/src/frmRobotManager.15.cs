@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinEditors;
-using ecConnMgr;
 using beldaNor;
 
 namespace beldaTo

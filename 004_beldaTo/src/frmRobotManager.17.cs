@@ -792,7 +792,7 @@ namespace beldaTo
 				// The Apply, Restore, Defaults and Clear buttons share one Left position. Japanese
 				// uses smaller scaled margins. On the VRT tab the buttons are aligned to the right
 				// edge of the page; on other tabs they sit to the right of gboxTools.
-				if (ecCore.LangID != beldaNor.LanguageID.Japanese)
+				if (ecCore.LangID != beldaNor.CCaptions.CAPTION_JAPANESE)
 				{
 					if (tab.Index == (int)EPropPageIndex.VRT)
 					{

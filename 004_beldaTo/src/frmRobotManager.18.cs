@@ -1,7 +1,7 @@
 namespace beldaTo
 {
     using beldaNor;
-    using beldaNor.ecPointEditor;
+    using static beldaNor.ecPointEditor;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinTabControl;
     using System;

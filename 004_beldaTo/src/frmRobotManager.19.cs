@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using ecApplication;
 using beldaNor;
-using ecCore;
-using ecGui;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using static beldaNor.Utils;
@@ -59,10 +56,10 @@ namespace beldaTo {
             if (Mode == EMode.Teach) {
                 // In Teach mode, deleting also needs the project-level AllowDeletePoints
                 // permission.
-                btnDeletePoint.Enabled = dgPoints.Points[RowIndex].Defined && AppMain.Project.OprRobotMgr.AllowDeletePoints;
+                btnDeletePoint.Enabled = dgPoints[RowIndex].Defined && AppMain.Project.OprRobotMgr.AllowDeletePoints;
             }
             else {
-                btnDeletePoint.Enabled = dgPoints.Points[RowIndex].Defined;
+                btnDeletePoint.Enabled = dgPoints[RowIndex].Defined;
             }
         }
 
@@ -82,7 +79,7 @@ namespace beldaTo {
             // see the point as undefined.
             CRobotPoint pt = new CRobotPoint();
             pt.ClearData();
-            dgPoints.Points[PointNumber] = pt;
+            dgPoints[PointNumber] = pt;
             dgPoints.Changed = true;
 
             // The button states are worked out again from the remaining points. Motion can only
@@ -165,7 +162,7 @@ namespace beldaTo {
 
         private void cmbTeachPoints_SelectedIndexChanged(object sender, EventArgs e) {
             var slPoint = (SListItem)cmbTeachPoints.SelectedItem;
-            CRobotPoint pt = dgPoints.Points[slPoint.Value];
+            CRobotPoint pt = dgPoints[slPoint.Value];
             m_toolTip.SetToolTip(cmbTeachPoints, pt.Description);
             SelectListByIndex(m_cmbMotionParams[(int)EMotionParams.ECmdPointNo], slPoint.Value);
         }
@@ -290,7 +287,7 @@ namespace beldaTo {
 
         private void dgPoints_AfterCellUpdate(object sender, EventArgs e) {
             int PointNumber = dgPoints.ActiveRowIndex;
-            CRobotPoint pt = dgPoints.Points[PointNumber];
+            CRobotPoint pt = dgPoints[PointNumber];
 
             AppMain.CmdQue.AddQueCmd(new CGuiCmdQue {
                 Command = CGuiCmdQue.EGuiCmds.RobotMgrSetPoint,
@@ -425,7 +422,7 @@ namespace beldaTo {
                 // "Read-only version. Editing disabled."
                 Msg = CCaptions.GetCaption(1952);
             }
-            else if (!AppMain.Security.UserHasRight(ecGui.EUserRights.EditPoints, false)) {
+            else if (!AppMain.Security.UserHasRight(EUserRights.EditPoints, false)) {
                 return;
             }
 
@@ -580,7 +577,7 @@ namespace beldaTo {
 
         private void dgPlanes_RowActivated(object sender, EventArgs e) {
             int pointNum = dgPlanes.ActiveRowIndex;
-            CRobotPoint pt = dgPlanes.Points[pointNum];
+            CRobotPoint pt = dgPlanes[pointNum];
 
             btnClear.Enabled = pt.Defined;
         }
@@ -672,12 +669,12 @@ namespace beldaTo {
                 // A tooltip is set only for visible point-type parameters that have a real
                 // selection. Otherwise SelectedItem could be null and the cast would fail.
                 if (mp.paramVisible &&
-                    mp.paramType == MotionParamType.Point &&
+                    mp.paramType == CRobot.EVarType.Any &&
                     m_cmbMotionParams[(int)i].Text != "" &&
                     m_cmbMotionParams[(int)i].SelectedIndex >= 0) {
 
                     SListItem slPoint = (SListItem)m_cmbMotionParams[(int)i].SelectedItem;
-                    CRobotPoint pt = dgPoints.Points[slPoint.Value];
+                    CRobotPoint pt = dgPoints[slPoint.Value];
                     m_toolTip.SetToolTip(m_cmbMotionParams[(int)i], pt.Description);
                 }
             }

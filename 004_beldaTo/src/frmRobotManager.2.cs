@@ -8,8 +8,6 @@ using UltraGridCell = Infragistics.Win.UltraWinGrid.UltraGridCell;
 using UltraGridRow = Infragistics.Win.UltraWinGrid.UltraGridRow;
 using UltraTab = Infragistics.Win.UltraWinTabControl.UltraTab;
 using UltraTabPageControl = Infragistics.Win.UltraWinTabControl.UltraTabPageControl;
-using ecConstants;
-using ecTaskValueDef;
 
 namespace beldaTo
 {

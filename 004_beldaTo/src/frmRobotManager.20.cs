@@ -273,7 +273,7 @@ namespace beldaTo
                         bool mloading = m_loading;
                         m_loading = true;
 
-                        var li = (ValueListItem)m_cmbRobot.SelectedItem;
+                        var li = m_cmbRobot.SelectedIndex >= 0 ? m_cmbRobot.ValueList.ValueListItems[m_cmbRobot.SelectedIndex] : null;
                         if (li != null)
                         {
                             if (!mloading)
@@ -429,7 +429,7 @@ namespace beldaTo
                 // out of the list.
                 for (i = 1; i <= xVision.Sequences.Count; i++)
 				{
-                    var xSequence = xVision.get_Sequences(i);
+                    var xSequence = xVision[i];
 					if(!xSequence.Hidden)
 					{
 						if(xSequence.Camera == CameraNum)
@@ -746,7 +746,7 @@ namespace beldaTo
 		private void btnRunSeq_Click(Object sender, EventArgs e)
 		{
             var xVision = AppMain.VisionGuide.Vision;
-            var xSeq = xVision.get_Sequences(cmbSequence.Text);
+            var xSeq = xVision[cmbSequence.Text];
             // The sequence runs only when its ready check returns 0.
             if (xSeq.CheckReadyToRun(0, true) == 0)
 			{
@@ -766,7 +766,7 @@ namespace beldaTo
 
             if (this.Visible && m_activated && panVision.Visible)
             {
-                var xSeq = AppMain.VisionGuide.Vision.get_Sequences(cmbSequence.Text);
+                var xSeq = AppMain.VisionGuide.Vision[cmbSequence.Text];
                 picVision.CurrentSequence = xSeq;
             }
 

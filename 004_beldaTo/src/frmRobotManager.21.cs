@@ -30,12 +30,6 @@ namespace beldaTo {
 			JumpTLZ = 9
 		};
 
-		//////////////////////////// Public Structures ///////////////////////////
-		public struct SMotionCmdParam {
-			public bool paramVisible;
-			public int paramType;
-		};
-
 		//////////////////////////// Event Handlers //////////////////////////
 
 		#region Text Box keypress events
@@ -603,7 +597,7 @@ namespace beldaTo {
 			// base dispose still runs if that release throws.
 			if (disposing) {                // if this is a user call for dispose
 				try {
-					DisposeManagedResources();
+					DisposeComponents();
 				} finally {
 					base.Dispose(disposing);
 				}

@@ -14,12 +14,8 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinChart;
 
-using ecDotNetAPIs;
 
-using ecDisplayControls;
-using ecRobotTree;
 
-using ecController;
 namespace beldaTo {
 	internal partial class frmRobotManager : CMyMdiChild
 	{

@@ -356,7 +356,7 @@ namespace beldaTo
             this.dgECPs.ActiveRowIndex = 0;
             this.dgECPs.AdjustHeight = false;
             this.dgECPs.Changed = true;
-            this.dgECPs.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.TJoints_And_Coords;
+            this.dgECPs.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.SixAxis;
             this.dgECPs.FirstPointNumber = 1;
             this.dgECPs.Location = new System.Drawing.Point(20, 104);
             this.dgECPs.Name = "dgECPs";
@@ -579,7 +579,7 @@ namespace beldaTo
             this.dgPlanes.ActiveRowIndex = 0;
             this.dgPlanes.AdjustHeight = false;
             this.dgPlanes.Changed = true;
-            this.dgPlanes.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.TJoints_And_Coords;
+            this.dgPlanes.DisplayMode = beldaNor.ecPointEditor.EDisplayModes.SixAxis;
             this.dgPlanes.FirstPointNumber = 1;
             this.dgPlanes.Location = new System.Drawing.Point(20, 104);
             this.dgPlanes.Name = "dgPlanes";

@@ -10,8 +10,6 @@ namespace beldaTo
   using Infragistics.Win.UltraWinTabControl;
   using Infragistics.Win.UltraWinDock;
 
-  using ecKeyEventArgs = ecCommonClass.CKeyEventArgs;
-  using ecPointStatus = ecPointWatcher.Constants;
 
 	using Infragistics.Win.UltraWinGrid;
 

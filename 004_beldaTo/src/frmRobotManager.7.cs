@@ -2,13 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using ER_ProxyServer.ERProxyObject;
-using erBase;
-using erPosition;
-using erProfiles;
-using erLocation;
-using Helper;
-using erServiceProxy;
 
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

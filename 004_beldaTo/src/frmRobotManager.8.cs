@@ -100,7 +100,7 @@ namespace beldaTo
 			this.ultraTabSharedControlsPage2.Location = new System.Drawing.Point(-10000, -10000);
 			this.ultraTabSharedControlsPage2.Name = "ultraTabSharedControlsPage2";
 			this.ultraTabSharedControlsPage2.Size = new System.Drawing.Size(276, 98);
-            this.imgList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList2.ImageStream")));
+            PlaceholderImages.Fill(this.imgList2, System.Drawing.Color.Gray, System.Drawing.Color.LimeGreen);
             this.imgList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imgList2.Images.SetKeyName(0, "ledoff.ico");
             this.imgList2.Images.SetKeyName(1, "ledon.ico");

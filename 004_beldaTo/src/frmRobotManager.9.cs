@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using Microsoft.VisualC;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -17,7 +16,7 @@ using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Collections.Generic;
 using beldaNor;
-using beldaNor.ecPointEditor;
+using static beldaNor.ecPointEditor;
 using ecForce;
 
 namespace beldaTo
@@ -768,31 +767,31 @@ namespace beldaTo
                     this.dgPoints.AllowDeletePoint = !this.dgPoints.ReadOnly;
                 }
             }
-            EManipulatorType type = this.Robot.Type;
+            SolneLinType type = this.Robot.Type;
             // Manipulator type numbers map to grid display modes. Types 3, 4 and any unknown type
             // use the XY L U view.
             switch ((int)type)
             {
                 case 1:
-                    this.dgPoints.DisplayMode = EDisplayModes.XYZLUEquiv;
+                    this.dgPoints.DisplayMode = EDisplayModes.Joint;
                     break;
                 case 2:
-                    this.dgPoints.DisplayMode = EDisplayModes.JointPulses;
+                    this.dgPoints.DisplayMode = EDisplayModes.Cartesian;
                     break;
                 case 5:
-                    this.dgPoints.DisplayMode = EDisplayModes.XYZEquiv;
+                    this.dgPoints.DisplayMode = EDisplayModes.SixAxis;
                     break;
                 case 6:
-                    this.dgPoints.DisplayMode = EDisplayModes.XYZLULupdnEquiv;
+                    this.dgPoints.DisplayMode = EDisplayModes.Scara;
                     break;
                 case 7:
-                    this.dgPoints.DisplayMode = EDisplayModes.XYLULupdnEquiv;
+                    this.dgPoints.DisplayMode = EDisplayModes.N;
                     break;
                 case 8:
-                    this.dgPoints.DisplayMode = EDisplayModes.XYZUVWEquiv;
+                    this.dgPoints.DisplayMode = EDisplayModes.SevenAxis;
                     break;
                 default:
-                    this.dgPoints.DisplayMode = EDisplayModes.XYLUEquiv;
+                    this.dgPoints.DisplayMode = EDisplayModes.Scara;
                     break;
             }
             // Joints 7 to 9, at indexes 6 to 8, add the R, S and T columns only when they are

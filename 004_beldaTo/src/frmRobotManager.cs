@@ -45,10 +45,6 @@ namespace beldaTo
 		}
 
 
-		public int DefaultCamera { get; set; }
-
-		public string DefaultVisSeq { get; set; }
-
 		public int ParentHwnd;
 
 		public int RobotsAllowed;

@@ -431,12 +431,12 @@ namespace beldaTo
 			this.picVision.ToolTipText = "";
 			this.picVision.VideoEnabled = false;
 			this.txtRunVision.Dock = System.Windows.Forms.DockStyle.Fill;
-			System.Windows.Forms.AxHost axHost = this.txtRunVision;
+			System.Windows.Forms.Control axHost = this.txtRunVision;
 			point = new System.Drawing.Point(0, 0);
 			axHost.Location = point;
 			this.txtRunVision.Name = "txtRunVision";
 			this.txtRunVision.OcxState = ((System.Windows.Forms.AxHost.State)(componentResourceManager.GetObject("txtRunVision.OcxState")));
-			System.Windows.Forms.AxHost axHost1 = this.txtRunVision;
+			System.Windows.Forms.Control axHost1 = this.txtRunVision;
 			size = new System.Drawing.Size(324, 244);
 			axHost1.Size = size;
 			this.txtRunVision.TabIndex = 0;
@@ -454,12 +454,12 @@ namespace beldaTo
 			panel7.Size = size;
 			this.panNoVision.TabIndex = 4;
 			this.txtRunNoVision.Dock = System.Windows.Forms.DockStyle.Fill;
-			System.Windows.Forms.AxHost axHost2 = this.txtRunNoVision;
+			System.Windows.Forms.Control axHost2 = this.txtRunNoVision;
 			point = new System.Drawing.Point(0, 0);
 			axHost2.Location = point;
 			this.txtRunNoVision.Name = "txtRunNoVision";
 			this.txtRunNoVision.OcxState = ((System.Windows.Forms.AxHost.State)(componentResourceManager.GetObject("txtRunNoVision.OcxState")));
-			System.Windows.Forms.AxHost axHost3 = this.txtRunNoVision;
+			System.Windows.Forms.Control axHost3 = this.txtRunNoVision;
 			size = new System.Drawing.Size(666, 248);
 			axHost3.Size = size;
 			this.txtRunNoVision.TabIndex = 1;
@@ -1188,6 +1188,36 @@ namespace beldaTo
 			this.optFunction.Enabled = false;
 		}
 
+		/// <summary>
+		/// Puts the window back to "nothing running" once the tasks it started, a GUI form or a
+		/// remote, operator or TP3 session have ended; remote sessions are released.
+		/// </summary>
+		public void ProcessStop()
+		{
+			m_runningTasks = false;
+			this.AppMain.RunningGUI = false;
+			if (this.RemoteEnabled || this.m_opEnabled || this.m_tp3Enabled)
+			{
+				this.DisableRemote();
+			}
+			this.EnableStopButton(false);
+			this.EnableStartButton(true);
+			this.btnPause.Enabled = false;
+			this.btnContinue.Enabled = false;
+			this.EnablePowerAndSpeedControls(true);
+			if (this.AppMain.Controller.ControlDevice == CController.EControlDevice.PC)
+			{
+				this.lblFunction.Enabled = true;
+				this.cmbFunctions.Enabled = true;
+				this.optForm.Enabled = true;
+				this.optFunction.Enabled = true;
+			}
+			this.AppMain.SetRunGUI(false);
+			this.EnableVideo(true);
+			this.m_stopButtonPressed = false;
+			Utils.SetCursor(System.Windows.Forms.Cursors.Default);
+		}
+
 		public void SetPlaybackGUI([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool running)
 		{
 			this.EnableStartButton((byte)((running ? 0 : 1)) != 0);
@@ -1397,7 +1427,7 @@ namespace beldaTo
 			{
 				for (int length = 1; length <= this.AppMain.VisionGuide.Vision.Sequences.Count; length++)
 				{
-					if (this.AppMain.VisionGuide.Vision.get_Sequences(length).Camera == num1)
+					if (this.AppMain.VisionGuide.Vision[length].Camera == num1)
 					{
 						this.cmbCamera.Items.Add(new SListItem(num1.ToString( ), num1));
 						break;
@@ -2010,7 +2040,7 @@ namespace beldaTo
 				{
 					for (int i = 0; i < this.cmbFunctions.Items.Count; i++)
 					{
-						if (this.AppMain.GUIBuilder.GUI.get_Forms((string)this.cmbFunctions.Items[i]).IsStartupForm)
+						if (this.AppMain.GUIBuilder.GUI.Forms[(string)this.cmbFunctions.Items[i]].IsStartupForm)
 						{
 							num1 = i;
 							break;
@@ -2719,7 +2749,7 @@ namespace beldaTo
 				ecCore eCore = AppMain;
 				cController = eCore.Controller;
 				if (cController.ControlDevice == CController.EControlDevice.PC && 
-                    cController.TasksRunning && eCore.StartMode != EStartMode.Silent)
+                    cController.TasksRunning && eCore.StartMode != EStartMode.API)
                 {
 					Utils.MsgBox(CCaptions.GetCaption(406));
 					e.Cancel = true;

@@ -605,7 +605,7 @@ namespace beldaTo
 			for (i = 1; i <= m_vision.GetNonHiddenSeqCount(); i++)
 			{
 				seqName = m_vision.CurrentProject.GetSortedSeqName(i);
-				vgSeq = m_vision.get_Sequences(seqName);
+				vgSeq = m_vision[seqName];
 				cameraNumber = videoDisplay.Camera;
 				if (vgSeq.Camera == cameraNumber || cameraNumber == 0)
 				{
@@ -661,7 +661,7 @@ namespace beldaTo
 						{
 							if (showVideo)
 							{
-								vgSeq = m_vision.get_Sequences(lstSequences.GetItemText(lstSequences.Items[i]));
+								vgSeq = m_vision[lstSequences.GetItemText(lstSequences.Items[i])];
 								videoDisplay.Sequences.Add(vgSeq.SequenceNumber);
 							}
 							else

@@ -87,12 +87,12 @@ namespace beldaTo
 			val2.BackColor2 = SystemColors.ControlDark;
 			val2.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
 			val2.BorderColor = SystemColors.Window;
-			((SpecialBoxBase)((UltraGridBase)dgCameras).DisplayLayout.GroupByBox).Appearance = val2;
+			((UltraGridBase)dgCameras).DisplayLayout.GroupByBox.Appearance = val2;
 			Appearance val3 = new Appearance();
 			val3.ForeColor = SystemColors.GrayText;
 			((UltraGridBase)dgCameras).DisplayLayout.GroupByBox.BandLabelAppearance = val3;
-			((SpecialBoxBase)((UltraGridBase)dgCameras).DisplayLayout.GroupByBox).BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
-			((SpecialBoxBase)((UltraGridBase)dgCameras).DisplayLayout.GroupByBox).Prompt = "Drag a column header here to group by that column.";
+			((UltraGridBase)dgCameras).DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			((UltraGridBase)dgCameras).DisplayLayout.GroupByBox.Prompt = "Drag a column header here to group by that column.";
 			Appearance val4 = new Appearance();
 			val4.BackColor = SystemColors.ControlLightLight;
 			val4.BackColor2 = SystemColors.Control;
@@ -368,8 +368,8 @@ namespace beldaTo
 					CCamera val = m_camerasFound[i];
 					DataRow val2 = m_dataTable.NewRow();
 					val2["Type"] = (object)CCamera.GetTranslatedTypeName(val.Type);
-					// A NetworkVGA camera on USB has no address to show.
-					if (val.Type == ECameraTypes.NetworkVGA && val.Interface == ECameraInterfaces.USB)
+					// A Compact Vision camera on USB has no address to show.
+					if (val.Type == ECameraTypes.CompactVision && val.Interface == ECameraInterfaces.USB)
 					{
 						val2["IP Address"] = "N/A";
 					}
@@ -377,7 +377,7 @@ namespace beldaTo
 					{
 						val2["IP Address"] = val.IPAddress;
 					}
-					if (val.Type == ECameraTypes.Network)
+					if (val.Type == ECameraTypes.CompactVision)
 					{
 						num3 = val.NetworkCamera.Channel;
 						// Channels above 2 on GigE are shown shifted down by two. For example,
@@ -512,7 +512,7 @@ namespace beldaTo
 					// When the controller's sockets can be used, network cameras are checked
 					// against the controller's address and mask. Otherwise they are checked
 					// against every active local IPv4 interface.
-					if (AppMain.CanUseSpelSockets() && SelectedCamera.Type == ECameraTypes.Network)
+					if (AppMain.CanUseSpelSockets() && SelectedCamera.Type == ECameraTypes.CompactVision)
 					{
 						AppMain.Controller.GetIPAddressAndMask(ref text, ref text2);
 						if (beldaNor.Utils.AreIPAddressesInSameSubnet(SelectedCamera.IPAddress, SelectedCamera.IPMask, text, text2))

@@ -240,7 +240,7 @@ namespace beldaTo
             {
                 // NETCAM cameras are reached by broadcast through the PC interface address and
                 // MAC. Other types are reached by model and camera ID.
-                if( Camera.Type == ECameraTypes.NETCAM )
+                if( Camera.Type == ECameraTypes.CompactVision )
                     errCode = vision.SetCVNetParmsViaBroadcast(Camera.InterfaceIPAddress, Camera.MACAddress, 
                         ipAddress, ipMask, gateway);
                 else
@@ -304,7 +304,7 @@ namespace beldaTo
 
             // Controller values are used only for NETCAM when sockets are usable. Otherwise the
             // first adapter that is up supplies the mask and gateway.
-            if (Camera.Type == ECameraTypes.NETCAM && AppMain.CanUseSpelSockets())
+            if (Camera.Type == ECameraTypes.CompactVision && AppMain.CanUseSpelSockets())
             {
                 AppMain.Controller.GetIPAddressAndMask(ref ipAddress, ref ipMask);
                 AppMain.Controller.GetGateway(ref gateway);

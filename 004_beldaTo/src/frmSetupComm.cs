@@ -12,7 +12,6 @@ namespace beldaTo
 	using Infragistics.Shared;
 	using Infragistics.Win;
 	using Infragistics.Win.UltraWinGrid;
-	using Microsoft.VisualC;
 
 	internal class frmSetupComm : System.Windows.Forms.Form
 	{
@@ -595,7 +594,7 @@ namespace beldaTo
 			ugcPort.LockedWidth = true;
 			ugcPort.CellAppearance = appTextCenter;
 			ugcPort.Header.Caption = CCaptions.GetCaption(545);
-			ugcPort.Style = ColumnStyle.DropDownList;
+			ugcPort.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 			ugcPort.ValueList = dgConnections.DisplayLayout.ValueLists["Ports"];							// set the value list to that created above
 			// The column stays bound, so apply can still read the Port value from a hidden cell.
 			ugcPort.Hidden = true;

@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinGrid;
 using System.Data;
 
 using beldaNor;
-using ecBusinessLogic;
 
 #endregion
 
@@ -648,51 +647,51 @@ namespace beldaTo
               }
               btnEnableOption.Enabled = false;
               btnDisableOption.Enabled = true;
-              // Side effects per option: RS232C and VarModTowerLight close robot connections, and
+              // Side effects per option: ECP and VRT close the robot manager, and
               // a restart on close is requested only when the controller key (not the USB key) was
-              // changed; eOCR always requests a restart.
+              // changed; OCR always requests a restart.
               switch((EOptions)aOptionID)
               {
-                case EOptions.RS232C:
+                case EOptions.ECP:
                   AppMain.RobotManager.Close( null, true);
                   m_restartController = !opUSBEnabled;
                   break;
 
-                case EOptions.EaziMove:
-                case EOptions.CommaEye:
+                case EOptions.Security:
+                case EOptions.PartFeeding:
                   break;
 
-                case EOptions.EaziVision: 
+                case EOptions.PCVision: 
                   if(AppMain.ServerIF != null)
                     AppMain.ServerIF.EnableVision(true);
                   break;
 
-                case EOptions.RobotOPC:
+                case EOptions.API:
                   break;
 
-                case EOptions.AnyProtocol:
+                case EOptions.FieldbusMaster:
                   m_restartController = !opUSBEnabled;
                   break;
 
-                case EOptions.RevisionTable:
+                case EOptions.GUIBuilder:
                   AppMain.RunWindow.UpdateControls();
                   break;
 
-                case EOptions.eOCR:
+                case EOptions.OCR:
                   if(AppMain.ServerIF != null)
                     AppMain.ServerIF.EnableOCR(true);
                   m_restartController = true;
                   break;
                 
-                case EOptions.EPLC43SoftwareUpdate:
+                case EOptions.EasyGUI:
                   break;
                 
-                case EOptions.ForceSensing:
+                case EOptions.LegacyForceSensing:
                   if(AppMain.ServerIF != null)
                     AppMain.ServerIF.EnableForceSensing(true);
                   break;
                 
-                case EOptions.VarModTowerLight:
+                case EOptions.VRT:
                   AppMain.RobotManager.Close(null, true);
                   m_restartController = !opUSBEnabled;
                   break;
@@ -786,49 +785,49 @@ namespace beldaTo
           this.dgOptions.ActiveRow.Cells["USBKeyEnabled"].Value = beldaNor.CCaptions.GetCaption( (short) 46);
           beldaNor.Utils.MsgBox("The option was successfully disabled");
           m_enableChange = true;
-          // Unlike enabling, disabling RS232C, AnyProtocol and VarModTowerLight always requests a
+          // Unlike enabling, disabling ECP, FieldbusMaster and VRT always requests a
           // restart, since the disable is not specific to one key.
           switch(opOption)
           {
-            case EOptions.RS232C:
+            case EOptions.ECP:
               AppMain.RobotManager.Close( null, true);
               m_restartController = true;
               break;
 
-            case EOptions.EaziMove:
-            case EOptions.CommaEye:
+            case EOptions.Security:
+            case EOptions.PartFeeding:
               break;
 
-            case EOptions.EaziVision:
+            case EOptions.PCVision:
               if(AppMain.ServerIF != null)
                 AppMain.ServerIF.EnableVision(false);
               break;
 
-            case EOptions.RobotOPC:
+            case EOptions.API:
               break;
 
-            case EOptions.AnyProtocol:
+            case EOptions.FieldbusMaster:
               m_restartController = true;
               break;
 
-            case EOptions.RevisionTable:
+            case EOptions.GUIBuilder:
               break;
 
-            case EOptions.eOCR:
+            case EOptions.OCR:
               if(AppMain.ServerIF != null)
                 AppMain.ServerIF.EnableOCR(false);
               m_restartController = true;
               break;
 
-            case EOptions.EPLC43SoftwareUpdate:
+            case EOptions.EasyGUI:
               break;
 
-            case EOptions.ForceSensing:
+            case EOptions.LegacyForceSensing:
               if(AppMain.ServerIF != null)
                 AppMain.ServerIF.EnableForceSensing(false);
               break;
 
-            case EOptions.VarModTowerLight:  //update tower light software
+            case EOptions.VRT:  //update tower light software
               AppMain.RobotManager.Close( null, true);
               m_restartController = true;
               break;

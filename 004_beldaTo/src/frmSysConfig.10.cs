@@ -11,12 +11,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using SimulatorLib;
-using SpelParserLib;
-using ControllerMonitorLib;
-using NumberBox.LongBox;
 using beldaNor;
-using ecGUI;
 
 namespace beldaTo
 {
@@ -256,7 +251,7 @@ namespace beldaTo
             UltraGridColumn c2;
             UltraGridColumn c3;
             Infragistics.Win.Appearance csp = new Infragistics.Win.Appearance();
-            EIOConfiguration ioConfig = (EIOConfiguration)AppMain.Controller.IOConfiguration;
+            CController.SIOConfiguration ioConfig = AppMain.Controller.IOConfiguration;
             DataTable dtIO;
             Infragistics.Win.Appearance caa = new Infragistics.Win.Appearance();
             int h;

@@ -3,16 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Threading;
-using erc70Controls;
 using AxPropGrid70;
 using AxProgEdit70;
 using PropGrid70;
 using ProgEdit70;
-using ecAxes;
 using beldaNor;
 using jalmeTix;
-using ecEZGUI;
-using ecDrives;
 namespace beldaTo
 {
     partial class frmSysConfig : System.Windows.Forms.Form
@@ -86,7 +82,7 @@ namespace beldaTo
 
                 row = dt.NewRow();
                 row["Camera"] = ind;
-                if( cam.Type == ECameraTypes.PCCamera )
+                if( cam.Type == ECameraTypes.PCVision )
                 {
                     if( cam.Interface == ECameraInterfaces.GigE )
                         row["Type"] = "PC GigE";

@@ -6,12 +6,8 @@ using System.IO.Ports;
 using System.IO;
 using System.Security.Principal;
 using System.Windows.Forms;
-using CellController;
-using CellEditor;
 
 using beldaNor;
-using ecShortcuts;
-using MocorPendActionItem;
 
 namespace beldaTo
 {
@@ -96,7 +92,7 @@ namespace beldaTo
 
 			// Page numbers start at 1 and only the first interface unit is read, so page must be
 			// between 1 and that unit's port count.
-			CController.SForceSensorIFPortInfo ffPort = AppMain.Controller.ForceSensorIFUnits[0].Ports[page - 1];
+			CController.SForceSensorIFPortInfo ffPort = (CController.SForceSensorIFPortInfo)AppMain.Controller.ForceSensorIFUnits[0].Ports[page - 1];
             // With no serial, the enabled box is cleared and greyed out so a port without a serial
             // cannot be switched on from this page.
             if (string.IsNullOrEmpty(ffPort.Serial))

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ecCore = beldaNor.Core;
 using ecUtils = beldaNor.Utils;
 using GCaption = beldaNor.CCaptions;
 
@@ -124,7 +123,7 @@ namespace beldaTo
 			{
                 // Port numbers are one-based and only installed ports are listed, so a combo
                 // position matches a port number only while every lower port is installed.
-                if (AppMain.Controller.RS232Ports[i - 1].installed)
+                if (((CController.SRS232Port)AppMain.Controller.RS232Ports[i - 1]).installed)
 				{
 					cmbRemoteRS232Port.Items.Add(i.ToString());
 				}
@@ -469,7 +468,7 @@ namespace beldaTo
 						lblRobotModel.Text = name;
 						switch(portableRobotType)
 						{
-							case beldaNor.SolneLinType.Unknown:				// Unknown: Hide robot lengths
+							case beldaNor.SolneLinType.None:				// None: Hide robot lengths
 								lblRobotLengthLabel1.Visible = false;
 								lblRobotLength1.Visible = false;
 								lblRobotLengthLabel2.Visible = false;
@@ -480,8 +479,8 @@ namespace beldaTo
                                 lblRobotMaxPayload.Visible = false;
 								break;
 
-							case beldaNor.SolneLinType.Scara:				// SCARA: Show 3 robot lengths (X, Y, Z)
-                                // A pulse generator SCARA has no length or payload data to show,
+							case beldaNor.SolneLinType.Cartesian:			// Cartesian: Show 3 robot lengths (X, Y, Z)
+                                // A pulse generator Cartesian robot has no length or payload data to show,
                                 // so everything is hidden.
                                 if (robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen)
                                 {
@@ -503,7 +502,7 @@ namespace beldaTo
 						            lblRobotLengthLabel3.Text = String.Format(GCaption.GetCaption(2816), "Z");
 						            lblRobotLength3.Text = m_robotInfo[index].zLength.ToString() + " mm";
 
-						            // Each SCARA length is shown only if the matching joint 1, 2
+						            // Each Cartesian length is shown only if the matching joint 1, 2
 						            // or 3 is installed.
 						            lblRobotLengthLabel1.Visible = robot.Joints[0].Installed;	// Show X
 						            lblRobotLength1.Visible = robot.Joints[0].Installed;
@@ -516,8 +515,8 @@ namespace beldaTo
                                 }
 								break;
 
-							case beldaNor.SolneLinType.Cylindrical:		// CYLNDRCL: Show J1 + J2 and Z robot lengths
-                            case beldaNor.SolneLinType.Cylindrical2:
+							case beldaNor.SolneLinType.Scara:			// SCARA: Show J1 + J2 and Z robot lengths
+                            case beldaNor.SolneLinType.RS:
                                 lblRobotLengthLabel1.Text = String.Format(GCaption.GetCaption(2816), "J1 + J2");
 								lblRobotLength1.Text = m_robotInfo[index].xLength.ToString() + " mm";
 								lblRobotLengthLabel2.Text = String.Format(GCaption.GetCaption(2816), "Z");
@@ -532,13 +531,13 @@ namespace beldaTo
                                 lblRobotMaxPayloadLabel.Visible = true;			// Show payload
                                 lblRobotMaxPayload.Visible = true;
 								// The payload labels move into the third length row so no empty
-								// gap is left between rows; the horizontal articulated case moves
+								// gap is left between rows; the six-axis case moves
 								// them to the second row instead.
 								lblRobotMaxPayloadLabel.Location = lblRobotLengthLabel3.Location;
 								lblRobotMaxPayload.Location = lblRobotLength3.Location;
 								break;
 
-							case beldaNor.SolneLinType.Vertical:			// VERT: Show reach and Z robot lengths
+							case beldaNor.SolneLinType.Cylindrical:		// CYLNDRCL: Show reach and Z robot lengths
 								lblRobotLengthLabel1.Text = GCaption.GetCaption(281);
 								lblRobotLength1.Text = m_robotInfo[index].xLength.ToString() + " mm";
 								lblRobotLengthLabel2.Text = String.Format(GCaption.GetCaption(2816), "Z");
@@ -556,8 +555,8 @@ namespace beldaTo
 								lblRobotMaxPayload.Location = lblRobotLength3.Location;
 								break;
 
-							case beldaNor.SolneLinType.HorizontalArticulated:	// Horz Articulated: Show reach only
-							case beldaNor.SolneLinType.HorzArticulatedJ6:
+							case beldaNor.SolneLinType.SixAxis:			// Six axis: Show reach only
+							case beldaNor.SolneLinType.N:
 								lblRobotLengthLabel1.Text = GCaption.GetCaption(281);
 								lblRobotLength1.Text = m_robotInfo[index].xLength.ToString() + " mm";
 								lblRobotLengthLabel1.Visible = true;					// Show reach

@@ -306,7 +306,7 @@ namespace beldaTo
 				// result the user sees the error and the boxes keep their old text.
 				int result = AppMain.Controller.GetVirtualSettings(ref precision, ref throttle);
 
-				if (result == (int)ecPCConstants.ECM_ERR_NoError)
+				if (result == 0)
 				{
 					txtPositionPrecision.Text = precision.ToString();
 					txtPerformance.Text = throttle.ToString();
@@ -333,7 +333,7 @@ namespace beldaTo
 					case 0:
 						// this modification was inserted to change the translation
 						// and keep the rest of the form unchanged
-						if (Utils.DefaultLangID == (int)ecLanguageIds.LANGID_JPN)
+						if (Utils.DefaultLangID == CCaptions.CAPTION_JAPANESE)
 						{
 							txtAutoStartDelay.Left = 222;
 							lblAutoStartUnits.Left = 258;
@@ -406,12 +406,12 @@ namespace beldaTo
 						break;
 				}
 
-			if (AppMain.Preferences.Startup.GUIMode == EGUIMode.EGM_STANDARD)
+			if (AppMain.Preferences.Startup.GUIMode == EGUIMode.Standard)
 				optStandardGUI.Checked = true;
 			else
 				optEZGUI.Checked = true;
 
-			if (AppMain.Preferences.Startup.StartMode == EStartMode.ESM_AUTO)
+			if (AppMain.Preferences.Startup.StartMode == EStartMode.Auto)
 				optAuto.Checked = true;
 			else
 				optProgram.Checked = true;
@@ -586,8 +586,8 @@ namespace beldaTo
 
 				// The camera type and ID items are added without clearing first, so calling this
 				// again adds them a second time.
-				cmbCameraType.Items.Add(new SListItem(CCamera.GetTranslatedTypeName(ECameraTypes.ECT_LOCAL), (int)ECameraTypes.ECT_LOCAL));
-				cmbCameraType.Items.Add(new SListItem(CCamera.GetTranslatedTypeName(ECameraTypes.ECT_NETWORK), (int)ECameraTypes.ECT_NETWORK));
+				cmbCameraType.Items.Add(new SListItem(CCamera.GetTranslatedTypeName(ECameraTypes.PCVision), (int)ECameraTypes.PCVision));
+				cmbCameraType.Items.Add(new SListItem(CCamera.GetTranslatedTypeName(ECameraTypes.CompactVision), (int)ECameraTypes.CompactVision));
 
 				cmbCameraID.Items.Add("1");
 				cmbCameraID.Items.Add("2");

@@ -7,8 +7,16 @@ namespace beldaTo
 
 	using ProgEdit70;
 	using beldaNor;
-	using ecSpel;
 	using ErrorCode = CommandErrorCode;
+
+	/// <summary>
+	/// Result of a controller command: 0 is success, any other value is the controller's error
+	/// number.
+	/// </summary>
+	internal enum CommandErrorCode
+	{
+		Success = 0
+	}
 
 	internal partial class frmSysConfig : Form
 	{
@@ -764,11 +772,11 @@ namespace beldaTo
 
 			if (optStandardGUI.Checked)
 			{
-				AppMain.Preferences.Startup.GUIMode = EGUIMode.StandardMode;
+				AppMain.Preferences.Startup.GUIMode = EGUIMode.Standard;
 			}
 			else
 			{
-				AppMain.Preferences.Startup.GUIMode = EGUIMode.EZGUIMode;
+				AppMain.Preferences.Startup.GUIMode = EGUIMode.EZ;
 				Utils.MsgBox("MIVOLIX RC+ 7.0 restart is required to use EZ GUI Mode", MessageBoxIcon.Information);
 			}
 
@@ -778,7 +786,7 @@ namespace beldaTo
 			}
 			else
 			{
-				AppMain.Preferences.Startup.StartMode = EStartMode.Manual;
+				AppMain.Preferences.Startup.StartMode = EStartMode.Program;
 			}
 			AppMain.Preferences.Startup.AutoStart = chkAutoStart.Checked;
 

@@ -81,13 +81,13 @@ namespace beldaTo
           int pcCameraCount = 0;
           for (int i = 1; i <= AppMain.VisionGuide.Cameras.Count; i++)
           {
-            if (i != m_currPage && AppMain.VisionGuide.Cameras[i].Type == ECameraTypes.PCCamera)
+            if (i != m_currPage && AppMain.VisionGuide.Cameras[i].Type == ECameraTypes.PCVision)
             {
               pcCameraCount++;
             }
           }
           // The same limit of 8 applies separately to PC cameras.
-          if (camera.Type == ECameraTypes.PCCamera && pcCameraCount >= 8)
+          if (camera.Type == ECameraTypes.PCVision && pcCameraCount >= 8)
           {
             Utils.SetCursor(Cursors.Default);
             Utils.MsgBox(string.Format(CCaptions.GetCaption(3221), 8), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -228,7 +228,7 @@ namespace beldaTo
               // Two real PC cameras may not use the same device ID; the comparison ignores case.
               for (int i = 1; i <= AppMain.VisionGuide.Cameras.Count; i++)
               {
-                if (i != m_currPage && AppMain.VisionGuide.Cameras[i].Type == ECameraTypes.PCCamera &&
+                if (i != m_currPage && AppMain.VisionGuide.Cameras[i].Type == ECameraTypes.PCVision &&
                     !AppMain.VisionGuide.Cameras[i].IsVirtual &&
                     string.Compare(AppMain.VisionGuide.Cameras[i].CameraID, camera.CameraID, true) == 0)
                 {
@@ -285,7 +285,7 @@ namespace beldaTo
         // The camera is read again after LoadConfig, because the reload may have replaced the
         // objects in the collection.
         CCamera selectedCamera = vision.Cameras[m_currPage];
-        if (selectedCamera != null && selectedCamera.Type == ECameraTypes.PCCamera)
+        if (selectedCamera != null && selectedCamera.Type == ECameraTypes.PCVision)
         {
           // For a real PC camera, Config is only enabled when its ID matches a locally detected
           // device.

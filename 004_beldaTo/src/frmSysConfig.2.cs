@@ -9,18 +9,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 
-using ecCommand;
-using ecCameraCalibration;
-using ecDashboard;
-using ecFlowGrid;
-using ecManager;
-using ecManipulator;
-using ecProject;
-using ecMixed;
-using jalmeTixGuide;
-using ecVGRegion;
-using ecRS232;
-using ecRC700Configuration;
 
 namespace beldaTo
 {

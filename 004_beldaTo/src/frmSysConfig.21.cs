@@ -2,8 +2,6 @@ namespace beldaTo
 {
     using AxPropGrid70;
     using beldaNor;
-    using beldaTo.ec6Main;
-    using beldaTo.Profinet;
     using jalmeTix;
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinEditors;
@@ -539,8 +537,8 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Switching type rearranges the model, ID and address rows among layout slots 2 to 4. USB3
-        /// Vision puts the address in slot 2 and the model in slot 4. The normal type reverses
+        /// Switching type rearranges the model, ID and address rows among layout slots 2 to 4.
+        /// Compact Vision puts the address in slot 2 and the model in slot 4. PC Vision reverses
         /// them. The ID stays in slot 3 either way.
         /// </summary>
         private void cmbCameraType_SelectedIndexChanged(object sender, EventArgs e)
@@ -559,7 +557,7 @@ namespace beldaTo
                 // The type is written to the camera object right away, before the rest of the form
                 // is saved.
                 camera.Type = types;
-                if (types == ECameraTypes.ecCameraUSB3Vision)
+                if (types == ECameraTypes.CompactVision)
                 {
                     this.lblCameraID.Enabled = true;
                     this.cmbCameraID.Enabled = true;
@@ -578,7 +576,7 @@ namespace beldaTo
                     this.lblCameraIPAddress.Location = ipLabelLocation;
                     ipLocation = Utils.ScalePoint(this.m_cameraParamLocations[2].RightSide);
                     this.txtCameraIPAddress.Location = ipLocation;
-                    // USB3 Vision gets a fixed list of six interface slots. Selecting index 0
+                    // Compact Vision gets a fixed list of six interface slots. Selecting index 0
                     // raises cmbCameraID_SelectedIndexChanged, which loads the model list for that
                     // interface.
                     this.cmbCameraID.Items.Clear();
@@ -590,7 +588,7 @@ namespace beldaTo
                     this.cmbCameraID.Items.Add("USB 2");
                     this.cmbCameraID.SelectedIndex = 0;
                 }
-                else if (types == ECameraTypes.ecCameraNormal)
+                else if (types == ECameraTypes.PCVision)
                 {
                     this.lblCameraID.Enabled = true;
                     this.cmbCameraID.Enabled = true;
@@ -609,7 +607,7 @@ namespace beldaTo
                     this.lblCameraIPAddress.Location = ipLabelLocation;
                     ipLocation = Utils.ScalePoint(this.m_cameraParamLocations[4].RightSide);
                     this.txtCameraIPAddress.Location = ipLocation;
-                    IList<SListItem> cameraList = AppMain.VisionGuide.Vision.GetCameraList(ECameraTypes.ecCameraNormal, ECameraInterfaces.ecCameraInterfIEEE1394, ref virtualCameraList);
+                    IList<SListItem> cameraList = AppMain.VisionGuide.Vision.GetCameraList(ECameraTypes.PCVision, ECameraInterfaces.Any, ref virtualCameraList);
                     this.cmbCameraModel.Items.Clear();
                     for (int i = 0; i < cameraList.Count; i++)
                     {
@@ -662,7 +660,7 @@ namespace beldaTo
             string virtualCameraList = null;
             CCamera camera = AppMain.VisionGuide.Cameras[this.m_currPage];
             string text = this.cmbCameraID.Text;
-            if (camera.Type == ECameraTypes.ecCameraNormal)
+            if (camera.Type == ECameraTypes.PCVision)
             {
                 bool found = false;
                 foreach (SLocalCameraInfo info in this.m_localCameraInfo)
@@ -684,13 +682,13 @@ namespace beldaTo
                 ECameraInterfaces cameraInterface;
                 if (this.cmbCameraID.Text.StartsWith("GigE"))
                 {
-                    cameraInterface = ECameraInterfaces.ecCameraInterfGigE;
+                    cameraInterface = ECameraInterfaces.GigE;
                 }
                 else
                 {
-                    cameraInterface = ECameraInterfaces.ecCameraInterfUSB;
+                    cameraInterface = ECameraInterfaces.USB;
                 }
-                IList<SListItem> cameraList = AppMain.VisionGuide.Vision.GetCameraList(ECameraTypes.ecCameraUSB3Vision, cameraInterface, ref virtualCameraList);
+                IList<SListItem> cameraList = AppMain.VisionGuide.Vision.GetCameraList(ECameraTypes.CompactVision, cameraInterface, ref virtualCameraList);
                 this.cmbCameraModel.Items.Clear();
                 for (int i = 0; i < cameraList.Count; i++)
                 {
@@ -776,14 +774,14 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// For the normal type, the ID list is rebuilt with every detected camera whose model
+        /// For PC Vision, the ID list is rebuilt with every detected camera whose model
         /// matches, compared case-insensitively.
         /// </summary>
         private void cmbCameraModel_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ECameraInterfaces interfaces = ECameraInterfaces.ecCameraInterfGigE;
+            ECameraInterfaces interfaces = ECameraInterfaces.GigE;
             CCamera camera = AppMain.VisionGuide.Cameras[this.m_currPage];
-            if (camera.Type == ECameraTypes.ecCameraNormal)
+            if (camera.Type == ECameraTypes.PCVision)
             {
                 bool found = false;
                 this.cmbCameraID.Items.Clear();
@@ -842,7 +840,7 @@ namespace beldaTo
                 }
                 this.cmbCameraID.DropDownWidth = dropDownWidth;
                 this.cmbCameraID.SelectedIndex = 0;
-                bool isGigE = interfaces == ECameraInterfaces.ecCameraInterfGigE;
+                bool isGigE = interfaces == ECameraInterfaces.GigE;
                 this.lblCameraIPAddress.Visible = isGigE;
                 this.txtCameraIPAddress.Visible = isGigE;
                 if (isGigE)
@@ -860,13 +858,13 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Only USB3 Vision marks the form dirty here. For the normal type the box is read-only and
+        /// Only Compact Vision marks the form dirty here. For PC Vision the box is read-only and
         /// filled in code from the camera ID.
         /// </summary>
         private void txtCameraIPAddress_TextChanged(object sender, EventArgs e)
         {
             int page = this.m_currPage;
-            if (AppMain.VisionGuide.Cameras[page].Type == ECameraTypes.ecCameraUSB3Vision)
+            if (AppMain.VisionGuide.Cameras[page].Type == ECameraTypes.CompactVision)
             {
                 this.DataChanged(sender, e);
             }

@@ -2,18 +2,6 @@ using System;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Drawing;
 using System.Windows.Forms;
-using ecControl70;
-using ecCommon70;
-using ecError70;
-using PaintLib70;
-using eCamResetLib;
-using ecProject70;
-using erMessage70;
-using ecProg70;
-using ecfPLC70;
-using Elrivo.eCAM.ePLC.Common;
-using Elrivo.eCAM.ePLC.Common.Device;
-using GUtilCLR;
 
 
 namespace beldaTo

@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using ERSimulator70;
-using EventLogEntry70Lib;
 using WBProxy70Lib;
-using XmlMakeGo70Lib;
 using ProgEdit70;
 using PropGrid70;
 

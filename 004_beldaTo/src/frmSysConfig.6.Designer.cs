@@ -10,7 +10,6 @@ using System.Management;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Xml.Serialization;
 using System.Windows.Forms.Design;
-using Microsoft.VisualC;
 
 namespace beldaTo
 {
@@ -353,7 +352,7 @@ namespace beldaTo
                     }
                     // Store in the collection of cameras in the vision system
                     newCamera = frmSearch.SelectedCamera;
-                    if (newCamera.Type == jalmeTix.ECameraTypes.Local) {
+                    if (newCamera.Type == jalmeTix.ECameraTypes.PCVision) {
                         m_localCameraInfo = AppMain.VisionGuide.Vision.GetAllLocalCameraInfo();
                     }
                 } else {
@@ -361,7 +360,7 @@ namespace beldaTo
                     // Use a basic default setup
 
                     newCamera.Vision = visionSys;
-                    newCamera.Type = jalmeTix.ECameraTypes.Local;
+                    newCamera.Type = jalmeTix.ECameraTypes.PCVision;
                     int ipNumber = 3;
                     string IPAddr;
                     bool ipInUse;
@@ -417,7 +416,7 @@ namespace beldaTo
                 txtCameraIPAddress.Text = camera.IPAddress;
                 m_loading = false;
 
-                if (camera.Type == jalmeTix.ECameraTypes.Local) {
+                if (camera.Type == jalmeTix.ECameraTypes.PCVision) {
                     for (int i = 0; i < m_localCameraInfo.Count; i++) {
                         jalmeTix.SLocalCameraInfo cameraInfo = m_localCameraInfo[i];
                         if (cameraInfo.ID == camera.CameraID) {

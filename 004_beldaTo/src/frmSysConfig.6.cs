@@ -247,7 +247,7 @@ namespace beldaTo
                         // Sequences and calibrations are indexed from 1 through Count.
                         for(i=1; i<=AppMain.VisionGuide.Vision.Sequences.Count; i++)
                         {
-                            if (AppMain.VisionGuide.Vision.get_Sequences(i).Camera == m_currPage)
+                            if (AppMain.VisionGuide.Vision[i].Camera == m_currPage)
                             {
                                 CamInUse = true;
                                 break;

@@ -10,20 +10,12 @@ using AxProgEdit70;
 using AxPropGrid70;
 
 using beldaNor;
-using ecController;
-using ecDrives70;
-using ecPublicClassesLib;
-using ecOptions;
-using ecSimulator;
 using jalmeTix;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 
-using RTLib70;
-using CommonClassesLib;
-using ForceHelperLib;
 
 namespace beldaTo
 	{
@@ -524,9 +516,9 @@ namespace beldaTo
 		CController.SRobotInfo[] m_robotInfo = new CController.SRobotInfo[33];
 		
 		/// <summary>
-		/// Starts at EHelpID.System until something assigns another value.
+		/// Starts at EHelpID.SetupCtrlrGeneral until something assigns another value.
 		/// </summary>
-		EHelpID m_helpID = EHelpID.System;
+		EHelpID m_helpID = EHelpID.SetupCtrlrGeneral;
 
 		/// <summary>
 		/// Fields below with no initializer start at the language defaults: false for the flags, 0
@@ -614,27 +606,5 @@ namespace beldaTo
 		/// </summary>
 		readonly ToolTip m_toolTip;
 		bool m_tAxisInstalled;
-
-		/// <summary>
-		/// A value type. Reading an element of m_cameraParamLocations into a local gives a copy.
-		/// Changes to that copy do not reach the array unless the element is written back or
-		/// changed in place through the array index.
-		/// </summary>
-		struct SParamLocations
-			{
-			/// <summary>
-			/// NameX, NameY, NameWidth and NameHeight form one rectangle. IPAddressX, IPAddressY,
-			/// IPAddressWidth and IPAddressHeight form a second one. Keep each group of four
-			/// together when adding or reordering fields.
-			/// </summary>
-			public int NameX;
-			public int NameY;
-			public int NameWidth;
-			public int NameHeight;
-			public int IPAddressX;
-			public int IPAddressY;
-			public int IPAddressWidth;
-			public int IPAddressHeight;
-			}
 		}
 	}

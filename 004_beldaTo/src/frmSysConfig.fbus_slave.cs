@@ -4,9 +4,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 
-using ecSimulator;
 
-using ecApp;
 
 
 namespace beldaTo

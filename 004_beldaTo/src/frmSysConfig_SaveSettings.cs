@@ -1,5 +1,4 @@
 using beldaNor;
-using ecCore;
 using ERSimulator7;
 using Infragistics.Win.UltraWinGrid;
 using System;
@@ -487,12 +486,12 @@ namespace beldaTo
                         common.EnvSetValue(section + "PhysLogDirection", (int)pgjointparams.PhysLogDirection);
                         common.EnvSetValue(section + "PulseOutput", (int)pgjointparams.PulseOutput);
                         // The two ratios are written as doubles. Every other joint value is
-                        // written as an int.
+                        // written as an int, except ZJoint, which is a boolean.
                         common.EnvSetValue(section + "RatioJoint", (double)pgjointparams.RatioJoint);
                         common.EnvSetValue(section + "RatioPulses", (double)pgjointparams.RatioPulses);
                         common.EnvSetValue(section + "RelativeMotion", (int)pgjointparams.RelativeMotion);
                         common.EnvSetValue(section + "SCurve", (int)pgjointparams.SCurve);
-                        common.EnvSetValue(section + "ZJoint", (int)pgjointparams.ZJoint);
+                        common.EnvSetValue(section + "ZJoint", pgjointparams.ZJoint);
                     }
                     common.EnvSetValue("NumOfJoints", jointCount);
                     // Values are flushed before the file is closed.

@@ -287,7 +287,7 @@ namespace beldaTo
 				beldaNor.Utils.MsgBox(this.AppMain.Controller.GetErrorMsg(num));
 				return;
 			}
-			this.ReadHistoryFile(path, ref this.ErrorHistory, ref t2, ref t);
+			frmSystemHistory.ReadHistoryFile(path, ref this.ErrorHistory, ref t2, ref t);
 			// The picker range is seeded from the file only on the first import after Load. Later
 			// refreshes keep whatever range the user chose. The file times are UTC and are
 			// converted to the selected zone, so the time zone combo must already be filled.
@@ -299,6 +299,54 @@ namespace beldaTo
 				this.dateTimeTo.Value = dateTime2;
 				this.m_datesSet = true;
 			}
+		}
+		/// <summary>
+		/// Reads an error history file, as the controller exports it and as a status folder holds
+		/// it (ErrorHist.csv): one entry a line, the fields separated by commas in the order of
+		/// SErrHist, the date and time in UTC as yyyy/MM/dd HH:mm:ss.fff. Empty lines and lines
+		/// starting with # are skipped. fileStart and fileEnd get the first and last time; a
+		/// missing file gives a null history.
+		/// </summary>
+		public static void ReadHistoryFile(string path, ref frmSystemHistory.SErrHist[] history, ref DateTime fileStart, ref DateTime fileEnd)
+		{
+			history = null;
+			if (!ecCore.FileExists(path))
+			{
+				return;
+			}
+			System.Collections.Generic.List<frmSystemHistory.SErrHist> entries = new System.Collections.Generic.List<frmSystemHistory.SErrHist>();
+			foreach (string line in System.IO.File.ReadAllLines(path))
+			{
+				string text = line.Trim();
+				if (text.Length == 0 || text.StartsWith("#"))
+				{
+					continue;
+				}
+				string[] fields = text.Split(',');
+				frmSystemHistory.SErrHist entry = new frmSystemHistory.SErrHist();
+				if (fields.Length < 9 || !DateTime.TryParseExact(fields[0].Trim(), "yyyy/MM/dd HH:mm:ss.fff", CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out entry.dateTime))
+				{
+					continue;
+				}
+				int.TryParse(fields[1], out entry.errorNumber);
+				int.TryParse(fields[2], out entry.lineNumber);
+				int.TryParse(fields[3], out entry.robot);
+				int.TryParse(fields[4], out entry.axis);
+				entry.funcName = fields[5].Trim();
+				int.TryParse(fields[6], out entry.task);
+				int.TryParse(fields[7], out entry.code1);
+				int.TryParse(fields[8], out entry.code2);
+				if (entries.Count == 0 || entry.dateTime < fileStart)
+				{
+					fileStart = entry.dateTime;
+				}
+				if (entries.Count == 0 || entry.dateTime > fileEnd)
+				{
+					fileEnd = entry.dateTime;
+				}
+				entries.Add(entry);
+			}
+			history = entries.ToArray();
 		}
 		private void InitGrid()
 		{

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTabControl;
 using beldaNor;
-using ecGUI;
 using jalmeTix;
 
 namespace beldaTo
@@ -1433,16 +1432,16 @@ namespace beldaTo
 			// usable sequence, so each camera is listed at most once.
 			for (int camera = 1; camera <= AppMain.VisionGuide.MaxCameras; camera++) {
 				for (int q = 1; q <= m_vision.Sequences.Count; q++) {
-					jalmeTix.CVisionSequence sequence = m_vision.get_Sequences(q);
+					jalmeTix.CVisionSequence sequence = m_vision[q];
 					if (sequence.Camera == camera && sequence.Objects.Count > 0) {
 						jalmeTix.CCalib calib = m_vision.get_Calibs(sequence.CalIndex);
 						bool usable = false;
 						switch (m_defToolMode) {
-							case jalmeTix.EDefToolModes.DefToolModeFixedUpward:
-								usable = calib != null && calib.CalComplete && calib.CameraOrientation == jalmeTix.CCalib.ECameraOrientation.ecUpward;
+							case jalmeTix.EDefToolModes.UpWithCal:
+								usable = calib != null && calib.CalComplete && calib.CameraOrientation == jalmeTix.CCalib.ECameraOrientation.FixedUpward;
 								break;
-							case jalmeTix.EDefToolModes.DefToolModeFixedUpwardNoCalib:
-							case jalmeTix.EDefToolModes.DefToolModeMobileCam:
+							case jalmeTix.EDefToolModes.FixedWithoutCal:
+							case jalmeTix.EDefToolModes.MobileJ4J6:
 								usable = true;
 								break;
 						}
@@ -1463,19 +1462,298 @@ namespace beldaTo
 		}
 		#endregion
 
+		/// <summary>
+		/// Sets the captions and buttons for the current step. Reaching the Finish step sends the
+		/// new tool to the controller; closing the wizard without Finish puts the previous one back.
+		/// </summary>
+		private void InitStepData()
+		{
+			ESteps step = m_steps[m_stepIndex].Step;
+			btnPrevious.Enabled = m_stepIndex > 0;
+			btnFinish.Enabled = false;
+			switch (step) {
+				case ESteps.ChooseToolType:
+				case ESteps.SixAxisMethod:
+				case ESteps.SixAxisSelTool2D:
+				case ESteps.SixAxisSelTool3D:
+				case ESteps.ScaraSelTool:
+					// The number of points is chosen only for a 3D tool.
+					lblNumTeachPoints.Visible = step == ESteps.SixAxisSelTool3D;
+					cmbNumTeachPoints.Visible = step == ESteps.SixAxisSelTool3D;
+					btnNext.Enabled = true;
+					btnTeach.Enabled = false;
+					break;
+				case ESteps.RefPoint1:
+				case ESteps.RefPoint2:
+				case ESteps.RefPoint3:
+				case ESteps.RefPoint4:
+				case ESteps.RefPoint5:
+				case ESteps.TeachCamPoint:
+					btnNext.Enabled = m_steps[m_stepIndex].Complete;
+					btnTeach.Enabled = true;
+					break;
+				case ESteps.SelCamAndSeq:
+					lblMobileCamMsg.Visible = m_defToolMode == EDefToolModes.MobileJ4J6;
+					panSeqStep.Visible = m_defToolMode == EDefToolModes.UpWithCal;
+					UpdateCameras();
+					btnNext.Enabled = m_steps[m_stepIndex].Complete;
+					btnTeach.Enabled = false;
+					break;
+				case ESteps.ExecVDefTool:
+					btnNext.Enabled = m_steps[m_stepIndex].Complete;
+					btnTeach.Enabled = false;
+					break;
+				case ESteps.Finish:
+					btnNext.Enabled = false;
+					btnTeach.Enabled = false;
+					if (!optManualTeach.Checked || CalcToolFromPoints(m_points, m_numOfTeachPoints, m_3DTool, m_newTool)) {
+						string cmd = string.Format("TLSET {0},{1}", m_toolNumber, m_newTool.GetXYString());
+						if (AppMain.Controller.ExecSPELCmd(cmd, true, false, false, 5000) == 0) {
+							AppMain.ProcessCmdsAndUpdate();
+							m_toolChanged = true;
+							lblToolDefined.Text = lblToolDefined.Text.Replace("xx", m_toolNumber.ToString());
+							lblPrevDef.Text = m_prevTool.Defined ? m_prevTool.GetXYString() : "";
+							lblNewDef.Text = m_newTool.GetXYString();
+							btnFinish.Enabled = true;
+						}
+					} else {
+						beldaNor.Utils.MsgBox(beldaNor.CCaptions.GetCaption(3083));
+					}
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The tool offset (X, Y, Z) that puts the same reference point under every taught flange
+		/// pose. Each pose i gives p = f(i) + R(i) * tool; the reference point p and the tool are
+		/// solved by least squares. A 2D tool turns only about Z (U), so only X and Y are found.
+		/// Returns false when the poses do not determine the tool.
+		/// </summary>
+		private static bool CalcToolFromPoints(beldaNor.CRobotPoint[] points, int count, bool threeD, beldaNor.CRobotPoint tool)
+		{
+			int n = threeD ? 6 : 4;
+			int dims = threeD ? 3 : 2;
+			double[,] ata = new double[n, n];
+			double[] atb = new double[n];
+			for (int i = 0; i < count; i++) {
+				beldaNor.CRobotPoint pt = points[i];
+				double[,] r = RotationMatrix(pt.U, threeD ? pt.V : 0, threeD ? pt.W : 0);
+				double[] f = { pt.X, pt.Y, pt.Z };
+				for (int row = 0; row < dims; row++) {
+					// Equation: R(row,.) * tool - p(row) = -f(row)
+					double[] a = new double[n];
+					for (int c = 0; c < dims; c++)
+						a[c] = r[row, c];
+					a[dims + row] = -1;
+					for (int j = 0; j < n; j++) {
+						for (int k = 0; k < n; k++)
+							ata[j, k] += a[j] * a[k];
+						atb[j] += a[j] * -f[row];
+					}
+				}
+			}
+			double[] x = new double[n];
+			if (!beldaNor.CMath.SolveLinearEquations(n, ata, atb, x))
+				return false;
+			foreach (double v in x) {
+				if (double.IsNaN(v) || double.IsInfinity(v))
+					return false;
+			}
+			tool.ClearData();
+			tool.Defined = true;
+			tool.X = x[0];
+			tool.Y = x[1];
+			tool.Z = threeD ? x[2] : 0;
+			return true;
+		}
+
+		/// <summary>Rotation of U about Z, then V about Y, then W about X, in degrees.</summary>
+		private static double[,] RotationMatrix(double u, double v, double w)
+		{
+			double cu = Math.Cos(u * Math.PI / 180), su = Math.Sin(u * Math.PI / 180);
+			double cv = Math.Cos(v * Math.PI / 180), sv = Math.Sin(v * Math.PI / 180);
+			double cw = Math.Cos(w * Math.PI / 180), sw = Math.Sin(w * Math.PI / 180);
+			return new double[,] {
+				{ cu * cv, cu * sv * sw - su * cw, cu * sv * cw + su * sw },
+				{ su * cv, su * sv * sw + cu * cw, su * sv * cw - cu * sw },
+				{ -sv, cv * sw, cv * cw }
+			};
+		}
+
 		#region "event handler"
+
+		/// <summary>
+		/// Starts the step list with the choice of method, and fills the lists and the limits of
+		/// the camera methods.
+		/// </summary>
+		private void frmToolWizard_Load(object sender, System.EventArgs e)
+		{
+			beldaNor.CCaptions.LoadCaptions(Controls);
+			CancelButton = btnCancel;
+			m_robotNumber = AppMain.Robots.CurrRobotNum;
+			m_toolChanged = false;
+			m_toolTips = new ToolTip();
+
+			m_robotManager = new frmRobotManager();
+			m_robotManager.MinimizeBox = false;
+			m_robotManager.MaximizeBox = false;
+			m_robotManager.Robot = AppMain.Robots.CurrRobot;
+			m_robotManager.RobotManager = AppMain.RobotManager;
+			m_robotManager.AppMain = AppMain;
+			m_robotManager.Mode = 3;
+			m_robotManager.TeachingTool = true;
+
+			m_steps = new List<SStepData>();
+			m_steps.Add(new SStepData(ESteps.ChooseToolType, 8));
+			m_stepIndex = 0;
+
+			m_points = new beldaNor.CRobotPoint[5];
+			for (int i = 0; i < 5; i++)
+				m_points[i] = new beldaNor.CRobotPoint();
+			m_newTool = new beldaNor.CRobotPoint();
+			m_prevTool = new beldaNor.CRobotPoint();
+
+			for (int i = 1; i < 16; i++)
+				cmbToolNumber.Items.Add(i);
+			cmbToolNumber.SelectedIndex = 0;
+			for (int i = 3; i <= 5; i++)
+				cmbNumTeachPoints.Items.Add(i);
+			cmbNumTeachPoints.SelectedIndex = 0;
+			opt2DTool.Checked = true;
+
+			// The camera methods need vision; the reason shows as a tooltip on a disabled option.
+			optManualTeach.Checked = true;
+			m_lastCheckedOption = optManualTeach;
+			bool vision = AppMain.VisionGuide.Enabled;
+			optUpwardCam.Enabled = vision;
+			optUpwardCamNoCalib.Enabled = vision;
+			optMobileCamera.Enabled = vision;
+
+			for (int i = CEcCommon.LJMMODE_MIN; i <= CEcCommon.LJMMODE_MAX; i++)
+				cmbLJMMode.Items.Add(i);
+			cmbLJMMode.SelectedIndex = CEcCommon.VDefMotionRanges[m_robotNumber].LJMMode - CEcCommon.LJMMODE_MIN;
+			txtInitRotation.Text = CEcTLSet.ECTLSET_INITROTATION_DEFAULT.ToString();
+			txtFinalRotation.Text = CEcTLSet.ECTLSET_FINALROTATION_DEFAULT.ToString();
+			txtTargetTol.Text = CEcTLSet.ECTLSET_TARGETTOL_DEFAULT.ToString();
+			txtMaxMoveDist.Text = CEcCommon.VDefMotionRanges[m_robotNumber].MaxMoveDist.ToString("0.0");
+			txtRobotSpeed.Text = CEcCommon.ROBOTSPEED_DEFAULT.ToString();
+			txtRobotAccel.Text = CEcCommon.ROBOTACCEL_DEFAULT.ToString();
+
+			beldaNor.Utils.MyPerformScaling(this);
+			AppMain.CenterOnMainForm(this);
+
+			tabWizard.SelectedTab = tabWizard.Tabs[m_steps[m_stepIndex].TabIndex];
+			InitStepData();
+			beldaNor.Utils.SetCursor(Cursors.Default);
+		}
+
+		/// <summary>
+		/// Builds the rest of the step list from the choices made, then moves to the next step.
+		/// </summary>
+		private void btnNext_Click(object sender, System.EventArgs e)
+		{
+			ESteps step = m_steps[m_stepIndex].Step;
+			switch (step) {
+				case ESteps.ChooseToolType:
+					for (int i = m_steps.Count - 1; i > 0; i--)
+						m_steps.RemoveAt(i);
+					if (optManualTeach.Checked) {
+						if (AppMain.Robots.CurrRobot.IsSixAxis) {
+							m_steps.Add(new SStepData(ESteps.SixAxisMethod, 0));
+						} else {
+							m_3DTool = false;
+							m_numOfTeachPoints = 2;
+							m_steps.Add(new SStepData(ESteps.ScaraSelTool, 1));
+						}
+					} else {
+						m_defToolMode = optUpwardCam.Checked ? EDefToolModes.UpWithCal : optUpwardCamNoCalib.Checked ? EDefToolModes.FixedWithoutCal : EDefToolModes.MobileJ4J6;
+						m_steps.Add(new SStepData(ESteps.ScaraSelTool, 1));
+					}
+					break;
+				case ESteps.SixAxisMethod:
+					for (int i = m_steps.Count - 1; i > m_stepIndex; i--)
+						m_steps.RemoveAt(i);
+					m_3DTool = opt3DTool.Checked;
+					m_steps.Add(new SStepData(m_3DTool ? ESteps.SixAxisSelTool3D : ESteps.SixAxisSelTool2D, 1));
+					break;
+				case ESteps.SixAxisSelTool2D:
+				case ESteps.SixAxisSelTool3D:
+				case ESteps.ScaraSelTool:
+					for (int i = m_steps.Count - 1; i > m_stepIndex; i--)
+						m_steps.RemoveAt(i);
+					// The previous definition is kept to show it and to put it back on cancel.
+					m_toolNumber = (int)cmbToolNumber.SelectedItem;
+					CRobot robot = AppMain.Robots.CurrRobot;
+					robot.Tool.Read();
+					m_prevTool = robot.Tool.GetPoint(m_toolNumber);
+					if (optManualTeach.Checked) {
+						m_numOfTeachPoints = m_3DTool ? (int)cmbNumTeachPoints.SelectedItem : 2;
+						ESteps[] refSteps = { ESteps.RefPoint1, ESteps.RefPoint2, ESteps.RefPoint3, ESteps.RefPoint4, ESteps.RefPoint5 };
+						for (int i = 0; i < m_numOfTeachPoints; i++)
+							m_steps.Add(new SStepData(refSteps[i], 2 + i));
+					} else {
+						m_steps.Add(new SStepData(ESteps.SelCamAndSeq, 9));
+						m_steps.Add(new SStepData(ESteps.TeachCamPoint, 2));
+						m_steps.Add(new SStepData(ESteps.ExecVDefTool, 10));
+					}
+					m_steps.Add(new SStepData(ESteps.Finish, 7));
+					break;
+			}
+			if (m_stepIndex < m_steps.Count - 1) {
+				m_stepIndex++;
+				tabWizard.SelectedTab = tabWizard.Tabs[m_steps[m_stepIndex].TabIndex];
+				InitStepData();
+			}
+		}
+
+		/// <summary>
+		/// Checks the limits, moves back to the taught camera point and runs the vision tool
+		/// definition; its result becomes the new tool.
+		/// </summary>
+		private void btnExec_Click(object sender, System.EventArgs e)
+		{
+			double initRotation, finalRotation, targetTol, maxMoveDist;
+			int robotSpeed, robotAccel;
+			if (!double.TryParse(txtInitRotation.Text, out initRotation) || initRotation < CEcTLSet.ECTLSET_INITROTATION_MIN || initRotation > CEcTLSet.ECTLSET_INITROTATION_MAX ||
+				!double.TryParse(txtFinalRotation.Text, out finalRotation) || finalRotation < CEcTLSet.ECTLSET_FINALROTATION_MIN || finalRotation > CEcTLSet.ECTLSET_FINALROTATION_MAX ||
+				!double.TryParse(txtTargetTol.Text, out targetTol) || targetTol < CEcTLSet.ECTLSET_TARGETTOL_MIN || targetTol > CEcTLSet.ECTLSET_TARGETTOL_MAX ||
+				!double.TryParse(txtMaxMoveDist.Text, out maxMoveDist) || maxMoveDist < CEcCommon.MAXMOVEDIST_MIN || maxMoveDist > CEcCommon.MAXMOVEDIST_MAX ||
+				!int.TryParse(txtRobotSpeed.Text, out robotSpeed) || robotSpeed < CEcCommon.ROBOTSPEED_MIN || robotSpeed > CEcCommon.ROBOTSPEED_MAX ||
+				!int.TryParse(txtRobotAccel.Text, out robotAccel) || robotAccel < CEcCommon.ROBOTACCEL_MIN || robotAccel > CEcCommon.ROBOTACCEL_MAX) {
+				beldaNor.Utils.MsgBox(beldaNor.CCaptions.GetCaption(3083));
+				return;
+			}
+			if (AppMain.Controller.CheckErrorAndReset(4441) != 0 || AppMain.Controller.CheckEstopAndReset(639) != 0 || AppMain.Controller.CheckSafeguard(640) != 0 ||
+				AppMain.Controller.CheckAxesLocked(m_robotNumber, 3922) != 0 || AppMain.Controller.CheckMotorsOn(m_robotNumber, 1173) != 0) {
+				return;
+			}
+			CEcCommon.VDefMotionRanges[m_robotNumber].MaxMoveDist = maxMoveDist;
+			CEcCommon.VDefMotionRanges[m_robotNumber].LJMMode = int.Parse(cmbLJMMode.Text);
+			CRobot robot = AppMain.Robots.CurrRobot;
+			string objName = panSeqStep.Visible ? cmbSeqStep.Text : "";
+			int result = AppMain.Controller.ExecSPELCmd(string.Format("Go {0}", m_points[0].GetXYString(true, robot.Type)), true, false, false, 30000);
+			if (result == 0) {
+				result = m_vision.VDefTool(m_robotNumber, m_defToolMode, true, false, m_toolNumber, cmbSeq.Text, objName, initRotation, finalRotation, targetTol, 0, robotSpeed, robotAccel, m_newTool);
+			}
+			if (result != 0) {
+				beldaNor.Utils.MsgBox(string.Format(beldaNor.CCaptions.GetCaption(1834), result, AppMain.Controller.GetErrorMsg(result)), MessageBoxIcon.Hand);
+				return;
+			}
+			m_steps[m_stepIndex].Complete = true;
+			btnNext.Enabled = true;
+		}
 		 
 		private void frmToolWizard_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Cancelling stops the form from entering its question-mark help mode. Help is shown
 			// directly instead.
 			e.Cancel = true;
-			AppMain.ShowHelp(ecGUI.EHelpID.RobotMgrToolWizard);
+			AppMain.ShowHelp(EHelpID.RobotMgrToolWizard);
 		}
 		 
 		private void frmToolWizard_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{
-			AppMain.ShowHelp(ecGUI.EHelpID.RobotMgrToolWizard);
+			AppMain.ShowHelp(EHelpID.RobotMgrToolWizard);
 		}
 		 
 		private void btnFinish_Click(object sender, System.EventArgs e)
@@ -1549,11 +1827,11 @@ namespace beldaTo
 				m_robotManager.ShowVideo(true);
 
 				switch (m_defToolMode) {
-					case EDefToolModes.DefToolModeFixedUpward:
-					case EDefToolModes.DefToolModeFixedUpwardNoCalib:
+					case EDefToolModes.UpWithCal:
+					case EDefToolModes.FixedWithoutCal:
 						m_robotManager.lblPrompt.Text = beldaNor.CCaptions.GetCaption(4448);
 						break;
-					case EDefToolModes.DefToolModeMobileCam:
+					case EDefToolModes.MobileJ4J6:
 						m_robotManager.lblPrompt.Text = beldaNor.CCaptions.GetCaption(4449);
 						break;
 				}
@@ -1628,18 +1906,18 @@ namespace beldaTo
 
 				// Load sequence combo box from vision sequences that have associated objects.
 				for (int q = 1; q <= m_vision.Sequences.Count; q++) {
-					jalmeTix.CVisionSequence sequence = m_vision.get_Sequences(q);
+					jalmeTix.CVisionSequence sequence = m_vision[q];
 					if (!sequence.Hidden && sequence.Camera == selCamNum && sequence.Objects.Count > 0) {
 						// Skip sequences without calibrations in calibrated upward camera mode.
 						jalmeTix.CCalib calib = m_vision.get_Calibs(sequence.CalIndex);
 						bool usable;
 						switch (m_defToolMode) {
-							case jalmeTix.EDefToolModes.DefToolModeFixedUpward:
-								usable = calib != null && calib.CalComplete && calib.CameraOrientation == jalmeTix.CCalib.ECameraOrientation.ecUpward;
+							case jalmeTix.EDefToolModes.UpWithCal:
+								usable = calib != null && calib.CalComplete && calib.CameraOrientation == jalmeTix.CCalib.ECameraOrientation.FixedUpward;
 								break;
 
-							case jalmeTix.EDefToolModes.DefToolModeFixedUpwardNoCalib:
-							case jalmeTix.EDefToolModes.DefToolModeMobileCam:
+							case jalmeTix.EDefToolModes.FixedWithoutCal:
+							case jalmeTix.EDefToolModes.MobileJ4J6:
 								usable = true;
 								break;
 							default:
@@ -1656,7 +1934,7 @@ namespace beldaTo
 								// if it does not exist then skip this sequence
 								usable = false;
 								for (int i = 1; i <= sequence.Objects.Count; i++) {
-									jalmeTix.CVisionObject visObj = sequence.get_Objects(i);
+									jalmeTix.CVisionObject visObj = sequence[i];
 									if (visObj.HasRobotToolXYUResult) {
 										usable = true;
 										break;
@@ -1664,7 +1942,7 @@ namespace beldaTo
 								}
 							} else {
 								// Upward non-calibrated and mobile cameras option
-								jalmeTix.CVisionObject visObj = sequence.get_Objects(sequence.Objects.Count);
+								jalmeTix.CVisionObject visObj = sequence[sequence.Objects.Count];
 								usable = visObj.HasPixelXYUResult;
 							}
 						}
@@ -1691,7 +1969,7 @@ namespace beldaTo
 		private void cmbSeq_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Initilaize the sequence step combo boxes.
-			jalmeTix.CVisionSequence seq = this.m_vision.get_Sequences(this.cmbSeq.Text);
+			jalmeTix.CVisionSequence seq = this.m_vision[this.cmbSeq.Text];
 			this.cmbSeqStep.Items.Clear();
 
 			// Load sequence step combo box.
@@ -1700,8 +1978,8 @@ namespace beldaTo
 			// objects.
 			if (1 <= seq.Objects.Count) {
 				do {
-					jalmeTix.CVisionObject visObj = seq.get_Objects(j);
-					if (this.m_defToolMode == EDefToolModes.DefToolModeFixedUpward) {
+					jalmeTix.CVisionObject visObj = seq[j];
+					if (this.m_defToolMode == EDefToolModes.UpWithCal) {
 						if (visObj.HasRobotToolXYUResult) {
 							cmbSeqStep.Items.Add(new beldaNor.SListItem(visObj.Name, j));
 						}
@@ -1720,8 +1998,8 @@ namespace beldaTo
 
 			// Only need to choose a camera and sequence to step, so no need to wait.
 			switch (m_defToolMode) {
-				case jalmeTix.EDefToolModes.DefToolModeFixedUpwardNoCalib:
-				case jalmeTix.EDefToolModes.DefToolModeMobileCam:
+				case jalmeTix.EDefToolModes.FixedWithoutCal:
+				case jalmeTix.EDefToolModes.MobileJ4J6:
 					// These modes need only a camera and a sequence, so the step is complete as
 					// soon as a sequence is chosen. The calibrated mode waits for a step selection
 					// instead.

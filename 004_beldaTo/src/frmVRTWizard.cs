@@ -1,9 +1,6 @@
 namespace beldaTo
 {
     using beldaNor;
-    using ecGUI;
-    using ecPClient;
-    using ecSimulator7;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinTabControl;
     using System;
@@ -1051,6 +1048,58 @@ namespace beldaTo
 
             if ( preserveSelection && oldIdx >= 0 )
                 cmbPoints.SelectedIndex = oldIdx;
+        }
+
+        private void frmVRTWizard_Load(object sender, EventArgs e)
+        {
+            CancelButton = btnCancel;
+            CCaptions.LoadCaptions(Controls);
+
+            m_robotNumber = AppMain.Robots.CurrRobotNum;
+            m_step = 1;
+            // Indexed by the one-based step, so one slot more than there are steps.
+            m_stepsComplete = new bool[NUM_OF_STEPS + 1];
+            m_VRTChanged = false;
+            m_VRTNumber = 1;
+            m_prevVRTData = new CRobot.SVRTData();
+            m_points = new CRobotPoint[2];
+            for ( int i = 0; i < m_points.Length; i++ )
+                m_points[i] = new CRobotPoint();
+            m_pointEditor = new ecPointEditor();
+
+            // The robot manager is shown as a dialog to jog the robot to each point.
+            m_robotManager = new frmRobotManager();
+            m_robotManager.MinimizeBox = false;
+            m_robotManager.MaximizeBox = false;
+            m_robotManager.Robot = AppMain.Robots.CurrRobot;
+            m_robotManager.RobotManager = AppMain.RobotManager;
+            m_robotManager.AppMain = AppMain;
+            m_robotManager.Mode = 3;
+
+            // VRT 0 is the default and cannot be defined, so the list starts at 1.
+            for ( int i = 1; i < AppMain.Robots.CurrRobot.VRT.Data.Length; i++ )
+                cmbVRTNumber.Items.Add(i);
+            cmbVRTNumber.SelectedIndex = 0;
+
+            cmbMotionCmd.Items.Add("Go");
+            cmbMotionCmd.Items.Add("Move");
+            cmbMotionCmd.SelectedIndex = 0;
+
+            if ( AppMain.Project.IsOpen )
+            {
+                foreach ( CPointFile pointFile in AppMain.Project.PointFiles )
+                {
+                    if ( pointFile.RobotNumber == m_robotNumber )
+                        cmbPointFile.Items.Add(pointFile.FileName);
+                }
+            }
+            btnTeachStart.Enabled = false;
+            btnTeachTarget.Enabled = false;
+
+            tabWizard.SelectedTab = tabWizard.Tabs[0];
+            InitStepData();
+            Utils.MyPerformScaling(this);
+            AppMain.CenterOnMainForm(this);
         }
 
         private void btnPrevious_Click(object sender, EventArgs e)

@@ -558,7 +558,7 @@ namespace beldaTo
 		{
 			// The port is 1-based and only unit 0 is read. A port outside 1 to the port count
 			// throws an index exception.
-			CController.SForceSensorIFPortInfo info = m_controller.ForceSensorIFUnits[0].Ports[port - 1];
+			CController.SForceSensorIFPortInfo info = (CController.SForceSensorIFPortInfo)m_controller.ForceSensorIFUnits[0].Ports[port - 1];
 			lblFSSerial.Text = info.Serial;
 			txtFSName.Text = info.Name;
 			string sEnabled;

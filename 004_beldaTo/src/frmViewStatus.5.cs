@@ -217,7 +217,7 @@ namespace beldaTo
                 string filePath = m_statusPath + @"\" + m_currFileName;
                 // The display mode is set before LoadFile so that the loaded points are shown as
                 // values.
-                dgPoints.DisplayMode = ecPointEditor.EDisplayModes.Values;
+                dgPoints.DisplayMode = ecPointEditor.EDisplayModes.All;
                 if(ecCore.FileExists(filePath))
                 {
                     dgPoints.LoadFile(filePath);

@@ -995,7 +995,7 @@ namespace beldaTo
             this.dgPoints.ReadOnly = false;
             this.dgPoints.RowScrollRegions = 2;
             this.dgPoints.SaveDisplayMode = false;
-            this.dgPoints.ScrollBars = beldaNor.ecGrid.EScrollBars.Both;
+            this.dgPoints.ScrollBars = 3;
             this.dgPoints.ShowCoordsOnly = false;
             this.dgPoints.ShowDefinedOnly = true;
             this.dgPoints.ShowR = false;
@@ -1729,7 +1729,8 @@ namespace beldaTo
             // 
             // imgList
             // 
-            this.imgList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgList.ImageStream")));
+            PlaceholderImages.Fill(this.imgList, System.Drawing.Color.LimeGreen, System.Drawing.Color.Gray, System.Drawing.Color.Empty, System.Drawing.Color.Empty,
+                System.Drawing.Color.Empty, System.Drawing.Color.Empty, System.Drawing.Color.Empty, System.Drawing.Color.Empty);
             this.imgList.TransparentColor = System.Drawing.Color.Transparent;
             this.imgList.Images.SetKeyName(0, "ledon.ico");
             this.imgList.Images.SetKeyName(1, "ledoff.ico");

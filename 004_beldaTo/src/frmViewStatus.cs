@@ -2,8 +2,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using ecDrawingObjects;
-using ecCollections;
 using ecForce;
 
 
@@ -163,24 +161,6 @@ namespace beldaTo {
         public frmViewStatus() {
             // Required for Windows Form Designer support
             InitializeComponent();
-        }
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose( bool disposing ) {
-            // Managed members are disposed only when called from Dispose(), not from the
-            // finalizer, since other managed objects may already have been finalized by then.
-            if( disposing ) {
-                // The designer leaves components null when no non-visual component needs it, so
-                // the null check is required.
-                if (components != null) {
-                    components.Dispose();
-                }
-            }
-            // This runs on both paths so the Form base class still releases its window handle and
-            // its own child controls.
-            base.Dispose( disposing );
         }
     }
 }

@@ -297,7 +297,7 @@ namespace beldaTo
 			{
 				ctlVG.Visible = false;
 
-		        var ctlVG2 = new jalmeTix2.ctlVisionGuide2();
+		        var ctlVG2 = new jalmeTix.ctlVisionGuide();
 				m_ctlVG = ctlVG2;
 
 				m_ctlVG.Vision = m_vision;

@@ -198,7 +198,7 @@ namespace beldaTo
             {
                 sq = (string)lstSequences.SelectedItems[j];
 
-                if (vision.get_Sequences(sq) != null)
+                if (vision[sq] != null)
                 {
                     // Answering No keeps the existing sequence untouched; Yes overwrites it with
                     // the imported copy below.
@@ -208,13 +208,13 @@ namespace beldaTo
                 else
                 {
                     // A camera number missing from this project falls back to camera 1.
-                    sn = m_importVision.get_Sequences(sq).Camera;
+                    sn = m_importVision[sq].Camera;
                     if (vision.CameraExists(sn) == false)
                         sn = 1;
                     vision.CreateSequence(sn, vision.CurrentProject, sq, null);
                 }
 
-                vision.get_Sequences(sq).Copy(m_importVision.get_Sequences(sq));
+                vision[sq].Copy(m_importVision[sq]);
                 modified = true;
             }
 
@@ -239,9 +239,9 @@ namespace beldaTo
                 calib.Copy(m_importVision.get_Calibs(cl));
                 // Sequence numbers are carried over from the source project, so links to numbers
                 // with no sequence here are cleared to 0.
-                if ((calib.TargetSeqNum > 0) && (vision.get_Sequences(calib.TargetSeqNum) == null))
+                if ((calib.TargetSeqNum > 0) && (vision[calib.TargetSeqNum] == null))
                     calib.TargetSeqNum = 0;
-                if ((calib.UpwardSeqNum > 0) && (vision.get_Sequences(calib.UpwardSeqNum) == null))
+                if ((calib.UpwardSeqNum > 0) && (vision[calib.UpwardSeqNum] == null))
                     calib.UpwardSeqNum = 0;
                 modified = true;
             }
@@ -250,13 +250,13 @@ namespace beldaTo
             for (j = 0; j < lstSequences.SelectedItems.Count; j++)
             {
                 sq = (string)lstSequences.SelectedItems[j];
-                if (vision.get_Sequences(sq) != null)
+                if (vision[sq] != null)
                 {
-                    cb_name = m_importVision.get_Sequences(sq).Calibration;
+                    cb_name = m_importVision[sq].Calibration;
                     if (string.Compare(cb_name, "None", true) != 0)
                     {
                         if (vision.get_Calibs(cb_name) != null)
-                            vision.get_Sequences(sq).Calibration = cb_name;
+                            vision[sq].Calibration = cb_name;
                     }
                 }
             }

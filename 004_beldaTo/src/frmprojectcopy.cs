@@ -224,7 +224,7 @@ namespace beldaTo
 			this.CancelButton = this.btnCancel;
 			// New Folder is usable only while a folder is selected. projectList_Click keeps this
 			// in sync.
-			this.btnNewFolder.Enabled = (projectList.SelectionType == EListInfo.Folder);
+			this.btnNewFolder.Enabled = (projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder);
 			this.txtProjectName.ImeMode = ImeMode.Disable;
 			this.txtProjectName.MaxLength = 24;
 			this.txtProjectName.ImeMode = ImeMode.Disable;
@@ -245,23 +245,23 @@ namespace beldaTo
 			// by 20 pixels. Traditional Chinese and any other language keep the designer sizes.
 			switch(ecCore.LangID)
 			{
-				case ecLanguageIDs.ID_ENGLISH:
+				case CLanguage.ENGLISH:
 					// Window width
 					this.btnOK.Width = this.btnOK.Width + 20;
 					this.btnCancel.Width = this.btnCancel.Width + 20;
 					this.btnNewFolder.Width = this.btnNewFolder.Width + 20;
 					this.Width = this.Width + 20;
 					break;
-				case ecLanguageIDs.ID_CHINESE_T:
+				case CLanguage.CHINESE_T:
 					break;
-				case ecLanguageIDs.ID_CHINESE_S:
+				case CLanguage.CHINESE_S:
 					this.btnOK.Width = this.btnOK.Width + 20;
 					this.btnCancel.Width = this.btnCancel.Width + 20;
 					this.btnNewFolder.Width = this.btnNewFolder.Width + 20;
 					this.Width = this.Width + 20;
 					break;
-				case ecLanguageIDs.ID_GERMAN:
-				case ecLanguageIDs.ID_FRENCH:
+				case CLanguage.GERMAN:
+				case CLanguage.FRENCH:
 					// Window width
 					this.btnOK.Width = this.btnOK.Width + 20;
 					this.btnCancel.Width = this.btnCancel.Width + 20;
@@ -299,7 +299,7 @@ namespace beldaTo
 			{
 				// When a project is selected, the copy goes into that project's parent folder,
 				// beside it.
-				if(projectList.SelectionType == EListInfo.Folder)
+				if(projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 					sDestPath = projectList.Path;
 				else
 					sDestPath = projectList.ParentPath;
@@ -346,7 +346,7 @@ namespace beldaTo
 
 		private void projectList_Click(object sender, System.EventArgs e)
 		{
-			if(projectList.SelectionType == EListInfo.Folder)
+			if(projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 				btnNewFolder.Enabled = true;
 			else
 			{

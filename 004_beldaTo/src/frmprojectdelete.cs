@@ -218,7 +218,7 @@ namespace beldaTo
 		private void projectList_Click(object sender, System.EventArgs e)
 		{
 			// Delete is enabled only while a project, not a folder, is selected.
-			if(projectList.SelectionType == EListInfo.Folder)
+			if(projectList.SelectionType == beldaNor.ecProjectList.ESelectType.ParentFolder)
 				btnDelete.Enabled = false;
 			else
 				btnDelete.Enabled = true;

@@ -14,7 +14,8 @@ namespace WBProxy70Lib
     internal class ControllerMemory
     {
         public const int IOBits = 1024;
-        public const int MaxTasks = 32;
+        /// <summary>Task slots: 1 to 32 normal tasks, 33 to 48 background tasks, 49 to 59 trap tasks.</summary>
+        public const int MaxTasks = 59;
 
         public readonly string Folder;
         public readonly string FilesFolder;
@@ -77,7 +78,11 @@ namespace WBProxy70Lib
                 root = AppDomain.CurrentDomain.BaseDirectory;
             foreach (char c in Path.GetInvalidFileNameChars())
                 id = id.Replace(c, '_');
-            string folder = Path.Combine(root.Replace('\\', Path.DirectorySeparatorChar), isVirtual ? "Virtual" : "Controllers", id);
+            return OpenFolder(Path.Combine(root.Replace('\\', Path.DirectorySeparatorChar), isVirtual ? "Virtual" : "Controllers", id));
+        }
+
+        public static ControllerMemory OpenFolder(string folder)
+        {
             lock (s_open)
             {
                 ControllerMemory mem;

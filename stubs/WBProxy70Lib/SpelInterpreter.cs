@@ -438,7 +438,7 @@ namespace WBProxy70Lib
 
         private int FreeTask(bool background)
         {
-            for (int i = 1; i <= ControllerMemory.MaxTasks; i++)
+            for (int i = background ? 33 : 1; i <= (background ? 48 : 32); i++)
             {
                 int s = m_mem.Tasks[i].Status;
                 if (s == WBPControllerClass.TaskStatusNone || s >= WBPControllerClass.TaskStatusFinished)

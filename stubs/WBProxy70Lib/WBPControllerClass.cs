@@ -94,6 +94,20 @@ namespace WBProxy70Lib
             return Attach(true, virtualName, ref controllerName, ref macAddress);
         }
 
+        /// <summary>
+        /// Opens a saved controller (a backup folder) as the controller.
+        /// </summary>
+        public int SpelConnectStatus(string folder, ref string controllerName, ref string macAddress)
+        {
+            if (!Directory.Exists(folder))
+                return ErrFileNotFound;
+            m_mem = ControllerMemory.OpenFolder(folder);
+            m_spel = new SpelInterpreter(this, m_mem);
+            controllerName = m_mem.Get("Name", "");
+            macAddress = m_mem.Get("MACAddress", "");
+            return ErrNone;
+        }
+
         private static bool IsThisMachine(IPAddress address)
         {
             if (IPAddress.IsLoopback(address))
@@ -148,6 +162,16 @@ namespace WBProxy70Lib
             if (Offline(out err))
                 return err;
             value = m_mem.Get(name, "");
+            return ErrNone;
+        }
+
+        /// <summary>The names of the settings that start with prefix.</summary>
+        public int SpelGetParamNames(string prefix, ref object names)
+        {
+            int err;
+            if (Offline(out err))
+                return err;
+            names = m_mem.GetAll(prefix).Select(p => p.Key).ToArray();
             return ErrNone;
         }
 
