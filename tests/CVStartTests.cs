@@ -32,9 +32,9 @@ namespace MivolixRC70.Tests
 				["NETSH_LOG"] = Path.Combine(work, "netsh.log")
 			};
 
-			bool monitorRan = false;
+			int programsRunning = 0;
 			int exitCode = ProgramRunner.Run("CVStart.exe", "", work, out string output, env,
-				afterExit: () => monitorRan = ProgramRunner.KillProgramsUnder(appPath) > 0);
+				afterExit: () => programsRunning = ProgramRunner.KillProgramsUnder(appPath));
 
 			string[] written = File.ReadAllLines(sysconfig);
 			Assert.Contains("sCH1=\"192.168.31.1 255.255.255.0\"", written);
@@ -45,9 +45,9 @@ namespace MivolixRC70.Tests
 				"interface ip set address CH2 static 192.168.12.1 255.255.255.0",
 				"interface ip set address CH3 static 192.168.13.1 255.255.255.0",
 				"interface ip set address CH4 static 192.168.14.1 255.255.255.0" }, File.ReadAllLines(env["NETSH_LOG"]));
-			// The monitor comes up; erc70.exe is not built yet, so it does not.
-			Assert.True(monitorRan, output);
-			Assert.Equal(255, exitCode);
+			// CVMonitor, then erc70 came up from the install folder.
+			Assert.True(programsRunning >= 2, output);
+			Assert.Equal(0, exitCode);
 		}
 
 		[Fact]

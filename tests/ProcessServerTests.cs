@@ -55,6 +55,59 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void CVSlaveServesThePCsNetworkCameraWhichRunsASequence()
+		{
+			string work = NewWork();
+			string registry = Path.Combine(work, "registry");
+			// The box: its USB camera and firmware version; the camera's project folder lies on the box's
+			// drive, the install folder's parent.
+			WriteVisionSetup(work, "NET 4133 BU");
+			ProgramRunner.SetMachineSetting(registry, "CV", "Version", "3.0.0.0");
+			string folder = Path.Combine(Path.GetDirectoryName(work), "opt", "VG", "Projects", "Project1");
+			Directory.CreateDirectory(Path.Combine(folder, "images"));
+			// The PC: a compact vision camera on channel 1 of the box, and the project file it sends.
+			string pc = Path.Combine(work, "pc") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(Path.Combine(pc, "Vision"));
+			WriteSettings(Path.Combine(pc, "Vision", "CameraDefs.dat"), "NumOfDefs", 1, "Def1/Model", "CV2", "Def1/Type", "Compact Vision");
+			WriteSettings(Path.Combine(pc, "Vision", "VisHWConfig.dat"), "NumOfCameras", 1, "Camera1/Model", "CV2", "Camera1/Type", "NetworkCamera",
+				"Camera1/IPAddress", "127.0.0.1", "Camera1/Channel", 1);
+			WriteSettings(Path.Combine(pc, "parts.vtp"), "GUID", "{5A1E}", "Channel1", 1);
+			string[] lines = null;
+			string pixelX = null;
+
+			WithServer(work, client =>
+			{
+				// As erc70 starts on the box in CV slave mode.
+				Assert.Equal(0, client.SetCaptionInfo(Path.Combine(work, "captions"), 0));
+				Assert.Equal(0, client.SetCVParams(true, true, "", "", "", ""));
+				Assert.Equal(0, client.LoadConfig());
+				Assert.Equal(0, client.StartCVSlave());
+
+				CVision vision = new CVision { AppDriveAndPath = pc, RCIF = (IRCIF)new VisionTests.NoController().GetTransparentProxy() };
+				Assert.Equal(0, vision.LoadConfig());
+				CNetworkCamera camera = vision.Cameras[1].NetworkCamera;
+				Assert.True(camera.Connect(true, false));
+				Assert.Equal("3.0.0.0", camera.FirmwareVersion);
+				// As the PC sends its project to the camera and builds a sequence there.
+				Assert.Equal(0, camera.PrepareProject("{5A1E}", false));
+				Assert.Equal(0, camera.PutFile(pc + "parts.vtp", "/opt/VG/Projects/Project1/parts.vis", false));
+				Assert.Equal(0, camera.PutFile(Path.Combine(work, "part.bmp"), "/opt/VG/Projects/Project1/images/part.bmp", false));
+				Assert.Equal(0, camera.LoadProject(false));
+				Assert.Equal(0, camera.CreateSequence("FindPart"));
+				Assert.Equal(0, camera.VSet(0, "FindPart", EVisionProps.VP_IMAGEFILE, "part.bmp"));
+				Assert.Equal(0, camera.CreateObject("FindPart", "Blob01", EObjectTypes.V_BLOB));
+				Assert.Equal(0, camera.VSet(0, "FindPart", "Blob01", (EVisionProps)20500, "640"));
+				Assert.Equal(0, camera.VSet(0, "FindPart", "Blob01", (EVisionProps)20200, "480"));
+				Assert.Equal(0, camera.RunSequence("FindPart", 0, 0, 0, 0, 0, 0, ref lines, 0));
+				Assert.Equal(0, camera.VGet(0, "FindPart", "Blob01", 1, EVisionProps.VP_PIXELX, ref pixelX));
+				camera.Disconnect();
+			});
+			// The sequence's line, the blob's line and its one result.
+			Assert.Equal(3, lines.Length);
+			Assert.Equal(170, double.Parse(pixelX, CultureInfo.InvariantCulture), 3);
+		}
+
+		[Fact]
 		public void ForceSensorsReadTheInputAreBiasedAndTrigger()
 		{
 			string work = NewWork();
@@ -139,7 +192,8 @@ namespace MivolixRC70.Tests
 		/// </summary>
 		private static string NewWork()
 		{
-			string work = ProgramRunner.NewFolder();
+			string work = Path.Combine(ProgramRunner.NewFolder(), "MivolixRC70");
+			Directory.CreateDirectory(work);
 			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", work);
 			File.WriteAllText(Path.Combine(work, "ft.cal"), CalFile);
 			return work;
@@ -149,24 +203,12 @@ namespace MivolixRC70.Tests
 		/// One virtual 640 x 480 camera in the vision folder, an (empty) caption file and a 640 x 480
 		/// grey image with a dark 40 x 30 part from 150, 100.
 		/// </summary>
-		private static void WriteVisionSetup(string work)
+		private static void WriteVisionSetup(string work, string model = "TestCam")
 		{
 			Directory.CreateDirectory(Path.Combine(work, "Vision"));
-			CWBCommon wb = new CWBCommon();
-			wb.EnvOpenFile(Path.Combine(work, "Vision", "CameraDefs.dat"));
-			wb.EnvSetValue("NumOfDefs", 1);
-			wb.EnvSetValue("Def1/Model", "TestCam");
-			wb.EnvSetValue("Def1/VideoWidth", 640);
-			wb.EnvSetValue("Def1/VideoHeight", 480);
-			wb.EnvFlushFile();
-			wb.EnvCloseFile();
-			wb.EnvOpenFile(Path.Combine(work, "Vision", "VisHWConfig.dat"));
-			wb.EnvSetValue("NumOfCameras", 1);
-			wb.EnvSetValue("Camera1/Model", "TestCam");
-			wb.EnvSetValue("Camera1/Type", "Local");
-			wb.EnvSetValue("Camera1/IsVirtual", true);
-			wb.EnvFlushFile();
-			wb.EnvCloseFile();
+			WriteSettings(Path.Combine(work, "Vision", "CameraDefs.dat"), "NumOfDefs", 1, "Def1/Model", model, "Def1/VideoWidth", 640, "Def1/VideoHeight", 480);
+			WriteSettings(Path.Combine(work, "Vision", "VisHWConfig.dat"), "NumOfCameras", 1, "Camera1/Model", model, "Camera1/Type", "Local",
+				"Camera1/IsVirtual", true);
 			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
 			using (BinaryWriter bmp = new BinaryWriter(File.Create(Path.Combine(work, "part.bmp"))))
 			{
@@ -183,6 +225,26 @@ namespace MivolixRC70.Tests
 					for (int x = 0; x < 640; x++)
 						bmp.Write(x >= 150 && x < 190 && y >= 100 && y < 130 ? (byte)30 : (byte)200);
 			}
+		}
+
+		/// <summary>
+		/// A settings file of the given keys and values.
+		/// </summary>
+		private static void WriteSettings(string path, params object[] keysAndValues)
+		{
+			CWBCommon wb = new CWBCommon();
+			wb.EnvOpenFile(path);
+			for (int i = 0; i < keysAndValues.Length; i += 2)
+			{
+				if (keysAndValues[i + 1] is int)
+					wb.EnvSetValue((string)keysAndValues[i], (int)keysAndValues[i + 1]);
+				else if (keysAndValues[i + 1] is bool)
+					wb.EnvSetValue((string)keysAndValues[i], (bool)keysAndValues[i + 1]);
+				else
+					wb.EnvSetValue((string)keysAndValues[i], (string)keysAndValues[i + 1]);
+			}
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
 		}
 
 		/// <summary>

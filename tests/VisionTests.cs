@@ -1,7 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
 using beldaNor;
 using jalmeTix;
+using ProcessClient;
 using Xunit;
 
 namespace MivolixRC70.Tests
@@ -69,6 +76,86 @@ namespace MivolixRC70.Tests
 			Assert.Equal(0, corr.NumberFound);
 			Assert.False(corr.get_Found(1));
 			vision.Shutdown();
+		}
+
+		/// <summary>
+		/// erc70's vision guide: a client-mode CVision forwarding its work through ClientIF to the started
+		/// erc70PServer (default ports) builds a sequence with a blob on an image file, runs it and reads
+		/// the result back as the window and the statistics do.
+		/// </summary>
+		[Fact]
+		public void ClientVisionRunsASequenceInTheProcessServer()
+		{
+			string work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
+			string registry = Path.Combine(work, "registry");
+			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", work);
+			WriteBmp(Path.Combine(work, "moved.bmp"), (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			WriteHardwareConfig(work);
+			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
+			ClientIF client = new ClientIF();
+			Process server = ProgramRunner.Start("erc70PServer.exe", "", work, new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = registry });
+			try
+			{
+				// As erc70 starts the server and its vision guide.
+				client.Initialize();
+				for (int i = 0; client.SetAppPaths(work, work) != 0; i++)
+				{
+					Assert.True(i < 300 && !server.HasExited, "erc70PServer did not answer");
+					Thread.Sleep(100);
+				}
+				CCaptions.File = Path.Combine(work, "captions");
+				Assert.True(CCaptions.Initialize());
+				Assert.Equal(0, client.SetCaptionInfo(CCaptions.File, 0));
+				CVision vision = new CVision { AppDriveAndPath = work, AppLogPath = work };
+				vision.RCIF = (IRCIF)new NoController().GetTransparentProxy();
+				vision.ServerIF = client;
+				Assert.Equal(0, vision.Initialize());
+				Assert.Equal(0, vision.LoadConfig());
+				Assert.True(vision.OpenProject(work, "parts", ""));
+				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "FindPart", "");
+				seq.ImageFile = Path.Combine(work, "moved.bmp");
+				seq.ImageSource = CVisionSequence.EImageSource.File;
+				CBlob blob = (CBlob)seq.CreateObject("Blob01", EObjectTypes.V_BLOB, 0);
+				blob.SearchWinLeft = 0;
+				blob.SearchWinTop = 0;
+				blob.SearchWinWidth = 640;
+				blob.SearchWinHeight = 480;
+				Assert.Equal(0, vision.RunSequence(seq));
+				Assert.Equal(1, blob.NumberFound);
+				Assert.Equal(170, blob.get_PixelX(1), 3);
+				double area = 0;
+				Assert.Equal(0, vision.VGet("FindPart", "Blob01", EVisionProps.VP_AREA, 1, ref area));
+				Assert.Equal(1200, area);
+				int totalFound = 0;
+				Assert.Equal(0, blob.VGet(EVisionProps.VP_TOTALFOUND, ref totalFound));
+				Assert.Equal(1, totalFound);
+				Assert.Equal(0, client.Shutdown());
+				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
+			}
+			finally
+			{
+				client.Dispose();
+				if (!server.HasExited)
+					server.Kill();
+			}
+		}
+
+		/// <summary>
+		/// erc70's controller interface with no controller: every call answers its type's default.
+		/// </summary>
+		internal class NoController : RealProxy
+		{
+			public NoController() : base(typeof(IRCIF))
+			{
+			}
+
+			public override IMessage Invoke(IMessage msg)
+			{
+				IMethodCallMessage call = (IMethodCallMessage)msg;
+				Type type = ((MethodInfo)call.MethodBase).ReturnType;
+				object value = type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
+				return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
+			}
 		}
 
 		/// <summary>

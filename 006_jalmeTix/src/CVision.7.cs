@@ -300,6 +300,127 @@ namespace jalmeTix
 			return 0;
 		}
 
+		/// <summary>
+		/// Reads a property or a result of a calibration, a sequence or one of its steps in this
+		/// (server) vision as text, the counterpart of ServerVSet: the code is looked up among the
+		/// properties and results the item shows, else by its EVisionProps name, and the property of
+		/// that name is read; a result (a get_ method taking a result number) for result, a step's
+		/// current result when result is 0; a step's statistics (TotalFound, PixelXMean, ...) from
+		/// its Stats. Bools come as 1/0, enums as their number. Returns 7505 for an unknown sequence,
+		/// 7506 for an unknown step and 7509 for a code the item does not have.
+		/// </summary>
+		public int ServerVGet(int projectNumber, String seqName, String objName, int result, int propCode, ref String data)
+		{
+			CVisionProject project = (projectNumber < 1) ? this.CurrentProject : get_Projects(projectNumber);
+			CVisProperties props = new CVisProperties();
+			CMyProperties results = new CMyProperties();
+			CVisionObject obj = null;
+			object target = null;
+
+			CCalib calib = project.get_Calibs(seqName);
+			CVisionSequence seq = project[seqName];
+			if (calib != null && string.IsNullOrEmpty(objName))
+			{
+				calib.GetGUIProps(props, EPropertyMode.All);
+				calib.GetGUIResults(results);
+				target = calib;
+			}
+			else if (seq == null)
+				return 7505;
+			else if (string.IsNullOrEmpty(objName))
+			{
+				seq.GetGUIProps(props, EPropertyMode.All);
+				seq.GetGUIResults(results);
+				target = seq;
+			}
+			else
+			{
+				obj = seq[objName];
+				if (obj == null)
+					return 7506;
+				obj.GetGUIProps(props, EPropertyMode.All);
+				obj.GetGUIResults(results);
+				target = obj;
+				if (result < 1)
+					result = obj.CurrentResult;
+			}
+			CMyProperty prop = props.GetPropertyByPropCode(propCode) ?? results.GetPropertyByPropCode(propCode);
+			string name = (prop != null) ? prop.PropFullName : Enum.GetName(typeof(EVisionProps), propCode);
+			if (propCode == (int)EVisionProps.VP_ACQSTATE)
+				name = "AcquireState";
+			else if (prop == null && name != null)
+				name = name.Substring(3);
+			if (name == null)
+				return 7509;
+			object value = null;
+			try
+			{
+				if (!GetNamedValue(target, name, result, ref value) && (obj == null || !GetStatValue(obj.Stats, name, result, ref value)))
+					return 7509;
+			}
+			catch (System.Reflection.TargetInvocationException ex)
+			{
+				return (ex.InnerException != null && ex.InnerException.HResult > 0) ? ex.InnerException.HResult : 7509;
+			}
+			data = (value != null && value.GetType().IsEnum) ? Convert.ToInt32(value).ToString() : ClientIF.ToField(value);
+			return 0;
+		}
+
+		/// <summary>
+		/// The value of the property name (any case) of target, or of its get_name(result), searched
+		/// from the item's own class down to its bases.
+		/// </summary>
+		private static bool GetNamedValue(object target, string name, int result, ref object value)
+		{
+			const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance |
+				System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.DeclaredOnly;
+
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				System.Reflection.MethodInfo indexed = type.GetMethod("get_" + name, flags, null, new Type[] { typeof(int) }, null);
+				System.Reflection.PropertyInfo info = type.GetProperty(name, flags);
+				if (indexed != null)
+					value = indexed.Invoke(target, new object[] { result });
+				else if (info != null && info.CanRead && info.GetIndexParameters().Length == 0)
+					value = info.GetValue(target, null);
+				else
+					continue;
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// A statistic of a step: TotalFound and TotalCycles, or name as a result name ending in
+		/// Min, Mean, Max or StdDev (EStatTypes 1 to 4) for result.
+		/// </summary>
+		private static bool GetStatValue(CStats stats, string name, int result, ref object value)
+		{
+			const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance |
+				System.Reflection.BindingFlags.IgnoreCase;
+			string[] statTypes = { "MIN", "MEAN", "MAX", "STDDEV" };
+
+			System.Reflection.MethodInfo method = typeof(CStats).GetMethod("Get" + name, flags, null, Type.EmptyTypes, null);
+			if (method != null)
+			{
+				value = method.Invoke(stats, null);
+				return true;
+			}
+			for (int i = 0; i < statTypes.Length; i++)
+			{
+				if (name.EndsWith(statTypes[i], StringComparison.OrdinalIgnoreCase))
+				{
+					method = typeof(CStats).GetMethod("Get" + name.Substring(0, name.Length - statTypes[i].Length) + "Stat", flags);
+					if (method != null)
+					{
+						value = method.Invoke(stats, new object[] { (EStatTypes)(i + 1), result });
+						return true;
+					}
+				}
+			}
+			return false;
+		}
+
         public void SetCameraDef(CCamera camera)
         {
             // With no model set, the first default definition of the matching camera type is taken

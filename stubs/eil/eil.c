@@ -322,6 +322,21 @@ int EilSetValue(int id, int value)
 
 /* ---------------------------------------------------------------- images */
 
+/* Opens a file named as the Windows programs name it: backslashes become slashes, as Mono does
+ * with MONO_IOMAP=all for the managed side. */
+static FILE *open_file(const char *path, const char *mode)
+{
+	char *p = strdup(path);
+	FILE *f;
+
+	for (char *c = p; *c; c++)
+		if (*c == '\\')
+			*c = '/';
+	f = fopen(p, mode);
+	free(p);
+	return f;
+}
+
 static int img_ok(const EIL_IMG *im)
 {
 	return im != NULL && im->pixels != 0 && im->width > 0 && im->height > 0 &&
@@ -591,7 +606,7 @@ int EilImgImport(EIL_IMG *im, const char *path, int mode)
 
 	if (im == NULL || path == NULL)
 		return EIL_ERR_PARAM;
-	f = fopen(path, "rb");
+	f = open_file(path, "rb");
 	if (f == NULL)
 		return EIL_ERR_FILE;
 	if (fread(hdr, 1, 54, f) != 54 || hdr[0] != 'B' || hdr[1] != 'M') {
@@ -687,7 +702,7 @@ int EilImgExport(EIL_IMG *im, const char *path, int fmt)
 	put32(hdr + 42, 2835);
 	if (palsize)
 		put32(hdr + 46, 256);
-	f = fopen(path, "wb");
+	f = open_file(path, "wb");
 	if (f == NULL)
 		return EIL_ERR_FILE;
 	fwrite(hdr, 1, 54, f);
@@ -1908,7 +1923,7 @@ int EilPatModelSave(EIL_PATMDL *mdl, const char *path)
 
 	if (m == NULL || path == NULL)
 		return EIL_ERR_PARAM;
-	f = fopen(path, "wb");
+	f = open_file(path, "wb");
 	if (f == NULL)
 		return EIL_ERR_FILE;
 	wh[0] = m->w;
@@ -1930,7 +1945,7 @@ int EilPatModelRestore(EIL_PATMDL *mdl, const char *path)
 
 	if (mdl == NULL || path == NULL)
 		return EIL_ERR_PARAM;
-	f = fopen(path, "rb");
+	f = open_file(path, "rb");
 	if (f == NULL)
 		return EIL_ERR_FILE;
 	if (fread(magic, 1, 8, f) != 8 || memcmp(magic, MODEL_MAGIC, 8) != 0 ||

@@ -34,6 +34,7 @@ namespace ProcessServer
 		private CVisCmdQue m_cmdQue;
 		private CCVSocketServer m_cmdServer;
 		private CCVSocketServer m_eventServer;
+		private CCVSlave m_cvSlave;
 		private Control m_invoker;
 		private bool m_shutdown;
 		private int m_startMode;
@@ -239,7 +240,15 @@ namespace ProcessServer
 
 		#region Calls
 
-		private int Execute(ClientIF.ECommands command, string[] f, ref string[] reply)
+		/// <summary>
+		/// Runs a call on the thread that started the server, as the calls of the command port run.
+		/// </summary>
+		internal object Invoke(Func<object> call)
+		{
+			return m_invoker.Invoke(call);
+		}
+
+		internal int Execute(ClientIF.ECommands command, string[] f, ref string[] reply)
 		{
 			string[] r = new string[] { "" };
 			int ret;
@@ -302,6 +311,13 @@ namespace ProcessServer
 					break;
 				case ClientIF.ECommands.Abort:
 					m_vision.Cameras.AbortAllAcquires();
+					break;
+				case ClientIF.ECommands.StartCVSlave:
+					if (m_cvSlave == null)
+					{
+						m_cvSlave = new CCVSlave(this, m_vision);
+						m_cvSlave.Start();
+					}
 					break;
 				case ClientIF.ECommands.EnableVision:
 					m_visionEnabled = ClientIF.ToBool(f[0]);
@@ -464,6 +480,10 @@ namespace ProcessServer
 				case ClientIF.ECommands.VSet:
 					ret = m_vision.ServerVSet(ClientIF.ToInt(f[1]), f[2], f[3], ClientIF.ToInt(f[4]), f[5]);
 					break;
+				case ClientIF.ECommands.VGet:
+					ret = m_vision.ServerVGet(ClientIF.ToInt(f[1]), f[2], f[3], ClientIF.ToInt(f[4]), ClientIF.ToInt(f[5]), ref data);
+					r[0] = data;
+					break;
 				case ClientIF.ECommands.GetModelInfo:
 				{
 					double orgX = 0, orgY = 0;
@@ -562,7 +582,7 @@ namespace ProcessServer
 			return ret;
 		}
 
-		private CVisionProject Project(int projectNumber)
+		internal CVisionProject Project(int projectNumber)
 		{
 			return projectNumber < 1 ? m_vision.CurrentProject : m_vision.get_Projects(projectNumber);
 		}

@@ -1,0 +1,212 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using beldaNor;
+using beldaTo;
+using Xunit;
+
+namespace MivolixRC70.Tests
+{
+	/// <summary>
+	/// erc70's projects, program files, build, run window and command window (jobs 10 to 14),
+	/// through the IDE's own classes wired as ecCore.InitApplication wires them, with the main
+	/// window, on an install folder made for the test and the controller stand-in on USB.
+	/// </summary>
+	public class Erc70ProjectTests : IDisposable
+	{
+		private readonly string m_work;
+		private readonly ecCore m_app;
+
+		public Erc70ProjectTests()
+		{
+			m_work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
+			foreach (string dir in new[] { "security", "config", "temp", "Projects", Path.Combine("Virtual", "EPR") })
+				Directory.CreateDirectory(m_work + dir);
+			if (!CCaptions.Initialized)
+			{
+				File.WriteAllBytes(m_work + "captions.dat", new byte[2]);
+				CCaptions.File = m_work + "captions";
+				Assert.True(CCaptions.Initialize());
+			}
+			ecCore.AppDriveAndPath = m_work;
+			ecCore.AppConfigPath = m_work + "config" + Path.DirectorySeparatorChar;
+			ecCore.AppTempPath = m_work + "temp" + Path.DirectorySeparatorChar;
+
+			ecCore app = new ecCore();
+			app.FirstSession = true;
+			app.StartMode = EStartMode.Program;
+			app.Preferences = new CPreferences();
+			app.Preferences.AppMain = app;
+			app.CmdQue = new CGuiCmdQue();
+			app.CmdQue.AppMain = app;
+			app.CmdQue.Initialize();
+			app.Security = new CSecurity(app);
+			app.Controller = new CController();
+			app.Controller.AppMain = app;
+			app.Robots = new CRobots();
+			app.Robots.Controller = app.Controller;
+			app.DriveUnits = new CDriveUnits();
+			app.DriveUnits.Controller = app.Controller;
+			app.IOStatus = new CIOStatus(app.Controller);
+			app.Options = new COptions(app);
+			app.Parser = new CParser(app);
+			app.Project = new CProject(app, false);
+			app.ProjectSync = new CProjectSync();
+			app.ProjectSync.AppMain = app;
+			app.Debugger = new CDebugger();
+			app.Debugger.AppMain = app;
+			app.FindReplace = new CFindReplace();
+			app.FindReplace.AppMain = app;
+			app.CommandWindow = new CCommandWindow();
+			app.CommandWindow.AppMain = app;
+			app.MacroWindow = new CMacroWindow();
+			app.MacroWindow.AppMain = app;
+			app.DisplayVars = new CDisplayVars(app);
+			app.RunWindow = new CRunWindow();
+			app.RunWindow.AppMain = app;
+			app.OperatorWindow = new COperatorWindow();
+			app.OperatorWindow.AppMain = app;
+			app.RobotManager = new CRobotManager();
+			app.RobotManager.AppMain = app;
+			app.IOMonitor = new CIOMonitor();
+			app.IOMonitor.AppMain = app;
+			app.IOLabelEditor = new CIOLabelEditor(app);
+			app.UserErrorEditor = new CUserErrorEditor(app);
+			app.TaskManager = new CTaskManager(app);
+			app.SystemHistory = new CSystemHistory(app);
+			app.Simulator = new CSimulator(app);
+			app.VisionGuide = new CVisionGuide(app);
+			app.ForceGuide = new CForceGuide(app);
+			app.LegacyForceSensing = new CLegacyForceSensing(app);
+			app.GUIBuilder = new CRCGUIBuilder(app);
+			app.ConveyorTracking = new CConveyorTracking(app);
+			app.PartFeeding = new CPartFeeding(app);
+			app.FieldbusMaster = new CFieldbusMaster(app);
+			app.MainForm = new frmMain();
+			app.MainForm.AppMain = app;
+			app.MainForm.Show();
+			m_app = app;
+		}
+
+		public void Dispose()
+		{
+			if (m_app.Project.IsOpen)
+				m_app.Project.Close(false, false);
+			m_app.Controller.Disconnect();
+			m_app.MainForm.Dispose();
+		}
+
+		/// <summary>A new project made and opened as Project | New does.</summary>
+		private CProject NewProject(string name)
+		{
+			string dir = m_work + "Projects" + Path.DirectorySeparatorChar + name;
+			Assert.True(CProject.CreateProject(m_app, m_work, dir, name, ""));
+			Assert.Equal(0, m_app.Project.Open(dir + Path.DirectorySeparatorChar + name + ".sprj"));
+			return m_app.Project;
+		}
+
+		private void Pump()
+		{
+			for (int i = 0; i < 25; i++)
+			{
+				Application.DoEvents();
+				m_app.ProcessCmdsAndUpdate();
+				Thread.Sleep(20);
+			}
+		}
+
+		[Fact]
+		public void ProgramIsAddedTypedSavedAndFoundAgainAfterReopening()
+		{
+			CProject project = NewProject("cell");
+			CProgramFile program = project.AddProgramFile("pick", true);
+			frmEditor editor = program.m_frmEditors[0];
+			editor.txtEdit.Text = "function pick\r\n  print \"picked\"\r\nfend\r\n";
+			program.Changed = true;
+			// The parser puts the keywords in their case as lines are shown.
+			Assert.Equal("Function pick", editor.txtEdit.GetLine(1));
+			Assert.True(editor.Save());
+			Assert.True(project.SaveProjectFile());
+			string file = project.ProjectFile;
+			project.Close(false, true);
+			Assert.False(project.IsOpen);
+
+			Assert.Equal(0, project.Open(file));
+			Assert.Equal(new[] { "Main.prg", "pick.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).ToArray());
+			Assert.Equal(1, project.PointFiles[0].RobotNumber);
+			CProgramFile reopened = project.ProgramFiles[1];
+			Assert.True(reopened.IsOpen);
+			Assert.Equal("  Print \"picked\"", reopened.m_frmEditors[0].txtEdit.GetLine(2));
+			Assert.Equal(new[] { "main", "pick" }, project.GetFunctionNames(false));
+
+			// Find runs through the closed program file and opens it at the match.
+			CProgramFile main = project.ProgramFiles[0];
+			Assert.False(main.IsOpen);
+			int line = 1, col = 1;
+			Assert.True(main.Find("fend", ref line, ref col, false, true, true, false));
+			Assert.True(main.IsOpen);
+			Assert.Equal(3, line);
+		}
+
+		[Fact]
+		public void BuildListsTheErrorLineThenSucceedsAndRunsTheFunction()
+		{
+			CProject project = NewProject("build");
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, "Function main\r\n  Print \"ran main\"\r\n  If 1 Then\r\nFend\r\n");
+			Assert.False(project.Build(false));
+			Assert.False(project.BuildComplete);
+			string status = m_app.MainForm.txtStatus.Text;
+			Assert.Contains("Main.prg 3", status);
+			// The status line keeps the error's program and line for a double-click.
+			int err = 0, index = 0;
+			string fileName = null;
+			m_app.MainForm.txtStatus.GetErrorInfo(1, ref err, ref index, ref fileName);
+			Assert.Equal(3, index);
+			Assert.Equal("Main.prg", fileName);
+
+			File.WriteAllText(main.Path, "Function main\r\n  Print \"ran main\"\r\nFend\r\n");
+			main.IsCompiled = false;
+			Assert.True(project.Build(false));
+			Assert.True(project.BuildComplete);
+			Assert.True(File.Exists(project.ProjectDir + "build.obj"));
+
+			m_app.RunWindow.Show(m_app.MainForm, true);
+			Assert.Equal(0, m_app.Controller.StartTask("main"));
+			Pump();
+			frmRun run = (frmRun)Array.Find(m_app.MainForm.MdiChildren, f => f is frmRun);
+			string output = "";
+			foreach (Control c in run.Controls.Find("txtRunNoVision", true))
+				output += c.Text;
+			Assert.Contains("ran main", output);
+		}
+
+		[Fact]
+		public void CommandWindowShowsTheControllersReply()
+		{
+			NewProject("cmd");
+			m_app.CommandWindow.Show(m_app.MainForm);
+			m_app.CommandWindow.ExecCmd("Print \"hello\"");
+			frmCommandWindow window = (frmCommandWindow)Array.Find(m_app.MainForm.MdiChildren, f => f is frmCommandWindow);
+			string text = window.Controls[0].Text.Replace("\r\n", "|");
+			Assert.Equal(">Print \"hello\"|hello|>", text);
+		}
+
+		[Fact]
+		public void ExportedProjectImportsAndOpensWithItsFiles()
+		{
+			CProject project = NewProject("source");
+			project.AddProgramFile("extra", false);
+			Assert.True(project.SaveProjectFile());
+			string export = m_work + "Projects" + Path.DirectorySeparatorChar + "copy";
+			Assert.True(project.CopyProjectFiles(project.ProjectDir, project.Name, export, "copy", false));
+			project.Close(false, true);
+
+			Assert.Equal(0, project.Open(export + Path.DirectorySeparatorChar + "copy.sprj"));
+			Assert.Equal("copy", project.Name);
+			Assert.Equal(new[] { "Main.prg", "extra.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).ToArray());
+		}
+	}
+}
