@@ -1,51 +1,331 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using beldaNor;
+using beldaTo;
 using ecGUIBuilder;
+using jalmeTix;
+using ProcessClient;
 using Xunit;
 
 namespace MivolixRC70.Tests
 {
 	/// <summary>
-	/// erc70's GUI Builder as its window drives it: the editor control builds a form with a button
-	/// in the project's .gui file, and the runtime shows that form as a window.
+	/// erc70's vision guide, conveyor tracking and part feeding, and GUI Builder (jobs 20, 22 and
+	/// 23), through the IDE's own classes wired as ecCore.InitApplication wires them, with the
+	/// main window, on an install folder made for the test and the controller stand-in on USB.
 	/// </summary>
-	public class Erc70VisionGuiTests
+	public class Erc70VisionGuiTests : IDisposable
 	{
+		private readonly string m_work;
+		private readonly ecCore m_app;
+
+		public Erc70VisionGuiTests()
+		{
+			m_work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
+			foreach (string dir in new[] { "security", "config", "temp", "Projects", Path.Combine("Virtual", "EPR") })
+				Directory.CreateDirectory(m_work + dir);
+			if (!CCaptions.Initialized)
+			{
+				File.WriteAllBytes(m_work + "captions.dat", new byte[2]);
+				CCaptions.File = m_work + "captions";
+				Assert.True(CCaptions.Initialize());
+			}
+			ecCore.AppDriveAndPath = m_work;
+			ecCore.AppConfigPath = m_work + "config" + Path.DirectorySeparatorChar;
+			ecCore.AppTempPath = m_work + "temp" + Path.DirectorySeparatorChar;
+
+			ecCore app = new ecCore();
+			app.FirstSession = true;
+			app.StartMode = EStartMode.Program;
+			app.Preferences = new CPreferences();
+			app.Preferences.AppMain = app;
+			app.CmdQue = new CGuiCmdQue();
+			app.CmdQue.AppMain = app;
+			app.CmdQue.Initialize();
+			app.Security = new CSecurity(app);
+			app.Controller = new CController();
+			app.Controller.AppMain = app;
+			app.Robots = new CRobots();
+			app.Robots.Controller = app.Controller;
+			app.DriveUnits = new CDriveUnits();
+			app.DriveUnits.Controller = app.Controller;
+			app.IOStatus = new CIOStatus(app.Controller);
+			app.Options = new COptions(app);
+			app.Parser = new CParser(app);
+			app.Project = new CProject(app, false);
+			app.ProjectSync = new CProjectSync();
+			app.ProjectSync.AppMain = app;
+			app.Debugger = new CDebugger();
+			app.Debugger.AppMain = app;
+			app.FindReplace = new CFindReplace();
+			app.FindReplace.AppMain = app;
+			app.CommandWindow = new CCommandWindow();
+			app.CommandWindow.AppMain = app;
+			app.MacroWindow = new CMacroWindow();
+			app.MacroWindow.AppMain = app;
+			app.DisplayVars = new CDisplayVars(app);
+			app.RunWindow = new CRunWindow();
+			app.RunWindow.AppMain = app;
+			app.OperatorWindow = new COperatorWindow();
+			app.OperatorWindow.AppMain = app;
+			app.RobotManager = new CRobotManager();
+			app.RobotManager.AppMain = app;
+			app.IOMonitor = new CIOMonitor();
+			app.IOMonitor.AppMain = app;
+			app.IOLabelEditor = new CIOLabelEditor(app);
+			app.UserErrorEditor = new CUserErrorEditor(app);
+			app.TaskManager = new CTaskManager(app);
+			app.SystemHistory = new CSystemHistory(app);
+			app.Simulator = new CSimulator(app);
+			app.VisionGuide = new CVisionGuide(app);
+			app.ForceGuide = new CForceGuide(app);
+			app.LegacyForceSensing = new CLegacyForceSensing(app);
+			app.GUIBuilder = new CRCGUIBuilder(app);
+			app.ConveyorTracking = new CConveyorTracking(app);
+			app.PartFeeding = new CPartFeeding(app);
+			app.FieldbusMaster = new CFieldbusMaster(app);
+			app.MainForm = new frmMain();
+			app.MainForm.AppMain = app;
+			app.MainForm.Show();
+			m_app = app;
+		}
+
+		public void Dispose()
+		{
+			if (m_app.Project.IsOpen)
+				m_app.Project.Close(false, false);
+			m_app.Controller.Disconnect();
+			m_app.MainForm.Dispose();
+		}
+
+		/// <summary>A new project made and opened as Project | New does.</summary>
+		private CProject NewProject(string name)
+		{
+			string dir = m_work + "Projects" + Path.DirectorySeparatorChar + name;
+			Assert.True(CProject.CreateProject(m_app, m_work, dir, name, ""));
+			Assert.Equal(0, m_app.Project.Open(dir + Path.DirectorySeparatorChar + name + ".sprj"));
+			return m_app.Project;
+		}
+
+		private T Child<T>() where T : Form
+		{
+			return (T)Array.Find(m_app.MainForm.MdiChildren, f => f is T);
+		}
+
 		[Fact]
 		public void GuiBuilderBuildsAFormWithAButtonAndRunsIt()
 		{
-			string work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
-			CGUIBuilder gui = new CGUIBuilder { ProjectDir = work, ProjectName = "cell" };
-			gui.Load();
-			using (Form host = new Form())
-			{
-				ctlGUIBuilder editor = new ctlGUIBuilder { GUIBuilder = gui, Dock = DockStyle.Fill };
-				host.Controls.Add(editor);
-				host.Show();
-				editor.Initialize();
-				editor.NewForm();
-				CGUIControl button = editor.AddControl(EGUIControlType.Button);
-				button.Text = "Start";
-				button.Event = "StartCell";
-				Assert.True(gui.Changed);
-				Assert.True(editor.OKToSave());
-				Assert.True(gui.Save());
-			}
-
-			// The project is opened again, as at the next start, and its form is run.
-			CGUIBuilder project = new CGUIBuilder { ProjectDir = work, ProjectName = "cell" };
-			project.Load();
-			Assert.Equal("StartCell", project.Forms["Form1"]["Button1"].Event);
-			project.GShowDialog(0, "Form1");
-			Application.DoEvents();
-			Assert.True(project.DialogsOpened);
-			Form window = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Form1");
-			Assert.Equal("Start", window.Controls.OfType<Button>().Single().Text);
+			CProject project = NewProject("cell");
+			File.WriteAllText(project.ProgramFiles[0].Path, "Function main\r\nFend\r\nFunction StartCell\r\n  Print \"cell started\"\r\nFend\r\n");
+			Assert.True(m_app.GUIBuilder.Show(m_app.MainForm));
+			frmGUIBuilder window = Child<frmGUIBuilder>();
+			window.ctlGUIBuilder.NewForm();
+			CGUIControl button = window.ctlGUIBuilder.AddControl(EGUIControlType.Button);
+			button.Text = "Start";
+			button.Event = "StartCell";
+			Assert.True(m_app.GUIBuilder.Changed);
+			Assert.True(window.Save());
 			window.Close();
+			string file = project.ProjectFile;
+			project.Close(false, true);
+
+			// The project is opened again, built on the controller and its form run, as the Run
+			// window starts a form; the button runs its event function on the controller.
+			Assert.Equal(0, project.Open(file));
+			Assert.Equal("StartCell", m_app.GUIBuilder.GUI.Forms["Form1"]["Button1"].Event);
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			Assert.True(project.Build(false));
+			m_app.RunWindow.Show(m_app.MainForm, true);
+			m_app.GUIBuilder.GShowDialog("Form1");
 			Application.DoEvents();
-			Assert.False(project.DialogsOpened);
+			Assert.True(m_app.GUIBuilder.GUI.DialogsOpened);
+			Form form = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Form1");
+			Button start = form.Controls.OfType<Button>().Single();
+			Assert.Equal("Start", start.Text);
+			start.PerformClick();
+			for (int i = 0; i < 25; i++)
+			{
+				Application.DoEvents();
+				m_app.ProcessCmdsAndUpdate();
+				Thread.Sleep(20);
+			}
+			string output = "";
+			foreach (Control c in Child<frmRun>().Controls.Find("txtRunNoVision", true))
+				output += c.Text;
+			Assert.Contains("cell started", output);
+			form.Close();
+			Application.DoEvents();
+			Assert.False(m_app.GUIBuilder.GUI.DialogsOpened);
+		}
+
+		[Fact]
+		public void VisionGuideRunsABlobSequenceOnAnImageFileAndShowsTheResult()
+		{
+			// One virtual camera, and the process server erc70 starts, which runs the sequences.
+			WriteHardwareConfig(m_work);
+			WriteBmp(m_work + "part.bmp", (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			string registry = m_work + "registry";
+			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", m_work);
+			ClientIF client = new ClientIF();
+			Process server = ProgramRunner.Start("erc70PServer.exe", "", m_work, new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = registry });
+			try
+			{
+				client.Initialize();
+				for (int i = 0; client.SetAppPaths(m_work, m_work) != 0; i++)
+				{
+					Assert.True(i < 300 && !server.HasExited, "erc70PServer did not answer");
+					Thread.Sleep(100);
+				}
+				Assert.Equal(0, client.SetCaptionInfo(CCaptions.File, 0));
+				m_app.ServerIF = client;
+				m_app.VisionGuide = new CVisionGuide(m_app);
+				NewProject("vision");
+
+				// Tools | Vision Guide, a sequence on the image file with a blob step, then Run.
+				Assert.True(m_app.VisionGuide.Show(m_app.MainForm));
+				frmVision window = Child<frmVision>();
+				CVision vision = m_app.VisionGuide.Vision;
+				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "FindPart", "");
+				seq.ImageFile = m_work + "part.bmp";
+				seq.ImageSource = CVisionSequence.EImageSource.File;
+				CBlob blob = (CBlob)seq.CreateObject("Blob01", EObjectTypes.V_BLOB, 0);
+				blob.SearchWinLeft = 0;
+				blob.SearchWinTop = 0;
+				blob.SearchWinWidth = 640;
+				blob.SearchWinHeight = 480;
+				m_app.VisionGuide.ReloadGUI();
+				m_app.VisionGuide.SetCurrSeqObj("FindPart", "Blob01", true);
+				((Button)window.VGControl.Controls.Find("btnRunSequence", true).Single()).PerformClick();
+				// The window's result grid shows the part: found, 40 x 30 pixels, centred at 170.
+				AxPropGrid70.AxPropGrid results = (AxPropGrid70.AxPropGrid)window.VGControl.Controls.Find("dgObjResults", true).Single();
+				var rows = new List<string>();
+				try
+				{
+					for (int row = 0; ; row++)
+						rows.Add(results.get_Name(row) + "=" + results.get_Value(row));
+				}
+				catch (ArgumentOutOfRangeException)
+				{
+				}
+				Assert.Contains("Found=True", rows);
+				Assert.Contains("Area=1200.0", rows);
+				Assert.Contains(rows, r => r.StartsWith("PixelX=170.0"));
+				Assert.Equal(0, client.Shutdown());
+				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
+			}
+			finally
+			{
+				client.Dispose();
+				if (!server.HasExited)
+					server.Kill();
+			}
+		}
+
+		[Fact]
+		public void ConveyorTrackingAndPartFeedingStopAtTheirOptionLicence()
+		{
+			NewProject("line");
+			Assert.Equal(new[] { CCaptions.GetCaption(1930) }, AnswerMessages(() => m_app.ConveyorTracking.Configure()));
+			Assert.Equal(new[] { CCaptions.GetCaption(5711) }, AnswerMessages(() => m_app.PartFeeding.Configure()));
+		}
+
+		/// <summary>
+		/// Runs action, closing each message box it shows; returns their texts.
+		/// </summary>
+		private static List<string> AnswerMessages(Action action)
+		{
+			var texts = new List<string>();
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+					{
+						texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+						form.Close();
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			return texts;
+		}
+
+		/// <summary>
+		/// One virtual 640 x 480 local camera, in the vision folder of the install folder.
+		/// </summary>
+		private static void WriteHardwareConfig(string work)
+		{
+			string folder = Path.Combine(work, "Vision");
+			Directory.CreateDirectory(folder);
+			CWBCommon wb = new CWBCommon();
+			wb.EnvOpenFile(Path.Combine(folder, "CameraDefs.dat"));
+			wb.EnvSetValue("NumOfDefs", 1);
+			wb.EnvSetValue("Def1/Model", "TestCam");
+			wb.EnvSetValue("Def1/VideoWidth", 640);
+			wb.EnvSetValue("Def1/VideoHeight", 480);
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
+			wb = new CWBCommon();
+			wb.EnvOpenFile(Path.Combine(folder, "VisHWConfig.dat"));
+			wb.EnvSetValue("NumOfCameras", 1);
+			wb.EnvSetValue("Camera1/Model", "TestCam");
+			wb.EnvSetValue("Camera1/Type", "Local");
+			wb.EnvSetValue("Camera1/IsVirtual", true);
+			wb.EnvFlushFile();
+			wb.EnvCloseFile();
+		}
+
+		/// <summary>
+		/// A 640 x 480 8-bit grey BMP: grey 30 where isPart holds, 200 elsewhere.
+		/// </summary>
+		private static void WriteBmp(string path, Func<int, int, bool> isPart)
+		{
+			const int width = 640, height = 480;
+			using (BinaryWriter bmp = new BinaryWriter(File.Create(path)))
+			{
+				bmp.Write((byte)'B');
+				bmp.Write((byte)'M');
+				bmp.Write(54 + 1024 + width * height);
+				bmp.Write(0);
+				bmp.Write(54 + 1024);
+				bmp.Write(40);
+				bmp.Write(width);
+				bmp.Write(height);
+				bmp.Write((short)1);
+				bmp.Write((short)8);
+				bmp.Write(0);
+				bmp.Write(width * height);
+				bmp.Write(2835);
+				bmp.Write(2835);
+				bmp.Write(256);
+				bmp.Write(0);
+				for (int i = 0; i < 256; i++)
+				{
+					bmp.Write(new byte[] { (byte)i, (byte)i, (byte)i, 0 });
+				}
+				for (int y = height - 1; y >= 0; y--)
+				{
+					for (int x = 0; x < width; x++)
+					{
+						bmp.Write(isPart(x, y) ? (byte)30 : (byte)200);
+					}
+				}
+			}
 		}
 	}
 }
