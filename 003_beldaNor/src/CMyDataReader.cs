@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -12,17 +12,16 @@ namespace beldaNor
 	/// </summary>
 	public class CMyDataReader
 	{
-		private OleDbConnection m_connection;
-		private OleDbDataReader m_dataReader;
+		private DbConnection m_connection;
+		private DbDataReader m_dataReader;
 		private bool  m_opened;
 		private DataSet m_dataSet;
 
 		public CMyDataReader (string dataBasePath, string sql)
 		{
-			OleDbCommand command;
-			m_connection = new OleDbConnection ("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="
-				+ dataBasePath + ";");
-			m_connection.Open ();
+			DbCommand command;
+			DbProviderFactory factory;
+			m_connection = CMyDataTable.OpenConnection (dataBasePath, out factory);
 			command = m_connection.CreateCommand ();
 			command.CommandText = sql;
 			m_dataReader = command.ExecuteReader ();

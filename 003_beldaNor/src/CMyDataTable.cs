@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Data.OleDb;
+using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -12,10 +15,11 @@ namespace beldaNor
 	/// </summary>
 	public class CMyDataTable
 	{
-		OleDbConnection m_connection;
+		DbConnection m_connection;
 		DataSet m_dataSet;
 		DataTable m_dataTable;
-		OleDbDataAdapter m_dataAdapter;
+		DbDataAdapter m_dataAdapter;
+		DbProviderFactory m_factory;
 		private string m_dataBasePath;
 		private bool m_opened;
 		private string m_tableName;
@@ -67,7 +71,8 @@ namespace beldaNor
 		}
 		public void Execute (string sql)
 		{
-			OleDbCommand cmd = new OleDbCommand (sql, m_connection);
+			DbCommand cmd = m_connection.CreateCommand ();
+			cmd.CommandText = sql;
 			cmd.ExecuteNonQuery ();
 		}
 
@@ -75,26 +80,59 @@ namespace beldaNor
 		{
 			return m_dataTable.NewRow ();
 		}
+		/// <summary>
+		/// Opens the database file through the ADO.NET provider the machine setting
+		/// Database\Provider names: System.Data.OleDb with the Jet engine on Windows, Mono.Data.Sqlite
+		/// (the system's SQLite) elsewhere.
+		/// </summary>
+		internal static DbConnection OpenConnection (string dataBasePath, out DbProviderFactory factory)
+		{
+			string provider = Utils.GetMachineRegistryValue ("Database", "Provider",
+				Environment.OSVersion.Platform == PlatformID.Win32NT ? "System.Data.OleDb" : "Mono.Data.Sqlite");
+			string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" +
+				dataBasePath + ";";
+			if (provider != "System.Data.OleDb")
+			{
+				// The provider opens the file itself, past Mono's path mapping, so the path takes
+				// this system's separators.
+				connectionString = "Data Source=" + dataBasePath.Replace ('\\', Path.DirectorySeparatorChar);
+			}
+			factory = DbProviderFactories.GetFactory (provider);
+			DbConnection connection = factory.CreateConnection ();
+			connection.ConnectionString = connectionString;
+			connection.Open ();
+			return connection;
+		}
 		public void Open ()
 		{
-			string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" +
-				m_dataBasePath + ";";
 			// Without an explicit SelectSql the whole table is loaded; the command builder in
 			// Update needs a single-table select with a key to generate commands.
 			if (String.IsNullOrEmpty (m_selectSql))
 			{
 				m_selectSql = "SELECT * FROM " + m_tableName;
 			}
-			m_connection = new OleDbConnection (connectionString);
-			m_connection.Open ();
-			m_dataAdapter = new OleDbDataAdapter (this.m_selectSql, this.m_connection);
+			m_connection = OpenConnection (m_dataBasePath, out m_factory);
+			m_dataAdapter = m_factory.CreateDataAdapter ();
+			m_dataAdapter.SelectCommand = m_connection.CreateCommand ();
+			m_dataAdapter.SelectCommand.CommandText = this.m_selectSql;
 			m_dataTable = new DataTable ();
 			m_dataAdapter.Fill (m_dataTable);
 			// The RowUpdated handler is attached only if AutoIncField is set before Open; setting
 			// it afterwards has no effect on this adapter.
 			if (!String.IsNullOrEmpty (m_autoIncField))
 			{
-				m_dataAdapter.RowUpdated += new OleDbRowUpdatedEventHandler (OnRowUpdated);
+				if (m_dataAdapter is OleDbDataAdapter)
+				{
+					((OleDbDataAdapter) m_dataAdapter).RowUpdated += new OleDbRowUpdatedEventHandler (OnRowUpdated);
+				}
+				else
+				{
+					// Other providers declare the event on their own adapter class, with their own
+					// handler type.
+					EventInfo rowUpdated = m_dataAdapter.GetType ().GetEvent ("RowUpdated");
+					rowUpdated.AddEventHandler (m_dataAdapter, Delegate.CreateDelegate (rowUpdated.EventHandlerType, this,
+						GetType ().GetMethod ("OnRowUpdated", BindingFlags.Instance | BindingFlags.NonPublic)));
+				}
 			}
 			m_opened = true;
 		}
@@ -112,7 +150,8 @@ namespace beldaNor
 			{
 				// Creating the builder registers it with the adapter so it can generate the
 				// insert, update and delete commands for this call.
-				OleDbCommandBuilder builder = new OleDbCommandBuilder(this.m_dataAdapter);
+				DbCommandBuilder builder = this.m_factory.CreateCommandBuilder();
+				builder.DataAdapter = this.m_dataAdapter;
 				this.m_dataAdapter.Update(this.m_dataTable);
 			}
 			catch (Exception ex)
@@ -124,11 +163,16 @@ namespace beldaNor
 			return true;
 		}
 
-		private void OnRowUpdated (object sender, OleDbRowUpdatedEventArgs args) 
+		private void OnRowUpdated (object sender, RowUpdatedEventArgs args) 
 		{ 
 			int newID; 
-			OleDbCommand commandIdent = new OleDbCommand 
-				("SELECT @@IDENTITY", args.Command.Connection); 
+			IDbCommand commandIdent = args.Command.Connection.CreateCommand (); 
+			commandIdent.CommandText = "SELECT @@IDENTITY"; 
+			if (!(args.Command is OleDbCommand)) 
+			{ 
+				// SQLite's @@IDENTITY: the rowid of the last row inserted on this connection. 
+				commandIdent.CommandText = "SELECT last_insert_rowid()"; 
+			} 
  
 			// If row inserted, get server-generated ID and store it 
 			// in the auto increment field of the row. 
@@ -136,7 +180,7 @@ namespace beldaNor
 			{ 
 				// @@IDENTITY is read on the same connection right after each insert, so the new
 				// key is written back into the row before the next row is sent.
-				newID = (int) commandIdent.ExecuteScalar (); 
+				newID = Convert.ToInt32 (commandIdent.ExecuteScalar ()); 
 				args.Row [m_autoIncField] = newID; 
 			} 
 		} 
