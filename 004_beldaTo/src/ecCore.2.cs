@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -58,11 +59,9 @@ namespace beldaTo
         /// <param name="commandLine">the command line the program was started with</param>
         public bool InitApplication(string commandLine)
         {
-            bool createdNew;
-
-            // Only the first session of the program starts and owns the process server.
-            InstanceMutex = new Mutex(false, "MIVOLIX RC+ 7.0 erc70", out createdNew);
-            FirstSession = createdNew;
+            // Only the first session of the program starts and owns the process server; a later
+            // one finds the first one's process running.
+            FirstSession = GetProcessesByName("erc70").Length <= 1;
             InstanceCount++;
             ShutdownEvent = new EventWaitHandle(false, EventResetMode.ManualReset);
             ShutDownRCMessage = WM_APP + 0x170;
@@ -180,6 +179,31 @@ namespace beldaTo
             CreatePath(AppConfigPath);
             CreatePath(AppTempPath);
             CreatePath(AppLogPath);
+        }
+
+        /// <summary>
+        /// The processes of a program of the suite. Under Mono a program may run under the name of
+        /// mono itself; those are found by the .exe their command line runs.
+        /// </summary>
+        private static Process[] GetProcessesByName(string processName)
+        {
+            Process[] found = Process.GetProcessesByName(processName);
+            if (Path.DirectorySeparatorChar == '\\')
+                return found;
+            return Array.FindAll(Process.GetProcesses(), p =>
+            {
+                if (Array.Exists(found, f => f.Id == p.Id))
+                    return true;
+                try
+                {
+                    string[] cmdLine = File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0');
+                    return Array.Exists(cmdLine, a => Path.GetFileName(a.Replace('\\', '/')) == processName + ".exe");
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            });
         }
 
         //============================================================================

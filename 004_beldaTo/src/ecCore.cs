@@ -1270,7 +1270,7 @@ namespace beldaTo
             {
                 // See if process server is already running
                 Process[] processes;
-                processes = Process.GetProcessesByName("erc70PServer");
+                processes = GetProcessesByName("erc70PServer");
                 int j, k;
 
                 // When NoKillProcessServer is set, a running server is reused as is, and the start
@@ -1291,7 +1291,7 @@ namespace beldaTo
                             process.WaitForExit(2000);
                         }
 
-                        processes = Process.GetProcessesByName("erc70PServer");
+                        processes = GetProcessesByName("erc70PServer");
                         k++;
                         if (k > 5) // If we got caught in a loop get out
                         {
@@ -1325,7 +1325,7 @@ namespace beldaTo
                     for (int i = 0; i < 500; ++i)
                     {
                         Thread.Sleep(10);
-                        processes = Process.GetProcessesByName("erc70PServer");
+                        processes = GetProcessesByName("erc70PServer");
                         if (processes.Length > 0)
                             break;
                     }
@@ -1344,7 +1344,8 @@ namespace beldaTo
                 for (j = 0; ServerIF.SetAppPaths(AppDriveAndPath, AppLogPath) != CErrorCodes.NoError; ++j)
                 {
                     Thread.Sleep(10);
-                    if (j >= 100) // 1 second - timeout
+                    // A program started under Mono takes a few seconds until it answers.
+                    if (j >= 1000) // 10 seconds - timeout
                     {
                         MessageBox.Show("RC+ could not communicate with the process server");
                         return false;

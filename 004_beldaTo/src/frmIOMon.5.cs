@@ -58,19 +58,19 @@ namespace beldaTo
 					// write nothing.
 					switch (ioType)
 					{
-						case (int) CController.eLCIOTypes.ICTDiscreteInput:
-						case (int) CController.eLCIOTypes.ICTExtendedIO_Input:
-						case (int) CController.eLCIOTypes.ICTEuromap67_Input:
-						case (int) CController.eLCIOTypes.ICTEuromap67ExtAdd_Input:
-						case (int) CController.eLCIOTypes.ICTEuromap67PumpMotor_Input:
-						case (int) CController.eLCIOTypes.ICTDigIn:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveBit_Input:
-						case (int) CController.eLCIOTypes.ICTFBusMasterInputBit:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveInputBit:
-						case (int) CController.eLCIOTypes.ICTFBusMasterBitIn:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveBitIn:
-						case (int) CController.eLCIOTypes.ICTDU8_2_InputBit:
-						case (int) CController.eLCIOTypes.ICTDU8_3_InputBit:
+						case (int) CController.IOTypeItem.Inputs:
+						case (int) CController.IOTypeItem.StandardInputs:
+						case (int) CController.IOTypeItem.StandardRIOInputs:
+						case (int) CController.IOTypeItem.DU1Inputs:
+						case (int) CController.IOTypeItem.DU1RIOInputs:
+						case (int) CController.IOTypeItem.DU2Inputs:
+						case (int) CController.IOTypeItem.DU2RIOInputs:
+						case (int) CController.IOTypeItem.DU3Inputs:
+						case (int) CController.IOTypeItem.DU3RIOInputs:
+						case (int) CController.IOTypeItem.ExtendedInputs1:
+						case (int) CController.IOTypeItem.ExtendedInputs2:
+						case (int) CController.IOTypeItem.ExtendedInputs3:
+						case (int) CController.IOTypeItem.ExtendedInputs4:
 							switch (valueType)
 							{
 								case (int) CController.eLCIOValueTypes.eLCIOVTBit:
@@ -85,19 +85,19 @@ namespace beldaTo
 							}
 							break;
 
-						case (int) CController.eLCIOTypes.ICTDiscreteOutput:
-						case (int) CController.eLCIOTypes.ICTExtendedIO_Output:
-						case (int) CController.eLCIOTypes.ICTEuromap67_Output:
-						case (int) CController.eLCIOTypes.ICTEuromap67ExtAdd_Output:
-						case (int) CController.eLCIOTypes.ICTEuromap67PumpMotor_Output:
-						case (int) CController.eLCIOTypes.ICTDigOut:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveBit_Output:
-						case (int) CController.eLCIOTypes.ICTFBusMasterOutputBit:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveOutputBit:
-						case (int) CController.eLCIOTypes.ICTFBusMasterBitOut:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveBitOut:
-						case (int) CController.eLCIOTypes.ICTDU8_2_OutputBit:
-						case (int) CController.eLCIOTypes.ICTDU8_3_OutputBit:
+						case (int) CController.IOTypeItem.Outputs:
+						case (int) CController.IOTypeItem.StandardOutputs:
+						case (int) CController.IOTypeItem.DU1Outputs:
+						case (int) CController.IOTypeItem.DU2Outputs:
+						case (int) CController.IOTypeItem.DU3Outputs:
+						case (int) CController.IOTypeItem.ExtendedOutputs1:
+						case (int) CController.IOTypeItem.ExtendedOutputs2:
+						case (int) CController.IOTypeItem.ExtendedOutputs3:
+						case (int) CController.IOTypeItem.ExtendedOutputs4:
+						case (int) CController.IOTypeItem.FieldbusSlaveOutputs:
+						case (int) CController.IOTypeItem.FieldbusMasterOutputs:
+						case (int) CController.IOTypeItem.Euromap67Outputs1:
+						case (int) CController.IOTypeItem.Euromap67Outputs2:
 							switch (valueType)
 							{
 								case (int) CController.eLCIOValueTypes.eLCIOVTBit:
@@ -112,7 +112,7 @@ namespace beldaTo
 							}
 							break;
 
-						case (int) CController.eLCIOTypes.ICTFlags:
+						case (int) CController.IOTypeItem.ClientSpecific:
 							switch (valueType)
 							{
 								case (int) CController.eLCIOValueTypes.eLCIOVTBit:
@@ -130,25 +130,21 @@ namespace beldaTo
 							}
 							break;
 
-						// Analog and register types are listed so they match a case, but they
-						// write nothing to the cache.
-						case (int) CController.eLCIOTypes.ICTAinDevice:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveOutputWord:
-						case (int) CController.eLCIOTypes.ICTFBusMasterInputWord:
-						case (int) CController.eLCIOTypes.ICTAnaIn:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveRegisterIn:
-						case (int) CController.eLCIOTypes.ICTFBusMasterRegisterIn:
+						// Hand, fieldbus, Euromap67 and remote I/O groups are listed so they match
+						// a case, but they write nothing to the cache.
+						case (int) CController.IOTypeItem.HandInputs:
+						case (int) CController.IOTypeItem.FieldbusSlaveInputs:
+						case (int) CController.IOTypeItem.FieldbusMasterInputs:
+						case (int) CController.IOTypeItem.Euromap67Inputs1:
+						case (int) CController.IOTypeItem.Euromap67Inputs2:
 							// no datatype to force status
 							break;
 
-						case (int) CController.eLCIOTypes.ICTAoutDevice:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveInputWord:
-						case (int) CController.eLCIOTypes.ICTFBusMasterOutputWord:
-						case (int) CController.eLCIOTypes.ICTAnaOut:
-						case (int) CController.eLCIOTypes.ICTAoutDeviceNegative:
-						case (int) CController.eLCIOTypes.ICTFBusMasterRegisterOut:
-						case (int) CController.eLCIOTypes.ICTFBusSlaveRegisterOut:
-						case (int) CController.eLCIOTypes.ICTDU8_2_OutputAnalog:
+						case (int) CController.IOTypeItem.StandardRIOOutputs:
+						case (int) CController.IOTypeItem.DU1RIOOutputs:
+						case (int) CController.IOTypeItem.DU2RIOOutputs:
+						case (int) CController.IOTypeItem.DU3RIOOutputs:
+						case (int) CController.IOTypeItem.HandOutputs:
 							// no datatype to force status
 							break;
 					}
@@ -689,11 +685,11 @@ namespace beldaTo
 			{
 				switch (ioType)
 				{
-					case (int) CController.eLCIOTypes.ICTDiscreteInput:
-					case (int) CController.eLCIOTypes.ICTAinDevice:
-					case (int) CController.eLCIOTypes.ICTFBusSlaveOutputWord:
-					case (int) CController.eLCIOTypes.ICTFBusMasterInputWord:
-					case (int) CController.eLCIOTypes.ICTAnaIn:
+					case (int) CController.IOTypeItem.Inputs:
+					case (int) CController.IOTypeItem.HandInputs:
+					case (int) CController.IOTypeItem.FieldbusSlaveInputs:
+					case (int) CController.IOTypeItem.FieldbusMasterInputs:
+					case (int) CController.IOTypeItem.Euromap67Inputs1:
 						//Fieldbus: Write 0 to input pairs before these GUI Values are read from memory and grid is updated...
 						for (i = 24; i <= 25; i++)
 						{
@@ -735,24 +731,24 @@ namespace beldaTo
 
 						switch (ioType)
 						{
-							case (int) CController.eLCIOTypes.ICTDiscreteInput:
-							case (int) CController.eLCIOTypes.ICTExtendedIO_Input:
-							case (int) CController.eLCIOTypes.ICTEuromap67_Input:
-							case (int) CController.eLCIOTypes.ICTEuromap67ExtAdd_Input:
-							case (int) CController.eLCIOTypes.ICTEuromap67PumpMotor_Input:
-							case (int) CController.eLCIOTypes.ICTDigIn:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveBit_Input:
-							case (int) CController.eLCIOTypes.ICTFBusMasterInputBit:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveInputBit:
-							case (int) CController.eLCIOTypes.ICTFBusMasterBitIn:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveBitIn:
-							case (int) CController.eLCIOTypes.ICTDU8_2_InputBit:
-							case (int) CController.eLCIOTypes.ICTDU8_3_InputBit:
-							case (int) CController.eLCIOTypes.ICTAinDevice:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveOutputWord:
-							case (int) CController.eLCIOTypes.ICTFBusMasterInputWord:
-							case (int) CController.eLCIOTypes.ICTAnaIn:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveRegisterIn:
+							case (int) CController.IOTypeItem.Inputs:
+							case (int) CController.IOTypeItem.StandardInputs:
+							case (int) CController.IOTypeItem.StandardRIOInputs:
+							case (int) CController.IOTypeItem.DU1Inputs:
+							case (int) CController.IOTypeItem.DU1RIOInputs:
+							case (int) CController.IOTypeItem.DU2Inputs:
+							case (int) CController.IOTypeItem.DU2RIOInputs:
+							case (int) CController.IOTypeItem.DU3Inputs:
+							case (int) CController.IOTypeItem.DU3RIOInputs:
+							case (int) CController.IOTypeItem.ExtendedInputs1:
+							case (int) CController.IOTypeItem.ExtendedInputs2:
+							case (int) CController.IOTypeItem.ExtendedInputs3:
+							case (int) CController.IOTypeItem.ExtendedInputs4:
+							case (int) CController.IOTypeItem.HandInputs:
+							case (int) CController.IOTypeItem.FieldbusSlaveInputs:
+							case (int) CController.IOTypeItem.FieldbusMasterInputs:
+							case (int) CController.IOTypeItem.Euromap67Inputs1:
+							case (int) CController.IOTypeItem.Euromap67Inputs2:
 								switch (valueType)
 								{
 									case (int) CController.eLCIOValueTypes.eLCIOVTBit:
@@ -822,20 +818,20 @@ namespace beldaTo
 								}
 								break;
 
-							case (int) CController.eLCIOTypes.ICTDiscreteOutput:
-							case (int) CController.eLCIOTypes.ICTExtendedIO_Output:
-							case (int) CController.eLCIOTypes.ICTEuromap67_Output:
-							case (int) CController.eLCIOTypes.ICTEuromap67ExtAdd_Output:
-							case (int) CController.eLCIOTypes.ICTEuromap67PumpMotor_Output:
-							case (int) CController.eLCIOTypes.ICTDigOut:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveBit_Output:
-							case (int) CController.eLCIOTypes.ICTFBusMasterOutputBit:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveOutputBit:
-							case (int) CController.eLCIOTypes.ICTFBusMasterBitOut:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveBitOut:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveRegisterOut:
-							case (int) CController.eLCIOTypes.ICTDU8_2_OutputBit:
-							case (int) CController.eLCIOTypes.ICTDU8_3_OutputBit:
+							case (int) CController.IOTypeItem.Outputs:
+							case (int) CController.IOTypeItem.StandardOutputs:
+							case (int) CController.IOTypeItem.DU1Outputs:
+							case (int) CController.IOTypeItem.DU2Outputs:
+							case (int) CController.IOTypeItem.DU3Outputs:
+							case (int) CController.IOTypeItem.ExtendedOutputs1:
+							case (int) CController.IOTypeItem.ExtendedOutputs2:
+							case (int) CController.IOTypeItem.ExtendedOutputs3:
+							case (int) CController.IOTypeItem.ExtendedOutputs4:
+							case (int) CController.IOTypeItem.FieldbusSlaveOutputs:
+							case (int) CController.IOTypeItem.FieldbusMasterOutputs:
+							case (int) CController.IOTypeItem.HandOutputs:
+							case (int) CController.IOTypeItem.Euromap67Outputs1:
+							case (int) CController.IOTypeItem.Euromap67Outputs2:
 								switch (valueType)
 								{
 									case (int) CController.eLCIOValueTypes.eLCIOVTBit:
@@ -899,7 +895,7 @@ namespace beldaTo
 								}
 								break;
 
-							case (int) CController.eLCIOTypes.ICTFlags:
+							case (int) CController.IOTypeItem.ClientSpecific:
 								switch (valueType)
 								{
 									case (int) CController.eLCIOValueTypes.eLCIOVTBit:
@@ -947,14 +943,10 @@ namespace beldaTo
 								}
 								break;
 
-							case (int) CController.eLCIOTypes.ICTAoutDevice:
-							case (int) CController.eLCIOTypes.ICTFBusSlaveInputWord:
-							case (int) CController.eLCIOTypes.ICTFBusMasterOutputWord:
-							case (int) CController.eLCIOTypes.ICTAnaOut:
-							case (int) CController.eLCIOTypes.ICTAoutDeviceNegative:
-							case (int) CController.eLCIOTypes.ICTFBusMasterRegisterOut:
-							case (int) CController.eLCIOTypes.ICTFBusMasterRegisterIn:
-							case (int) CController.eLCIOTypes.ICTDU8_2_OutputAnalog:
+							case (int) CController.IOTypeItem.StandardRIOOutputs:
+							case (int) CController.IOTypeItem.DU1RIOOutputs:
+							case (int) CController.IOTypeItem.DU2RIOOutputs:
+							case (int) CController.IOTypeItem.DU3RIOOutputs:
 								break;
 						}
 						// Outside edit mode the row flag is cleared on every refresh.

@@ -144,6 +144,9 @@ namespace beldaTo
             ((Form)this).Text = "MIVOLIX RC+ 7.0";
             base.Load += new System.EventHandler(frmRestartController_Load);
             base.Activated += new System.EventHandler(frmRestartController_Activated);
+            // Without a window manager (Mono on a bare X display) a dialog is never activated;
+            // Shown then starts the restart, and m_activated keeps it to one run.
+            base.Shown += new System.EventHandler(frmRestartController_Activated);
             ResumeLayout(false);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Globalization;
@@ -6,6 +7,7 @@ using System.Windows.Forms;
 using beldaNor;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
 namespace beldaTo
@@ -154,6 +156,9 @@ namespace beldaTo
 		private void frmRobotManager_Load(object sender, EventArgs e)
 		{
 			m_loading = true;
+			// The grids the designer filled raised their change events while the form was built;
+			// those are no edits.
+			m_dataChanged = false;
 			Utils.SetCursor(Cursors.WaitCursor);
 			RobotManager.Instances.Add(this);
 			m_toolTip = new ToolTip();
@@ -203,7 +208,6 @@ namespace beldaTo
 				Robot = AppMain.Robots.CurrRobot;
 			}
 			RobotManager.FillJogModeCombo(cmbJogMode);
-			LoadCmbRobot();
 			SetLayout();
 			InitArchTab();
 			LoadArchData();
@@ -213,6 +217,11 @@ namespace beldaTo
 			LoadPalletData();
 			InitHomeConfigTab();
 			InitMcordrTab();
+			CreatePointGrid(dgLocals);
+			CreatePointGrid(dgTools);
+			CreatePointGrid(dgECPs);
+			CreatePointGrid(dgPlanes);
+			CreatePointGrid(dgPoints);
 			InitLocalsTab();
 			InitToolsTab();
 			InitECPsTab();
@@ -223,7 +232,11 @@ namespace beldaTo
 			LoadMassData();
 			InitRangeTab();
 			InitVRTTab();
-			LoadVRTData();
+			// The VRT grid is set up only with the VRT option, so its data are loaded only then.
+			if (AppMain.Options.IsOptionActive(EOptions.VRT) && AppMain.Controller.VRTEnabled)
+			{
+				LoadVRTData();
+			}
 			InitWeightTab();
 			InitXYZLimTab();
 			InitForceTab();
@@ -237,6 +250,9 @@ namespace beldaTo
 			LoadCmbArm();
 			LoadCmbECP();
 			LoadCmbVRT();
+			// Choosing the robot in the list loads its pages again, as a change of robot does, now
+			// that every page and list is set up.
+			LoadCmbRobot();
 			ShowModeTabs();
 			ExpandWidth(false);
 			m_loaded = true;
@@ -442,6 +458,34 @@ namespace beldaTo
 				m_cmbMotionParams[i].Items.Add("");
 				m_cmbMotionParams[i].Items.Add(paramType == CRobot.EVarType.Arch && AppMain.Options.IsOptionActive(EOptions.ECP) ? "ROT ECP" : "ROT");
 				m_cmbMotionParams[i].SelectedIndex = 0;
+			}
+		}
+
+		/// <summary>
+		/// A point grid builds its rows when it is first shown, and only the selected page of a
+		/// tab control is shown. The hidden pages holding the grid are shown for the moment the
+		/// grid is created, so its rows exist before the page's data are loaded.
+		/// </summary>
+		internal static void CreatePointGrid(ecPointEditor grid)
+		{
+			List<Control> pages = new List<Control>();
+			for (Control c = grid.Parent; c != null && !(c is Form); c = c.Parent)
+			{
+				UltraTabPageControl page = c as UltraTabPageControl;
+				UltraTabControl tabs = (page != null) ? page.Parent as UltraTabControl : null;
+				if (tabs != null && (tabs.SelectedTab == null || tabs.SelectedTab.TabPage != page))
+				{
+					pages.Add(page);
+				}
+			}
+			foreach (Control page in pages)
+			{
+				page.Visible = true;
+			}
+			grid.CreateControl();
+			foreach (Control page in pages)
+			{
+				page.Visible = false;
 			}
 		}
 

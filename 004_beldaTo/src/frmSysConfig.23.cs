@@ -11,6 +11,11 @@ namespace beldaTo
 {
 	internal partial class frmSysConfig : System.Windows.Forms.Form
 	{
+		public frmSysConfig()
+		{
+			InitializeComponent();
+		}
+
 		/// <summary>
 		/// Column order of the I/O summary table made by CController.CreateIOSummaryTable.
 		/// </summary>

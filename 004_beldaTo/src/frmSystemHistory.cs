@@ -304,12 +304,14 @@ namespace beldaTo
 		/// Reads an error history file, as the controller exports it and as a status folder holds
 		/// it (ErrorHist.csv): one entry a line, the fields separated by commas in the order of
 		/// SErrHist, the date and time in UTC as yyyy/MM/dd HH:mm:ss.fff. Empty lines and lines
-		/// starting with # are skipped. fileStart and fileEnd get the first and last time; a
-		/// missing file gives a null history.
+		/// starting with # are skipped. fileStart and fileEnd get the first and last time, or the
+		/// current time when there is no entry; a missing file gives a null history.
 		/// </summary>
 		public static void ReadHistoryFile(string path, ref frmSystemHistory.SErrHist[] history, ref DateTime fileStart, ref DateTime fileEnd)
 		{
 			history = null;
+			fileStart = DateTime.UtcNow;
+			fileEnd = fileStart;
 			if (!ecCore.FileExists(path))
 			{
 				return;

@@ -125,6 +125,9 @@ namespace beldaTo
             this.Text = "MIVOLIX RC+ 7.0";
             this.Load += new System.EventHandler(this.frmTeachMode_Load);
             this.Activated += new System.EventHandler(this.frmTeachMode_Activated);
+            // Without a window manager (Mono on a bare X display) a dialog is never activated;
+            // Shown then starts the wait, and m_activated keeps it to one run.
+            this.Shown += new System.EventHandler(this.frmTeachMode_Activated);
             ((System.ComponentModel.ISupportInitialize)(this.picTeachMode)).EndInit();
             this.ResumeLayout(false);
 

@@ -859,6 +859,7 @@ namespace beldaTo
             m_loading = false;
             frmViewStatus_Resize(this, null);
             beldaNor.Utils.MyDoEvents();
+            frmRobotManager.CreatePointGrid(dgPoints);
             UpdateData();
         }
         private void frmViewStatus_HelpButtonClicked(object sender, CancelEventArgs e)

@@ -71,7 +71,7 @@ namespace AxPropGrid70
             m_grid.BackgroundColor = SystemColors.Window;
             m_grid.BorderStyle = System.Windows.Forms.BorderStyle.None;
             m_grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-            m_grid.RowTemplate.Height = 16;
+            m_grid.RowTemplate.Height = 18;
             m_grid.Columns.Add("Name", "Name");
             m_grid.Columns.Add("Value", "Value");
             m_grid.Columns.Add("Units", "Units");
@@ -416,7 +416,7 @@ namespace AxPropGrid70
         {
             m_grid.DefaultCellStyle.Font = new Font(m_fontName, Math.Max(m_fontSize, 1));
             m_grid.ColumnHeadersDefaultCellStyle.Font = new Font(m_titleFontName, Math.Max(m_titleFontSize, 1));
-            m_grid.RowTemplate.Height = m_grid.DefaultCellStyle.Font.Height + 3;
+            m_grid.RowTemplate.Height = m_grid.DefaultCellStyle.Font.Height + 5;
             foreach (DataGridViewRow row in m_grid.Rows)
                 row.Height = m_grid.RowTemplate.Height;
             RefreshAll();

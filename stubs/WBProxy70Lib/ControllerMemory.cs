@@ -156,7 +156,7 @@ namespace WBProxy70Lib
                     foreach (var pair in values)
                         sb.Append(pair.Key).Append('=').Append(pair.Value.Replace("\\", "\\\\").Replace("\n", "\\n")).Append('\n');
                     string temp = StateFile + ".tmp";
-                    File.WriteAllText(temp, sb.ToString(), Encoding.UTF8);
+                    File.WriteAllText(temp, sb.ToString(), new UTF8Encoding(false));
                     if (File.Exists(StateFile))
                         File.Delete(StateFile);
                     File.Move(temp, StateFile);
