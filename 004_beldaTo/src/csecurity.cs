@@ -426,6 +426,7 @@ namespace beldaTo
                                 row["project"] = AppMain.Project.Name;
                                 row["projectPath"] = AppMain.Project.ProjectFile;
                                 row["actions"] = "";
+                                audit.Update();
                             }
                             audit.Close();
                         }

@@ -130,6 +130,9 @@ namespace beldaTo
 
             Simulator = new CSimulator(this);
             Simulator.Initialize();
+            // The vision guide's vision library reaches the process server through ServerIF.
+            if (!StartProcessServer())
+                return false;
             VisionGuide = new CVisionGuide(this);
             ForceGuide = new CForceGuide(this);
             LegacyForceSensing = new CLegacyForceSensing(this);
@@ -138,8 +141,6 @@ namespace beldaTo
             PartFeeding = new CPartFeeding(this);
             FieldbusMaster = new CFieldbusMaster(this);
 
-            if (!StartProcessServer())
-                return false;
             // The legacy force sensors are read through the process server.
             if (ServerIF != null)
                 LegacyForceSensing.Initialize();

@@ -101,8 +101,8 @@ namespace beldaTo
         public static EventWaitHandle ShutdownEvent;
         public static bool ShutdownBySystem = false;
         public static byte[][] StressMemory = null;
-        public string StartLoginID;
-        public string StartLoginPassword;
+        public string StartLoginID = "";
+        public string StartLoginPassword = "";
         public EStartMode StartMode;
         public CTaskManager TaskManager;
         public bool TeachDialogOpen;
