@@ -56,11 +56,11 @@ namespace beldaNor{
         /// Gets the selected drive
         /// </summary>
         public String Drive {
-            // Returns the first two characters of the item text, e.g. "C:" from "C:\". Returns
+            // Returns the drive part of the item text, e.g. "C:" from "C:\". Returns
             // null when nothing is selected.
             get {
                 if ( cmbDrives.SelectedIndex >= 0) {
-                    return cmbDrives.Text.Substring(0, 2);
+                    return DrivePart(cmbDrives.Text);
                 }
                 return null;
             }
@@ -163,6 +163,7 @@ namespace beldaNor{
         }
 
         private void ecDriveCombo_Resize(object sender, System.EventArgs e) {
+            cmbDrives.Location = new Point(0, 0);
             cmbDrives.Width = this.Width;
             // Height always follows the combo plus one pixel, e.g. a 21-pixel combo gives 22, so
             // setting Height does not stick.
@@ -218,12 +219,27 @@ namespace beldaNor{
         /// </summary>
         private void SetCurrDrive() {
             foreach ( string name in cmbDrives.Items) {
-                // Case-insensitive match on the first two characters, so "c:" selects "C:\". The
+                // Case-insensitive match on the drive part, so "c:" selects "C:\". The
                 // loop does not stop at a match, so the last match wins.
-                if ( String.Compare(m_currDrive,   name.Substring(0, 2), true) == 0) {
+                if ( String.Compare(m_currDrive,   DrivePart(name), true) == 0) {
                     cmbDrives.SelectedItem = name;
                 }
             }
+            // Where names have no drive letter, the product's folders hang from a folder: listed once set.
+            if ( cmbDrives.SelectedIndex < 0 && m_drives != null && Directory.Exists(m_currDrive)) {
+                Array.Resize(ref m_drives, m_drives.Length + 1);
+                m_drives[m_drives.Length - 1] = new DriveData();
+                m_drives[m_drives.Length - 1].name = m_currDrive;
+                m_drives[m_drives.Length - 1].type = DriveType.Fixed;
+                cmbDrives.SelectedIndex = cmbDrives.Items.Add(m_currDrive);
+            }
+        }
+
+        /// <summary>
+        /// The drive part of a drive's name: "C:" from "C:\"; a name without a drive letter is a folder, kept whole.
+        /// </summary>
+        private static String DrivePart(String name) {
+            return name.Length > 1 && name[1] == ':' ? name.Substring(0, 2) : name;
         }
 
         private void cmbDrives_Click(object sender, System.EventArgs e) {

@@ -189,13 +189,13 @@ namespace beldaNor
 		}
 
 		/// <summary>
-		/// Returns 2 for a project node (image 2) and 1 for anything else, folders included.
+		/// Returns 2 for a project node (image 2) and 1 for anything else, folders and no selection included.
 		/// </summary>
 		public ESelectType SelectionType
 		{
 			get
 			{
-				if (treeProjects.SelectedNode.ImageIndex == 2)
+				if (treeProjects.SelectedNode != null && treeProjects.SelectedNode.ImageIndex == 2)
 				{
 					return ESelectType.ProjectFolder;
 				}

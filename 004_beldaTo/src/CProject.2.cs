@@ -86,6 +86,11 @@ namespace beldaTo
             if (this.AppMain.MainForm != null)
             {
                 this.AppMain.SetRunGUI(false);
+                // the project commands SetNoProject turned off
+                this.AppMain.SetPlaybackGUI(false);
+                this.AppMain.EnableGUICommand("FileOpen", true);
+                this.AppMain.EnableGUICommand("EditFind", true);
+                this.AppMain.EnableGUICommand("ProjectExport", true);
                 this.AppMain.UpdateMainTitle();
                 this.AppMain.MainForm.UpdateProjectExplorer();
                 this.AppMain.EnableProjectBuild(!this.BuildComplete);

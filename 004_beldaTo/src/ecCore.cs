@@ -48,7 +48,7 @@ namespace beldaTo
         public CController Controller;
         public CConveyorTracking ConveyorTracking;
         public int CriticalStartupErrCode;
-        public CMyMdiChild CurrentChild;
+        public CMyMdiChild CurrentChild { get { return MainForm == null ? null : MainForm.ActiveMdiChild as CMyMdiChild; } }
         public static Cursor CurrentCursor;
         public CDebugger Debugger;
         public CDisplayVars DisplayVars;

@@ -894,9 +894,7 @@ namespace beldaTo
 
 			if (!m_loading)
 			{
-				// Keeps the first two characters, e.g. "D:" from a drive string starting "D:".
-				// This throws if Drive is null or shorter than two characters.
-				drv = cmbDestDrive.Drive.Substring(0, 2);
+				drv = cmbDestDrive.Drive;
 				m_currDestDrive = drv;
 				// The destination root is always the 6.0 folder on the chosen drive. The source
 				// root uses m_currAppDir instead.
@@ -938,7 +936,7 @@ namespace beldaTo
 
 			if (!m_loading)
 			{
-				drv = cmbDrives.Drive.Substring(0, 2);
+				drv = cmbDrives.Drive;
 				m_currDrive = drv;
 				projectList.RootDir = drv + m_currAppDir;
 			}

@@ -894,9 +894,8 @@ namespace beldaTo
 			string thePath;
 			if(!m_loading)
 			{
-				// Keeps only the drive letter and colon, and places the source type's folder under
-				// it.
-				thePath = cmbDrives.Drive.Substring(0,2);
+				// Places the source type's folder under the drive.
+				thePath = cmbDrives.Drive;
 				m_currDrive = thePath;
 				projectList.RootDir = thePath + m_currAppDir;
 			}
@@ -1104,9 +1103,8 @@ namespace beldaTo
 			if(!m_loading)
 			{
 				string thePath;
-                // The first two characters are the drive letter and colon, so "C:\" gives "C:".
                 // Destinations always go under \MivolixRC70, whatever the source type.
-                thePath = cmbDestDrive.Drive.Substring(0,2);
+                thePath = cmbDestDrive.Drive;
                 m_currDestDrive = thePath;
                 destProjectList.RootDir = thePath + "\\MivolixRC70";
 			}

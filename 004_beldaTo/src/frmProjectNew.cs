@@ -260,9 +260,7 @@ namespace beldaTo
 		}
 		private void cmbDrives_SelectionChanged()
 		{
-			// Only the first two characters of Drive are kept, e.g. "C:", and ecCore.AppDir is
-			// appended to them.
-			this.projectList.RootDir = this.cmbDrives.Drive.Substring(0, 2) + ecCore.AppDir;
+			this.projectList.RootDir = this.cmbDrives.Drive + ecCore.AppDir;
 		}
 		private void frmProjectNew_Load(object sender, System.EventArgs e)
 		{

@@ -274,8 +274,7 @@ namespace beldaTo
 		
 		private void cmbDrives_SelectionChanged()
 		{
-			// Keeps only the first two characters of Drive; a shorter value throws.
-			projectList.RootDir = cmbDrives.Drive.Substring(0, 2) + ecCore.AppDir;
+			projectList.RootDir = cmbDrives.Drive + ecCore.AppDir;
 		}
 		
 		private void frmProjectOpen_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)

@@ -267,9 +267,7 @@ namespace beldaTo
 
         private void cmbDrives_SelectionChanged()
         {
-            // Keeps only the first two characters of the drive, e.g. "D:\" gives "D:" + AppDir, so
-            // Drive must be at least two characters long.
-            this.projectList.RootDir = this.cmbDrives.Drive.Substring(0, 2) + ecCore.AppDir;
+            this.projectList.RootDir = this.cmbDrives.Drive + ecCore.AppDir;
         }
 
         private void btnOK_Click(object sender, EventArgs e)

@@ -13,6 +13,7 @@ namespace beldaTo
 	{
 		public frmSysConfig()
 		{
+			m_toolTip = new ToolTip();
 			InitializeComponent();
 		}
 

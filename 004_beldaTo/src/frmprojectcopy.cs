@@ -283,9 +283,8 @@ namespace beldaTo
 
 		private void cmbDrives_SelectionChanged()
 		{
-			// The first two characters of the drive (e.g. "C:" from "C:\") are joined with AppDir
-			// to form the list root.
-			this.projectList.RootDir = cmbDrives.Drive.Substring(0, 2) + ecCore.AppDir;
+			// The drive (e.g. "C:" from "C:\") is joined with AppDir to form the list root.
+			this.projectList.RootDir = cmbDrives.Drive + ecCore.AppDir;
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)

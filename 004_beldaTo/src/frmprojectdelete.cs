@@ -234,9 +234,8 @@ namespace beldaTo
 		}
 		private void cmbDrives_SelectionChanged()
 		{
-			// The root is built from the drive's first two characters plus AppDir, the same as in
-			// the copy dialog.
-			this.projectList.RootDir = cmbDrives.Drive.Substring(0, 2) + ecCore.AppDir;
+			// The root is built from the drive plus AppDir, the same as in the copy dialog.
+			this.projectList.RootDir = cmbDrives.Drive + ecCore.AppDir;
 		}
 		private void projectList_DoubleClick(string param0)
 		{
