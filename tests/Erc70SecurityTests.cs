@@ -22,71 +22,9 @@ namespace MivolixRC70.Tests
 		[Fact]
 		public void AUserLogsInAfterAWrongPasswordAndBothSessionsShowInTheAuditViewer()
 		{
-			string work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
-			Directory.CreateDirectory(work + "security");
-			File.Copy(Path.Combine(ProgramRunner.RepoRoot, "out", "security", "blankaudit.mdb"), work + Path.Combine("security", "blankaudit.mdb"));
-			if (!CCaptions.Initialized)
-			{
-				File.WriteAllBytes(work + "captions.dat", new byte[2]);
-				CCaptions.File = work + "captions";
-				Assert.True(CCaptions.Initialize());
-			}
-			ecCore.AppDriveAndPath = work;
-			ecCore.AppConfigPath = work;
-			ecCore.AppTempPath = work;
-			ecCore app = new ecCore();
-			app.FirstSession = true;
-			app.StartMode = EStartMode.Program;
-			app.Preferences = new CPreferences();
-			app.Preferences.AppMain = app;
-			app.CmdQue = new CGuiCmdQue();
-			app.CmdQue.AppMain = app;
-			app.CmdQue.Initialize();
-			app.Security = new CSecurity(app);
-			app.Controller = new CController();
-			app.Controller.AppMain = app;
-			app.Robots = new CRobots();
-			app.Robots.Controller = app.Controller;
-			app.DriveUnits = new CDriveUnits();
-			app.DriveUnits.Controller = app.Controller;
-			app.IOStatus = new CIOStatus(app.Controller);
-			app.Options = new COptions(app);
-			app.Parser = new CParser(app);
-			app.Project = new CProject(app, false);
-			app.ProjectSync = new CProjectSync();
-			app.ProjectSync.AppMain = app;
-			app.Debugger = new CDebugger();
-			app.Debugger.AppMain = app;
-			app.FindReplace = new CFindReplace();
-			app.FindReplace.AppMain = app;
-			app.CommandWindow = new CCommandWindow();
-			app.CommandWindow.AppMain = app;
-			app.MacroWindow = new CMacroWindow();
-			app.MacroWindow.AppMain = app;
-			app.DisplayVars = new CDisplayVars(app);
-			app.RunWindow = new CRunWindow();
-			app.RunWindow.AppMain = app;
-			app.OperatorWindow = new COperatorWindow();
-			app.OperatorWindow.AppMain = app;
-			app.RobotManager = new CRobotManager();
-			app.RobotManager.AppMain = app;
-			app.IOMonitor = new CIOMonitor();
-			app.IOMonitor.AppMain = app;
-			app.IOLabelEditor = new CIOLabelEditor(app);
-			app.UserErrorEditor = new CUserErrorEditor(app);
-			app.TaskManager = new CTaskManager(app);
-			app.SystemHistory = new CSystemHistory(app);
-			app.Simulator = new CSimulator(app);
-			app.VisionGuide = new CVisionGuide(app);
-			app.ForceGuide = new CForceGuide(app);
-			app.LegacyForceSensing = new CLegacyForceSensing(app);
-			app.GUIBuilder = new CRCGUIBuilder(app);
-			app.ConveyorTracking = new CConveyorTracking(app);
-			app.PartFeeding = new CPartFeeding(app);
-			app.FieldbusMaster = new CFieldbusMaster(app);
+			Erc70App.NewInstallFolder();
+			ecCore app = Erc70App.Create(true);
 			// The main window stays hidden: shown, it would run the program's start-up login too.
-			app.MainForm = new frmMain();
-			app.MainForm.AppMain = app;
 			app.Security.Enabled = true;
 			try
 			{

@@ -27,71 +27,9 @@ namespace MivolixRC70.Tests
 
 		public Erc70VisionGuiTests()
 		{
-			m_work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
-			foreach (string dir in new[] { "security", "config", "temp", "Projects", Path.Combine("Virtual", "EPR") })
-				Directory.CreateDirectory(m_work + dir);
-			if (!CCaptions.Initialized)
-			{
-				File.WriteAllBytes(m_work + "captions.dat", new byte[2]);
-				CCaptions.File = m_work + "captions";
-				Assert.True(CCaptions.Initialize());
-			}
-			ecCore.AppDriveAndPath = m_work;
-			ecCore.AppConfigPath = m_work + "config" + Path.DirectorySeparatorChar;
-			ecCore.AppTempPath = m_work + "temp" + Path.DirectorySeparatorChar;
+			m_work = Erc70App.NewInstallFolder();
 
-			ecCore app = new ecCore();
-			app.FirstSession = true;
-			app.StartMode = EStartMode.Program;
-			app.Preferences = new CPreferences();
-			app.Preferences.AppMain = app;
-			app.CmdQue = new CGuiCmdQue();
-			app.CmdQue.AppMain = app;
-			app.CmdQue.Initialize();
-			app.Security = new CSecurity(app);
-			app.Controller = new CController();
-			app.Controller.AppMain = app;
-			app.Robots = new CRobots();
-			app.Robots.Controller = app.Controller;
-			app.DriveUnits = new CDriveUnits();
-			app.DriveUnits.Controller = app.Controller;
-			app.IOStatus = new CIOStatus(app.Controller);
-			app.Options = new COptions(app);
-			app.Parser = new CParser(app);
-			app.Project = new CProject(app, false);
-			app.ProjectSync = new CProjectSync();
-			app.ProjectSync.AppMain = app;
-			app.Debugger = new CDebugger();
-			app.Debugger.AppMain = app;
-			app.FindReplace = new CFindReplace();
-			app.FindReplace.AppMain = app;
-			app.CommandWindow = new CCommandWindow();
-			app.CommandWindow.AppMain = app;
-			app.MacroWindow = new CMacroWindow();
-			app.MacroWindow.AppMain = app;
-			app.DisplayVars = new CDisplayVars(app);
-			app.RunWindow = new CRunWindow();
-			app.RunWindow.AppMain = app;
-			app.OperatorWindow = new COperatorWindow();
-			app.OperatorWindow.AppMain = app;
-			app.RobotManager = new CRobotManager();
-			app.RobotManager.AppMain = app;
-			app.IOMonitor = new CIOMonitor();
-			app.IOMonitor.AppMain = app;
-			app.IOLabelEditor = new CIOLabelEditor(app);
-			app.UserErrorEditor = new CUserErrorEditor(app);
-			app.TaskManager = new CTaskManager(app);
-			app.SystemHistory = new CSystemHistory(app);
-			app.Simulator = new CSimulator(app);
-			app.VisionGuide = new CVisionGuide(app);
-			app.ForceGuide = new CForceGuide(app);
-			app.LegacyForceSensing = new CLegacyForceSensing(app);
-			app.GUIBuilder = new CRCGUIBuilder(app);
-			app.ConveyorTracking = new CConveyorTracking(app);
-			app.PartFeeding = new CPartFeeding(app);
-			app.FieldbusMaster = new CFieldbusMaster(app);
-			app.MainForm = new frmMain();
-			app.MainForm.AppMain = app;
+			ecCore app = Erc70App.Create(true);
 			app.MainForm.Show();
 			m_app = app;
 		}
@@ -168,8 +106,8 @@ namespace MivolixRC70.Tests
 		public void VisionGuideRunsABlobSequenceOnAnImageFileAndShowsTheResult()
 		{
 			// One virtual camera, and the process server erc70 starts, which runs the sequences.
-			WriteHardwareConfig(m_work);
-			WriteBmp(m_work + "part.bmp", (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			VisionTests.WriteHardwareConfig(m_work);
+			VisionTests.WriteBmp(m_work + "part.bmp", (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
 			string registry = m_work + "registry";
 			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", m_work);
 			ClientIF client = new ClientIF();
@@ -263,69 +201,6 @@ namespace MivolixRC70.Tests
 				timer.Dispose();
 			}
 			return texts;
-		}
-
-		/// <summary>
-		/// One virtual 640 x 480 local camera, in the vision folder of the install folder.
-		/// </summary>
-		private static void WriteHardwareConfig(string work)
-		{
-			string folder = Path.Combine(work, "Vision");
-			Directory.CreateDirectory(folder);
-			CWBCommon wb = new CWBCommon();
-			wb.EnvOpenFile(Path.Combine(folder, "CameraDefs.dat"));
-			wb.EnvSetValue("NumOfDefs", 1);
-			wb.EnvSetValue("Def1/Model", "TestCam");
-			wb.EnvSetValue("Def1/VideoWidth", 640);
-			wb.EnvSetValue("Def1/VideoHeight", 480);
-			wb.EnvFlushFile();
-			wb.EnvCloseFile();
-			wb = new CWBCommon();
-			wb.EnvOpenFile(Path.Combine(folder, "VisHWConfig.dat"));
-			wb.EnvSetValue("NumOfCameras", 1);
-			wb.EnvSetValue("Camera1/Model", "TestCam");
-			wb.EnvSetValue("Camera1/Type", "Local");
-			wb.EnvSetValue("Camera1/IsVirtual", true);
-			wb.EnvFlushFile();
-			wb.EnvCloseFile();
-		}
-
-		/// <summary>
-		/// A 640 x 480 8-bit grey BMP: grey 30 where isPart holds, 200 elsewhere.
-		/// </summary>
-		private static void WriteBmp(string path, Func<int, int, bool> isPart)
-		{
-			const int width = 640, height = 480;
-			using (BinaryWriter bmp = new BinaryWriter(File.Create(path)))
-			{
-				bmp.Write((byte)'B');
-				bmp.Write((byte)'M');
-				bmp.Write(54 + 1024 + width * height);
-				bmp.Write(0);
-				bmp.Write(54 + 1024);
-				bmp.Write(40);
-				bmp.Write(width);
-				bmp.Write(height);
-				bmp.Write((short)1);
-				bmp.Write((short)8);
-				bmp.Write(0);
-				bmp.Write(width * height);
-				bmp.Write(2835);
-				bmp.Write(2835);
-				bmp.Write(256);
-				bmp.Write(0);
-				for (int i = 0; i < 256; i++)
-				{
-					bmp.Write(new byte[] { (byte)i, (byte)i, (byte)i, 0 });
-				}
-				for (int y = height - 1; y >= 0; y--)
-				{
-					for (int x = 0; x < width; x++)
-					{
-						bmp.Write(isPart(x, y) ? (byte)30 : (byte)200);
-					}
-				}
-			}
 		}
 	}
 }

@@ -173,7 +173,7 @@ namespace MivolixRC70.Tests
 		/// <summary>
 		/// One virtual 640 x 480 local camera, in the vision folder of the install folder.
 		/// </summary>
-		private static void WriteHardwareConfig(string work)
+		internal static void WriteHardwareConfig(string work)
 		{
 			string folder = Path.Combine(work, "Vision");
 			Directory.CreateDirectory(folder);
@@ -198,7 +198,7 @@ namespace MivolixRC70.Tests
 		/// <summary>
 		/// A 640 x 480 8-bit grey BMP: grey 30 where isPart holds, 200 elsewhere.
 		/// </summary>
-		private static void WriteBmp(string path, Func<int, int, bool> isPart)
+		internal static void WriteBmp(string path, Func<int, int, bool> isPart)
 		{
 			const int width = 640, height = 480;
 			using (BinaryWriter bmp = new BinaryWriter(File.Create(path)))
