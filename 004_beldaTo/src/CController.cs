@@ -580,20 +580,14 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Executes a command the user typed (macros, command window) and writes the reply or the
-        /// error to output.
+        /// Executes a command the user typed (macros) and echoes it to output; the caller writes
+        /// the reply or the error.
         /// </summary>
         public int ExecUserSPELCmd(int robotNumber, string cmd, ref string reply, bool useWaitCursor, bool showError, bool showInStatus, int timeout, AxProgEdit70.AxProgedit output)
         {
             int err = ExecSPELCmd(robotNumber, cmd, ref reply, useWaitCursor, showError, false, timeout, false, 0);
             if (output != null)
-            {
                 output.AppendText("> " + cmd + "\r\n");
-                if (err != 0)
-                    output.AppendText(MakeErrMsg(err) + "\r\n");
-                else if (!string.IsNullOrEmpty(reply))
-                    output.AppendText(reply + "\r\n");
-            }
             return err;
         }
 

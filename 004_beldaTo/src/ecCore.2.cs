@@ -214,9 +214,9 @@ namespace beldaTo
         /// <summary>
         /// ** ecCore:ProcessCmdsAndUpdate **
         ///
-        /// Runs the GUI commands queued on CmdQue, oldest first, on the GUI thread. The main form's
-        /// command timer calls this every 10 ms, and loops that wait for the controller call it to
-        /// keep the GUI going.
+        /// Runs the GUI commands queued on CmdQue, oldest first, on the GUI thread, then refreshes
+        /// the open legacy force monitor. The main form's command timer calls this every 10 ms,
+        /// and loops that wait for the controller call it to keep the GUI going.
         /// </summary>
         public void ProcessCmdsAndUpdate()
         {
@@ -235,6 +235,7 @@ namespace beldaTo
                         Utils.MsgBox(e.Message, MessageBoxIcon.Hand);
                 }
             }
+            LegacyForceSensing.Update();
             MainUpdateCount++;
         }
 
