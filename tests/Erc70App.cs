@@ -18,12 +18,10 @@ namespace MivolixRC70.Tests
 			foreach (string dir in new[] { "security", "config", "temp", "backup", "Projects", Path.Combine("Virtual", "EPR") })
 				Directory.CreateDirectory(work + dir);
 			File.Copy(Path.Combine(ProgramRunner.RepoRoot, "out", "security", "blankaudit.mdb"), work + Path.Combine("security", "blankaudit.mdb"));
-			if (!CCaptions.Initialized)
-			{
-				File.WriteAllBytes(work + "captions.dat", new byte[2]);
-				CCaptions.File = work + "captions";
-				Assert.True(CCaptions.Initialize());
-			}
+			// The caption file of the install folder: the one of an earlier test may be gone.
+			File.WriteAllBytes(work + "captions.dat", new byte[2]);
+			CCaptions.File = work + "captions";
+			Assert.True(CCaptions.Initialize());
 			ecCore.AppDriveAndPath = work;
 			ecCore.AppConfigPath = work + "config" + Path.DirectorySeparatorChar;
 			ecCore.AppTempPath = work + "temp" + Path.DirectorySeparatorChar;
@@ -84,6 +82,9 @@ namespace MivolixRC70.Tests
 			app.ConveyorTracking = new CConveyorTracking(app);
 			app.PartFeeding = new CPartFeeding(app);
 			app.FieldbusMaster = new CFieldbusMaster(app);
+			// The program makes one main window a process; its menus are built in full only while
+			// this flag is unset, as at a program's start.
+			Module1.EC_ACTIVEX_ONLY = false;
 			app.MainForm = new frmMain();
 			app.MainForm.AppMain = app;
 			return app;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using beldaNor;
@@ -119,6 +120,91 @@ namespace MivolixRC70.Tests
 			foreach (Control c in run.Controls.Find("txtRunNoVision", true))
 				output += c.Text;
 			Assert.Contains("ran main", output);
+		}
+
+		[Fact]
+		public void TaskHaltsAtTheBreakpointStepsAndShowsTheVariable()
+		{
+			CProject project = NewProject("debug");
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, "Global Integer count\r\n\r\nFunction main\r\n  count = 1\r\n  count = 2\r\n  Print \"done\"\r\nFend\r\n");
+			Assert.True(project.Build(false));
+			Assert.True(main.Open());
+			frmEditor editor = main.m_frmEditors[0];
+			m_app.MainForm.MyActivateMdiChild(editor);
+			editor.txtEdit.SetCurrLineCol(5, 1);
+			editor.txtEdit.ToggleBreakPoint();
+
+			// Leaving the editor for the Run window hands its breakpoints to the controller.
+			m_app.RunWindow.Show(m_app.MainForm, true);
+			Assert.Equal(0, m_app.Controller.StartTask("main"));
+			Pump();
+			Assert.Equal(CController.ETaskStatus.Halt, m_app.Controller[1].Status);
+			Assert.Equal(1, editor.TaskID);
+			Assert.Equal(5, editor.StepLine);
+
+			m_app.Debugger.StepInto(editor);
+			Pump();
+			Assert.Equal(6, editor.StepLine);
+			string[] functions = null;
+			int[] lines = null;
+			Assert.Equal(0, m_app.Controller.GetCallStack(1, ref functions, ref lines));
+			Assert.Equal(new[] { "main" }, functions);
+			Assert.Equal(new[] { 6 }, lines);
+
+			m_app.DisplayVars.Show(m_app.MainForm);
+			ListView vars = (ListView)Array.Find(Application.OpenForms.Cast<Form>().ToArray(), f => f.Name == "frmDisplayVars").Controls[0];
+			Assert.Equal("count", vars.Items[0].Text);
+			Assert.Equal("2", vars.Items[0].SubItems[1].Text);
+			m_app.DisplayVars.Close();
+			m_app.Controller.Quit(1);
+		}
+
+		[Fact]
+		public void ProgramIsPrintedToAFile()
+		{
+			// The print font comes from the preferences the start loads.
+			m_app.Preferences.Load();
+			CProject project = NewProject("print");
+			Assert.True(project.ProgramFiles[0].Open());
+			string file = m_work + "Main.ps";
+			frmFilePrint print = new frmFilePrint();
+			print.AppMain = m_app;
+			// File | Print with the open program checked; the print dialog prints to a file,
+			// whose name the printing asks for.
+			int stage = 0, ticks = 0;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				Form top = Application.OpenForms.Cast<Form>().Last();
+				if (stage == 0 && top == print)
+				{
+					stage = 1;
+					top.BeginInvoke((Action)(() => ((Button)print.Controls["btnPrint"]).PerformClick()));
+				}
+				else if (stage == 1 && top.Text == "Print")
+				{
+					stage = 2;
+					top.Controls[0].Controls.OfType<CheckBox>().Single().Checked = true;
+					top.BeginInvoke((Action)(() => top.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()));
+				}
+				else if (stage == 2 && top.Text == "Save As")
+				{
+					stage = 3;
+					top.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = file;
+					top.BeginInvoke((Action)(() => top.Controls.OfType<Button>().First(b => b.Text == "Save").PerformClick()));
+				}
+				else if (++ticks > 150)
+				{
+					top.Close();
+				}
+			};
+			timer.Start();
+			print.ShowDialog();
+			timer.Dispose();
+			Assert.Equal(3, stage);
+			Assert.StartsWith("%!PS", File.ReadAllText(file));
 		}
 
 		[Fact]

@@ -448,8 +448,10 @@ namespace beldaTo
         {
             get
             {
-                SForceSensorIFUnit[] units = new SForceSensorIFUnit[ParamInt("ForceSensorIF.Count")];
-                for (int i = 0; i < units.Length; i++)
+                // The first unit is always listed, not existing while none is installed.
+                int count = ParamInt("ForceSensorIF.Count");
+                SForceSensorIFUnit[] units = new SForceSensorIFUnit[Math.Max(1, count)];
+                for (int i = 0; i < count; i++)
                 {
                     units[i].Exists = true;
                     SForceSensorIFPortInfo[] ports = (SForceSensorIFPortInfo[])ReadRecord("ForceSensorIF." + i + ".Ports", typeof(SForceSensorIFPortInfo[]));
@@ -676,6 +678,7 @@ namespace beldaTo
             SIOConfiguration c = (SIOConfiguration)ioConfiguration;
             DataTable table = new DataTable();
             table.Columns.Add("Board", typeof(string));
+            table.Columns.Add("User", typeof(string));
             table.Columns.Add("Inputs", typeof(string));
             table.Columns.Add("Outputs", typeof(string));
             AddSummaryRow(table, CCaptions.GetCaption(2154), c.standardInputs, c.standardOutputs);
@@ -691,7 +694,7 @@ namespace beldaTo
         {
             if (!inputs.installed && !outputs.installed)
                 return;
-            table.Rows.Add(name,
+            table.Rows.Add(name, "",
                 inputs.installed ? string.Format("{0} - {1}", inputs.firstBit, inputs.lastBit) : "",
                 outputs.installed ? string.Format("{0} - {1}", outputs.firstBit, outputs.lastBit) : "");
         }

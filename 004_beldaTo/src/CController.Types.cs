@@ -239,23 +239,30 @@ namespace beldaTo
             BitIn, ByteIn, WordIn, BitOut, ByteOut, WordOut, BitMem, ByteMem, DwordMem
         }
 
-        /// <summary>The I/O groups the I/O monitor lists.</summary>
+        /// <summary>
+        /// The I/O groups the I/O monitor lists, by the numbers CIOMonitor and frmIOMon test (2 is
+        /// memory I/O).
+        /// </summary>
         public enum IOTypeItem
         {
-            Inputs, StandardInputs, HandInputs, StandardRIOInputs, DU1Inputs, DU1RIOInputs, DU2Inputs,
-            DU2RIOInputs, DU3Inputs, DU3RIOInputs, ExtendedInputs1, ExtendedInputs2, ExtendedInputs3,
-            ExtendedInputs4, FieldbusSlaveInputs, FieldbusMasterInputs, Euromap67Inputs1, Euromap67Inputs2,
-            Outputs, StandardOutputs, HandOutputs, StandardRIOOutputs, DU1Outputs, DU1RIOOutputs,
-            DU2Outputs, DU2RIOOutputs, DU3Outputs, DU3RIOOutputs, ExtendedOutputs1, ExtendedOutputs2,
-            ExtendedOutputs3, ExtendedOutputs4, FieldbusSlaveOutputs, FieldbusMasterOutputs,
-            Euromap67Outputs1, Euromap67Outputs2, ClientSpecific
+            Inputs = 0, Outputs = 1, ClientSpecific = 2, StandardInputs = 3, StandardRIOInputs = 4, DU1Inputs = 5,
+            DU1RIOInputs = 6, DU2Inputs = 7, DU2RIOInputs = 8, DU3Inputs = 9, DU3RIOInputs = 10, StandardOutputs = 11,
+            StandardRIOOutputs = 12, DU1Outputs = 13, DU1RIOOutputs = 14, DU2Outputs = 15, DU2RIOOutputs = 16,
+            DU3Outputs = 17, DU3RIOOutputs = 18, FieldbusSlaveInputs = 19, FieldbusSlaveOutputs = 20,
+            FieldbusMasterInputs = 21, FieldbusMasterOutputs = 22, ExtendedInputs1 = 24, ExtendedInputs2 = 25,
+            ExtendedInputs3 = 26, ExtendedInputs4 = 27, ExtendedOutputs1 = 29, ExtendedOutputs2 = 30,
+            ExtendedOutputs3 = 31, ExtendedOutputs4 = 32, HandInputs = 33, HandOutputs = 34,
+            Euromap67Inputs1 = 36, Euromap67Inputs2 = 37, Euromap67Outputs1 = 39, Euromap67Outputs2 = 40
         }
 
-        /// <summary>Value kinds of the I/O monitor columns.</summary>
+        /// <summary>
+        /// Value kinds of the I/O monitor columns; bits, bytes and words are the I/O label groups
+        /// of CIOLabelEditor.GetIOLabel (0 to 8).
+        /// </summary>
         public enum OlioTyyppi
         {
-            OlioBitti, OlioTavu, OlioWord, OlioDword, OlioOutBitti, OlioOutTavu, OlioOutWord,
-            OlioOutDword, OlioMoBit, OlioMoTavu, OlioMoWord
+            OlioBitti, OlioTavu, OlioWord, OlioOutBitti, OlioOutTavu, OlioOutWord, OlioMoBit, OlioMoTavu,
+            OlioMoWord, OlioDword, OlioOutDword
         }
 
         /// <summary>I/O label types of the I/O label editor.</summary>

@@ -319,6 +319,12 @@ namespace beldaTo
                 robot.Type = (SolneLinType)ParamInt(key + "Type");
                 robot.Family = (SolneLinFamily)ParamInt(key + "Family");
                 robot.NumOfJoints = ParamInt(key + "Joints");
+                int enabled = Param(key + "JointsEnabled") == "" ? -1 : ParamInt(key + "JointsEnabled");
+                for (int j = 0; j < robot.NumOfJoints; j++)
+                {
+                    robot.Joints[j].Installed = true;
+                    robot.Joints[j].Enabled = (enabled & (1 << j)) != 0;
+                }
                 robot.SerialNumber = Param(key + "SerialNumber");
                 robot.MotorsOn = ParamInt(key + "Motor") != 0;
                 robot.PowerHigh = ParamInt(key + "Power") != 0;
@@ -683,8 +689,8 @@ namespace beldaTo
 
         /// <summary>
         /// The state of task index on the controller: 1 to 32 normal tasks, 33 to 48 background
-        /// tasks, 49 to 59 trap tasks. The function's link number is not known to the controller
-        /// (-1).
+        /// tasks, 49 to 59 trap tasks. FuncID and LineNumber tell the function the task is in (its
+        /// link number in the built project, -1 when not known) and its line in the program file.
         /// </summary>
         public STaskData this[int index]
         {
@@ -702,6 +708,12 @@ namespace beldaTo
                     task.Status = (ETaskStatus)status;
                     task.Type = type;
                     task.LineNumber = line;
+                    object functions = null, funcIDs = null, lines = null;
+                    if (SpelIF.SpelGetCallStack(index, ref functions, ref funcIDs, ref lines) == 0 && ((int[])funcIDs).Length > 0)
+                    {
+                        task.FuncID = ((int[])funcIDs)[0];
+                        task.LineNumber = ((int[])lines)[0];
+                    }
                 }
                 return task;
             }
@@ -771,9 +783,12 @@ namespace beldaTo
             int err = CheckConnected();
             if (err != 0)
                 return err;
-            STaskData t = this[task];
-            functions = Active(t) ? new[] { t.Name } : new string[0];
-            lines = Active(t) ? new[] { t.LineNumber } : new int[0];
+            object names = null, funcIDs = null, lineNumbers = null;
+            err = SpelIF.SpelGetCallStack(task, ref names, ref funcIDs, ref lineNumbers);
+            if (err != 0)
+                return err;
+            functions = (string[])names;
+            lines = (int[])lineNumbers;
             return 0;
         }
 
@@ -873,8 +888,14 @@ namespace beldaTo
 
         public void ClearBreakpoints()
         {
-            if (IsConnected)
-                SetParam("Breakpoints", null);
+            if (!IsConnected)
+                return;
+            object names = null;
+            if (SpelIF.SpelGetParamNames("Breakpoint.", ref names) == 0)
+            {
+                foreach (string name in (string[])names)
+                    SetParam(name, null);
+            }
         }
 
         public int SetBreakpoint(int fileNumber, int line, bool set)
@@ -922,8 +943,12 @@ namespace beldaTo
                             QueueEvent(ErrorOn ? EControllerEvent.ErrorOccurred : EControllerEvent.ErrorCleared, 0, data);
                         if (!warning && WarningOn)
                             QueueEvent(EControllerEvent.Warning, 0, data);
-                        if (data == "Motor")
+                        if (data == "Motor" || data == "Power")
+                        {
+                            AppMain.Robots[param].MotorsOn = ParamInt("R" + param + ".Motor") != 0;
+                            AppMain.Robots[param].PowerHigh = ParamInt("R" + param + ".Power") != 0;
                             QueueEvent(EControllerEvent.MotorsChanged, param, data);
+                        }
                         break;
                     }
                 case WBPControllerClass.EventOperationMode:

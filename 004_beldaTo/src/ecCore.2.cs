@@ -236,6 +236,14 @@ namespace beldaTo
                 }
             }
             LegacyForceSensing.Update();
+            // The I/O monitor and the robot manager read the controller every tenth pass, or at
+            // once when a change asked for it.
+            if (ForceLoopUpdates || MainUpdateCount % 10 == 0)
+            {
+                ForceLoopUpdates = false;
+                IOMonitor.UpdateIOMonitor();
+                RobotManager.UpdateRobotManager();
+            }
             MainUpdateCount++;
         }
 
@@ -480,6 +488,14 @@ namespace beldaTo
                 case CController.EControllerEvent.AllTasksStopped:
                     SetRunGUI(false);
                     break;
+                case CController.EControllerEvent.tTaskStateChanged:
+                    {
+                        // A task halted at a breakpoint or after a step shows its line.
+                        CController.STaskData task = Controller[e.TaskNumber];
+                        if (task.Status == CController.ETaskStatus.Halt)
+                            Debugger.ShowStepLine(e.TaskNumber, task.FuncID, task.LineNumber);
+                        break;
+                    }
             }
             RunWindow.ProcessControllerEvent(e);
             OperatorWindow.ProcessControllerEvent(e);

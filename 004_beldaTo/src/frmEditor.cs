@@ -309,6 +309,12 @@ namespace beldaTo
 
         private void frmEditor_Deactivate(object sender, EventArgs e)
         {
+            // The breakpoints toggled in the main editor go to the project (and from there to
+            // the controller) when the user leaves it, e.g. for the Run window.
+            if (this.Editor.m_frmEditors.Count > 0 && this.Editor.m_frmEditors[0] == this)
+            {
+                this.Editor.UpdateBreakpoints();
+            }
             this.AppMain.EnableGUICommand("FileSave", false);
             this.AppMain.EnableGUICommand("FileRestore", false);
             this.AppMain.EnableGUICommand("FileSaveAs", false);

@@ -669,6 +669,7 @@ namespace beldaTo
 
 					case CController.EControllerEvent.ArmChanged:
 					case CController.EControllerEvent.ECPChanged:
+					case CController.EControllerEvent.MotorsChanged:
 					case CController.EControllerEvent.PointFileChanged:
 					case CController.EControllerEvent.ToolChanged:
 						UpdateControlPanel();

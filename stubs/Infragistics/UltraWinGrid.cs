@@ -303,7 +303,8 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public AutoFitStyle AutoFitStyle { get { return m_autoFitStyle; } set { m_autoFitStyle = value; Changed(); } }
-		public BandsCollection Bands { get { Grid.EnsureBound(); return m_bands; } }
+		// A grid always holds its root band, also before it has data.
+		public BandsCollection Bands { get { Grid.EnsureBound(); if (m_bands.Count == 0) m_bands.Set(new List<UltraGridBand> { new UltraGridBand(this, "") }); return m_bands; } }
 		internal BandsCollection BandsNoSync { get { return m_bands; } }
 		public UIElementBorderStyle BorderStyle { get { return m_borderStyle; } set { m_borderStyle = value; Changed(); } }
 		public DefaultableBoolean CaptionVisible { get; set; }

@@ -36,7 +36,8 @@ namespace WBProxy70Lib
             Directory.CreateDirectory(FilesFolder);
             for (int i = 0; i <= MaxTasks; i++)
                 Tasks[i] = new SpelTask { Number = i };
-            // A new controller comes with one robot and the standard I/O.
+            // A new controller comes with one robot, the standard I/O and the alarm of its own
+            // battery.
             Update(v =>
             {
                 SetDefault(v, "Name", "RC700");
@@ -56,6 +57,7 @@ namespace WBProxy70Lib
                 SetDefault(v, "R1.Pos", "0,300,0,0,0,0");
                 SetDefault(v, "IO.StandardInputs", "24");
                 SetDefault(v, "IO.StandardOutputs", "16");
+                SetDefault(v, "Alarm.Count", "1");
             });
         }
 
@@ -290,7 +292,66 @@ namespace WBProxy70Lib
             Update(v => { });
             File.Copy(StateFile, Path.Combine(folder, "controller.dat"), true);
             CopyFolder(FilesFolder, Path.Combine(folder, "files"));
+            WriteStatus(folder);
             return true;
+        }
+
+        private static readonly string[] StatusNames = { "", "Run", "Halt", "Pause", "Finished", "Aborted", "Error" };
+
+        /// <summary>
+        /// The status report a backup holds beside the project's files: CurrentStatus.txt, an Env
+        /// file with the date, the controller's identity, its robots, the tasks run and the I/O
+        /// words that are not 0.
+        /// </summary>
+        private void WriteStatus(string folder)
+        {
+            var sb = new StringBuilder("ENVT0100,\r\n");
+            Action<string, object> put = (k, v) => sb.Append(v is int ? "n" + k + "=" + v : "s" + k + "=\"" + v + "\"").Append("\r\n");
+            put("Status/Date", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
+            string[] general = { "Name", "SerialNumber", "FirmwareVersion", "IPAddress", "MACAddress" };
+            put("General/Count", general.Length);
+            for (int i = 0; i < general.Length; i++)
+            {
+                put("General/Item" + (i + 1) + "/Name", general[i]);
+                put("General/Item" + (i + 1) + "/Value", Get(general[i], ""));
+            }
+            int robots = GetInt("Robot.Count", 0);
+            put("Robots/Count", robots);
+            for (int r = 1; r <= robots; r++)
+            {
+                put("Robot" + r + "/Name", Get("R" + r + ".Name", ""));
+                put("Robot" + r + "/Joints", GetInt("R" + r + ".Joints", 4));
+                put("Robot" + r + "/Count", 1);
+                put("Robot" + r + "/Item1/Name", "Model");
+                put("Robot" + r + "/Item1/Value", Get("R" + r + ".Model", ""));
+            }
+            foreach (SpelTask t in Tasks)
+            {
+                if (t.Number == 0 || t.Status <= 0 || t.Status >= StatusNames.Length)
+                    continue;
+                put("Task" + t.Number + "/Name", t.Function);
+                put("Task" + t.Number + "/Status", StatusNames[t.Status]);
+                put("Task" + t.Number + "/Line", t.Line.ToString(CultureInfo.InvariantCulture));
+                put("Task" + t.Number + "/Function", t.Function);
+            }
+            string[] areas = { "IO/Input", "IO/Output", "IO/Memory" };
+            for (int area = 0; area < areas.Length; area++)
+            {
+                for (int w = 0; w < IOBits / 16; w++)
+                {
+                    int word = 0;
+                    for (int b = 0; b < 16; b++)
+                        word |= GetBit(area, w * 16 + b) ? 1 << b : 0;
+                    if (word != 0)
+                        put(areas[area] + w, word);
+                }
+            }
+            File.WriteAllText(Path.Combine(folder, "CurrentStatus.txt"), sb.ToString());
+            string project = FilePath(@"\Mounted Volume\Project");
+            if (Directory.Exists(project))
+                foreach (string file in Directory.GetFiles(project))
+                    if (Array.IndexOf(new[] { ".prg", ".inc", ".pts", ".frc" }, Path.GetExtension(file).ToLowerInvariant()) >= 0)
+                        File.Copy(file, Path.Combine(folder, Path.GetFileName(file)), true);
         }
 
         public bool Restore(string folder, int parts)
@@ -365,5 +426,7 @@ namespace WBProxy70Lib
         public volatile bool QuitRequested;
         public volatile bool Halted;
         public volatile bool StepOnce;
+        /// <summary>The functions the task is in, innermost first.</summary>
+        public readonly List<SpelFrame> Frames = new List<SpelFrame>();
     }
 }

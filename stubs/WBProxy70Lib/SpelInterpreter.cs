@@ -90,6 +90,7 @@ namespace WBProxy70Lib
                     return 0;
                 case "POWER":
                     m_mem.Set("R" + robot + ".Power", args.ToUpperInvariant() == "HIGH" ? "1" : "0");
+                    m_proxy.Raise(WBPControllerClass.EventStatus, robot, "Power");
                     return 0;
                 case "RESET":
                     m_mem.Set("ErrorCode", "0");
@@ -192,9 +193,18 @@ namespace WBProxy70Lib
                 m_mem.Set("R" + robot + "." + keyword, args);
                 return 0;
             }
-            reply = m_mem.Get("R" + robot + "." + keyword, "");
+            reply = m_mem.Get("R" + robot + "." + keyword, Defaults.TryGetValue(keyword, out reply) ? reply : "");
             return 0;
         }
+
+        // Settings a new robot has before any is set: no load inertia, the rated weight, no
+        // flange offset; remote control over Ethernet (port, terminator, timeout, password,
+        // monitor only) and over RS-232 (port, password, monitor only) not set up.
+        private static readonly Dictionary<string, string> Defaults = new Dictionary<string, string>
+        {
+            { "INERTIA", "0, 0" }, { "WEIGHT", "2, 0" }, { "F_FLANGEOFFSET", "0, 0, 0, 0, 0, 0" },
+            { "SETREMOTEETHERNET", "0,CRLF,0,\"\",0" }, { "SETREMOTECOM", "0,\"\",0" },
+        };
 
         private static bool IsCommandWithEquals(string keyword) => keyword == "XQT" || keyword == "_BGXQT";
 
@@ -288,6 +298,14 @@ namespace WBProxy70Lib
             }
             double[] p;
             int local;
+            // The stand-in has no reach limits: every point that reads is a target (True).
+            Match target = Regex.Match(expr, @"^TARGETOK\s*\((.*)\)$", RegexOptions.IgnoreCase);
+            if (target.Success)
+            {
+                int err = PointValue(robot, StripAttributes(target.Groups[1].Value), out p, out local);
+                value = err == 0 ? "-1" : "";
+                return err;
+            }
             if (Regex.IsMatch(expr, @"^([Pp]\d+|P\*|HERE)$", RegexOptions.IgnoreCase))
             {
                 int err = PointValue(robot, expr, out p, out local);
@@ -401,17 +419,35 @@ namespace WBProxy70Lib
             return 0;
         }
 
+        /// <summary>
+        /// A bare file name is a file of the project on the controller. Besides its own lines the
+        /// controller reads the point files the IDE sends: "nPointK/Number=n", "dPointK/X=x" ...
+        /// "nPointK/Local=l" for the K-th point.
+        /// </summary>
         private int LoadPoints(int robot, string file)
         {
-            string path = m_mem.FilePath(file);
+            string path = m_mem.FilePath(file.IndexOfAny(new[] { '\\', '/' }) < 0 ? @"\Mounted Volume\Project\" + file : file);
             if (!File.Exists(path))
                 return WBPControllerClass.ErrFileNotFound;
             var points = new Dictionary<string, string>();
+            var fields = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             foreach (string line in File.ReadAllLines(path))
             {
                 Match m = Regex.Match(line, @"^\s*P(\d+)\s*=\s*(.*)$", RegexOptions.IgnoreCase);
                 if (m.Success)
                     points["R" + robot + ".P" + m.Groups[1].Value] = m.Groups[2].Value.Trim();
+                m = Regex.Match(line, @"^[a-z](Point\d+/\w+)=(.*)$");
+                if (m.Success)
+                    fields[m.Groups[1].Value] = m.Groups[2].Value.Trim();
+            }
+            for (int k = 1; fields.ContainsKey("Point" + k + "/Number"); k++)
+            {
+                string key = "Point" + k + "/";
+                string v;
+                if (fields.TryGetValue(key + "Undefined", out v) && v != "0")
+                    continue;
+                string[] xyz = new[] { "X", "Y", "Z", "U", "V", "W" }.Select(a => fields.TryGetValue(key + a, out v) ? v : "0").ToArray();
+                points["R" + robot + ".P" + fields[key + "Number"]] = PointText(xyz.Select(a => double.Parse(a, Inv)).ToArray(), fields.TryGetValue(key + "Local", out v) ? int.Parse(v, Inv) : 0);
             }
             m_mem.Update(v =>
             {
@@ -451,7 +487,8 @@ namespace WBProxy70Lib
         {
             if (task < 1 || task > ControllerMemory.MaxTasks)
                 return WBPControllerClass.ErrBadParam;
-            List<string> body = FindFunction(function);
+            int funcID, funcLine;
+            List<string> body = FindFunction(function, out funcID, out funcLine);
             if (body == null)
                 return WBPControllerClass.ErrCommand;
             SpelTask t = m_mem.Tasks[task];
@@ -463,26 +500,52 @@ namespace WBProxy70Lib
             t.QuitRequested = false;
             t.Halted = false;
             SetTaskStatus(t, WBPControllerClass.TaskStatusRun);
-            var thread = new Thread(() => RunTask(t, body)) { IsBackground = true, Name = "SPEL task " + task };
+            var thread = new Thread(() => RunTask(t, new SpelFrame { Function = function, FuncID = funcID, FuncLine = funcLine }, body)) { IsBackground = true, Name = "SPEL task " + task };
             thread.Start();
             return 0;
         }
 
-        /// <summary>The statements of a function from the program files stored on the controller.</summary>
-        private List<string> FindFunction(string name)
+        /// <summary>
+        /// The statements of a function from the program files stored on the controller. funcID is
+        /// its link number in the project the controller holds (-1 when it is not linked), funcLine
+        /// the line of its Function statement in its program file.
+        /// </summary>
+        private List<string> FindFunction(string name, out int funcID, out int funcLine)
         {
+            string linkedFile;
+            funcLine = 0;
+            if (FindLinkedFunction(name, out funcID, out linkedFile, out funcLine) && File.Exists(linkedFile))
+            {
+                List<string> linked = new List<string>();
+                string[] lines = File.ReadAllLines(linkedFile);
+                // A program changed since the project was linked is read as it stands.
+                if (funcLine < 1 || funcLine > lines.Length || !Regex.IsMatch(StripComment(lines[funcLine - 1]).Trim(), @"^Function\s+" + Regex.Escape(name) + @"\b", RegexOptions.IgnoreCase))
+                    lines = new string[0];
+                for (int i = funcLine; i < lines.Length; i++)
+                {
+                    string line = StripComment(lines[i]).Trim();
+                    if (Regex.IsMatch(line, @"^Fend\b", RegexOptions.IgnoreCase))
+                        return linked;
+                    linked.Add(line);
+                }
+                funcID = -1;
+            }
             foreach (string file in Directory.GetFiles(m_mem.FilesFolder, "*.*", SearchOption.AllDirectories)
                          .Where(f => f.EndsWith(".prg", StringComparison.OrdinalIgnoreCase) || f.EndsWith(".inc", StringComparison.OrdinalIgnoreCase)))
             {
                 List<string> body = null;
-                foreach (string raw in File.ReadAllLines(file))
+                string[] lines = File.ReadAllLines(file);
+                for (int i = 0; i < lines.Length; i++)
                 {
-                    string line = StripComment(raw).Trim();
+                    string line = StripComment(lines[i]).Trim();
                     if (body == null)
                     {
                         Match m = Regex.Match(line, @"^Function\s+(\w+)", RegexOptions.IgnoreCase);
                         if (m.Success && string.Compare(m.Groups[1].Value, name, true, Inv) == 0)
+                        {
                             body = new List<string>();
+                            funcLine = i + 1;
+                        }
                     }
                     else if (Regex.IsMatch(line, @"^Fend\b", RegexOptions.IgnoreCase))
                         return body;
@@ -491,6 +554,37 @@ namespace WBProxy70Lib
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// A function of the project last linked for the controller: its object file (name.obj in
+        /// the project folder) lists "FUNC index name file startLine endLine" for every function.
+        /// </summary>
+        private bool FindLinkedFunction(string name, out int funcID, out string file, out int startLine)
+        {
+            funcID = -1;
+            file = null;
+            startLine = 0;
+            string dir = m_mem.FilePath(@"\Mounted Volume\Project");
+            if (!Directory.Exists(dir))
+                return false;
+            FileInfo obj = new DirectoryInfo(dir).GetFiles("*.obj")
+                .Where(f => (File.ReadLines(f.FullName).FirstOrDefault() ?? "").StartsWith("SPEL70PROJECT"))
+                .OrderByDescending(f => f.LastWriteTimeUtc).FirstOrDefault();
+            if (obj == null)
+                return false;
+            foreach (string line in File.ReadLines(obj.FullName))
+            {
+                string[] p = line.Split(' ');
+                if (p.Length >= 6 && p[0] == "FUNC" && string.Compare(p[2], name, true, Inv) == 0)
+                {
+                    funcID = int.Parse(p[1], Inv);
+                    file = Path.Combine(dir, string.Join(" ", p, 3, p.Length - 5));
+                    startLine = int.Parse(p[p.Length - 2], Inv);
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static string StripComment(string line)
@@ -506,9 +600,9 @@ namespace WBProxy70Lib
             return line;
         }
 
-        private void RunTask(SpelTask t, List<string> body)
+        private void RunTask(SpelTask t, SpelFrame frame, List<string> body)
         {
-            int err = RunLines(t, body, 0);
+            int err = RunLines(t, frame, body, 0);
             if (t.QuitRequested)
                 SetTaskStatus(t, WBPControllerClass.TaskStatusAborted);
             else if (err != 0)
@@ -520,7 +614,22 @@ namespace WBProxy70Lib
                 SetTaskStatus(t, WBPControllerClass.TaskStatusFinished);
         }
 
-        private int RunLines(SpelTask t, List<string> body, int depth)
+        private int RunLines(SpelTask t, SpelFrame frame, List<string> body, int depth)
+        {
+            lock (t.Frames)
+                t.Frames.Insert(0, frame);
+            try
+            {
+                return RunFrame(t, frame, body, depth);
+            }
+            finally
+            {
+                lock (t.Frames)
+                    t.Frames.Remove(frame);
+            }
+        }
+
+        private int RunFrame(SpelTask t, SpelFrame frame, List<string> body, int depth)
         {
             int stepLine = -1;
             for (int i = 0; i < body.Count; i++)
@@ -533,13 +642,21 @@ namespace WBProxy70Lib
                     stepLine = -1;
                     SetTaskStatus(t, WBPControllerClass.TaskStatusHalt);
                 }
+                // Lines are numbered as in the program file; a breakpoint there (set for the
+                // function's link number) halts the task before the line runs.
+                frame.Line = frame.FuncLine + 1 + i;
+                t.Line = frame.Line;
+                if (!t.Halted && !t.StepOnce && m_mem.Has("Breakpoint." + frame.FuncID + "." + frame.Line))
+                {
+                    t.Halted = true;
+                    SetTaskStatus(t, WBPControllerClass.TaskStatusHalt);
+                }
                 while (t.Halted && !t.QuitRequested)
                     Thread.Sleep(20);
                 if (t.QuitRequested)
                     return 0;
                 if (t.StepOnce && stepLine < 0)
                     stepLine = i;
-                t.Line = i + 1;
                 string line = body[i];
                 if (line.Length == 0)
                     continue;
@@ -563,10 +680,11 @@ namespace WBProxy70Lib
                 }
                 if (call.Success && depth < 16)
                 {
-                    List<string> sub = FindFunction(call.Groups[1].Value);
+                    int subID, subLine;
+                    List<string> sub = FindFunction(call.Groups[1].Value, out subID, out subLine);
                     if (sub != null)
                     {
-                        int cerr = RunLines(t, sub, depth + 1);
+                        int cerr = RunLines(t, new SpelFrame { Function = call.Groups[1].Value, FuncID = subID, FuncLine = subLine }, sub, depth + 1);
                         if (cerr != 0)
                             return cerr;
                         continue;
@@ -631,5 +749,14 @@ namespace WBProxy70Lib
             return 0;
         }
 
+    }
+
+    /// <summary>A function a task is in: its link number and the program line it is at.</summary>
+    internal class SpelFrame
+    {
+        public string Function;
+        public int FuncID;
+        public int FuncLine;
+        public int Line;
     }
 }

@@ -421,6 +421,27 @@ namespace WBProxy70Lib
             return ErrNone;
         }
 
+        /// <summary>
+        /// The functions task is in, innermost first: their names, link numbers (-1 when not
+        /// linked) and the program file line each one is at.
+        /// </summary>
+        public int SpelGetCallStack(int task, ref object functions, ref object funcIDs, ref object lines)
+        {
+            int err;
+            if (Offline(out err))
+                return err;
+            if (task < 1 || task > ControllerMemory.MaxTasks)
+                return ErrBadParam;
+            SpelFrame[] frames;
+            SpelTask t = m_mem.Tasks[task];
+            lock (t.Frames)
+                frames = t.Frames.ToArray();
+            functions = frames.Select(f => f.Function).ToArray();
+            funcIDs = frames.Select(f => f.FuncID).ToArray();
+            lines = frames.Select(f => f.Line).ToArray();
+            return ErrNone;
+        }
+
         // ---- drive units, axes, encoders, auto start ----------------------------------------------
 
         public int SpelGetDriveUnit(int unit, ref bool ampsActive, ref int config)

@@ -1,0 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using beldaNor;
+using beldaTo;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinTabControl;
+using Xunit;
+
+namespace MivolixRC70.Tests
+{
+	/// <summary>
+	/// erc70's robot manager, I/O monitor and labels, task manager, system configuration,
+	/// preferences and controller tools (jobs 15 to 19), through the IDE's own classes wired as
+	/// ecCore.InitApplication wires them, with the main window, on an install folder made for the
+	/// test and the controller stand-in on USB. No process server runs, so the session is a second
+	/// one (force sensing and the fieldbus master stay with the first).
+	/// </summary>
+	public partial class Erc70RobotTests : IDisposable
+	{
+		private readonly string m_work;
+		private readonly ecCore m_app;
+		private readonly System.Windows.Forms.Timer m_messageBoxes;
+		private readonly List<string> m_messages = new List<string>();
+		// While Drive runs, its own timer answers the message boxes.
+		private static bool s_driving;
+
+		public Erc70RobotTests()
+		{
+			m_work = Erc70App.NewInstallFolder();
+			// A message box the test does not expect is answered, and its text kept for the
+			// assertion that follows, rather than left waiting.
+			m_messageBoxes = new System.Windows.Forms.Timer { Interval = 200 };
+			m_messageBoxes.Tick += (sender, e) =>
+			{
+				if (s_driving)
+					return;
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm").ToList())
+				{
+					m_messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+					form.DialogResult = form.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
+				}
+			};
+			m_messageBoxes.Start();
+
+			ecCore app = Erc70App.Create(false);
+			app.MainForm.Show();
+			m_app = app;
+		}
+
+		public void Dispose()
+		{
+			m_messageBoxes.Dispose();
+			if (m_app.Controller.IsConnected)
+				m_app.Controller.StopAllTasks();
+			if (m_app.Project.IsOpen)
+				m_app.Project.Close(false, false);
+			m_app.Controller.Disconnect();
+			m_app.MainForm.Dispose();
+		}
+
+		[Fact]
+		public void RobotIsJoggedThenAPointTaughtAndSavedInThePointFile()
+		{
+			CProject project = Connected("cell");
+			m_app.Preferences.RobotMgr.ConfirmTeach = false;
+			m_app.Preferences.RobotMgr.PromptNewPointInfo = false;
+			m_app.RobotManager.Show(m_app.MainForm);
+			Pump();
+			frmRobotManager rm = m_app.RobotManager.m_theForm;
+			Click(rm, "btnMotorOn");
+			Pump();
+			// Motor on is asked first, and answered Yes.
+			Assert.True(rm.Robot.MotorsOn, string.Join(" | ", m_messages));
+			Assert.Equal(new[] { CCaptions.GetCaption(539) }, m_messages);
+			m_messages.Clear();
+
+			// One long step along X on the jog page moves X by the step shown for X.
+			UltraTabControl tabs = (UltraTabControl)Find(rm, "tabRobotManager");
+			tabs.SelectedTab = tabs.Tabs[1];
+			Click(rm, "optJogDistLong");
+			Pump();
+			double x = Number(Find(rm, "lblCurrPos1").Text);
+			double step = Number(Find(rm, "txtJogDist1").Text);
+			Button jogX = (Button)Find(rm, "btnJogLeft");
+			// Steps repeat while the button is held, so it is pressed and released before the
+			// queued jog runs, as a click does.
+			Raise(jogX, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Raise(jogX, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Pump();
+			Assert.Equal(step, Math.Abs(Number(Find(rm, "lblCurrPos1").Text) - x), 3);
+
+			// P1 taught there is saved in the project's point file.
+			((ComboBox)Find(rm, "cmbTeachPoints")).SelectedIndex = 1;
+			Click(rm, "btnTeach");
+			Pump();
+			Click(rm, "btnSavePoints");
+			Pump();
+			string points = File.ReadAllText(Path.Combine(project.ProjectDir, "robot1.pts"));
+			Assert.Contains("nNumberOfPoints=1", points);
+			Assert.Empty(m_messages);
+		}
+
+		[Fact]
+		public void JogStepOverTheLimitOfItsRangeIsRefused()
+		{
+			Connected("jog");
+			m_app.RobotManager.Show(m_app.MainForm);
+			Pump();
+			frmRobotManager rm = m_app.RobotManager.m_theForm;
+			Click(rm, "optJogDistLong");
+			Pump();
+			MethodInfo setJogDist = typeof(frmRobotManager).GetMethod("SetJogDist", BindingFlags.NonPublic | BindingFlags.Instance);
+			float[] dist = new float[9];
+
+			// A long step may be up to 180; more is refused with a message and not sent.
+			Find(rm, "txtJogDist1").Text = "200";
+			bool sent = true;
+			List<string> messages = Drive(() => sent = (bool)setJogDist.Invoke(rm, null), form => false);
+			Assert.False(sent);
+			Assert.Equal(new[] { string.Format(CCaptions.GetCaption(470), CCaptions.GetCaption(493), 180f) }, messages);
+			Find(rm, "txtJogDist1").Text = "150";
+			Assert.True((bool)setJogDist.Invoke(rm, null));
+			m_app.Controller.GetJogDistValues(1, dist);
+			Assert.Equal(150f, dist[0]);
+		}
+
+		[Fact]
+		public void ToolWizardFindsTheToolThatKeepsTheTipOnOnePoint()
+		{
+			// Taught flange poses around one tip: the tool offset is the one that puts every pose's
+			// tip on the same point.
+			MethodInfo calc = typeof(frmToolWizard).GetMethod("CalcToolFromPoints", BindingFlags.NonPublic | BindingFlags.Static);
+			CRobotPoint[] poses = { Pose(90, 0, 50, 0), Pose(100, -10, 50, 90), Pose(110, 0, 50, 180) };
+			CRobotPoint tool = new CRobotPoint();
+			Assert.True((bool)calc.Invoke(null, new object[] { poses, 3, false, tool }));
+			Assert.Equal(10, tool.X, 6);
+			Assert.Equal(0, tool.Y, 6);
+
+			// Poses that do not turn cannot tell the tool.
+			CRobotPoint[] still = { Pose(90, 0, 50, 0), Pose(90, 0, 50, 0) };
+			Assert.False((bool)calc.Invoke(null, new object[] { still, 2, false, tool }));
+		}
+
+		[Fact]
+		public void OutputSwitchedOnInTheMonitorReadsBackAndShowsItsLabel()
+		{
+			CProject project = Connected("io");
+			// The controller keeps its outputs from earlier sessions.
+			Assert.Equal(0, m_app.Controller.SetIO_OutBit(3, 0));
+			m_app.IOMonitor.Show(m_app.MainForm, false, 0);
+			Pump();
+			frmIOMon monitor = Application.OpenForms.OfType<frmIOMon>().Single();
+			ComboBox view = (ComboBox)Find(monitor, "cmbStandard2");
+			view.SelectedItem = view.Items.Cast<SListItem>().Single(i => i.Value == (int)CController.IOTypeItem.StandardOutputs);
+			m_app.IOMonitor.UpdateIOMonitor();
+			UltraGrid grid = (UltraGrid)Find(monitor, "dgStandard2");
+
+			// A double-click on output 3's status switches it on; the monitor reads it back.
+			DoubleClickCell(grid, grid.Rows[3].Cells[1]);
+			Pump();
+			m_app.IOMonitor.UpdateIOMonitor();
+			string reply = null;
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("Print Oport(3)", ref reply, false, true, false, 3000));
+			Assert.Equal("1", reply);
+			Assert.NotEqual(0, Convert.ToInt32(grid.Rows[3].Cells[3].Value));
+
+			// A label given to output 3 in the label editor is saved with the project and shown.
+			m_app.IOLabelEditor.Show(m_app.MainForm);
+			Pump();
+			frmIOLabels editor = Application.OpenForms.OfType<frmIOLabels>().Single();
+			TreeView tree = (TreeView)Find(editor, "treeIO");
+			tree.SelectedNode = tree.Nodes.Find("stdOutputBit", true).Single();
+			((UltraGrid)Find(editor, "dgLabels")).Rows[3].Cells["Label"].Value = "Gripper";
+			Assert.True(editor.Save());
+			Assert.Contains(project.OutputBitLabels, l => l.Index == 3 && l.Label == "Gripper");
+			m_app.IOMonitor.LoadIOLabels();
+			m_app.IOMonitor.UpdateIOMonitor();
+			Assert.Equal("Gripper", grid.Rows[3].Cells[2].Value);
+			Assert.Empty(m_messages);
+		}
+
+		/// <summary>A new project made and opened as Project | New does, built while connected.</summary>
+		private CProject Connected(string name)
+		{
+			string dir = m_work + "Projects" + Path.DirectorySeparatorChar + name;
+			Assert.True(CProject.CreateProject(m_app, m_work, dir, name, ""));
+			Assert.Equal(0, m_app.Project.Open(dir + Path.DirectorySeparatorChar + name + ".sprj"));
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			Assert.True(m_app.Project.Build(false));
+			return m_app.Project;
+		}
+
+		private void Pump()
+		{
+			for (int i = 0; i < 25; i++)
+			{
+				Application.DoEvents();
+				m_app.ProcessCmdsAndUpdate();
+				Thread.Sleep(20);
+			}
+		}
+
+		/// <summary>A control of a window by its field, or else by its name.</summary>
+		private static Control Find(Control parent, string name)
+		{
+			FieldInfo field = parent.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+			return field?.GetValue(parent) as Control ?? parent.Controls.Find(name, true).First();
+		}
+
+		private static void Raise(Control control, string method, EventArgs e)
+		{
+			control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+		}
+
+		/// <summary>A click on a control, also on a page of a tab control that is not shown.</summary>
+		private static void Click(Control parent, string name)
+		{
+			Raise(Find(parent, name), "OnClick", EventArgs.Empty);
+		}
+
+		private static void DoubleClickCell(UltraGrid grid, UltraGridCell cell)
+		{
+			FieldInfo handler = typeof(UltraGrid).GetField("DoubleClickCell", BindingFlags.NonPublic | BindingFlags.Instance);
+			((DoubleClickCellEventHandler)handler.GetValue(grid))(grid, new DoubleClickCellEventArgs(cell));
+		}
+
+		/// <summary>Chooses folder in Mono's folder browser and closes it with OK.</summary>
+		private static void ChooseFolder(Form browser, string folder)
+		{
+			FolderBrowserDialog dialog = (FolderBrowserDialog)browser.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(browser);
+			dialog.GetType().GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, folder);
+			browser.DialogResult = DialogResult.OK;
+		}
+
+		/// <summary>
+		/// Runs show, which opens modal windows, while a timer hands each visible window to step;
+		/// message boxes are answered Yes (or OK) and their texts returned. An exception thrown in
+		/// a step, or windows still open after two minutes, end the windows and fail.
+		/// </summary>
+		private static List<string> Drive(Action show, Func<Form, bool> step, Func<string> state = null)
+		{
+			var texts = new List<string>();
+			Exception failure = null;
+			bool busy = false;
+			DateTime deadline = DateTime.Now.AddMinutes(2);
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (sender, e) =>
+			{
+				if (busy)
+					return;
+				busy = true;
+				try
+				{
+					if (failure == null && DateTime.Now > deadline)
+						failure = new TimeoutException("windows still open: " + string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name)) +
+							"; messages: " + string.Join(" | ", texts) + "; " + state?.Invoke());
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
+					{
+						if (failure != null)
+						{
+							if (form.Modal)
+								form.DialogResult = DialogResult.Cancel;
+							continue;
+						}
+						if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+						{
+							texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+							form.DialogResult = form.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
+							break;
+						}
+						if (step(form))
+							break;
+					}
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+				}
+				finally
+				{
+					busy = false;
+				}
+			};
+			timer.Start();
+			s_driving = true;
+			try
+			{
+				show();
+			}
+			catch (Exception) when (failure != null)
+			{
+				// The window closed by the failed step; the step's exception is the one to tell.
+			}
+			finally
+			{
+				s_driving = false;
+				timer.Dispose();
+			}
+			if (failure != null)
+				throw new Exception("a window step failed", failure);
+			return texts;
+		}
+
+		private static double Number(string text)
+		{
+			return double.Parse(text, CultureInfo.InvariantCulture);
+		}
+
+		private static CRobotPoint Pose(double x, double y, double z, double u)
+		{
+			CRobotPoint p = new CRobotPoint();
+			p.X = x;
+			p.Y = y;
+			p.Z = z;
+			p.U = u;
+			p.Defined = true;
+			return p;
+		}
+	}
+}
