@@ -89,6 +89,25 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void ReplaceAllReplacesInEveryProgramFile()
+		{
+			CProject project = NewProject("swap");
+			CProgramFile pick = project.AddProgramFile("pick", true);
+			pick.m_frmEditors[0].txtEdit.Text = "Function pick\r\n  Print \"old\"\r\nFend\r\n";
+			CProgramFile place = project.AddProgramFile("place", true);
+			place.m_frmEditors[0].txtEdit.Text = "Function place\r\n  Print \"old\"\r\n  Print \"old\"\r\nFend\r\n";
+			m_app.FindReplace.Show(m_app.MainForm, 1, "old");
+			Form form = Array.Find(m_app.MainForm.OwnedForms, f => f is frmFindReplace);
+			form.Controls.Find("cmbReplaceWith", true)[0].Text = "new";
+			((RadioButton)form.Controls.Find("optAllFiles", true)[0]).Checked = true;
+			// The search ends, after the last match, with its message.
+			Assert.Equal(new[] { string.Format(CCaptions.GetCaption(2227), "old") },
+				Erc70VisionGuiTests.AnswerMessages(((Button)form.Controls.Find("btnReplaceAll", true)[0]).PerformClick));
+			Assert.Equal("  Print \"new\"", pick.m_frmEditors[0].txtEdit.GetLine(2));
+			Assert.Equal(new[] { "  Print \"new\"", "  Print \"new\"" }, new[] { place.m_frmEditors[0].txtEdit.GetLine(2), place.m_frmEditors[0].txtEdit.GetLine(3) });
+		}
+
+		[Fact]
 		public void BuildListsTheErrorLineThenSucceedsAndRunsTheFunction()
 		{
 			CProject project = NewProject("build");

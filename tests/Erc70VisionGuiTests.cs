@@ -176,7 +176,7 @@ namespace MivolixRC70.Tests
 		/// <summary>
 		/// Runs action, closing each message box it shows; returns their texts.
 		/// </summary>
-		private static List<string> AnswerMessages(Action action)
+		internal static List<string> AnswerMessages(Action action)
 		{
 			var texts = new List<string>();
 			var timer = new System.Windows.Forms.Timer { Interval = 50 };
