@@ -238,6 +238,24 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void MacroIsAppliedExecutedWithItsOutputAndKeptInTheProject()
+		{
+			CProject project = NewProject("mac");
+			string file = project.ProjectFile;
+			m_app.MacroWindow.Show(m_app.MainForm, 113);
+			frmMacros form = (frmMacros)Array.Find(m_app.MainForm.OwnedForms, f => f is frmMacros);
+			form.Controls.Find("txtMacroName", true)[0].Text = "sum";
+			form.Controls.Find("txtMacro", true)[0].Text = "On 3\r\nPrint Oport(3)";
+			((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
+			((Button)form.Controls.Find("btnExecute", true)[0]).PerformClick();
+			Assert.Equal("> On 3|> Print Oport(3)|1|" + CCaptions.GetCaption(0x1e6), form.Controls.Find("txtOutput", true)[0].Text.Replace("\r\n", "|"));
+			project.Close(false, false);
+			Assert.Equal(0, project.Open(file));
+			Assert.Equal("sum", project.Macros[1].Name);
+			Assert.Equal("On 3\r\nPrint Oport(3)", project.Macros[1].Code);
+		}
+
+		[Fact]
 		public void ExportedProjectImportsAndOpensWithItsFiles()
 		{
 			CProject project = NewProject("source");
