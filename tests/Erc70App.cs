@@ -1,4 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using beldaNor;
 using beldaTo;
 using Xunit;
@@ -88,6 +93,50 @@ namespace MivolixRC70.Tests
 			app.MainForm = new frmMain();
 			app.MainForm.AppMain = app;
 			return app;
+		}
+
+		/// <summary>
+		/// Runs action, closing each message box it shows; returns their texts.
+		/// </summary>
+		public static List<string> AnswerMessages(Action action)
+		{
+			var texts = new List<string>();
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (MessageText(form) != null)
+					{
+						texts.Add(MessageText(form));
+						form.Close();
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			return texts;
+		}
+
+		/// <summary>The text of a message box, null for any other form.</summary>
+		public static string MessageText(Form form)
+		{
+			if (form.GetType().FullName != "System.Windows.Forms.MessageBox+MessageBoxForm")
+				return null;
+			return (string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>Answers a message box yes where it asks, else OK.</summary>
+		public static void AnswerYesOrOK(Form form)
+		{
+			form.DialogResult = form.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
 		}
 	}
 }

@@ -102,7 +102,7 @@ namespace MivolixRC70.Tests
 			((RadioButton)form.Controls.Find("optAllFiles", true)[0]).Checked = true;
 			// The search ends, after the last match, with its message.
 			Assert.Equal(new[] { string.Format(CCaptions.GetCaption(2227), "old") },
-				Erc70VisionGuiTests.AnswerMessages(((Button)form.Controls.Find("btnReplaceAll", true)[0]).PerformClick));
+				Erc70App.AnswerMessages(((Button)form.Controls.Find("btnReplaceAll", true)[0]).PerformClick));
 			Assert.Equal("  Print \"new\"", pick.m_frmEditors[0].txtEdit.GetLine(2));
 			Assert.Equal(new[] { "  Print \"new\"", "  Print \"new\"" }, new[] { place.m_frmEditors[0].txtEdit.GetLine(2), place.m_frmEditors[0].txtEdit.GetLine(3) });
 		}

@@ -41,10 +41,10 @@ namespace MivolixRC70.Tests
 			{
 				if (s_driving)
 					return;
-				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm").ToList())
+				foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && Erc70App.MessageText(f) != null).ToList())
 				{
-					m_messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-					form.DialogResult = form.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
+					m_messages.Add(Erc70App.MessageText(form));
+					Erc70App.AnswerYesOrOK(form);
 				}
 			};
 			m_messageBoxes.Start();
@@ -269,10 +269,10 @@ namespace MivolixRC70.Tests
 								form.DialogResult = DialogResult.Cancel;
 							continue;
 						}
-						if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+						if (Erc70App.MessageText(form) != null)
 						{
-							texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-							form.DialogResult = form.Controls.OfType<Button>().Any(b => b.DialogResult == DialogResult.Yes) ? DialogResult.Yes : DialogResult.OK;
+							texts.Add(Erc70App.MessageText(form));
+							Erc70App.AnswerYesOrOK(form);
 							break;
 						}
 						if (step(form))

@@ -43,12 +43,12 @@ namespace MivolixRC70.Tests
 				{
 					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 					{
-						if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
+						if (Erc70App.MessageText(form) != null)
 						{
 							// The logout question is answered yes; the wrong password's message closed.
 							if (Application.OpenForms.OfType<frmLogin>().Any())
 							{
-								messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+								messages.Add(Erc70App.MessageText(form));
 								form.Close();
 							}
 							else

@@ -169,38 +169,8 @@ namespace MivolixRC70.Tests
 		public void ConveyorTrackingAndPartFeedingStopAtTheirOptionLicence()
 		{
 			NewProject("line");
-			Assert.Equal(new[] { CCaptions.GetCaption(1930) }, AnswerMessages(() => m_app.ConveyorTracking.Configure()));
-			Assert.Equal(new[] { CCaptions.GetCaption(5711) }, AnswerMessages(() => m_app.PartFeeding.Configure()));
-		}
-
-		/// <summary>
-		/// Runs action, closing each message box it shows; returns their texts.
-		/// </summary>
-		internal static List<string> AnswerMessages(Action action)
-		{
-			var texts = new List<string>();
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += (sender, e) =>
-			{
-				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-				{
-					if (form.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm")
-					{
-						texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-						form.Close();
-					}
-				}
-			};
-			timer.Start();
-			try
-			{
-				action();
-			}
-			finally
-			{
-				timer.Dispose();
-			}
-			return texts;
+			Assert.Equal(new[] { CCaptions.GetCaption(1930) }, Erc70App.AnswerMessages(() => m_app.ConveyorTracking.Configure()));
+			Assert.Equal(new[] { CCaptions.GetCaption(5711) }, Erc70App.AnswerMessages(() => m_app.PartFeeding.Configure()));
 		}
 	}
 }
