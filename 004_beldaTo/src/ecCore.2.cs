@@ -103,6 +103,10 @@ namespace beldaTo
             Options.Initialize();
 
             Parser = new CParser(this);
+            // The project's main functions, as the operator window's programs name them.
+            MainFunctionNames = new string[CProject.NUM_OPR_PROGRAMS];
+            for (int i = 0; i < MainFunctionNames.Length; i++)
+                MainFunctionNames[i] = "main" + ((i == 0) ? "" : i.ToString());
             Project = new CProject(this, true);
             ProjectSync = new CProjectSync();
             ProjectSync.AppMain = this;

@@ -1318,8 +1318,9 @@ namespace beldaTo
                     if (!System.IO.File.Exists(s))
                         s = "erc70PServer.exe";
                     // The launch is not awaited, so the loop below polls by name: 500 checks
-                    // spaced 10 ms apart give roughly 5 s.
-                    System.Diagnostics.Process.Start(s);
+                    // spaced 10 ms apart give roughly 5 s. The path is started in this system's
+                    // separators: Mono finds the server's libraries beside the path it is given.
+                    System.Diagnostics.Process.Start(s.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
                     //wait up to 5 seconds for server to start
                     for (int i = 0; i < 500; ++i)

@@ -93,7 +93,7 @@ namespace beldaTo
             // 
             // picLogo
             // 
-            this.picLogo.Image = ((System.Drawing.Image)(resources.GetObject("picLogo.Image")));
+            this.picLogo.Image = new System.Drawing.Bitmap(93, 28); // the logo, blank: no art ships with the suite
             this.picLogo.Location = new System.Drawing.Point(100, 16);
             this.picLogo.Name = "picLogo";
             this.picLogo.Size = new System.Drawing.Size(93, 28);

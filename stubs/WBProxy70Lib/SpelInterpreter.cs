@@ -675,7 +675,7 @@ namespace WBProxy70Lib
                     int perr = Print(m_mem.GetInt("CurrRobot", 1), line.Substring(5), ref text);
                     if (perr != 0)
                         return perr;
-                    m_proxy.Raise(WBPControllerClass.EventPrint, t.Number, text);
+                    m_proxy.Raise(WBPControllerClass.EventPrint, t.Number, text + "\r\n");
                     continue;
                 }
                 if (call.Success && depth < 16)
