@@ -6,27 +6,28 @@ using System.Reflection;
 using System.Windows.Forms;
 using beldaNor;
 using beldaTo;
+using Microsoft.Win32;
 using Xunit;
 
 namespace MivolixRC70.Tests
 {
 	/// <summary>
-	/// erc70's parts wired as ecCore.InitApplication wires them, on an install folder made for the
-	/// test, without the start-up login, the splash or a process server.
+	/// erc70's parts joined by the program's own start (ecCore.InitApplication) on an install folder
+	/// made for the test, without the splash or a process server.
 	/// </summary>
 	internal static class Erc70App
 	{
+		private const string MachineKey = @"HKEY_LOCAL_MACHINE\SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\";
+		private const string UserKey = @"HKEY_CURRENT_USER\Software\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\";
+
 		/// <summary>A new install folder (with the paths ecCore reads) and the caption file.</summary>
 		public static string NewInstallFolder()
 		{
 			string work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
-			foreach (string dir in new[] { "security", "config", "temp", "backup", "Projects", Path.Combine("Virtual", "EPR") })
+			foreach (string dir in new[] { "security", "config", "temp", "backup", "Projects", Path.Combine("Virtual", "EPR"), Path.Combine("System", "English") })
 				Directory.CreateDirectory(work + dir);
 			File.Copy(Path.Combine(ProgramRunner.RepoRoot, "out", "security", "blankaudit.mdb"), work + Path.Combine("security", "blankaudit.mdb"));
-			// The caption file of the install folder: the one of an earlier test may be gone.
-			File.WriteAllBytes(work + "captions.dat", new byte[2]);
-			CCaptions.File = work + "captions";
-			Assert.True(CCaptions.Initialize());
+			File.WriteAllBytes(work + Path.Combine("System", "English", "CaptionsE.dat"), new byte[2]);
 			ecCore.AppDriveAndPath = work;
 			ecCore.AppConfigPath = work + "config" + Path.DirectorySeparatorChar;
 			ecCore.AppTempPath = work + "temp" + Path.DirectorySeparatorChar;
@@ -34,65 +35,63 @@ namespace MivolixRC70.Tests
 			return work;
 		}
 
-		/// <summary>The application's parts and its main window, not shown.</summary>
+		/// <summary>
+		/// The application started as erc70 starts it (ecCore.InitApplication) on the install folder
+		/// NewInstallFolder made, and its main window, not shown. For the start only, the settings
+		/// point it at that folder (Misc\AppPath), keep it from starting a process server
+		/// (Misc\AllowProcessServer), give it no last project (Projects\LastProject) and, in a later
+		/// session, no fieldbus master (Misc\FbusMasterDisabled); the splash is left out (/HIDE).
+		/// </summary>
 		public static ecCore Create(bool firstSession)
 		{
 			ecCore app = new ecCore();
+			string[,] settings =
+			{
+				{ MachineKey + "Misc", "AppPath", ecCore.AppDriveAndPath.TrimEnd(Path.DirectorySeparatorChar) },
+				{ MachineKey + "Misc", "AllowProcessServer", "False" },
+				{ UserKey + "Projects", "LastProject", "" },
+				{ MachineKey + "Misc", "FbusMasterDisabled", firstSession ? "False" : "True" }
+			};
+			var before = new object[settings.GetLength(0)];
+			for (int i = 0; i < before.Length; i++)
+			{
+				before[i] = Registry.GetValue(settings[i, 0], settings[i, 1], null);
+				Registry.SetValue(settings[i, 0], settings[i, 1], settings[i, 2]);
+			}
+			try
+			{
+				Assert.True(app.InitApplication("erc70.exe /HIDE"));
+			}
+			finally
+			{
+				// An empty value reads as an unset one for each of these settings.
+				for (int i = 0; i < before.Length; i++)
+					Registry.SetValue(settings[i, 0], settings[i, 1], before[i] ?? "");
+			}
+			// The legacy force sensing takes FirstSession when made: only the first session scans.
 			app.FirstSession = firstSession;
-			app.StartMode = EStartMode.Program;
-			app.Preferences = new CPreferences();
-			app.Preferences.AppMain = app;
-			app.CmdQue = new CGuiCmdQue();
-			app.CmdQue.AppMain = app;
-			app.CmdQue.Initialize();
-			app.Security = new CSecurity(app);
-			app.Controller = new CController();
-			app.Controller.AppMain = app;
-			app.Robots = new CRobots();
-			app.Robots.Controller = app.Controller;
-			app.DriveUnits = new CDriveUnits();
-			app.DriveUnits.Controller = app.Controller;
-			app.IOStatus = new CIOStatus(app.Controller);
-			app.Options = new COptions(app);
-			app.Parser = new CParser(app);
-			app.Project = new CProject(app, false);
-			app.ProjectSync = new CProjectSync();
-			app.ProjectSync.AppMain = app;
-			app.Debugger = new CDebugger();
-			app.Debugger.AppMain = app;
-			app.FindReplace = new CFindReplace();
-			app.FindReplace.AppMain = app;
-			app.CommandWindow = new CCommandWindow();
-			app.CommandWindow.AppMain = app;
-			app.MacroWindow = new CMacroWindow();
-			app.MacroWindow.AppMain = app;
-			app.DisplayVars = new CDisplayVars(app);
-			app.RunWindow = new CRunWindow();
-			app.RunWindow.AppMain = app;
-			app.OperatorWindow = new COperatorWindow();
-			app.OperatorWindow.AppMain = app;
-			app.RobotManager = new CRobotManager();
-			app.RobotManager.AppMain = app;
-			app.IOMonitor = new CIOMonitor();
-			app.IOMonitor.AppMain = app;
-			app.IOLabelEditor = new CIOLabelEditor(app);
-			app.UserErrorEditor = new CUserErrorEditor(app);
-			app.TaskManager = new CTaskManager(app);
-			app.SystemHistory = new CSystemHistory(app);
-			app.Simulator = new CSimulator(app);
-			app.VisionGuide = new CVisionGuide(app);
-			app.ForceGuide = new CForceGuide(app);
-			app.LegacyForceSensing = new CLegacyForceSensing(app);
-			app.GUIBuilder = new CRCGUIBuilder(app);
-			app.ConveyorTracking = new CConveyorTracking(app);
-			app.PartFeeding = new CPartFeeding(app);
-			app.FieldbusMaster = new CFieldbusMaster(app);
+			app.LegacyForceSensing.Enabled = firstSession;
 			// The program makes one main window a process; its menus are built in full only while
 			// this flag is unset, as at a program's start.
 			Module1.EC_ACTIVEX_ONLY = false;
 			app.MainForm = new frmMain();
 			app.MainForm.AppMain = app;
 			return app;
+		}
+
+		/// <summary>
+		/// Shows the main window and lets its start run (login, connection, the last project), as
+		/// it does before a user can act.
+		/// </summary>
+		public static void ShowMainWindow(ecCore app)
+		{
+			app.MainForm.Show();
+			for (int i = 0; app.MainForm.tmrOpenProject.Enabled; i++)
+			{
+				Assert.True(i < 500, "the main window did not start");
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
 		}
 
 		/// <summary>

@@ -50,13 +50,13 @@ namespace MivolixRC70.Tests
 					Thread.Sleep(100);
 				}
 
+				Utils.CVSlave = true;
+				ecCore app = Erc70App.Create(true);
 				// The box's drive, which holds opt\VG with its two vision projects, as a folder of
 				// the test.
 				ecCore.AppDrive = work + "box";
 				Directory.CreateDirectory(Path.Combine(ecCore.AppDrive, "opt", "VG", "Projects", "Project1"));
 				Directory.CreateDirectory(Path.Combine(ecCore.AppDrive, "opt", "VG", "Projects", "Project2"));
-				Utils.CVSlave = true;
-				ecCore app = Erc70App.Create(true);
 				app.ServerIF = new ClientIF();
 				app.VisionGuide.Vision.AppDriveAndPath = Path.Combine(ecCore.AppDrive, "MivolixRC70") + Path.DirectorySeparatorChar;
 				cvMain = new frmCVMain();

@@ -12,8 +12,8 @@ using Xunit;
 namespace MivolixRC70.Tests
 {
 	/// <summary>
-	/// erc70's force guide and force monitors (job 21), through the IDE's own classes wired as
-	/// ecCore.InitApplication wires them: the force guide window opened on a project, its sequences
+	/// erc70's force guide and force monitors (job 21), through the IDE's own classes joined by
+	/// ecCore.InitApplication: the force guide window opened on a project, its sequences
 	/// and objects and the force file editor, saved and read back; the legacy force monitor showing,
 	/// on the IDE's update pass, the forces of the stand-in sensor that erc70PServer reads.
 	/// </summary>
@@ -24,7 +24,7 @@ namespace MivolixRC70.Tests
 		{
 			string dir = Erc70App.NewInstallFolder() + "Projects" + Path.DirectorySeparatorChar + "cell";
 			ecCore app = Erc70App.Create(true);
-			app.MainForm.Show();
+			Erc70App.ShowMainWindow(app);
 			try
 			{
 				Assert.True(CProject.CreateProject(app, ecCore.AppDriveAndPath, dir, "cell", ""));
@@ -110,7 +110,7 @@ namespace MivolixRC70.Tests
 					Thread.Sleep(100);
 				}
 				app.ServerIF = client;
-				app.MainForm.Show();
+				Erc70App.ShowMainWindow(app);
 
 				// The setup of System Configuration: a sensor added and saved to the server.
 				CLegacyForceSensor sensor = app.LegacyForceSensing.AddSensor();

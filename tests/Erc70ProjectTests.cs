@@ -11,7 +11,7 @@ namespace MivolixRC70.Tests
 {
 	/// <summary>
 	/// erc70's projects, program files, build, run window and command window (jobs 10 to 14),
-	/// through the IDE's own classes wired as ecCore.InitApplication wires them, with the main
+	/// through the IDE's own classes joined by ecCore.InitApplication, with the main
 	/// window, on an install folder made for the test and the controller stand-in on USB.
 	/// </summary>
 	public class Erc70ProjectTests : IDisposable
@@ -24,7 +24,7 @@ namespace MivolixRC70.Tests
 			m_work = Erc70App.NewInstallFolder();
 
 			ecCore app = Erc70App.Create(true);
-			app.MainForm.Show();
+			Erc70App.ShowMainWindow(app);
 			m_app = app;
 		}
 
@@ -125,20 +125,23 @@ namespace MivolixRC70.Tests
 			Assert.Equal(3, index);
 			Assert.Equal("Main.prg", fileName);
 
-			File.WriteAllText(main.Path, "Function main\r\n  Print \"ran main\"\r\nFend\r\n");
+			File.WriteAllText(main.Path, "Function main\r\n  Print \"ran main\"\r\n  Print \"done\"\r\nFend\r\n");
 			main.IsCompiled = false;
 			Assert.True(project.Build(false));
 			Assert.True(project.BuildComplete);
 			Assert.True(File.Exists(project.ProjectDir + "build.obj"));
 
+			// The Run window's Start (its click, the start confirmed) runs main; each Print shows
+			// on its own line.
 			m_app.RunWindow.Show(m_app.MainForm, true);
-			Assert.Equal(0, m_app.Controller.StartTask("main"));
-			Pump();
 			frmRun run = (frmRun)Array.Find(m_app.MainForm.MdiChildren, f => f is frmRun);
+			Erc70App.AnswerMessages(() => typeof(frmRun).GetMethod("btnStart_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(run, new object[] { null, EventArgs.Empty }));
+			Pump();
 			string output = "";
 			foreach (Control c in run.Controls.Find("txtRunNoVision", true))
 				output += c.Text;
-			Assert.Contains("ran main", output);
+			Assert.Contains("ran main\r\ndone\r\n", output);
 		}
 
 		[Fact]

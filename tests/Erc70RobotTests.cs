@@ -17,8 +17,8 @@ namespace MivolixRC70.Tests
 {
 	/// <summary>
 	/// erc70's robot manager, I/O monitor and labels, task manager, system configuration,
-	/// preferences and controller tools (jobs 15 to 19), through the IDE's own classes wired as
-	/// ecCore.InitApplication wires them, with the main window, on an install folder made for the
+	/// preferences and controller tools (jobs 15 to 19), through the IDE's own classes joined by
+	/// ecCore.InitApplication, with the main window, on an install folder made for the
 	/// test and the controller stand-in on USB. No process server runs, so the session is a second
 	/// one (force sensing and the fieldbus master stay with the first).
 	/// </summary>
@@ -50,7 +50,7 @@ namespace MivolixRC70.Tests
 			m_messageBoxes.Start();
 
 			ecCore app = Erc70App.Create(false);
-			app.MainForm.Show();
+			Erc70App.ShowMainWindow(app);
 			m_app = app;
 		}
 

@@ -31,6 +31,9 @@ namespace MivolixRC70.Tests
 					// shows; the controller stand-in then keeps its memory in Controllers\USB.
 					WaitFor(erc70, output, () => File.Exists(Path.Combine(work, "Controllers", "USB", "controller.dat")) &&
 						MainWindows() > mainWindows, "a connected main window");
+					// Started with its process server, erc70 (and the server) print no error.
+					lock (output)
+						Assert.DoesNotContain("Exception", output.ToString());
 				}
 				finally
 				{
@@ -73,9 +76,9 @@ namespace MivolixRC70.Tests
 		}
 
 		/// <summary>
-		/// An install folder with the English caption file (all captions empty), the security
-		/// folder and the simulator's robot folder, and machine settings pointing at it; the
-		/// process server starts from the build.
+		/// An install folder as the build makes out/: the English caption file (all captions
+		/// empty), the security, vision and simulator's robot folders, and its exe folder the
+		/// build's (out/exe), and the machine setting pointing at it.
 		/// </summary>
 		private static string NewInstall(Dictionary<string, Dictionary<string, object>> settings)
 		{
@@ -83,14 +86,12 @@ namespace MivolixRC70.Tests
 			Directory.CreateDirectory(Path.Combine(work, "System", "English"));
 			File.WriteAllBytes(Path.Combine(work, "System", "English", "CaptionsE.dat"), new byte[2]);
 			Directory.CreateDirectory(Path.Combine(work, "security"));
+			Directory.CreateDirectory(Path.Combine(work, "Vision"));
 			Directory.CreateDirectory(Path.Combine(work, "Virtual", "EPR"));
 			Directory.CreateDirectory(Path.Combine(work, "home"));
+			Assert.Equal(0, symlink(ProgramRunner.ExeFolder, Path.Combine(work, "exe")));
 			settings = settings ?? new Dictionary<string, Dictionary<string, object>>();
-			settings["Misc"] = new Dictionary<string, object>
-			{
-				["AppPath"] = work,
-				["PServerPath"] = ProgramRunner.ExeFolder + Path.DirectorySeparatorChar
-			};
+			settings["Misc"] = new Dictionary<string, object> { ["AppPath"] = work };
 			foreach (var section in settings)
 			{
 				string key = Path.Combine(work, "registry", "LocalMachine", "software", "ixvomex mivolix corporation", "mivolix rc+ 7.0", section.Key.ToLowerInvariant());
@@ -105,6 +106,9 @@ namespace MivolixRC70.Tests
 			}
 			return work;
 		}
+
+		[System.Runtime.InteropServices.DllImport("libc")]
+		private static extern int symlink(string target, string linkPath);
 
 		/// <summary>
 		/// Starts erc70; what it prints is collected in output while it runs.

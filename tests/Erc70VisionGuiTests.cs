@@ -17,7 +17,7 @@ namespace MivolixRC70.Tests
 {
 	/// <summary>
 	/// erc70's vision guide, conveyor tracking and part feeding, and GUI Builder (jobs 20, 22 and
-	/// 23), through the IDE's own classes wired as ecCore.InitApplication wires them, with the
+	/// 23), through the IDE's own classes joined by ecCore.InitApplication, with the
 	/// main window, on an install folder made for the test and the controller stand-in on USB.
 	/// </summary>
 	public class Erc70VisionGuiTests : IDisposable
@@ -30,7 +30,7 @@ namespace MivolixRC70.Tests
 			m_work = Erc70App.NewInstallFolder();
 
 			ecCore app = Erc70App.Create(true);
-			app.MainForm.Show();
+			Erc70App.ShowMainWindow(app);
 			m_app = app;
 		}
 
