@@ -40,13 +40,17 @@ namespace MivolixRC70.Tests
 
 				CForce force = app.ForceGuide.Force;
 				int number = 0;
-				CFGSequence seq = force.CreateSequence(1, "Insert", null, ref number);
+				CFGSequence seq = force.CreateSequence(1, "Insert", "Main", ref number);
 				CFGObject press = seq.AddObject(EFGObjectType.Press);
 				press.Fz_PressForce = -12.5;
 				press.SetPropValue(EForceProps.EFMASSFZ, 3.5);
 				Assert.True(force.Changed);
 				Assert.True(app.Project.Save(true));
 				Assert.False(force.Changed);
+				// The function the IDE wrote to run the sequence builds; Tools | Force Monitor.
+				Assert.Equal(0, force.RCIF.ProcessFGFile(number));
+				Assert.Equal(0, app.ShowForceMonitor(app.MainForm, 0, true));
+				Assert.Contains(app.MainForm.OwnedForms, f => f is frmForceMonitor2 && f.Visible);
 				app.Project.Close(false, false);
 
 				Assert.Equal(0, app.Project.Open(dir + Path.DirectorySeparatorChar + "cell.sprj"));

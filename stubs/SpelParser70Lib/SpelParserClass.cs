@@ -28,35 +28,35 @@ namespace SpelParser70Lib
         public const int ERR_FILE = 3107;
 
         private static readonly string[] s_keywords = {
-            "Abs", "Accel", "AccelS", "Agl", "And", "Arc", "Arc3", "Arm", "ArmSet", "As", "Atan", "Atan2",
+            "Abs", "Accel", "AccelS", "Agl", "All", "And", "Arc", "Arc3", "Arm", "ArmSet", "As", "Atan", "Atan2",
             "Boolean", "Brake", "Byte", "ByRef", "Call", "Case", "Chr$", "Close", "CloseCom", "CloseNet",
             "Cont", "Cos", "CurPos", "CX", "CY", "CZ", "CU", "CV", "CW", "Date$", "Default", "Dist", "Do",
             "Double", "Else", "ElseIf", "EndIf", "Era", "Erase", "Erl", "Err", "ErrMsg$", "Error", "Ert",
-            "Exit", "False", "Fend", "Fine", "Fix", "For", "Function", "Global", "Go", "GoSub", "GoTo",
+            "Exit", "False", "Fend", "FGRun", "Fine", "Fix", "For", "Function", "Global", "Go", "GoSub", "GoTo",
             "Halt", "Here", "Hex$", "High", "Home", "If", "In", "Inertia", "Input", "Int", "Int32",
-            "Int64", "Integer", "Jump", "LCase$", "Left$", "Len", "Limz", "Line", "LoadPoints", "Local",
-            "Lof", "Long", "Loop", "Low", "LTrim$", "MemOff", "MemOn", "MemSw", "Mid$", "Mod", "Motor",
+            "Int64", "Integer", "Jump", "JS", "LCase$", "Left$", "Len", "Limz", "Line", "LoadPoints", "Local",
+            "Lof", "Long", "Loop", "Low", "LTrim$", "MemOff", "MemIn", "MemInW", "MemOn", "MemOut", "MemOutW", "MemSw", "Mid$", "Mod", "Motor",
             "Move", "Next", "Not", "Off", "On", "OnErr", "Open", "OpenCom", "OpenNet", "Or", "Oport",
             "Out", "Pallet", "Pass", "Pause", "PList", "Point", "Power", "Preserve", "Print", "Pulse",
-            "Quit", "Read", "Real", "RealPos", "Redim", "Reset", "Resume", "Return", "Right$", "RTrim$",
+            "Quit", "Read", "Real", "RealPos", "Redim", "Reset", "Resume", "Return", "Right$", "Robot", "RTrim$",
             "SavePoints", "Select", "Send", "Sense", "SFree", "Short", "Signal", "Sin", "SLock", "Speed",
             "SpeedS", "Sqr", "Stat", "Step", "Str$", "String", "Sw", "SyncLock", "SyncUnlock", "Tan",
-            "TaskState", "Then", "Till", "Time$", "TLSet", "Tmr", "TmReset", "To", "Tool", "Trap",
-            "Trim$", "True", "UByte", "UCase$", "UInt32", "UInt64", "Until", "UShort", "Val", "VGet",
-            "VRun", "VSet", "Wait", "WaitNet", "Weight", "Wend", "While", "Write", "Xor", "Xqt", "XY"
+            "TaskState", "TC", "TCLim", "TCSpeed", "Then", "Till", "Time$", "TLSet", "Tmr", "TmReset", "To", "Tool", "Trap",
+            "Trim$", "True", "TW", "UByte", "UCase$", "UInt32", "UInt64", "Until", "UShort", "Val", "VGet",
+            "VRun", "VSet", "Wait", "WaitNet", "Weight", "Wend", "While", "Write", "Xor", "Xqt", "XY", "ZeroFlg"
         };
 
         // Statement keywords that may start a line.
         private static readonly string[] s_statements = {
             "Accel", "AccelS", "Arc", "Arc3", "Arm", "ArmSet", "Boolean", "Brake", "Byte", "Call", "Case",
             "Close", "CloseCom", "CloseNet", "Cont", "Default", "Do", "Double", "Else", "ElseIf", "EndIf",
-            "Erase", "Error", "Exit", "Fend", "Fine", "For", "Function", "Global", "Go", "GoSub", "GoTo",
+            "Erase", "Error", "Exit", "Fend", "FGRun", "Fine", "For", "Function", "Global", "Go", "GoSub", "GoTo",
             "Halt", "Here", "Home", "If", "Inertia", "Input", "Int32", "Int64", "Integer", "Jump", "Limz",
-            "Line", "LoadPoints", "Local", "Long", "Loop", "MemOff", "MemOn", "Motor", "Move", "Next",
+            "Line", "LoadPoints", "Local", "Long", "Loop", "MemOff", "MemOn", "MemOut", "MemOutW", "Motor", "Move", "Next",
             "Off", "On", "OnErr", "Open", "OpenCom", "OpenNet", "Oport", "Out", "Pallet", "Pass", "Pause",
-            "Power", "Print", "Pulse", "Quit", "Read", "Real", "Redim", "Reset", "Resume", "Return",
+            "Power", "Print", "Pulse", "Quit", "Read", "Real", "Redim", "Reset", "Resume", "Return", "Robot",
             "SavePoints", "Select", "Send", "SFree", "Short", "Signal", "SLock", "Speed", "SpeedS",
-            "String", "SyncLock", "SyncUnlock", "TLSet", "TmReset", "Tool", "Trap", "UByte", "UInt32",
+            "String", "SyncLock", "SyncUnlock", "TC", "TCLim", "TCSpeed", "TLSet", "TmReset", "Tool", "Trap", "UByte", "UInt32",
             "UInt64", "UShort", "VGet", "VRun", "VSet", "Wait", "WaitNet", "Weight", "Wend", "While",
             "Write", "Xqt"
         };
