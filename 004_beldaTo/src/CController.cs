@@ -209,7 +209,8 @@ namespace beldaTo
         /// Connects to connection number connectionNumber (1-based). Returns 0 or the error code;
         /// with showErrorMsg a failure is shown. With programMode the controller is put into
         /// Program mode, with monitorMode the IDE only watches the controller. reconnect is passed
-        /// by the setup dialog and the vision link; the controller link needs no more for it.
+        /// by the setup dialog and the vision link; the controller link needs no more for it. The
+        /// fieldbus master is set up and the bus and force scans start on the next command pass.
         /// </summary>
         public int Connect(bool showErrorMsg, bool useWaitCursor, bool programMode, bool monitorMode, bool reconnect, int connectionNumber)
         {
@@ -267,6 +268,8 @@ namespace beldaTo
             if (programMode && !monitorMode && !TasksRunning)
                 SetOperationMode(EOperationMode.Program);
             UpdateGUIAfterConnect();
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.InitFieldbusMaster);
+            AppMain.CmdQue.AddCmd(CGuiCmdQue.EGuiCmds.ForceStartScan);
             return 0;
         }
 

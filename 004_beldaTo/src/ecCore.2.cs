@@ -447,6 +447,15 @@ namespace beldaTo
                 case CGuiCmdQue.EGuiCmds.FGClose:
                     ForceGuide.Close(false, false);
                     break;
+
+                // Fieldbus master and legacy force sensing, on each connection
+                case CGuiCmdQue.EGuiCmds.InitFieldbusMaster:
+                    if (FieldbusMaster.Initialize(false) == 0)
+                        FieldbusMaster.StartScan();
+                    break;
+                case CGuiCmdQue.EGuiCmds.ForceStartScan:
+                    LegacyForceSensing.StartScan();
+                    break;
             }
         }
 
