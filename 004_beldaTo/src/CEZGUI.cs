@@ -9,7 +9,7 @@ namespace ecEZGUI
     /// <summary>
     /// The Easy GUI start mode's operator window: live video of the current camera, Start and
     /// Stop of the project's main function on the controller, and the controller's state. Run
-    /// returns when the window is closed.
+    /// connects to the controller through RCIF and returns when the window is closed.
     /// </summary>
     public class CEZGUI
     {
@@ -65,6 +65,7 @@ namespace ecEZGUI
                     this.Vision.VideoDisplays.Remove(this.m_video.ID);
                 }
             };
+            this.RCIF.ConnectToController(true);
             this.m_timer.Start();
             Application.Run(this.m_form);
         }

@@ -930,6 +930,9 @@ namespace beldaTo
 			// visible interface.
 			appMain.MainForm.Visible = false;
 			appMain.MainForm.tmrCommand.Enabled = true;
+			// The start ends here as the IDE's does after its login and connection: commands are
+			// accepted, and the EZ GUI connects itself.
+			ecCore.ReadyForCommands = true;
 
 			frmAbout.CloseWindow();
 
