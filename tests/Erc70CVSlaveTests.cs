@@ -77,6 +77,9 @@ namespace MivolixRC70.Tests
 				RunStatusLoop(cvMain, () => status.BackColor == Color.LightGreen);
 				Assert.Equal(Color.White, error.BackColor);
 				Assert.Equal("Warning: Battery voltage too low", msg.Text);
+				// A pass between two reads of the monitor keeps the warning.
+				cvMain.UpdateStatus();
+				Assert.Equal("Warning: Battery voltage too low", msg.Text);
 				Assert.Equal(0, cvMain.CVMonIF.SetErrorLEDOn(true));
 				RunStatusLoop(cvMain, () => error.BackColor == Color.Red);
 			}

@@ -802,11 +802,11 @@ namespace beldaTo {
             bool forceFail = false;
             bool shutdown = false;
             bool vision = false;
-            int hwErr = 0;
+            int hwErr = m_hwErrCode;
             int exportStatus = 0;
 
-            // Status is read from CVMonIF at most once every 100 ms; between reads hwErr and
-            // exportStatus stay 0, so the message logic below also runs on the off cycles.
+            // Status is read from CVMonIF at most once every 100 ms; between reads hwErr keeps the
+            // code last read.
             if (m_updateStatusTimer.ElapsedMilliseconds >= 100) {
                 CVMonIF.GetStatus(ref vision, ref shutdown, ref forceFail, ref hwErr, ref exportStatus);
                 Color errClr;
