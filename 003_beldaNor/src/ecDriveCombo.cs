@@ -145,7 +145,7 @@ namespace beldaNor{
         #endregion
 
         /// <summary>
-        /// Lists the drives of the system, e.g. "C:\", and selects the current one.
+        /// Lists the drives of the system, e.g. "C:\", and selects the current one once Drive has set it.
         /// </summary>
         private void ecDriveCombo_Load(object sender, System.EventArgs e) {
             DriveInfo[] drives = DriveInfo.GetDrives();

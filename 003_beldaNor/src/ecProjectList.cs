@@ -41,6 +41,8 @@ namespace beldaNor
 		private String m_rootDir = null;
 		private String m_projectFileExtension = null;
 		private FolderData[] m_folders = null;
+		// The node last selected: Mono's tree forgets its selection once its window is gone, as after its dialog closed.
+		private TreeNode m_selectedNode = null;
 
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.TreeView treeProjects;
@@ -142,7 +144,7 @@ namespace beldaNor
 		{
 			get
 			{
-				return m_rootDir + "\\" + treeProjects.SelectedNode.Parent.FullPath;
+				return m_rootDir + "\\" + m_selectedNode.Parent.FullPath;
 			}
 		}
 
@@ -150,7 +152,7 @@ namespace beldaNor
 		{
 			get
 			{
-				return m_rootDir + "\\" + treeProjects.SelectedNode.FullPath;
+				return m_rootDir + "\\" + m_selectedNode.FullPath;
 			}
 		}
 
@@ -158,7 +160,7 @@ namespace beldaNor
 		{
 			get
 			{
-				return treeProjects.SelectedNode.Text;
+				return m_selectedNode.Text;
 			}
 		}
 
@@ -195,7 +197,7 @@ namespace beldaNor
 		{
 			get
 			{
-				if (treeProjects.SelectedNode != null && treeProjects.SelectedNode.ImageIndex == 2)
+				if (m_selectedNode != null && m_selectedNode.ImageIndex == 2)
 				{
 					return ESelectType.ProjectFolder;
 				}
@@ -380,6 +382,7 @@ namespace beldaNor
 
 		private void treeProjects_AfterSelect(object sender, TreeViewEventArgs e)
 		{
+			m_selectedNode = e.Node;
 			Click?.Invoke(this, e);
 		}
 	}

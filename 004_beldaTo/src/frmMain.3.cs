@@ -1099,8 +1099,7 @@ namespace beldaTo
                         // Project explorer actions key off the selected tree node. The first three
                         // characters of its Name, upper-cased, give the node kind compared against
                         // the PROJEX_KEY_* constants and literals such as "ROB". Its Text is the
-                        // displayed file or object name. A node must be selected and its Name must
-                        // be at least three characters long, or Substring throws.
+                        // displayed file or object name.
                         _districtSelected = treeExplorer.SelectedNode.Name.Substring(0, 3).ToUpper();     //abbreviated type
                         _identifierSelected = treeExplorer.SelectedNode.Text;
 

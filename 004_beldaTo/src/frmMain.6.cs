@@ -575,8 +575,7 @@ namespace beldaTo
             if (treeExplorer.SelectedNode != null)
             {
                 beldaNor.Utils.SetCursor(Cursors.WaitCursor);
-                // Node names are a 3-character type key followed by the item name. A name shorter
-                // than 3 characters throws here.
+                // Node names are a 3-character type key followed by the item name.
                 string key = treeExplorer.SelectedNode.Name.Substring(0, 3);
                 string name = treeExplorer.SelectedNode.Name.Substring(3);
                 if (key == PROJEX_KEY_PRGFILE)

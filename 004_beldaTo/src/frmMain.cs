@@ -70,40 +70,39 @@ namespace beldaTo
 
 		// key string constants for tree nodes
 
-		private static string PROJEX_KEY_PROGRAMS = "ProgramsKey";
+		private static string PROJEX_KEY_PROGRAMS = "PRS";
 		private static string PROJEX_KEY_INCLUDES = "IncludeListingsKey";
 
 		// VISION KEYS
-		private static string PROJEX_KEY_VISION = "VisionKey";
-		private static string PROJEX_KEY_VSEQUENCES = "VSequencesKey";
-		private static string PROJEX_KEY_VSEQUENCE = "VSequenceKey";
-		private static string PROJEX_KEY_VCALIBS = "VCalibLogicKey";
-		private static string PROJEX_KEY_VCALIB = "VCalibProgramKey";
+		private static string PROJEX_KEY_VISION = "VIS";
+		private static string PROJEX_KEY_VSEQUENCES = "VSS";
+		private static string PROJEX_KEY_VSEQUENCE = "VSQ";
+		private static string PROJEX_KEY_VCALIBS = "VCS";
+		private static string PROJEX_KEY_VCALIB = "VCL";
 
 		// GUI KEYS
 
-		private static string PROJEX_KEY_GUI = "GUIKey";
-		private static string PROJEX_KEY_FORM = "FormKey";
-		private static string PROJEX_KEY_FORMS = "FormsKey";
+		private static string PROJEX_KEY_GUI = "GUI";
+		private static string PROJEX_KEY_FORM = "FRM";
+		private static string PROJEX_KEY_FORMS = "FMS";
 
 		//--
 
-		private static string PROJEX_KEY_LABELS = "LabelsKey";
-		private static string PROJEX_KEY_MACROS = "MacrosKey";
+		private static string PROJEX_KEY_LABELS = "LBS";
+		private static string PROJEX_KEY_MACROS = "MCS";
 		private static string PROJEX_KEY_FUNCTIONS = "FunctionsKey";
-		private static string PROJEX_KEY_ROBOTPOINTS = "RobotPointsKey";
-		private static string PROJEX_KEY_COMMONPOINTS = "CommonPointsKey";
-		private static string PROJEX_KEY_FORCECONTROL = "ForceFilesKey";
-		private static string PROJEX_KEY_FORCEGUIDE = "ForceGuideFilesKey";
-		private static string PROJEX_KEY_FSEQUENCES = "FSequencesKey";
-		private static string PROJEX_KEY_FSEQUENCE = "FSequenceKey";
-		private static string PROJEX_KEY_COMMONFORCEFILES = "CommonForceFilesKey";
+		private static string PROJEX_KEY_ROBOTPOINTS = "RPS";
+		private static string PROJEX_KEY_COMMONPOINTS = "CPS";
+		private static string PROJEX_KEY_FORCECONTROL = "FCS";
+		private static string PROJEX_KEY_FORCEGUIDE = "FGS";
+		private static string PROJEX_KEY_FSEQUENCES = "FSS";
+		private static string PROJEX_KEY_FSEQUENCE = "FSQ";
+		private static string PROJEX_KEY_COMMONFORCEFILES = "CFS";
 
-		//else are filename \ file path keys.
-		private static string PROJEX_KEY_FORCEFILE = "\\" + PROJEX_KEY_FORCECONTROL;
-		private static string PROJEX_KEY_POINTFILE = "\\PointFile";
-		private static string PROJEX_KEY_PRGFILE = "\\PrgFile";
-		private static string PROJEX_KEY_INCFILE = "\\" + PROJEX_KEY_PROGRAMS;
+		private static string PROJEX_KEY_FORCEFILE = "FCF";
+		private static string PROJEX_KEY_POINTFILE = "PTF";
+		private static string PROJEX_KEY_PRGFILE = "PRG";
+		private static string PROJEX_KEY_INCFILE = "ICL";
 
 		//--
         public Infragistics.Win.UltraWinDock.UltraDockManager dockMgrMain;

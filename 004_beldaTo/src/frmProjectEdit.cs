@@ -392,7 +392,7 @@ namespace beldaTo
 			treeMake.AfterCollapse += new TreeViewEventHandler(treeMake_AfterCollapse);
 			treeMake.AfterExpand += new TreeViewEventHandler(treeMake_AfterExpand);
 			treeMake.AfterSelect += new TreeViewEventHandler(treeMake_AfterSelect);
-			imgList.ImageStream = (ImageListStreamer)resources.GetObject("imgList.ImageStream");
+			imgList.Images.AddStrip(new Bitmap(112, 16)); // the seven tree icons, blank: no art ships with the suite
 			imgList.TransparentColor = Color.Transparent;
 			imgList.Images.SetKeyName(0, "OPENFOLD.ICO");
 			imgList.Images.SetKeyName(1, "CLSDFOLD.ICO");

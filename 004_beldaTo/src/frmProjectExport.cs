@@ -709,7 +709,7 @@ namespace beldaTo
 			m_currDrive = beldaTo.ecCore.AppDrive;
 			m_currDestDrive = beldaTo.ecCore.AppDrive;
 			destProjectList.ProjectFileExtension = "sprj";
-			m_currAppDir = @"\MivolixRC70";
+			m_currAppDir = beldaTo.ecCore.AppDir;
 			projectList.ProjectFileExtension = "sprj";
 			projectList.RootDir = m_currDrive + m_currAppDir;
 			// m_loading is cleared before the drive assignments so that any SelectionChanged they

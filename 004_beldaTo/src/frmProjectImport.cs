@@ -931,7 +931,7 @@ namespace beldaTo
 					projectList.ProjectFileExtension = "sprj";
 					break;
                 case 5: //MIVOLIX RC+ 7.x
-					m_currAppDir = "\\MivolixRC70";
+					m_currAppDir = ecCore.AppDir;
 					projectList.ProjectFileExtension = "sprj";
 					break;
 				default:
@@ -1103,10 +1103,10 @@ namespace beldaTo
 			if(!m_loading)
 			{
 				string thePath;
-                // Destinations always go under \MivolixRC70, whatever the source type.
+                // Destinations always go under this install, whatever the source type.
                 thePath = cmbDestDrive.Drive;
                 m_currDestDrive = thePath;
-                destProjectList.RootDir = thePath + "\\MivolixRC70";
+                destProjectList.RootDir = thePath + ecCore.AppDir;
 			}
 		}
 

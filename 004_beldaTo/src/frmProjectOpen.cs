@@ -251,6 +251,7 @@ namespace beldaTo
 			btnProjectInfo.Enabled = false;
 			beldaNor.Utils.MyPerformScaling(this);
 			AppMain.CenterOnMainForm(this);
+			cmbDrives.Drive = ecCore.AppDrive;
 		}
 		
 		private void projectList_DoubleClick(string value)

@@ -200,6 +200,7 @@ namespace beldaTo
 			beldaNor.CCaptions.LoadCaptions(Controls);
 			Text = beldaNor.CCaptions.GetCaption(144);
 			projectList.Click += new beldaNor.ecProjectList.ClickEventHandler(projectList_Click);
+			projectList.RootDir = ecCore.AppDrive + ecCore.AppDir;
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)

@@ -263,6 +263,7 @@ namespace beldaTo
 
             beldaNor.Utils.MyPerformScaling(this);
             this.AppMain.CenterOnMainForm(this);
+            this.cmbDrives.Drive = ecCore.AppDrive;
         }
 
         private void cmbDrives_SelectionChanged()

@@ -279,6 +279,7 @@ namespace beldaTo
 
 			// This runs after the width changes so that centering uses the final size.
 			this.AppMain.CenterOnMainForm(this);
+			this.cmbDrives.Drive = ecCore.AppDrive;
 		}
 
 		private void cmbDrives_SelectionChanged()

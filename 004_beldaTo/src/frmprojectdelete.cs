@@ -196,6 +196,7 @@ namespace beldaTo
 			projectList.Click += new ecProjectList.ClickEventHandler(this.projectList_Click);
 			projectList.DoubleClick += new ecProjectList.DoubleClickEventHandler(this.projectList_DoubleClick);
 			cmbDrives.SelectionChanged += new ecDriveCombo.SelectionChangedEventHandler(this.cmbDrives_SelectionChanged);
+			cmbDrives.Drive = ecCore.AppDrive;
 		}
 		private void btnDelete_Click(object sender, System.EventArgs e)
 		{
