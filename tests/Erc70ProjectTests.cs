@@ -1,10 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using beldaNor;
 using beldaTo;
+using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
 namespace MivolixRC70.Tests
@@ -43,6 +45,62 @@ namespace MivolixRC70.Tests
 			Assert.True(CProject.CreateProject(m_app, m_work, dir, name, ""));
 			Assert.Equal(0, m_app.Project.Open(dir + Path.DirectorySeparatorChar + name + ".sprj"));
 			return m_app.Project;
+		}
+
+		/// <summary>
+		/// Clicks a tool of the main window; the dialog it shows takes one step a tick once it is up,
+		/// and message boxes on the way are answered.
+		/// </summary>
+		private void Dialog<T>(string tool, params Action<T>[] steps) where T : Form
+		{
+			T dialog = null;
+			int step = 0, ticks = 0;
+			bool busy = false;
+			Exception failure = null;
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				if (busy)
+					return;
+				busy = true;
+				try
+				{
+					if (dialog == null)
+						dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+					else if (step < steps.Length)
+						steps[step++](dialog);
+					else if (++ticks > 50)
+						dialog.Close();
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+					dialog.Close();
+				}
+				busy = false;
+			};
+			timer.Start();
+			try
+			{
+				Erc70App.AnswerMessages(() => m_app.MainForm.ToolClick(new ToolClickEventArgs(m_app.MainForm.tbarMgrMain.Tools[tool])));
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+			Assert.Null(failure);
+			Assert.Equal(steps.Length, step);
+		}
+
+		private static void Choose(Form dialog, string project)
+		{
+			TreeView tree = dialog.Controls.Find("projectList", true)[0].Controls.OfType<TreeView>().Single();
+			tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == project);
+		}
+
+		private static void Press(Form dialog, string button)
+		{
+			((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
 		}
 
 		private void Pump()
@@ -268,6 +326,53 @@ namespace MivolixRC70.Tests
 			Assert.Equal(0, project.Open(export + Path.DirectorySeparatorChar + "copy.sprj"));
 			Assert.Equal("copy", project.Name);
 			Assert.Equal(new[] { "Main.prg", "extra.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).ToArray());
+		}
+
+		[Fact]
+		public void ProjectDialogsActOnTheProjectsOfThisInstall()
+		{
+			// The dialogs list the Projects folder of the install: the drive it hangs from and its folder.
+			ecCore.AppDrive = Path.GetDirectoryName(m_work.TrimEnd(Path.DirectorySeparatorChar));
+			ecCore.AppDir = "\\" + Path.GetFileName(m_work.TrimEnd(Path.DirectorySeparatorChar));
+			string projects = m_work + "Projects" + Path.DirectorySeparatorChar;
+			NewProject("one");
+			CProject project = NewProject("two");
+
+			Dialog<frmProjectOpen>("ProjectOpen", f => Choose(f, "one"), f => Press(f, "btnOpen"));
+			Assert.Equal("one", project.Name);
+			Dialog<frmProjectRename>("ProjectRename", f => { f.Controls.Find("txtNewProjectName", true)[0].Text = "uno"; Press(f, "btnOK"); });
+			Assert.Equal("uno", project.Name);
+			Assert.Equal(new[] { "two", "uno" }, Directory.GetDirectories(projects).Select(Path.GetFileName).OrderBy(d => d).ToArray());
+			Dialog<frmProjectDelete>("ProjectDelete", f => Choose(f, "two"), f => Press(f, "btnDelete"));
+			Assert.False(Directory.Exists(projects + "two"));
+			Dialog<frmProjectEdit>("ProjectEdit", f => { f.Controls.Find("txtFileName", true)[0].Text = "weld"; Press(f, "btnAdd"); }, f => Press(f, "btnOK"));
+			Assert.Equal(new[] { "Main.prg", "weld.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).ToArray());
+
+			// A project of this install imported (7.x) as another opens with its files.
+			Dialog<frmProjectImport>("ProjectImport", f => { ((RadioButton)f.Controls.Find("optPC", true)[0]).PerformClick(); Press(f, "btnNext"); }, f => { Choose(f, "uno"); Press(f, "btnNext"); },
+				f => { f.Controls.Find("txtProjectName", true)[0].Text = "three"; Press(f, "btnNext"); }, f => Press(f, "btnImport"));
+			Assert.Equal("three", project.Name);
+			Assert.True(File.Exists(Path.Combine(projects, "three", "three.sprj")));
+			Assert.Equal(new[] { "Main.prg", "weld.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).OrderBy(p => p).ToArray());
+		}
+
+		[Fact]
+		public void ExplorerOpensAProgramOnADoubleClickAndItsMenuRemovesTheChosenFile()
+		{
+			CProject project = NewProject("tree");
+			project.AddProgramFile("weld", false);
+			m_app.MainForm.UpdateProjectExplorer();
+			TreeView tree = (TreeView)m_app.MainForm.Controls.Find("treeExplorer", true)[0];
+			Func<string, TreeNode> file = text => tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).FirstOrDefault(n => n.Text == text);
+
+			tree.SelectedNode = file("Main.prg");
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { EventArgs.Empty });
+			Assert.Equal(new[] { true, false }, project.ProgramFiles.ConvertAll(p => p.IsOpen).ToArray());
+
+			tree.SelectedNode = file("weld.prg");
+			Erc70App.AnswerMessages(() => m_app.MainForm.ToolClick(new ToolClickEventArgs(m_app.MainForm.tbarMgrMain.Tools["prjExRemove"])));
+			Assert.Equal(new[] { "Main.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).ToArray());
+			Assert.Null(file("weld.prg"));
 		}
 	}
 }
