@@ -147,7 +147,7 @@ namespace MivolixRC70.Tests
 			CProject project = NewProject("debug");
 			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
 			CProgramFile main = project.ProgramFiles[0];
-			File.WriteAllText(main.Path, "Global Integer count\r\n\r\nFunction main\r\n  count = 1\r\n  count = 2\r\n  Print \"done\"\r\nFend\r\n");
+			File.WriteAllText(main.Path, "Global Integer count\r\n\r\nFunction main\r\n  count = 1\r\n  count = 2\r\n  Call pick\r\nFend\r\n\r\nFunction pick\r\n  count = 3\r\nFend\r\n");
 			Assert.True(project.Build(false));
 			Assert.True(main.Open());
 			frmEditor editor = main.m_frmEditors[0];
@@ -162,15 +162,20 @@ namespace MivolixRC70.Tests
 			Assert.Equal(CController.ETaskStatus.Halt, m_app.Controller[1].Status);
 			Assert.Equal(1, editor.TaskID);
 			Assert.Equal(5, editor.StepLine);
+			Assert.True(m_app.MainForm.tbarMgrMain.Tools["RunResume"].SharedProps.Enabled);
 
 			m_app.Debugger.StepInto(editor);
 			Pump();
 			Assert.Equal(6, editor.StepLine);
+			// Stepping into the call halts at the called function's first statement.
+			m_app.Debugger.StepInto(editor);
+			Pump();
+			Assert.Equal(10, editor.StepLine);
 			string[] functions = null;
 			int[] lines = null;
 			Assert.Equal(0, m_app.Controller.GetCallStack(1, ref functions, ref lines));
-			Assert.Equal(new[] { "main" }, functions);
-			Assert.Equal(new[] { 6 }, lines);
+			Assert.Equal(new[] { "pick", "main" }, functions);
+			Assert.Equal(new[] { 10, 6 }, lines);
 
 			m_app.DisplayVars.Show(m_app.MainForm);
 			ListView vars = (ListView)Array.Find(Application.OpenForms.Cast<Form>().ToArray(), f => f.Name == "frmDisplayVars").Controls[0];

@@ -134,6 +134,48 @@ namespace MivolixRC70.Tests
 		[Fact]
 		public void ToolWizardFindsTheToolThatKeepsTheTipOnOnePoint()
 		{
+			// The wizard of the robot manager, taught in its teach window at two poses turned half
+			// a turn about one tip, defines the tool that keeps the tip there.
+			Connected("tool");
+			m_app.RobotManager.Show(m_app.MainForm);
+			Pump();
+			frmRobotManager rm = m_app.RobotManager.m_theForm;
+			Click(rm, "btnMotorOn");
+			Pump();
+			// The first pose at the origin of U; the second turns U half a turn about a tip 10 along X.
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("Go XY(0, 300, 0, 0)", true, false, false, 5000));
+			int step = -1, teachClicks = 0, teaches = 0;
+			Drive(() => Click(rm, "btnToolWizard"), form =>
+			{
+				if (form is frmRobotManager && form.Modal)
+				{
+					if (teaches < teachClicks)
+					{
+						if (teaches++ == 1)
+							Assert.Equal(0, m_app.Controller.ExecSPELCmd("Go XY(-20, 300, 0, 180)", true, false, false, 5000));
+						form.BeginInvoke((Action)(() => Click(form, "btnTeachPoint")));
+					}
+					return true;
+				}
+				// One click on each step of the wizard: Next, Teach (a taught pose moves on), Finish.
+				if (!(form is frmToolWizard))
+					return false;
+				int at = (int)typeof(frmToolWizard).GetField("m_stepIndex", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				if (at == step)
+					return false;
+				step = at;
+				string button = Find(form, "btnFinish").Enabled ? "btnFinish" : Find(form, "btnNext").Enabled ? "btnNext" : "btnTeach";
+				if (button == "btnTeach")
+					teachClicks++;
+				form.BeginInvoke((Action)(() => Click(form, button)));
+				return true;
+			});
+			Assert.Equal(2, teaches);
+			m_app.Robots.CurrRobot.Tool.Read();
+			CRobotPoint taught = m_app.Robots.CurrRobot.Tool.GetPoint(1);
+			Assert.Equal(-10, taught.X, 3);
+			Assert.Equal(0, taught.Y, 3);
+
 			// Taught flange poses around one tip: the tool offset is the one that puts every pose's
 			// tip on the same point.
 			MethodInfo calc = typeof(frmToolWizard).GetMethod("CalcToolFromPoints", BindingFlags.NonPublic | BindingFlags.Static);
@@ -171,7 +213,9 @@ namespace MivolixRC70.Tests
 			Assert.Equal("1", reply);
 			Assert.NotEqual(0, Convert.ToInt32(grid.Rows[3].Cells[3].Value));
 
-			// A label given to output 3 in the label editor is saved with the project and shown.
+			// A label given to output 3 in the label editor is saved with the project and shown in
+			// the open monitor. The editor, like the user errors and vision, is a tool of the project.
+			Assert.All(new[] { "ToolsIOLabelEditor", "ToolsUserErrors", "ToolsVision" }, k => Assert.True(m_app.MainForm.tbarMgrMain.Tools[k].SharedProps.Enabled));
 			m_app.IOLabelEditor.Show(m_app.MainForm);
 			Pump();
 			frmIOLabels editor = Application.OpenForms.OfType<frmIOLabels>().Single();
@@ -180,7 +224,6 @@ namespace MivolixRC70.Tests
 			((UltraGrid)Find(editor, "dgLabels")).Rows[3].Cells["Label"].Value = "Gripper";
 			Assert.True(editor.Save());
 			Assert.Contains(project.OutputBitLabels, l => l.Index == 3 && l.Label == "Gripper");
-			m_app.IOMonitor.LoadIOLabels();
 			m_app.IOMonitor.UpdateIOMonitor();
 			Assert.Equal("Gripper", grid.Rows[3].Cells[2].Value);
 			Assert.Empty(m_messages);

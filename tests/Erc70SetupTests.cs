@@ -35,18 +35,23 @@ namespace MivolixRC70.Tests
 			frmTaskManager manager = Application.OpenForms.OfType<frmTaskManager>().Single();
 			UltraGrid grid = (UltraGrid)Find(manager, "dgTasks");
 			DataTable tasks = (DataTable)grid.DataSource;
-			m_app.TaskManager.Update();
+			// The update pass shows each new state in the open window.
 			Assert.Equal("main", tasks.Rows[0]["Name"]);
 			Assert.Equal("Run", tasks.Rows[0]["Status"]);
 
 			grid.ActiveRow = grid.Rows[0];
 			Click(manager, "btnHalt");
 			Pump();
-			m_app.TaskManager.Update();
 			Assert.Equal("Halt", tasks.Rows[0]["Status"]);
 			Click(manager, "btnResume");
 			Pump();
-			m_app.TaskManager.Update();
+			Assert.Equal("Run", tasks.Rows[0]["Status"]);
+			Click(manager, "btnPause");
+			Pump();
+			Assert.Equal("Pause", tasks.Rows[0]["Status"]);
+			Assert.True(Find(manager, "btnContinue").Enabled);
+			Click(manager, "btnContinue");
+			Pump();
 			Assert.Equal("Run", tasks.Rows[0]["Status"]);
 			Assert.Empty(m_messages);
 		}

@@ -1005,6 +1005,7 @@ namespace beldaTo
                 this.BuildComplete = false;
                 this.AppMain.EnableProjectBuild(true);
                 this.AppMain.Security.LogAudit(EAuditActions.ChangedIOLabels, IOLABEL_FILE);
+                this.AppMain.IOMonitor.LoadIOLabels();
             }
             return ok;
         }

@@ -707,8 +707,8 @@ namespace beldaTo
                     case CController.EControllerEvent.tTaskStateChanged:
                         if (tmpController.ControlDevice == CController.EControlDevice.PC)
                         {
-                            btnPause.Enabled = tmpController.PausableTasksRunning;
-                            btnContinue.Enabled = false;
+                            btnPause.Enabled = tmpController.PausableTasksRunning && !tmpController.Paused;
+                            btnContinue.Enabled = tmpController.PausableTasksRunning && tmpController.Paused;
                         }
                         break;
                     case CController.EControllerEvent.tTaskNewState:

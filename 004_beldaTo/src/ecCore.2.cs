@@ -236,13 +236,14 @@ namespace beldaTo
                 }
             }
             LegacyForceSensing.Update();
-            // The I/O monitor and the robot manager read the controller every tenth pass, or at
-            // once when a change asked for it.
+            // The I/O monitor, the robot manager and the task manager read the controller every
+            // tenth pass, or at once when a change asked for it.
             if (ForceLoopUpdates || MainUpdateCount % 10 == 0)
             {
                 ForceLoopUpdates = false;
                 IOMonitor.UpdateIOMonitor();
                 RobotManager.UpdateRobotManager();
+                TaskManager.Update();
             }
             MainUpdateCount++;
         }

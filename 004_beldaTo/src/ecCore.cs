@@ -989,6 +989,9 @@ namespace beldaTo
                 if (frm10 != null)
                     frm10.tbarMgrMain.Tools["ToolsGUIBuilder"].SharedProps.Enabled = enable;
                 EnableGUICommand("ToolsMacros", enable);
+                EnableGUICommand("ToolsIOLabelEditor", enable);
+                EnableGUICommand("ToolsUserErrors", enable);
+                EnableGUICommand("ToolsVision", enable);
                 EnableGUICommand("RunTestAuto", enable);
                 EnableGUICommand("RunCallStack", false);
                 if (!running)

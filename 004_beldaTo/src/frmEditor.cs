@@ -265,6 +265,7 @@ namespace beldaTo
             this.AppMain.EnableGUICommand("RunStepInto", canStep);
             this.AppMain.EnableGUICommand("RunStepOver", canStep);
             this.AppMain.EnableGUICommand("RunWalk", canStep);
+            this.AppMain.EnableGUICommand("RunResume", canStep);
             this.AppMain.EnableGUICommand("RunCallStack", canStep);
         }
 

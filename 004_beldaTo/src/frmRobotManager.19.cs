@@ -271,14 +271,14 @@ namespace beldaTo {
         // "Teach"
         private void btnTeachPoint_Click(object sender, EventArgs e) {
             m_teachPointNumber = cmbTeachPoints.SelectedIndex;
-            DialogResult = OK;
             m_closing = true;
+            DialogResult = OK;
         }
 
         // "Cancel"
         private void btnCancel_Click(object sender, EventArgs e) {
-            DialogResult = Cancel;
             m_closing = true;
+            DialogResult = Cancel;
         }
 
         //---------------------------
@@ -517,6 +517,8 @@ namespace beldaTo {
             if (!m_activated) frmRobotManager_Activated(this, null);
 
             if (this.Modal) {
+                // Shown again for the next teach, the window waits for its own Teach or Cancel.
+                m_closing = false;
                 // While the form is modal, this loop keeps pumping messages and running the
                 // application's command queue, and sleeps 10 ms per pass. It runs until Teach or
                 // Cancel sets m_closing, so those handlers must set that flag or the dialog never

@@ -499,6 +499,7 @@ namespace WBProxy70Lib
             t.Line = 0;
             t.QuitRequested = false;
             t.Halted = false;
+            t.StepOnce = false;
             SetTaskStatus(t, WBPControllerClass.TaskStatusRun);
             var thread = new Thread(() => RunTask(t, new SpelFrame { Function = function, FuncID = funcID, FuncLine = funcLine }, body)) { IsBackground = true, Name = "SPEL task " + task };
             thread.Start();
@@ -632,10 +633,12 @@ namespace WBProxy70Lib
         private int RunFrame(SpelTask t, SpelFrame frame, List<string> body, int depth)
         {
             int stepLine = -1;
+            // A function called by the statement a step runs halts before its first statement.
+            bool stepIn = t.StepOnce;
             for (int i = 0; i < body.Count; i++)
             {
                 // A step runs the statement it started at and halts before the next one.
-                if (t.StepOnce && stepLine >= 0 && i > stepLine)
+                if (t.StepOnce && (stepIn && stepLine < 0 || stepLine >= 0 && i > stepLine) && body[i].Length > 0)
                 {
                     t.StepOnce = false;
                     t.Halted = true;
