@@ -258,8 +258,6 @@ namespace jalmeTix
 				obj.SearchWin.Top = (int)iy - obj.SearchWin.Height / 2;
 				obj.UpdateSearchWin();
 				ActiveObject = obj.StepNumber;
-				codes.Add(EVisionProps.VP_SWLEFT);
-				codes.Add(EVisionProps.VP_SWTOP);
 			}
 			else if (m_dragging)
 			{
@@ -294,7 +292,8 @@ namespace jalmeTix
 				}
 			}
 			m_dragging = false;
-			if (obj != null && PropsChanged != null)
+			// A new step is listed and selected by the window that placed it.
+			if (obj != null && PropsChanged != null && newObjectType == EObjectTypes.None)
 				PropsChanged(this, new PropsChangedEventArgs(codes, obj));
 			Redraw();
 		}

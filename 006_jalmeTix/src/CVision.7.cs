@@ -234,7 +234,8 @@ namespace jalmeTix
 		/// <summary>
 		/// Sets a property of a calibration, a sequence or one of its steps in this (server) vision
 		/// from its text, by property code: the code is looked up among the properties the item
-		/// shows, and the property of that name is set. With dataOnly the value is only stored,
+		/// shows, else by its EVisionProps name, and the property of that name is set; a step's
+		/// search and model windows are set whole. With dataOnly the value is only stored,
 		/// as SetDataOnly does. Returns 7505 for an unknown sequence, 7506 for an unknown step and
 		/// 7509 for a code or value the item does not take.
 		/// </summary>
@@ -269,11 +270,21 @@ namespace jalmeTix
 			}
 			CMyProperty prop = props.GetPropertyByPropCode(propCode);
 			System.Reflection.PropertyInfo info = (prop == null) ? null : target.GetType().GetProperty(prop.PropFullName);
-			if (info == null || !info.CanWrite)
+			string code = Enum.GetName(typeof(EVisionProps), propCode);
+			if (info == null && code != null)
+				info = target.GetType().GetProperty(code.Substring(3), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+			CVisWindow win = !(target is CVisionObject) ? null : (propCode == (int)EVisionProps.VP_MWIN) ? ((CVisionObject)target).ModelWin
+				: (propCode == (int)EVisionProps.VP_SWIN_ANY || propCode == (int)EVisionProps.VP_SWIN_ANY2) ? ((CVisionObject)target).SearchWin : null;
+			if (win == null && (info == null || !info.CanWrite))
 				return 7509;
 			try
 			{
 				SetDataOnly = SetDataOnly || dataOnly;
+				if (win != null)
+				{
+					win.Parse(data);
+					return 0;
+				}
 				object value;
 				if (info.PropertyType.IsEnum)
 					value = Enum.Parse(info.PropertyType, data, true);
