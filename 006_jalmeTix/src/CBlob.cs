@@ -55,6 +55,7 @@ namespace jalmeTix
 			m_objectType = EObjectTypes.V_BLOB;
 			m_canMultiSearch = true;
 			m_hasSearchWindow = true;
+			m_hasPixelXYUResult = true;
 			m_maxNumberToFind = CBlob.BLOB_MAX_NUMBERTOFIND;
 			m_minArea = 25;
 			m_maxArea = 100000;

@@ -217,11 +217,13 @@ namespace jalmeTix
 
 	/// <summary>
 	/// Captions and messages of the calibration: its properties (name and popup help), its
-	/// results and the messages of the calibration cycle.
+	/// results and the messages of the calibration cycle. They are read through
+	/// CCaptions.GetCaption, so they follow the last caption the code names (5815) within the
+	/// caption file's IDs (below 6000).
 	/// </summary>
 	public enum ECaptions
 	{
-		CalCaption = 28000,
+		CalCaption = 5816,
 		CalApproachPointCaption, CalApproachPointPopup,
 		CalAutoCamPointsCaption, CalAutoCamPointsPopup,
 		CalAutoReferenceCaption, CalAutoReferencePopup,

@@ -143,7 +143,11 @@ namespace jalmeTix
 		/// </summary>
 		public void LoadNewValues()
 		{
+			// The calibration that just ran is complete unless the user rejects it.
+			bool complete = m_calib.CalComplete;
+			m_calib.CalComplete = true;
 			m_newValues = ReadResults();
+			m_calib.CalComplete = complete;
 		}
 
 		private CMyProperties ReadResults()
