@@ -28,6 +28,7 @@ namespace beldaNor
             m_logFileMutex.WaitOne();
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(LogFilePath));
                 StreamWriter strm = new StreamWriter(LogFilePath, true);
                 // Without a message the row has four fields instead of five, so readers must
                 // accept either width.
@@ -56,7 +57,8 @@ namespace beldaNor
 
         /// <summary>
         /// The opt folder lies in the install folder's parent, as D:\MivolixRC70 gives
-        /// D:\opt\VG\ErrorLog.csv; without the setting it is d:\opt\VG\ErrorLog.csv.
+        /// D:\opt\VG\ErrorLog.csv; without the setting the install folder is the one above the
+        /// program's own, as erc70 takes it.
         /// </summary>
         static private string LogFilePath
         {
@@ -64,7 +66,7 @@ namespace beldaNor
             {
                 string appPath = Utils.GetMachineRegistryValue("Misc", "AppPath", "").TrimEnd('\\', '/');
                 if (appPath.Length == 0)
-                    return @"d:\opt\VG\ErrorLog.csv";
+                    appPath = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/'));
                 return Path.Combine(Path.GetDirectoryName(appPath) ?? appPath, "opt", "VG", "ErrorLog.csv");
             }
         }
