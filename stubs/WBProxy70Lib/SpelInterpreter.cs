@@ -56,6 +56,18 @@ namespace WBProxy70Lib
             if (keyword == "PRINT" || keyword == "?")
                 return Print(robot, args, ref reply);
 
+            // Statements joined by ';' run in turn (within a Print, ';' joins its items).
+            if (SplitTopLevel(line, new[] { ';' }).Skip(1).Any())
+            {
+                foreach (string statement in SplitTopLevel(line, new[] { ';' }))
+                {
+                    int err = Execute(robotNumber, statement, ref reply);
+                    if (err != 0)
+                        return err;
+                }
+                return 0;
+            }
+
             // Point or variable assignment.
             Match assign = Regex.Match(line, @"^\s*([A-Za-z_][A-Za-z0-9_$#]*|P\*)\s*=\s*(.*)$");
             if (assign.Success && !IsCommandWithEquals(keyword))
@@ -197,12 +209,12 @@ namespace WBProxy70Lib
             return 0;
         }
 
-        // Settings a new robot has before any is set: no load inertia, the rated weight, no
-        // flange offset; remote control over Ethernet (port, terminator, timeout, password,
-        // monitor only) and over RS-232 (port, password, monitor only) not set up.
+        // Settings a new robot has before any is set: arm 0 and tool 0, no load inertia, the rated
+        // weight, no flange offset; remote control over Ethernet (port, terminator, timeout,
+        // password, monitor only) and over RS-232 (port, password, monitor only) not set up.
         private static readonly Dictionary<string, string> Defaults = new Dictionary<string, string>
         {
-            { "INERTIA", "0, 0" }, { "WEIGHT", "2, 0" }, { "F_FLANGEOFFSET", "0, 0, 0, 0, 0, 0" },
+            { "ARM", "0" }, { "TOOL", "0" }, { "INERTIA", "0, 0" }, { "WEIGHT", "2, 0" }, { "F_FLANGEOFFSET", "0, 0, 0, 0, 0, 0" },
             { "SETREMOTEETHERNET", "0,CRLF,0,\"\",0" }, { "SETREMOTECOM", "0,\"\",0" },
         };
 
@@ -223,19 +235,24 @@ namespace WBProxy70Lib
         private int Print(int robot, string args, ref string reply)
         {
             var sb = new StringBuilder();
+            int at = 0;
             foreach (string item in SplitTopLevel(args, new[] { ',', ';' }))
             {
                 string value;
                 int err = Evaluate(robot, item, out value);
                 if (err != 0)
                 {
-                    // A settings name prints what was set.
-                    string key = "R" + robot + "." + item.Trim().ToUpperInvariant();
-                    if (!m_mem.Has(key))
+                    // A settings name prints what was set, or a new robot's setting.
+                    string name = item.Trim().ToUpperInvariant(), key = "R" + robot + "." + name;
+                    if (!m_mem.Has(key) && !Defaults.ContainsKey(name))
                         return err;
-                    value = m_mem.Get(key, "");
+                    value = m_mem.Get(key, Defaults.TryGetValue(name, out value) ? value : "");
                 }
+                // A comma between items prints a space, a semicolon nothing.
+                if (at > 0 && args[at - 1] == ',')
+                    sb.Append(' ');
                 sb.Append(value);
+                at += item.Length + 1;
             }
             reply = sb.ToString();
             return 0;
