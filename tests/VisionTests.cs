@@ -80,16 +80,98 @@ namespace MivolixRC70.Tests
 
 		/// <summary>
 		/// erc70's vision guide: a client-mode CVision forwarding its work through ClientIF to the started
-		/// erc70PServer (default ports) builds a sequence with a blob on an image file, runs it and reads
-		/// the result back as the window and the statistics do.
+		/// erc70PServer (default ports) builds a sequence with a blob on an image file, its window placed
+		/// as the mouse places it, runs it and reads the result back as the window and the statistics do;
+		/// a sequence on the camera ends in the camera's own error once its image file is gone.
 		/// </summary>
 		[Fact]
 		public void ClientVisionRunsASequenceInTheProcessServer()
 		{
-			string work = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
+			WithClientVision((vision, work) =>
+			{
+				WriteBmp(Path.Combine(work, "moved.bmp"), (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "FindPart", "");
+				seq.ImageFile = Path.Combine(work, "moved.bmp");
+				seq.ImageSource = CVisionSequence.EImageSource.File;
+				CBlob blob = (CBlob)seq.CreateObject("Blob01", EObjectTypes.V_BLOB, 0);
+				blob.SearchWin.Left = 0;
+				blob.SearchWin.Top = 0;
+				blob.SearchWin.Width = 640;
+				blob.SearchWin.Height = 480;
+				blob.UpdateSearchWin();
+				Assert.Equal(0, vision.RunSequence(seq));
+				Assert.Equal(1, blob.NumberFound);
+				Assert.Equal(170, blob.get_PixelX(1), 3);
+				double area = 0;
+				Assert.Equal(0, vision.VGet("FindPart", "Blob01", EVisionProps.VP_AREA, 1, ref area));
+				Assert.Equal(1200, area);
+				int totalFound = 0;
+				Assert.Equal(0, blob.VGet(EVisionProps.VP_TOTALFOUND, ref totalFound));
+				Assert.Equal(1, totalFound);
+
+				CVisionSequence live = vision.CreateSequence(1, vision.CurrentProject, "Live", "");
+				Assert.Equal(0, vision.RunSequence(live));
+				File.Delete(Path.Combine(work, "camera.bmp"));
+				Assert.Equal(6501, vision.RunSequence(live));
+			});
+		}
+
+		/// <summary>
+		/// The calibration cycle of a fixed downward camera in erc70's vision guide: its target sequence
+		/// has a blob on each of nine marks 100 pixels apart, and the robot points taught over them lie
+		/// 20 mm apart, so it gives 0.2 mm per pixel; with a mark gone it ends in its own message.
+		/// </summary>
+		[Fact]
+		public void FixedCameraCalibrationGivesItsScaleOrItsOwnMessage()
+		{
+			WithClientVision((vision, work) =>
+			{
+				Func<int, int, bool> marks = (x, y) => x >= 212 && x < 428 && y >= 132 && y < 348 && (x - 212) % 100 < 16 && (y - 132) % 100 < 16;
+				WriteBmp(Path.Combine(work, "marks.bmp"), marks);
+				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "Marks", "");
+				seq.ImageFile = Path.Combine(work, "marks.bmp");
+				seq.ImageSource = CVisionSequence.EImageSource.File;
+				for (int i = 0; i < 9; i++)
+				{
+					CVisionObject blob = seq.CreateObject("", EObjectTypes.V_BLOB, 0);
+					blob.SearchWinLeft = 170 + 100 * (i % 3);
+					blob.SearchWinTop = 90 + 100 * (i / 3);
+				}
+				CCalib calib = vision.CreateCalib(1, vision.CurrentProject, "cal1", "", true);
+				calib.CameraOrientation = CCalib.ECameraOrientation.FixedDownward;
+				calib.ReferenceType = CCalib.EReferenceType.TaughtPoint;
+				calib.TargetSequence = "Marks";
+				// Teach Points' order over the marks: upper left to right, middle right to left, lower left to right.
+				int[] column = { 1, 0, 1, 2, 2, 1, 0, 0, 1, 2 }, row = { 1, 0, 0, 0, 1, 1, 1, 2, 2, 2 };
+				for (int i = 0; i <= 9; i++)
+				{
+					calib[i].X = 180 + 20 * column[i];
+					calib[i].Y = 120 - 20 * row[i];
+					calib[i].Defined = true;
+				}
+				calib.SaveCalPoints();
+				Assert.Equal(0, calib.RunCalibration(false));
+				Assert.Equal(0.2, calib.XmmPerPixel, 6);
+				Assert.Equal(0.2, calib.YmmPerPixel, 6);
+
+				WriteBmp(Path.Combine(work, "marks.bmp"), (x, y) => marks(x, y) && (x > 300 || y > 200));
+				Assert.Equal(new[] { CCaptions.GetCaption((int)ECaptions.CalOneDotNotFoundMsg) },
+					Erc70App.AnswerMessages(() => Assert.NotEqual(0, calib.RunCalibration(true))));
+			});
+		}
+
+		/// <summary>
+		/// Starts erc70PServer on an install folder with one camera, whose image file is camera.bmp, and
+		/// runs job with a client-mode CVision that works through it, as erc70 starts its vision guide.
+		/// </summary>
+		private static void WithClientVision(Action<CVision, string> job)
+		{
+			// The vision box's opt folder lies beside the install folder.
+			string work = Path.Combine(ProgramRunner.NewFolder(), "rc") + Path.DirectorySeparatorChar;
 			string registry = Path.Combine(work, "registry");
 			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", work);
-			WriteBmp(Path.Combine(work, "moved.bmp"), (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			ProgramRunner.SetMachineSetting(registry, "Vision", "Camera1ImageFile", Path.Combine(work, "camera.bmp"));
+			WriteBmp(Path.Combine(work, "camera.bmp"), (x, y) => false);
 			WriteHardwareConfig(work);
 			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
 			ClientIF client = new ClientIF();
@@ -112,23 +194,7 @@ namespace MivolixRC70.Tests
 				Assert.Equal(0, vision.Initialize());
 				Assert.Equal(0, vision.LoadConfig());
 				Assert.True(vision.OpenProject(work, "parts", ""));
-				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "FindPart", "");
-				seq.ImageFile = Path.Combine(work, "moved.bmp");
-				seq.ImageSource = CVisionSequence.EImageSource.File;
-				CBlob blob = (CBlob)seq.CreateObject("Blob01", EObjectTypes.V_BLOB, 0);
-				blob.SearchWinLeft = 0;
-				blob.SearchWinTop = 0;
-				blob.SearchWinWidth = 640;
-				blob.SearchWinHeight = 480;
-				Assert.Equal(0, vision.RunSequence(seq));
-				Assert.Equal(1, blob.NumberFound);
-				Assert.Equal(170, blob.get_PixelX(1), 3);
-				double area = 0;
-				Assert.Equal(0, vision.VGet("FindPart", "Blob01", EVisionProps.VP_AREA, 1, ref area));
-				Assert.Equal(1200, area);
-				int totalFound = 0;
-				Assert.Equal(0, blob.VGet(EVisionProps.VP_TOTALFOUND, ref totalFound));
-				Assert.Equal(1, totalFound);
+				job(vision, work);
 				Assert.Equal(0, client.Shutdown());
 				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
 			}
