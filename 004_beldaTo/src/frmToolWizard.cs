@@ -1511,6 +1511,8 @@ namespace beldaTo
 						if (AppMain.Controller.ExecSPELCmd(cmd, true, false, false, 5000) == 0) {
 							AppMain.ProcessCmdsAndUpdate();
 							m_toolChanged = true;
+							// The robot's tools read before are stale now; the next read asks the controller.
+							AppMain.Robots.CurrRobot.Tool.DataRcvdFromController = false;
 							lblToolDefined.Text = lblToolDefined.Text.Replace("xx", m_toolNumber.ToString());
 							lblPrevDef.Text = m_prevTool.Defined ? m_prevTool.GetXYString() : "";
 							lblNewDef.Text = m_newTool.GetXYString();
