@@ -57,9 +57,10 @@ namespace WBProxy70Lib
                 return Print(robot, args, ref reply);
 
             // Statements joined by ';' run in turn (within a Print, ';' joins its items).
-            if (SplitTopLevel(line, new[] { ';' }).Skip(1).Any())
+            List<string> statements = SplitTopLevel(line, new[] { ';' }).ToList();
+            if (statements.Count > 1)
             {
-                foreach (string statement in SplitTopLevel(line, new[] { ';' }))
+                foreach (string statement in statements)
                 {
                     int err = Execute(robotNumber, statement, ref reply);
                     if (err != 0)
@@ -205,8 +206,17 @@ namespace WBProxy70Lib
                 m_mem.Set("R" + robot + "." + keyword, args);
                 return 0;
             }
-            reply = m_mem.Get("R" + robot + "." + keyword, Defaults.TryGetValue(keyword, out reply) ? reply : "");
+            reply = Setting(robot, keyword) ?? "";
             return 0;
+        }
+
+        // The robot's setting of that name, else a new robot's; null where it has neither.
+        private string Setting(int robot, string name)
+        {
+            string value;
+            if (m_mem.Has("R" + robot + "." + name))
+                return m_mem.Get("R" + robot + "." + name, "");
+            return Defaults.TryGetValue(name, out value) ? value : null;
         }
 
         // Settings a new robot has before any is set: arm 0 and tool 0, no load inertia, the rated
@@ -243,10 +253,9 @@ namespace WBProxy70Lib
                 if (err != 0)
                 {
                     // A settings name prints what was set, or a new robot's setting.
-                    string name = item.Trim().ToUpperInvariant(), key = "R" + robot + "." + name;
-                    if (!m_mem.Has(key) && !Defaults.ContainsKey(name))
+                    value = Setting(robot, item.Trim().ToUpperInvariant());
+                    if (value == null)
                         return err;
-                    value = m_mem.Get(key, Defaults.TryGetValue(name, out value) ? value : "");
                 }
                 // A comma between items prints a space, a semicolon nothing.
                 if (at > 0 && args[at - 1] == ',')
