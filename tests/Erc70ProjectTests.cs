@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -51,7 +52,7 @@ namespace MivolixRC70.Tests
 		/// Clicks a tool of the main window; the dialog it shows takes one step a tick once it is up,
 		/// and message boxes on the way are answered.
 		/// </summary>
-		private void Dialog<T>(string tool, params Action<T>[] steps) where T : Form
+		private List<string> Dialog<T>(string tool, params Action<T>[] steps) where T : Form
 		{
 			T dialog = null;
 			int step = 0, ticks = 0;
@@ -80,9 +81,10 @@ namespace MivolixRC70.Tests
 				busy = false;
 			};
 			timer.Start();
+			List<string> messages;
 			try
 			{
-				Erc70App.AnswerMessages(() => m_app.MainForm.ToolClick(new ToolClickEventArgs(m_app.MainForm.tbarMgrMain.Tools[tool])));
+				messages = Erc70App.AnswerMessages(() => m_app.MainForm.ToolClick(new ToolClickEventArgs(m_app.MainForm.tbarMgrMain.Tools[tool])));
 			}
 			finally
 			{
@@ -90,6 +92,7 @@ namespace MivolixRC70.Tests
 			}
 			Assert.Null(failure);
 			Assert.Equal(steps.Length, step);
+			return messages;
 		}
 
 		private static void Choose(Form dialog, string project)
@@ -101,6 +104,20 @@ namespace MivolixRC70.Tests
 		private static void Press(Form dialog, string button)
 		{
 			((Button)dialog.Controls.Find(button, true)[0]).PerformClick();
+		}
+
+		/// <summary>The Run window's Start (its click, the start confirmed); returns what the run printed.</summary>
+		private string StartFromRunWindow()
+		{
+			m_app.RunWindow.Show(m_app.MainForm, true);
+			frmRun run = (frmRun)Array.Find(m_app.MainForm.MdiChildren, f => f is frmRun);
+			Erc70App.AnswerMessages(() => typeof(frmRun).GetMethod("btnStart_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(run, new object[] { null, EventArgs.Empty }));
+			Pump();
+			string output = "";
+			foreach (Control c in run.Controls.Find("txtRunNoVision", true))
+				output += c.Text;
+			return output;
 		}
 
 		private void Pump()
@@ -189,17 +206,29 @@ namespace MivolixRC70.Tests
 			Assert.True(project.BuildComplete);
 			Assert.True(File.Exists(project.ProjectDir + "build.obj"));
 
-			// The Run window's Start (its click, the start confirmed) runs main; each Print shows
-			// on its own line.
-			m_app.RunWindow.Show(m_app.MainForm, true);
-			frmRun run = (frmRun)Array.Find(m_app.MainForm.MdiChildren, f => f is frmRun);
-			Erc70App.AnswerMessages(() => typeof(frmRun).GetMethod("btnStart_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(run, new object[] { null, EventArgs.Empty }));
-			Pump();
-			string output = "";
-			foreach (Control c in run.Controls.Find("txtRunNoVision", true))
-				output += c.Text;
-			Assert.Contains("ran main\r\ndone\r\n", output);
+			// The Run window's Start runs main; each Print shows on its own line.
+			Assert.Contains("ran main\r\ndone\r\n", StartFromRunWindow());
+		}
+
+		[Fact]
+		public void ASavedEditOfABuiltProjectEnablesBuildAndStartRunsTheNewText()
+		{
+			CProject project = NewProject("edit");
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, "Function main\r\n  Print \"old\"\r\nFend\r\n");
+			Assert.True(project.Build(false));
+			UltraToolbarsManager tools = m_app.MainForm.tbarMgrMain;
+			Assert.False(tools.Tools["ProjectBuild"].SharedProps.Enabled);
+
+			// The program edited in its editor and saved.
+			Assert.True(main.Open());
+			main.m_frmEditors[0].txtEdit.Text = "Function main\r\n  Print \"new\"\r\nFend\r\n";
+			main.Changed = true;
+			Assert.True(main.Save());
+			Assert.False(project.BuildComplete);
+			Assert.True(tools.Tools["ProjectBuild"].SharedProps.Enabled);
+			Assert.Contains("new\r\n", StartFromRunWindow());
 		}
 
 		[Fact]
@@ -362,6 +391,25 @@ namespace MivolixRC70.Tests
 			Assert.Equal("three", project.Name);
 			Assert.True(File.Exists(Path.Combine(projects, "three", "three.sprj")));
 			Assert.Equal(new[] { "Main.prg", "weld.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).OrderBy(p => p).ToArray());
+		}
+
+		[Fact]
+		public void CopyDeleteAndSaveAsOntoTheOpenProjectAreRefused()
+		{
+			ecCore.AppDrive = Path.GetDirectoryName(m_work.TrimEnd(Path.DirectorySeparatorChar));
+			ecCore.AppDir = "\\" + Path.GetFileName(m_work.TrimEnd(Path.DirectorySeparatorChar));
+			string folder = m_work + "Projects" + Path.DirectorySeparatorChar + "open";
+			CProject project = NewProject("open");
+			string[] files = Directory.GetFiles(folder);
+			string refused = CCaptions.GetCaption(359);
+
+			Assert.Equal(new[] { refused }, Dialog<frmProjectCopy>("ProjectCopy", f => Choose(f, "open"), f => Press(f, "btnOK"), f => f.Close()));
+			// Delete asks first, then refuses.
+			Assert.Equal(refused, Dialog<frmProjectDelete>("ProjectDelete", f => Choose(f, "open"), f => Press(f, "btnDelete")).Last());
+			Assert.Equal(new[] { refused }, Dialog<frmProjectSaveAs>("ProjectSaveAs", f => Choose(f, "open"),
+				f => { f.Controls.Find("txtProjectName", true)[0].Text = "open"; Press(f, "btnOK"); }, f => f.Close()));
+			Assert.Equal(files, Directory.GetFiles(folder));
+			Assert.True(project.IsOpen);
 		}
 
 		[Fact]

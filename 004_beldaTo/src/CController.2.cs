@@ -1032,6 +1032,16 @@ namespace beldaTo
             guid = Param("Project.GUID");
         }
 
+        /// <summary>
+        /// Writes the name and GUID of the project sent to the controller, which
+        /// IsProjectSameAsPCProject compares with the project open on the PC.
+        /// </summary>
+        public int SetProjectNameAndGUID(string name, string guid)
+        {
+            int err = SetParam("Project.Name", name);
+            return err != 0 ? err : SetParam("Project.GUID", guid);
+        }
+
         public int OpenProject() => SetParam("Project.Open", "1");
         public int CloseProject() => SetParam("Project.Open", "0");
 
@@ -1054,7 +1064,10 @@ namespace beldaTo
         {
             CProject project = AppMain.Project;
             if (project != null && project.IsOpen && !IsProjectSameAsPCProject())
+            {
                 project.BuildComplete = false;
+                AppMain.EnableProjectBuild(true);
+            }
         }
 
         /// <summary>

@@ -54,7 +54,11 @@ namespace beldaTo
             }
             Utils.SetCursor(Cursors.WaitCursor);
             FileInfo info = new FileInfo(this.ProjectFile);
-            this.ProjectDir = info.DirectoryName + "\\";
+            // In the form the project dialogs build a folder: their drive (the one the install
+            // folder hangs from), then backslashes.
+            string dir = info.DirectoryName;
+            string drive = dir.StartsWith(ecCore.AppDrive, StringComparison.OrdinalIgnoreCase) ? ecCore.AppDrive : Path.GetPathRoot(dir);
+            this.ProjectDir = drive + dir.Substring(drive.Length).Replace('/', '\\') + "\\";
             this.Name = Path.GetFileNameWithoutExtension(this.ProjectFile);
             this.Drive = Path.GetPathRoot(info.FullName);
             if (!this.LoadProjectFile())

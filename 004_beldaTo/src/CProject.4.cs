@@ -210,6 +210,10 @@ namespace beldaTo
             }
             if (err == 0)
             {
+                err = controller.SetProjectNameAndGUID(this.Name, this.GUID);
+            }
+            if (err == 0)
+            {
                 err = controller.OpenProject();
             }
             if (err != 0)
@@ -421,8 +425,8 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Force, Force Guide, GUI Builder, simulator and vision names become known to programs
-        /// only through a build, so a change to them makes the project need one.
+        /// Force and simulator names become known to programs only through a build, so a change
+        /// to them makes the project need one.
         /// </summary>
         private void NamesChanged()
         {
@@ -438,14 +442,17 @@ namespace beldaTo
             this.NamesChanged();
         }
 
+        /// <summary>
+        /// Force Guide, GUI Builder and vision data are written by every save of the project; a
+        /// change to them has already marked the project changed (their DataChanged), which makes
+        /// it need a build, so the save itself leaves the build as it is.
+        /// </summary>
         public void UpdateParserFGFiles()
         {
-            this.NamesChanged();
         }
 
         public void UpdateParserGUIBuilderFiles()
         {
-            this.NamesChanged();
         }
 
         public void UpdateParserSimObjects()
@@ -455,7 +462,6 @@ namespace beldaTo
 
         public void UpdateParserVisionFiles()
         {
-            this.NamesChanged();
         }
 
         /// <summary>

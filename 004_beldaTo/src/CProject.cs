@@ -369,7 +369,7 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Setting true marks the project dirty and enables Save All.
+        /// Setting true marks the project dirty and unbuilt, and enables Save All and Build.
         /// </summary>
         public bool Changed
         {
@@ -377,6 +377,11 @@ namespace beldaTo
             set
             {
                 this.m_changed = value;
+                if (value && this.IsOpen)
+                {
+                    this.BuildComplete = false;
+                    this.AppMain.EnableProjectBuild(true);
+                }
                 if (value && this.IsOpen && this.AppMain.MainForm != null)
                 {
                     this.AppMain.UpdateSaveAllButtons();

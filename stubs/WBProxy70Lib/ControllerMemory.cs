@@ -63,7 +63,8 @@ namespace WBProxy70Lib
 
         /// <summary>
         /// The folder of a controller: Virtual\NAME for a virtual controller, Controllers\ID for one
-        /// reached over Ethernet or USB, both in the install folder (machine setting Misc\AppPath).
+        /// reached over Ethernet or USB, both in the install folder (machine setting Misc\AppPath,
+        /// by default the folder above the program's own, as erc70 takes it).
         /// </summary>
         public static ControllerMemory Open(bool isVirtual, string id)
         {
@@ -77,7 +78,7 @@ namespace WBProxy70Lib
             {
             }
             if (string.IsNullOrEmpty(root))
-                root = AppDomain.CurrentDomain.BaseDirectory;
+                root = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/'));
             foreach (char c in Path.GetInvalidFileNameChars())
                 id = id.Replace(c, '_');
             return OpenFolder(Path.Combine(root.Replace('\\', Path.DirectorySeparatorChar), isVirtual ? "Virtual" : "Controllers", id));
