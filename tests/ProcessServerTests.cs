@@ -170,7 +170,11 @@ namespace MivolixRC70.Tests
 			// The server only starts from the debug window's Shown handler.
 			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Process Server", "ShowDebugLog", "1");
 			Directory.CreateDirectory(Path.Combine(work, "Controllers", "USB"));
-			File.WriteAllText(Path.Combine(work, "Controllers", "USB", "controller.dat"), "FBus1.Out=0A0B0C0D0E0F\n");
+			// A controller whose fieldbus master has 6 input and 6 output bytes from bit 768, with output 768 on
+			// (the I/O bits are hex digits, four bits each, lowest first).
+			string bit768 = new string('0', 768 / 4) + "1";
+			File.WriteAllText(Path.Combine(work, "Controllers", "USB", "controller.dat"),
+				"FbusMaster.InputBytes=6\nFbusMaster.OutputBytes=6\nIO.Out=" + bit768 + "\n");
 			string config = null;
 
 			WithServer(work, client =>
@@ -180,8 +184,9 @@ namespace MivolixRC70.Tests
 				Assert.Equal("6,6\n1,4,2\n2,2,4\n", config);
 				Assert.Equal(0, client.SetFbusMasterConfig(6, 6, 10));
 				Assert.Equal(0, client.EnableFbusMasterScan(true));
-				// The controller's outputs reach the master's outputs, which are wired back to its inputs.
-				WaitForController(work, "FBus1.In=0A0B0C0D0E0F");
+				// The controller's fieldbus outputs reach the master's outputs, which are wired back to its
+				// inputs, and so the controller's fieldbus inputs: input 768 is on.
+				WaitForController(work, "IO.In=" + bit768);
 				Assert.Equal(0, client.EnableFbusMasterScan(false));
 			});
 		}

@@ -570,18 +570,50 @@ namespace WBProxy70Lib
 
         // ---- fieldbus data of the process server's fieldbus master ------------------------------
 
+        /// <summary>The fieldbus master's inputs and outputs are the I/O bits from this one on.</summary>
+        private const int FBusMasterFirstBit = 768;
+
+        /// <summary>
+        /// The master's outputs: the output bits from FBusMasterFirstBit, as many bytes as the
+        /// controller's fieldbus master has (FbusMaster.OutputBytes); the rest are 0.
+        /// </summary>
         public int SpelGetFBusOutData(int boardNumber, int dataByteCount, ref object data)
         {
             int err;
             if (Offline(out err))
                 return err;
-            data = Resize(FromHex(m_mem.Get("FBus" + boardNumber + ".Out", "")), dataByteCount);
+            byte[] b = new byte[Math.Max(dataByteCount, 0)];
+            for (int i = 0; i < Math.Min(b.Length, FBusMasterBytes("FbusMaster.OutputBytes")); i++)
+                b[i] = (byte)FBusMasterByte(1, i);
+            data = b;
             return ErrNone;
         }
 
+        /// <summary>
+        /// The master's inputs set the input bits from FBusMasterFirstBit, as many bytes as the
+        /// controller's fieldbus master has (FbusMaster.InputBytes); a byte is written only when it changed.
+        /// </summary>
         public int SpelSetFBusInData(int boardNumber, int dataByteCount, object data)
         {
-            return SetBytes("FBus" + boardNumber + ".In", dataByteCount, data);
+            int err;
+            if (Offline(out err))
+                return err;
+            byte[] b = Resize(data as byte[], Math.Min(dataByteCount, FBusMasterBytes("FbusMaster.InputBytes")));
+            for (int i = 0; i < b.Length; i++)
+                if (FBusMasterByte(0, i) != b[i])
+                    m_mem.SetBits(0, FBusMasterFirstBit + i * 8, 8, b[i]);
+            return ErrNone;
+        }
+
+        /// <summary>The bytes of a fieldbus master setting, at most as many as the I/O bits hold.</summary>
+        private int FBusMasterBytes(string key) => Math.Min(m_mem.GetInt(key, 0), (ControllerMemory.IOBits - FBusMasterFirstBit) / 8);
+
+        private int FBusMasterByte(int area, int i)
+        {
+            int v = 0;
+            for (int b = 0; b < 8; b++)
+                v |= m_mem.GetBit(area, FBusMasterFirstBit + i * 8 + b) ? 1 << b : 0;
+            return v;
         }
 
         public int SpelSetFBusStatData(int boardNumber, int dataByteCount, object data)
@@ -616,14 +648,6 @@ namespace WBProxy70Lib
         }
 
         private static string ToHex(byte[] b) => BitConverter.ToString(b).Replace("-", "");
-
-        private static byte[] FromHex(string s)
-        {
-            byte[] r = new byte[s.Length / 2];
-            for (int i = 0; i < r.Length; i++)
-                r[i] = Convert.ToByte(s.Substring(i * 2, 2), 16);
-            return r;
-        }
 
         // ---- controller sockets (SPEL's socket functions, on this machine's network) ------------
 
