@@ -117,6 +117,46 @@ namespace MivolixRC70.Tests
 		}
 
 		/// <summary>
+		/// A correlation taught in erc70's vision guide, whose model the process server holds: the
+		/// guide's object has the model and the server's origin, and the saved and reopened project
+		/// finds the part where it lies.
+		/// </summary>
+		[Fact]
+		public void ClientCorrelationKeepsTheServersModelThroughSaveAndReopen()
+		{
+			WithClientVision((vision, work) =>
+			{
+				WriteBmp(Path.Combine(work, "part.bmp"), (x, y) => x >= 250 && x < 290 && y >= 60 && y < 90);
+				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "FindPart", "");
+				seq.ImageFile = Path.Combine(work, "part.bmp");
+				seq.ImageSource = CVisionSequence.EImageSource.File;
+				CCorrelation corr = (CCorrelation)seq.CreateObject("Corr01", EObjectTypes.V_CORR, 0);
+				corr.SearchWin.Left = 0;
+				corr.SearchWin.Top = 0;
+				corr.SearchWin.Width = 640;
+				corr.SearchWin.Height = 480;
+				corr.UpdateSearchWin();
+				corr.ModelWin.Left = 240;
+				corr.ModelWin.Top = 50;
+				corr.ModelWin.Width = 60;
+				corr.ModelWin.Height = 50;
+				corr.UpdateModelWin();
+				Assert.Equal(0, corr.Teach());
+				Assert.True(corr.ModelOK);
+				Assert.Equal(30, corr.ModelOrgX);
+				Assert.Equal(25, corr.ModelOrgY);
+
+				Assert.True(vision.Save());
+				Assert.True(vision.OpenProject(work, "parts", ""));
+				seq = vision["FindPart"];
+				Assert.True(seq["Corr01"].ModelOK);
+				Assert.Equal(0, vision.RunSequence(seq));
+				Assert.Equal(270, seq["Corr01"].get_PixelX(1), 1);
+				Assert.Equal(75, seq["Corr01"].get_PixelY(1), 1);
+			});
+		}
+
+		/// <summary>
 		/// The calibration cycle of a fixed downward camera in erc70's vision guide: its target sequence
 		/// has a blob on each of nine marks 100 pixels apart, and the robot points taught over them lie
 		/// 20 mm apart, so it gives 0.2 mm per pixel; with a mark gone it ends in its own message.

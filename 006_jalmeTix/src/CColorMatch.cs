@@ -276,7 +276,7 @@ namespace jalmeTix
 
 		/// <summary>
 		/// Takes the mean colour of the search window as the current model's colour. A client
-		/// passes the call to the vision server.
+		/// passes the call to the vision server and takes the model as taught.
 		/// </summary>
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
@@ -285,7 +285,12 @@ namespace jalmeTix
 
 			if (!Vision.ServerMode)
 			{
-				return Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				if (ret == 0)
+				{
+					m_modelOK = true;
+				}
+				return ret;
 			}
 			if (m_currentModel < 1 || m_currentModel > m_modelColors.Count)
 			{

@@ -42,6 +42,7 @@ namespace jalmeTix
 			m_maxNumberToFind = CCorrelation.CORR_MAX_NUMBERTOFIND;
 			m_modelOrgAutoCenter = true;
 			m_modelWin = new CVisWindow(25, 25, 50, 50);
+			m_showModelWin = new CVisWindow();
 			m_model = new _EIL_PATMDL();
 		}
 
@@ -120,7 +121,8 @@ namespace jalmeTix
 		}
 
 		/// <summary>
-		/// Reads the settings; the vision server also reads the model saved beside the project.
+		/// Reads the settings; the vision server also reads the model saved beside the project, a
+		/// client takes the model as taught when that file exists.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Load(CWBCommon wb)
@@ -135,6 +137,10 @@ namespace jalmeTix
 			if (Vision.ServerMode && !string.IsNullOrEmpty(Sequence.Project.ProjectDir))
 			{
 				this.LoadModel(this.GetModelFileName(), false);
+			}
+			else if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+			{
+				m_modelOK = File.Exists(this.GetModelFileName());
 			}
 			m_changed = false;
 			return true;
@@ -179,7 +185,8 @@ namespace jalmeTix
 
 		/// <summary>
 		/// Teaches the model from the image under the model window. A client passes the call to
-		/// the vision server; the server keeps the model in the model file beside the project.
+		/// the vision server and takes the model as taught, with the server's model origin; the
+		/// server keeps the model in the model file beside the project.
 		/// </summary>
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
@@ -191,7 +198,15 @@ namespace jalmeTix
 
 			if (!Vision.ServerMode)
 			{
-				return Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				if (ret == 0)
+				{
+					m_modelOK = true;
+					m_modelDeleted = false;
+					this.VGet(EVisionProps.VP_MODELORGX, ref m_modelOrgX);
+					this.VGet(EVisionProps.VP_MODELORGY, ref m_modelOrgY);
+				}
+				return ret;
 			}
 			this.ImageBuffer = Sequence.ImageBuffer;
 			ret = this.GetSearchImage(m_mivolixImageBuffer, m_modelWin, out image, out mask, out left, out top);

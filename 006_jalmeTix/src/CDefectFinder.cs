@@ -63,6 +63,10 @@ namespace jalmeTix
 			{
 				this.LoadModel(this.GetModelFileName(), false);
 			}
+			else if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+			{
+				m_modelOK = File.Exists(this.GetModelFileName());
+			}
 			m_changed = false;
 			return true;
 		}
@@ -100,7 +104,7 @@ namespace jalmeTix
 
 		/// <summary>
 		/// Takes the image under the search window as the template of a good part. A client passes
-		/// the call to the vision server.
+		/// the call to the vision server and takes the model as taught.
 		/// </summary>
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
@@ -111,7 +115,12 @@ namespace jalmeTix
 
 			if (!Vision.ServerMode)
 			{
-				return Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				if (ret == 0)
+				{
+					m_modelOK = true;
+				}
+				return ret;
 			}
 			this.ImageBuffer = Sequence.ImageBuffer;
 			ret = this.GetSearchImage(m_mivolixImageBuffer, m_searchWin, out image, out mask, out left, out top);

@@ -142,6 +142,10 @@ namespace jalmeTix
 			{
 				this.LoadModel(this.GetModelFileName(), false);
 			}
+			else if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+			{
+				m_modelOK = File.Exists(this.GetModelFileName());
+			}
 			m_changed = false;
 			return true;
 		}
@@ -192,7 +196,7 @@ namespace jalmeTix
 
 		/// <summary>
 		/// Takes the ring around the search window's centre as the model. A client passes the call
-		/// to the vision server.
+		/// to the vision server and takes the model as taught.
 		/// </summary>
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
@@ -201,7 +205,12 @@ namespace jalmeTix
 
 			if (!Vision.ServerMode)
 			{
-				return Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				if (ret == 0)
+				{
+					m_modelOK = true;
+				}
+				return ret;
 			}
 			this.ImageBuffer = Sequence.ImageBuffer;
 			if (m_mivolixImageBuffer == null)
