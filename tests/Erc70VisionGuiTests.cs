@@ -102,14 +102,17 @@ namespace MivolixRC70.Tests
 			Assert.False(m_app.GUIBuilder.GUI.DialogsOpened);
 		}
 
-		[Fact]
-		public void VisionGuideRunsABlobSequenceOnAnImageFileAndShowsTheResult()
+		/// <summary>
+		/// One virtual camera that grabs the image file cameraImage, the process server erc70
+		/// starts, which runs the sequences, and a new project; job runs with Tools | Vision Guide
+		/// open.
+		/// </summary>
+		private void WithVisionGuide(string cameraImage, Action<CVision, frmVision> job)
 		{
-			// One virtual camera, and the process server erc70 starts, which runs the sequences.
 			VisionTests.WriteHardwareConfig(m_work);
-			VisionTests.WriteBmp(m_work + "part.bmp", (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
 			string registry = m_work + "registry";
 			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", m_work);
+			ProgramRunner.SetMachineSetting(registry, "Vision", "CameraImageFile", cameraImage);
 			ClientIF client = new ClientIF();
 			Process server = ProgramRunner.Start("erc70PServer.exe", "", m_work, new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = registry });
 			try
@@ -124,11 +127,26 @@ namespace MivolixRC70.Tests
 				m_app.ServerIF = client;
 				m_app.VisionGuide = new CVisionGuide(m_app);
 				NewProject("vision");
-
-				// Tools | Vision Guide, a sequence on the image file with a blob step, then Run.
 				Assert.True(m_app.VisionGuide.Show(m_app.MainForm));
-				frmVision window = Child<frmVision>();
-				CVision vision = m_app.VisionGuide.Vision;
+				job(m_app.VisionGuide.Vision, Child<frmVision>());
+				Assert.Equal(0, client.Shutdown());
+				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
+			}
+			finally
+			{
+				client.Dispose();
+				if (!server.HasExited)
+					server.Kill();
+			}
+		}
+
+		[Fact]
+		public void VisionGuideRunsABlobSequenceOnAnImageFileAndShowsTheResult()
+		{
+			VisionTests.WriteBmp(m_work + "part.bmp", (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			WithVisionGuide(m_work + "part.bmp", (vision, window) =>
+			{
+				// A sequence on the image file with a blob step, then Run.
 				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "FindPart", "");
 				seq.ImageFile = m_work + "part.bmp";
 				seq.ImageSource = CVisionSequence.EImageSource.File;
@@ -154,15 +172,33 @@ namespace MivolixRC70.Tests
 				Assert.Contains("Found=True", rows);
 				Assert.Contains("Area=1200.0", rows);
 				Assert.Contains(rows, r => r.StartsWith("PixelX=170.0"));
-				Assert.Equal(0, client.Shutdown());
-				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
-			}
-			finally
+			});
+		}
+
+		[Fact]
+		public void VisionGuideShowsTheCamerasLiveVideoAfterARun()
+		{
+			string image = m_work + "camera.bmp";
+			VisionTests.WriteBmp(image, (x, y) => x >= 150 && x < 190 && y >= 100 && y < 130);
+			WithVisionGuide(image, (vision, window) =>
 			{
-				client.Dispose();
-				if (!server.HasExited)
-					server.Kill();
-			}
+				vision.CreateSequence(1, vision.CurrentProject, "Live", "");
+				m_app.VisionGuide.ReloadGUI();
+				m_app.VisionGuide.SetCurrSeqObj("Live", "", true);
+				m_app.VisionGuide.EnableVideo(true);
+				((Button)window.VGControl.Controls.Find("btnRunSequence", true).Single()).PerformClick();
+				// Back in live video, the picture shows what the camera grabs on the main form's
+				// update passes (ten make one video pass): the part, then the new image of the
+				// camera without it.
+				ctlVideoDisplay picture = window.VGControl.Controls.Find("picVision", true).OfType<ctlVideoDisplay>().Single();
+				Action passes = () => { for (int i = 0; i < 10; i++) m_app.ProcessCmdsAndUpdate(); };
+				passes();
+				Assert.Contains((byte)30, picture.VideoData);
+				VisionTests.WriteBmp(image, (x, y) => false);
+				passes();
+				Assert.DoesNotContain((byte)30, picture.VideoData);
+				Assert.Contains((byte)200, picture.VideoData);
+			});
 		}
 
 		[Fact]

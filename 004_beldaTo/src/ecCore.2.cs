@@ -240,14 +240,16 @@ namespace beldaTo
                 }
             }
             LegacyForceSensing.Update();
-            // The I/O monitor, the robot manager and the task manager read the controller every
-            // tenth pass, or at once when a change asked for it.
+            // The I/O monitor, the robot manager and the task manager read the controller, and the
+            // video displays take the cameras' new pictures, every tenth pass, or at once when a
+            // change asked for it.
             if (ForceLoopUpdates || MainUpdateCount % 10 == 0)
             {
                 ForceLoopUpdates = false;
                 IOMonitor.UpdateIOMonitor();
                 RobotManager.UpdateRobotManager();
                 TaskManager.Update();
+                VisionGuide.Update();
             }
             MainUpdateCount++;
         }

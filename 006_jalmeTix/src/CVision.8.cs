@@ -1032,7 +1032,10 @@ namespace jalmeTix
 
                             if (found && !OffLineMode)
                             {
-                                groupCam.StartGrab(projectNumber, seqName);
+                                // A local camera's grab is done when the process server answers,
+                                // so its live displays get the new frame at once.
+                                if (groupCam.StartGrab(projectNumber, seqName) == 0 && !groupCam.IsRealNetworkCamera)
+                                    m_videoDisplays.SetNewLiveVideoReady(projectNumber, proj.GetProjectCameraNumber(camNumber));
                                 // Only one grab is started per group on each call; the remaining
                                 // cameras wait for later calls.
                                 break;
