@@ -247,6 +247,40 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void StepOverRunsOverTheCallAndWalkHaltsAtTheNextMotion()
+		{
+			CProject project = NewProject("walk");
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, "Function main\r\n  P1 = XY(300, 0, 400, 0)\r\n  Call place\r\n  Call place\r\nFend\r\n\r\nFunction place\r\n  Print \"placing\"\r\n  On 1\r\n  Go P1\r\nFend\r\n");
+			Assert.True(project.Build(false));
+			Assert.True(main.Open());
+			frmEditor editor = main.m_frmEditors[0];
+			m_app.MainForm.MyActivateMdiChild(editor);
+			editor.txtEdit.SetCurrLineCol(3, 1);
+			editor.txtEdit.ToggleBreakPoint();
+			m_app.RunWindow.Show(m_app.MainForm, true);
+			Assert.Equal(0, m_app.Controller.StartTask("main"));
+			Pump();
+			Assert.Equal(3, editor.StepLine);
+
+			// Step Over runs the whole call and halts at the caller's next line.
+			m_app.Debugger.StepOver(editor);
+			Pump();
+			Assert.Equal(4, editor.StepLine);
+			// Run | Walk enters the call and runs on past the output to the motion statement.
+			m_app.MainForm.MyActivateMdiChild(editor);
+			m_app.MainForm.ToolClick(new ToolClickEventArgs(m_app.MainForm.tbarMgrMain.Tools["RunWalk"]));
+			Pump();
+			Assert.Equal(10, editor.StepLine);
+			string[] functions = null;
+			int[] lines = null;
+			Assert.Equal(0, m_app.Controller.GetCallStack(1, ref functions, ref lines));
+			Assert.Equal(new[] { "place", "main" }, functions);
+			m_app.Controller.Quit(1);
+		}
+
+		[Fact]
 		public void ProgramIsPrintedToAFile()
 		{
 			// The print font comes from the preferences the start loads.

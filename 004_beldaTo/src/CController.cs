@@ -775,7 +775,7 @@ namespace beldaTo
         public int Step(int task, int stepType)
         {
             int err = CheckConnected();
-            return err != 0 ? err : SpelIF.SpelTaskCmd("STEP", task);
+            return err != 0 ? err : SpelIF.SpelTaskCmd(new[] { "STEP", "STEPOVER", "WALK" }[stepType], task);
         }
 
         /// <summary>

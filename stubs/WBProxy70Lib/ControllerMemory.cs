@@ -426,6 +426,8 @@ namespace WBProxy70Lib
         public volatile bool QuitRequested;
         public volatile bool Halted;
         public volatile bool StepOnce;
+        public string StepType;     // STEP (into), STEPOVER or WALK
+        public int StepDepth;       // the call depth the step started at, -1 until it has
         /// <summary>The functions the task is in, innermost first.</summary>
         public readonly List<SpelFrame> Frames = new List<SpelFrame>();
     }

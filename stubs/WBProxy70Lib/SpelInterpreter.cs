@@ -658,25 +658,23 @@ namespace WBProxy70Lib
 
         private int RunFrame(SpelTask t, SpelFrame frame, List<string> body, int depth)
         {
-            int stepLine = -1;
-            // A function called by the statement a step runs halts before its first statement.
-            bool stepIn = t.StepOnce;
             for (int i = 0; i < body.Count; i++)
             {
-                // A step runs the statement it started at and halts before the next one.
-                if (t.StepOnce && (stepIn && stepLine < 0 || stepLine >= 0 && i > stepLine) && body[i].Length > 0)
+                // A step runs the statement it started at (StepDepth is then its call depth) and
+                // halts before the next statement of its kind.
+                if (t.StepOnce && t.StepDepth >= 0 && body[i].Length > 0 && StepHalts(t, body[i], depth))
                 {
                     t.StepOnce = false;
                     t.Halted = true;
-                    stepLine = -1;
                     SetTaskStatus(t, WBPControllerClass.TaskStatusHalt);
                 }
                 // Lines are numbered as in the program file; a breakpoint there (set for the
                 // function's link number) halts the task before the line runs.
                 frame.Line = frame.FuncLine + 1 + i;
                 t.Line = frame.Line;
-                if (!t.Halted && !t.StepOnce && m_mem.Has("Breakpoint." + frame.FuncID + "." + frame.Line))
+                if (!t.Halted && m_mem.Has("Breakpoint." + frame.FuncID + "." + frame.Line))
                 {
+                    t.StepOnce = false;
                     t.Halted = true;
                     SetTaskStatus(t, WBPControllerClass.TaskStatusHalt);
                 }
@@ -684,8 +682,8 @@ namespace WBProxy70Lib
                     Thread.Sleep(20);
                 if (t.QuitRequested)
                     return 0;
-                if (t.StepOnce && stepLine < 0)
-                    stepLine = i;
+                if (t.StepOnce && t.StepDepth < 0)
+                    t.StepDepth = depth;
                 string line = body[i];
                 if (line.Length == 0)
                     continue;
@@ -727,6 +725,22 @@ namespace WBProxy70Lib
             return 0;
         }
 
+        private static readonly string[] MotionCommands = { "GO", "MOVE", "JUMP", "BGO", "BMOVE", "PASS" };
+        private static readonly string[] OutputCommands = { "ON", "OFF", "OUT" };
+
+        // Where a step halts: a step into before any statement, a step over before one at the call
+        // depth it started at or above, a walk before a motion statement and, with the controller's
+        // preference WalkStopsOnIO, before an I/O output statement.
+        private bool StepHalts(SpelTask t, string line, int depth)
+        {
+            if (t.StepType == "STEPOVER")
+                return depth <= t.StepDepth;
+            if (t.StepType != "WALK")
+                return true;
+            string keyword = Regex.Match(line.ToUpperInvariant(), @"^[A-Z_]\w*").Value;
+            return MotionCommands.Contains(keyword) || OutputCommands.Contains(keyword) && m_mem.GetInt("Pref.WalkStopsOnIO", 0) != 0;
+        }
+
         private void SetTaskStatus(SpelTask t, int status)
         {
             t.Status = status;
@@ -765,9 +779,14 @@ namespace WBProxy70Lib
                         SetTaskStatus(t, WBPControllerClass.TaskStatusRun);
                         break;
                     case "STEP":
-                        // A halted task runs its next statement and halts again.
+                    case "STEPOVER":
+                    case "WALK":
+                        // A halted task runs its next statement and halts again (step into), runs
+                        // over a call (step over) or runs on to a motion statement (walk).
                         if (t.Halted)
                         {
+                            t.StepType = cmd.ToUpperInvariant();
+                            t.StepDepth = -1;
                             t.StepOnce = true;
                             t.Halted = false;
                             SetTaskStatus(t, WBPControllerClass.TaskStatusRun);

@@ -397,7 +397,7 @@ namespace WBProxy70Lib
             return m_spel.StartTask(task, function, type);
         }
 
-        /// <summary>cmd is QUIT, HALT, RESUME, PAUSE or CONT; task 0 means all tasks.</summary>
+        /// <summary>cmd is QUIT, HALT, RESUME, PAUSE, CONT, STEP, STEPOVER or WALK; task 0 means all tasks.</summary>
         public int SpelTaskCmd(string cmd, int task)
         {
             int err;
