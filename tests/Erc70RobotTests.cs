@@ -191,6 +191,30 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void ToolsSetOnTheControllerShowAtOnceInTheOpenRobotManager()
+		{
+			// Tools set one after the other and cleared, as the command window sends them, show in
+			// the open robot manager's Tools grid, each in its own row.
+			Connected("tools");
+			m_app.RobotManager.Show(m_app.MainForm);
+			Pump();
+			frmRobotManager rm = m_app.RobotManager.m_theForm;
+			UltraTabControl tabs = (UltraTabControl)Find(rm, "tabRobotManager");
+			tabs.SelectedTab = tabs.Tabs[6];
+			ecPointEditor grid = (ecPointEditor)Find(rm, "dgTools");
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("TLSet 2, XY(10, 20, 30, 0, 0, 0)", true, false, false, 5000));
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("TLSet 3, XY(40, 0, 0, 90, 0, 0)", true, false, false, 5000));
+			Pump();
+			Assert.Equal(20, grid.get_Points(1).Y, 3);
+			Assert.Equal(90, grid.get_Points(2).U, 3);
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("TLClr 2", true, false, false, 5000));
+			Pump();
+			Assert.False(grid.get_Points(1).Defined);
+			Assert.True(grid.get_Points(2).Defined);
+			Assert.Empty(m_messages);
+		}
+
+		[Fact]
 		public void OutputSwitchedOnInTheMonitorReadsBackAndShowsItsLabel()
 		{
 			CProject project = Connected("io");

@@ -958,8 +958,29 @@ namespace beldaTo
                     m_operationMode = (EOperationMode)param;
                     QueueEvent(EControllerEvent.OperationModeChanged, param, data);
                     break;
+                case WBPControllerClass.EventRobotSetting:
+                    {
+                        // What the IDE read of the robot's settings is read again where it is shown.
+                        EControllerEvent id;
+                        if (SettingEvents.TryGetValue(data, out id))
+                        {
+                            AppMain.Robots[param].ResetDataRcvd();
+                            QueueEvent(id, param, data);
+                        }
+                        break;
+                    }
             }
         }
+
+        /// <summary>The event of a changed robot setting, by the setting's name.</summary>
+        private static readonly Dictionary<string, EControllerEvent> SettingEvents = new Dictionary<string, EControllerEvent>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "TLSET", EControllerEvent.ToolsModified }, { "TOOL", EControllerEvent.ToolModified },
+            { "ARMSET", EControllerEvent.ArmModified }, { "ARM", EControllerEvent.ArmModified },
+            { "LOCAL", EControllerEvent.LocalsModified }, { "PALLET", EControllerEvent.PalletModified },
+            { "BOX", EControllerEvent.BoxesModified }, { "PLANE", EControllerEvent.PlanesModified },
+            { "ECPSET", EControllerEvent.ECPsModified }, { "ARCH", EControllerEvent.ArchModified },
+        };
 
         private void QueueEvent(EControllerEvent id, int param, string data)
         {

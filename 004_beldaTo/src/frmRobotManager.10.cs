@@ -695,6 +695,7 @@ namespace beldaTo
 						break;
 
 					case CController.EControllerEvent.ArmModified:
+						Robot.Arm.Read();
 						UpdateArmsTab();
 						LoadCmbArm();
 						break;
@@ -749,11 +750,13 @@ namespace beldaTo
 						break;
 
 					case CController.EControllerEvent.ToolModified:
+						Robot.Tool.Read();
 						SetCurrTool();
 						UpdateCurrPos();
 						break;
 
 					case CController.EControllerEvent.ToolsModified:
+						Robot.Tool.Read();
 						UpdateToolsTab();
 						LoadCmbTool();
 						break;

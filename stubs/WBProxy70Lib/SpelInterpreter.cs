@@ -1,8 +1,10 @@
 // Stand-in for the command executor of the robot controller behind WBProxy70Lib. It carries out the
 // command lines the IDE sends (robot selection, motor and power, points, motion to a point, I/O,
 // variables, tasks and the robot's settings) on the ControllerMemory, and runs the statements of a
-// function in a task line by line. Settings commands such as "ARM 1, ..." or "HOMESET ..." are kept
-// as given and printed back by "PRINT ARM" or "HOMESET", as the controller does.
+// function in a task line by line. Settings commands such as "ARM 1" or "HOMESET ..." are kept as
+// given and printed back by "PRINT ARM" or "HOMESET", as the controller does; numbered settings
+// ("TLSET 2, ...", "ARMSET 1, ...") are kept by their number and cleared by their clear commands, and
+// each change is reported to the IDE with the robot and the setting's name.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -199,21 +201,52 @@ namespace WBProxy70Lib
                     return 0;
             }
 
+            // A numbered setting keeps each entry by its number ("TLSET 2, ..." is tool 2), and its
+            // clear command ("TLCLR 2") clears that entry.
+            string cleared = Numbered.FirstOrDefault(s => s.Value == keyword).Key;
+            if (cleared != null || (Numbered.ContainsKey(keyword) && args.Length > 0))
+            {
+                int n;
+                if (!int.TryParse(Regex.Match(args, @"^\d+").Value, NumberStyles.Integer, Inv, out n))
+                    return WBPControllerClass.ErrBadParam;
+                if (cleared != null)
+                    m_mem.Remove("R" + robot + "." + cleared + "." + n);
+                else
+                    m_mem.Set("R" + robot + "." + keyword + "." + n, args);
+                m_proxy.Raise(WBPControllerClass.EventRobotSetting, robot, cleared ?? keyword);
+                return 0;
+            }
+
             // Any other command keeps its arguments as the robot's setting of that name, and the
             // name alone prints what was set.
             if (args.Length > 0)
             {
                 m_mem.Set("R" + robot + "." + keyword, args);
+                m_proxy.Raise(WBPControllerClass.EventRobotSetting, robot, keyword);
                 return 0;
             }
             reply = Setting(robot, keyword) ?? "";
             return 0;
         }
 
-        // The robot's setting of that name, else a new robot's; null where it has neither.
+        // Settings kept by number, each with the command that clears an entry: tools, arms, locals,
+        // pallets, boxes, planes, ECPs and arches (which have none). "_ARMSETEX" lists the arms.
+        private static readonly Dictionary<string, string> Numbered = new Dictionary<string, string>
+        {
+            { "TLSET", "TLCLR" }, { "ARMSET", "ARMCLR" }, { "LOCAL", "LOCALCLR" }, { "PALLET", "PALLCLR" },
+            { "BOX", "BOXCLR" }, { "PLANE", "PLANECLR" }, { "ECPSET", "ECPCLR" }, { "ARCH", null },
+        };
+
+        // The robot's setting of that name, else a new robot's; null where it has neither. A
+        // numbered setting prints its entries one a line, in the order of their numbers.
         private string Setting(int robot, string name)
         {
             string value;
+            if (name == "_ARMSETEX")
+                name = "ARMSET";
+            if (Numbered.ContainsKey(name))
+                return string.Join("\r\n", m_mem.GetAll("R" + robot + "." + name + ".").OrderBy(s => int.Parse(s.Key.Substring(s.Key.LastIndexOf('.') + 1), Inv))
+                    .Select(s => name + " " + s.Value));
             if (m_mem.Has("R" + robot + "." + name))
                 return m_mem.Get("R" + robot + "." + name, "");
             return Defaults.TryGetValue(name, out value) ? value : null;

@@ -36,6 +36,8 @@ namespace WBProxy70Lib
         public const int EventTaskState = 2;
         public const int EventStatus = 3;
         public const int EventOperationMode = 4;
+        // A robot's setting changed: param the robot, data the setting's name ("TLSET", "ARM", ...).
+        public const int EventRobotSetting = 5;
 
         // Task states.
         public const int TaskStatusNone = 0;
