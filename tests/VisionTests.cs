@@ -145,6 +145,14 @@ namespace MivolixRC70.Tests
 				Assert.True(corr.ModelOK);
 				Assert.Equal(30, corr.ModelOrgX);
 				Assert.Equal(25, corr.ModelOrgY);
+				// Show Model at 200%: the picture holds the 120 x 100 zoomed model, centred, black around it;
+				// its don't-care pixels go to the client and back.
+				byte[] video = new byte[640 * 480];
+				Assert.Equal(0, vision.ShowModel(seq.Camera, "FindPart", "Corr01", 2.0, 0, 0));
+				Assert.Equal(0, vision.CurrentProject.get_Cameras(seq.Camera).GetVideo(vision.CurrentProject.ProjectNumber, "FindPart", false, 640, 480, 0, 0, 1.0, false, video));
+				Assert.Equal(new byte[] { 30, 200, 0 }, new[] { video[240 * 640 + 320], video[195 * 640 + 265], video[185 * 640 + 265] });
+				Assert.Equal(0, vision.GetDontCarePixels(seq.Camera, "FindPart", "Corr01"));
+				Assert.Equal(0, vision.ServerIF.SetDontCarePixels("FindPart", "Corr01", vision.ModelDontCareMask));
 
 				Assert.True(vision.Save());
 				Assert.True(vision.OpenProject(work, "parts", ""));

@@ -58,6 +58,43 @@ namespace jalmeTix
 			m_modelDeleted = true;
 		}
 
+		/// <summary>
+		/// The don't-care pixels of the model, a byte a model pixel row by row: nonzero where the
+		/// pixel is left out of the search.
+		/// </summary>
+		public override int GetDontCarePixels(ref byte[] data, ref int byteCount)
+		{
+			CImageMivolix* mask;
+			_EIL_IMG* eil;
+			int ret, x, y;
+
+			if (!m_modelOK)
+			{
+				return 7511;
+			}
+			mask = NewImage(false);
+			ret = Module1.ImageCreate(mask, m_model.width, m_model.height);
+			if (ret == 0)
+			{
+				ret = this.NativeModelMask(mask, false);
+			}
+			if (ret == 0)
+			{
+				eil = Module1.ImageGetEil(mask);
+				byteCount = eil->width * eil->height;
+				data = new byte[byteCount];
+				for (y = 0; y < eil->height; y++)
+				{
+					for (x = 0; x < eil->width; x++)
+					{
+						data[y * eil->width + x] = (byte)((((byte*)eil->pixels)[y * eil->pitch + x] == 0) ? 1 : 0);
+					}
+				}
+			}
+			ReleaseSearchImage(mask, null);
+			return MivolixProcessor.CheckMivolixError(ret);
+		}
+
 		public override int GetModelInfo(ref double modelOrgX, ref double modelOrgY, ref int modelWidth, ref int modelHeight)
 		{
 			if (!m_modelOK)
@@ -184,6 +221,82 @@ namespace jalmeTix
 		}
 
 		/// <summary>
+		/// Takes the don't-care pixels (as GetDontCarePixels gives them) into the model and keeps
+		/// the model in the model file beside the project.
+		/// </summary>
+		public override int SetDontCarePixels(byte[] dontCarePixels)
+		{
+			CImageMivolix* mask;
+			_EIL_IMG* eil;
+			int ret, x, y;
+
+			if (!m_modelOK)
+			{
+				return 7511;
+			}
+			mask = NewImage(false);
+			ret = Module1.ImageCreate(mask, m_model.width, m_model.height);
+			if (ret == 0)
+			{
+				eil = Module1.ImageGetEil(mask);
+				for (y = 0; y < eil->height; y++)
+				{
+					for (x = 0; x < eil->width; x++)
+					{
+						((byte*)eil->pixels)[y * eil->pitch + x] = (byte)((dontCarePixels[y * eil->width + x] != 0) ? 0 : 255);
+					}
+				}
+				ret = this.NativeModelMask(mask, true);
+			}
+			ReleaseSearchImage(mask, null);
+			ret = MivolixProcessor.CheckMivolixError(ret);
+			if (ret == 0 && !string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+			{
+				ret = this.SaveModel(this.GetModelFileName());
+			}
+			return ret;
+		}
+
+		/// <summary>
+		/// Draws the model into the sequence's image as the show-model display shows it: zoomed,
+		/// centred where it fits the image, else from the image's left or top edge scrolled by the
+		/// offsets (in zoomed pixels); the rest of the image is black.
+		/// </summary>
+		public override int ShowModel(double zoom, int xOffset, int yOffset)
+		{
+			CImageMivolix* image;
+			int ret, width, height;
+			double left, top;
+
+			if (!m_modelOK)
+			{
+				return 7511;
+			}
+			this.ImageBuffer = Sequence.ImageBuffer;
+			if (m_mivolixImageBuffer == null)
+			{
+				return 7529;
+			}
+			image = NewImage(false);
+			ret = Module1.ImageCreate(image, m_model.width, m_model.height);
+			if (ret == 0)
+			{
+				ret = this.DrawNativeModel(image);
+			}
+			if (ret == 0)
+			{
+				width = Module1.gj(m_mivolixImageBuffer);
+				height = Module1.gh(m_mivolixImageBuffer);
+				left = (m_model.width * zoom <= width) ? (width - m_model.width * zoom) / 2 : -xOffset;
+				top = (m_model.height * zoom <= height) ? (height - m_model.height * zoom) / 2 : -yOffset;
+				// pixel centres: model pixel 0 covers [left, left + zoom)
+				ret = Module1.EilImgMoveEx(Module1.ImageGetEil(image), Module1.ImageGetEil(m_mivolixImageBuffer), -0.5, -0.5, left - 0.5, top - 0.5, 0.0, zoom, _EIL_ITPLALG.EIL_ITPLALG_NEAREST);
+			}
+			ReleaseSearchImage(image, null);
+			return MivolixProcessor.CheckMivolixError(ret);
+		}
+
+		/// <summary>
 		/// Teaches the model from the image under the model window. A client passes the call to
 		/// the vision server and takes the model as taught, with the server's model origin; the
 		/// server keeps the model in the model file beside the project.
@@ -261,6 +374,26 @@ namespace jalmeTix
 			fixed (_EIL_PATMDL* model = &m_model)
 			{
 				return Module1.EilPatModelCreate(Module1.ImageGetEil(image), model, &prop);
+			}
+		}
+
+		protected virtual int DrawNativeModel(CImageMivolix* image)
+		{
+			fixed (_EIL_PATMDL* model = &m_model)
+			{
+				return Module1.EilPatModelDraw(model, Module1.ImageGetEil(image));
+			}
+		}
+
+		/// <summary>
+		/// Reads the model's mask into mask, or with set takes mask as the model's mask (0: don't
+		/// care).
+		/// </summary>
+		protected virtual int NativeModelMask(CImageMivolix* mask, bool set)
+		{
+			fixed (_EIL_PATMDL* model = &m_model)
+			{
+				return set ? Module1.EilPatModelSetMask(model, Module1.ImageGetEil(mask)) : Module1.EilPatModelGetMask(model, Module1.ImageGetEil(mask));
 			}
 		}
 

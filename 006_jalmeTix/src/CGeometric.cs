@@ -225,6 +225,22 @@ namespace jalmeTix
 			}
 		}
 
+		protected override int DrawNativeModel(CImageMivolix* image)
+		{
+			fixed (_EIL_GEOMDL* model = &m_geoModel)
+			{
+				return Module1.EilGeomModelDraw(model, Module1.ImageGetEil(image));
+			}
+		}
+
+		protected override int NativeModelMask(CImageMivolix* mask, bool set)
+		{
+			fixed (_EIL_GEOMDL* model = &m_geoModel)
+			{
+				return set ? Module1.EilGeomModelSetMask(model, Module1.ImageGetEil(mask)) : Module1.EilGeomModelGetMask(model, Module1.ImageGetEil(mask));
+			}
+		}
+
 		protected override int RestoreNativeModel(string path)
 		{
 			sbyte* ansiPath = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(path);

@@ -104,9 +104,10 @@ namespace jalmeTix
 				m_videoGraphics.Clear(Color.Black);
 				m_videoGraphics.DrawImageUnscaled(m_videoBitmap, 0, 0);
 
-				// Graphics are drawn in image pixels through the display scale and scroll offset.
-				xScale = (m_zoom > 0) ? m_zoom : (double)m_displayVideoWidth / m_videoWidth;
-				yScale = (m_zoom > 0) ? m_zoom : (double)m_displayVideoHeight / m_videoHeight;
+				// Graphics are drawn in image pixels through the display scale and scroll offset, a
+				// shown model's through its zoom as well.
+				xScale = ((m_zoom > 0) ? m_zoom : (double)m_displayVideoWidth / m_videoWidth) * (m_showingModel ? m_modelZoom : 1.0);
+				yScale = ((m_zoom > 0) ? m_zoom : (double)m_displayVideoHeight / m_videoHeight) * (m_showingModel ? m_modelZoom : 1.0);
 				m_GDI.XScale = xScale;
 				m_GDI.YScale = yScale;
 				m_GDI.XOffset = (m_zoom > 0) ? m_displayXOffset : 0;
