@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using beldaTo;
 using ecForce;
+using Microsoft.Win32;
 using ProcessClient;
 using Xunit;
 
@@ -85,6 +86,78 @@ namespace MivolixRC70.Tests
 			{
 				if (app.Project.IsOpen)
 					app.Project.Close(false, false);
+				app.Controller.Disconnect();
+				app.MainForm.Dispose();
+			}
+		}
+
+		[Fact]
+		public void RenamedForceGuideSequenceRunsUnderItsNewName()
+		{
+			string dir = Erc70App.NewInstallFolder() + "Projects" + Path.DirectorySeparatorChar + "cell";
+			ecCore app = Erc70App.Create(true);
+			Erc70App.ShowMainWindow(app);
+			try
+			{
+				Assert.True(CProject.CreateProject(app, ecCore.AppDriveAndPath, dir, "cell", ""));
+				Assert.Equal(0, app.Project.Open(dir + Path.DirectorySeparatorChar + "cell.sprj"));
+				Assert.Equal(0, app.Controller.ConnectFromGUI());
+				CForce force = app.ForceGuide.Force;
+				int number = 0;
+				CFGSequence seq = force.CreateSequence(1, "Sequence1", "Main", ref number);
+				// The sequence's Name in the force guide's property grid.
+				seq.Name = "Insert";
+				string main = File.ReadAllText(dir + Path.DirectorySeparatorChar + "Main.prg");
+				Assert.DoesNotContain("Sequence1", main);
+				// The force guide's Run: build, then start the sequence's function.
+				Assert.Equal(0, force.RCIF.ProcessFGFile(number));
+				Assert.Equal(0, force.RCIF.StartFGSequence("Insert"));
+			}
+			finally
+			{
+				app.Controller.StopAllTasks(CController.EStopType.StopAll);
+				if (app.Project.IsOpen)
+					app.Project.Close(false, false);
+				app.Controller.Disconnect();
+				app.MainForm.Dispose();
+			}
+		}
+
+		[Fact]
+		public void ForceGuideMonitorDrawsTheControllerSensorReadingsLive()
+		{
+			string work = Erc70App.NewInstallFolder();
+			File.WriteAllText(work + "fs.txt", "FS1,1.5,-2,3,0.1,0.2,0.3\n");
+			Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Force Sensing", "Controller_InputFile", work + "fs.txt");
+			ecCore app = Erc70App.Create(true);
+			Erc70App.ShowMainWindow(app);
+			try
+			{
+				Assert.Equal(0, app.Controller.ConnectFromGUI());
+				Assert.Equal(0, app.Controller.SetForceSensorIFPortInfo(1,
+					new CController.SForceSensorIFPortInfo { Enabled = true, Name = "S1", RobotNumber = 1 }));
+				// Tools | Force Monitor, then its Live start; the current row of the force grid
+				// shows the readings, and follows a change of the file.
+				Assert.Equal(0, app.ShowForceMonitor(app.MainForm, 0, true));
+				Form monitor = Array.Find(app.MainForm.OwnedForms, f => f is frmForceMonitor2);
+				((Button)monitor.Controls.Find("btnStartLive", true)[0]).PerformClick();
+				DataGridView grid = (DataGridView)monitor.Controls.Find("dgForce", true)[0];
+				Action<string, string> waitFor = (fx, tz) =>
+				{
+					for (int i = 0; (string)grid.Rows[0].Cells[1].Value != fx || (string)grid.Rows[0].Cells[6].Value != tz; i++)
+					{
+						Assert.True(i < 500, "the monitor did not show FX " + fx);
+						Application.DoEvents();
+						Thread.Sleep(20);
+					}
+				};
+				waitFor("1.500", "0.300");
+				File.WriteAllText(work + "fs.txt", "FS1,-4,5.5,-1,0.6,-0.4,0.05\n");
+				waitFor("-4.000", "0.050");
+				((Button)monitor.Controls.Find("btnStartLive", true)[0]).PerformClick();
+			}
+			finally
+			{
 				app.Controller.Disconnect();
 				app.MainForm.Dispose();
 			}

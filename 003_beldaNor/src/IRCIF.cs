@@ -82,6 +82,7 @@ namespace beldaNor
         int ConnectToControllerEx(int connectionNumber, bool inProgramMode);
         int Continue();
         int CreateFGSpelSequence(string seqName, string fileName);
+        void RenameFGSpelSequence(string oldName, string newName);
         int DisconnectFromController();
         void EnableVideo(bool enable);
         /// <summary>

@@ -958,6 +958,27 @@ namespace beldaTo
                     m_operationMode = (EOperationMode)param;
                     QueueEvent(EControllerEvent.OperationModeChanged, param, data);
                     break;
+                case WBPControllerClass.EventFM1Data:
+                    // The monitors' handlers hand the data to their own threads.
+                    FM1NewData?.Invoke(this, new FM1NewDataEventArgs { RobotNumber = param, Data = Convert.FromBase64String(data) });
+                    break;
+                case WBPControllerClass.EventFGMonitorData:
+                    {
+                        byte[] bytes = Convert.FromBase64String(data);
+                        BinaryReader reader = new BinaryReader(new MemoryStream(bytes));
+                        ecForce.SFGMonitorData monitorData = new ecForce.SFGMonitorData { RobotNumber = param, Channel = reader.ReadInt32(),
+                            SensorNumber = reader.ReadInt32(), FMNumber = reader.ReadInt32(), Interval = reader.ReadSingle() };
+                        while (reader.BaseStream.Length - reader.BaseStream.Position >= 4 * ecForce.CFGLogFile.Columns.Length)
+                        {
+                            float[] sample = new float[ecForce.CFGLogFile.Columns.Length];
+                            for (int i = 0; i < sample.Length; i++)
+                                sample[i] = reader.ReadSingle();
+                            monitorData.Samples.Add(sample);
+                        }
+                        FGNewMonitorData?.Invoke(this, new FGNewMonitorDataEventArgs { MonitorData = monitorData });
+                        FM2NewData?.Invoke(this, new FM2NewDataEventArgs { RobotNumber = param, Channel = monitorData.Channel, Data = bytes });
+                        break;
+                    }
             }
         }
 

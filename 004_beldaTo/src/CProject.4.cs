@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using beldaNor;
@@ -325,6 +326,34 @@ namespace beldaTo
             this.BuildComplete = false;
             this.UpdateParserProgramFiles();
             return 0;
+        }
+
+        /// <summary>
+        /// Renames the function CreateFGSpelSequence made for a Force Guide sequence, its Function
+        /// and FGRun lines, after the sequence's new name.
+        /// </summary>
+        public void RenameFGSpelSequence(string oldName, string newName)
+        {
+            string file = this.AppMain.Parser.GetFileName(oldName);
+            CProgramFile programFile = this.ProgramFiles.Find(p => string.Compare(p.FileName, file, true) == 0);
+            if (programFile == null)
+            {
+                return;
+            }
+            Regex made = new Regex(@"^([ \t]*(Function|FGRun)[ \t]+)" + Regex.Escape(oldName) + @"\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            if (programFile.IsOpen)
+            {
+                programFile.MainEditor.Text = made.Replace(programFile.MainEditor.Text, "${1}" + newName);
+                programFile.Changed = true;
+                programFile.Save();
+            }
+            else
+            {
+                File.WriteAllText(programFile.Path, made.Replace(File.ReadAllText(programFile.Path), "${1}" + newName));
+            }
+            programFile.IsCompiled = false;
+            this.BuildComplete = false;
+            this.UpdateParserProgramFiles();
         }
 
         #endregion

@@ -612,6 +612,11 @@ namespace beldaTo
             return AppMain.Project.CreateFGSpelSequence(seqName, fileName);
         }
 
+        public void RenameFGSpelSequence(string oldName, string newName)
+        {
+            AppMain.Project.RenameFGSpelSequence(oldName, newName);
+        }
+
         public int DisconnectFromController()
         {
             return AppMain.Controller.Disconnect();

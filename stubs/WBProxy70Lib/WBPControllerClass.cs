@@ -13,6 +13,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
+using Microsoft.Win32;
 
 namespace WBProxy70Lib
 {
@@ -36,6 +37,10 @@ namespace WBProxy70Lib
         public const int EventTaskState = 2;
         public const int EventStatus = 3;
         public const int EventOperationMode = 4;
+        // Force monitor data (param: the robot; data: the records in Base64): FM1 records of
+        // 52 bytes, and force guide monitor blocks (see SendForceMonitorData).
+        public const int EventFM1Data = 11;
+        public const int EventFGMonitorData = 12;
 
         // Task states.
         public const int TaskStatusNone = 0;
@@ -521,12 +526,12 @@ namespace WBProxy70Lib
 
         public int SpelSetForceMonitorStateFile(int robotNumber, int channel, object monitorData, object coordData, int state)
         {
-            return SpelSetForceMonitorState(robotNumber, channel, 0, state);
+            return StartForceMonitor(robotNumber, channel, monitorData as byte[], false, state);
         }
 
         public int SpelSetForceMonitorStateFile2(int robotNumber, int channel, object monitorData, object coordData, string forceFile, int state)
         {
-            return SpelSetForceMonitorState(robotNumber, channel, 0, state);
+            return StartForceMonitor(robotNumber, channel, monitorData as byte[], true, state);
         }
 
         public int SpelSetForceMonitorState(int robotNumber, int channel, int monitorNumber, int state)
@@ -535,7 +540,103 @@ namespace WBProxy70Lib
             if (Offline(out err))
                 return err;
             m_mem.Set("R" + robotNumber + ".FM" + channel, state.ToString(CultureInfo.InvariantCulture));
+            lock (m_forceMonitors)
+                m_forceMonitors.RemoveAll(m => m.Robot == robotNumber && m.Channel == channel);
             return ErrNone;
+        }
+
+        // The force sensor is a device: a monitor that is on (state bit 1) sends the readings of its
+        // sensor, the line "FS<sensor>,fx,fy,fz,tx,ty,tz" of the file the machine setting
+        // Force Sensing\Controller_InputFile names, read again for every record or block: an FM1 record
+        // every 30 ms, a force guide block of 25 samples 2 ms apart every 50 ms.
+        private class ForceMonitor
+        {
+            public int Robot, Channel, Number, Sensor, Samples;
+            public bool ForceGuide;
+        }
+
+        private readonly List<ForceMonitor> m_forceMonitors = new List<ForceMonitor>();
+
+        /// <summary>Sets the state; on, the monitor block gives the monitor (Int16) and its sensor (Int16).</summary>
+        private int StartForceMonitor(int robotNumber, int channel, byte[] monitorData, bool forceGuide, int state)
+        {
+            int err = SpelSetForceMonitorState(robotNumber, channel, 0, state);
+            if (err != ErrNone || (state & 1) == 0 || monitorData == null || monitorData.Length < 4)
+                return err;
+            var monitor = new ForceMonitor { Robot = robotNumber, Channel = channel, ForceGuide = forceGuide,
+                Number = BitConverter.ToInt16(monitorData, 0), Sensor = BitConverter.ToInt16(monitorData, 2) };
+            lock (m_forceMonitors)
+                m_forceMonitors.Add(monitor);
+            new Thread(() => SendForceMonitorData(monitor)) { IsBackground = true }.Start();
+            return ErrNone;
+        }
+
+        /// <summary>
+        /// Sends the readings while the monitor is on: an FM1 record is the step ID (Int32), FX to TZ
+        /// and the position differences DX to DAZ (Single each); a force guide block is the channel,
+        /// sensor and monitor (Int32 each), the sample interval in seconds (Single), then the samples
+        /// of 42 Singles (time, FX to TZ, Fmag, Tmag, positions, velocities, sequence, object, step ID).
+        /// </summary>
+        private void SendForceMonitorData(ForceMonitor m)
+        {
+            const float interval = 0.002f;
+            while (true)
+            {
+                Thread.Sleep(m.ForceGuide ? 50 : 30);
+                lock (m_forceMonitors)
+                {
+                    if (m_mem == null || !m_forceMonitors.Contains(m))
+                        return;
+                }
+                float[] f = ReadForceSensor(m.Sensor);
+                if (f == null)
+                    continue;
+                var ms = new MemoryStream();
+                var bw = new BinaryWriter(ms);
+                if (m.ForceGuide)
+                {
+                    bw.Write(m.Channel);
+                    bw.Write(m.Sensor);
+                    bw.Write(m.Number);
+                    bw.Write(interval);
+                }
+                for (int n = 0; n < (m.ForceGuide ? 25 : 1); n++)
+                {
+                    float[] record = new float[m.ForceGuide ? 42 : 12];
+                    Array.Copy(f, 0, record, m.ForceGuide ? 1 : 0, 6);
+                    if (m.ForceGuide)
+                    {
+                        record[0] = m.Samples++ * interval;
+                        record[7] = (float)Math.Sqrt(f[0] * f[0] + f[1] * f[1] + f[2] * f[2]);
+                        record[8] = (float)Math.Sqrt(f[3] * f[3] + f[4] * f[4] + f[5] * f[5]);
+                    }
+                    else
+                        bw.Write(0);
+                    foreach (float v in record)
+                        bw.Write(v);
+                }
+                Raise(m.ForceGuide ? EventFGMonitorData : EventFM1Data, m.Robot, Convert.ToBase64String(ms.ToArray()));
+            }
+        }
+
+        private static float[] ReadForceSensor(int sensor)
+        {
+            try
+            {
+                string path;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Force Sensing"))
+                    path = key?.GetValue("Controller_InputFile") as string;
+                foreach (string line in File.ReadAllLines(path))
+                {
+                    string[] items = line.Split(',');
+                    if (items.Length == 7 && string.Equals(items[0].Trim(), "FS" + sensor, StringComparison.OrdinalIgnoreCase))
+                        return items.Skip(1).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return null;
         }
 
         // ---- replies from the PC to commands of controller tasks (process server) ---------------

@@ -445,7 +445,11 @@ namespace ecForce
 			get { return this.m_name; }
 			set
 			{
+				string oldName = this.m_name;
 				this.m_name = value ?? "";
+				// The function made for the sequence at its creation follows the new name.
+				if (oldName != "" && oldName != this.m_name && this.m_force.RCIF != null)
+					this.m_force.RCIF.RenameFGSpelSequence(oldName, this.m_name);
 				this.m_force.OnSequenceChanged(this, CForce.ESequenceChangeType.ChangeSequenceName);
 			}
 		}
