@@ -120,6 +120,30 @@ namespace MivolixRC70.Tests
 			return output;
 		}
 
+		/// <summary>
+		/// A new project whose main program is text, built, with a breakpoint at line, started from
+		/// main: its editor once the task halts there.
+		/// </summary>
+		private frmEditor StartToBreakpoint(string name, string text, int line)
+		{
+			CProject project = NewProject(name);
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, text);
+			Assert.True(project.Build(false));
+			Assert.True(main.Open());
+			frmEditor editor = main.m_frmEditors[0];
+			m_app.MainForm.MyActivateMdiChild(editor);
+			editor.txtEdit.SetCurrLineCol(line, 1);
+			editor.txtEdit.ToggleBreakPoint();
+			// Leaving the editor for the Run window hands its breakpoints to the controller.
+			m_app.RunWindow.Show(m_app.MainForm, true);
+			Assert.Equal(0, m_app.Controller.StartTask("main"));
+			Pump();
+			Assert.Equal(line, editor.StepLine);
+			return editor;
+		}
+
 		private void Pump()
 		{
 			for (int i = 0; i < 25; i++)
@@ -234,24 +258,9 @@ namespace MivolixRC70.Tests
 		[Fact]
 		public void TaskHaltsAtTheBreakpointStepsAndShowsTheVariable()
 		{
-			CProject project = NewProject("debug");
-			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
-			CProgramFile main = project.ProgramFiles[0];
-			File.WriteAllText(main.Path, "Global Integer count\r\n\r\nFunction main\r\n  count = 1\r\n  count = 2\r\n  Call pick\r\nFend\r\n\r\nFunction pick\r\n  count = 3\r\nFend\r\n");
-			Assert.True(project.Build(false));
-			Assert.True(main.Open());
-			frmEditor editor = main.m_frmEditors[0];
-			m_app.MainForm.MyActivateMdiChild(editor);
-			editor.txtEdit.SetCurrLineCol(5, 1);
-			editor.txtEdit.ToggleBreakPoint();
-
-			// Leaving the editor for the Run window hands its breakpoints to the controller.
-			m_app.RunWindow.Show(m_app.MainForm, true);
-			Assert.Equal(0, m_app.Controller.StartTask("main"));
-			Pump();
+			frmEditor editor = StartToBreakpoint("debug", "Global Integer count\r\n\r\nFunction main\r\n  count = 1\r\n  count = 2\r\n  Call pick\r\nFend\r\n\r\nFunction pick\r\n  count = 3\r\nFend\r\n", 5);
 			Assert.Equal(CController.ETaskStatus.Halt, m_app.Controller[1].Status);
 			Assert.Equal(1, editor.TaskID);
-			Assert.Equal(5, editor.StepLine);
 			Assert.True(m_app.MainForm.tbarMgrMain.Tools["RunResume"].SharedProps.Enabled);
 
 			m_app.Debugger.StepInto(editor);
@@ -278,20 +287,7 @@ namespace MivolixRC70.Tests
 		[Fact]
 		public void StepOverRunsOverTheCallAndWalkHaltsAtTheNextMotion()
 		{
-			CProject project = NewProject("walk");
-			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
-			CProgramFile main = project.ProgramFiles[0];
-			File.WriteAllText(main.Path, "Function main\r\n  P1 = XY(300, 0, 400, 0)\r\n  Call place\r\n  Call place\r\nFend\r\n\r\nFunction place\r\n  Print \"placing\"\r\n  On 1\r\n  Go P1\r\nFend\r\n");
-			Assert.True(project.Build(false));
-			Assert.True(main.Open());
-			frmEditor editor = main.m_frmEditors[0];
-			m_app.MainForm.MyActivateMdiChild(editor);
-			editor.txtEdit.SetCurrLineCol(3, 1);
-			editor.txtEdit.ToggleBreakPoint();
-			m_app.RunWindow.Show(m_app.MainForm, true);
-			Assert.Equal(0, m_app.Controller.StartTask("main"));
-			Pump();
-			Assert.Equal(3, editor.StepLine);
+			frmEditor editor = StartToBreakpoint("walk", "Function main\r\n  P1 = XY(300, 0, 400, 0)\r\n  Call place\r\n  Call place\r\nFend\r\n\r\nFunction place\r\n  Print \"placing\"\r\n  On 1\r\n  Go P1\r\nFend\r\n", 3);
 
 			// Step Over runs the whole call and halts at the caller's next line.
 			m_app.Debugger.StepOver(editor);
