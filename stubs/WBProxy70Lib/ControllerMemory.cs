@@ -251,6 +251,15 @@ namespace WBProxy70Lib
             return (Convert.ToInt32(hex.Substring(digit, 1), 16) & (1 << (bit % 4))) != 0;
         }
 
+        /// <summary>The count bits from firstBit as a number, firstBit the lowest.</summary>
+        public int GetBits(int area, int firstBit, int count)
+        {
+            int value = 0;
+            for (int b = 0; b < count; b++)
+                value |= GetBit(area, firstBit + b) ? 1 << b : 0;
+            return value;
+        }
+
         /// <summary>Sets count bits from firstBit to the bits of value.</summary>
         public void SetBits(int area, int firstBit, int count, int value)
         {
@@ -340,9 +349,7 @@ namespace WBProxy70Lib
             {
                 for (int w = 0; w < IOBits / 16; w++)
                 {
-                    int word = 0;
-                    for (int b = 0; b < 16; b++)
-                        word |= GetBit(area, w * 16 + b) ? 1 << b : 0;
+                    int word = GetBits(area, w * 16, 16);
                     if (word != 0)
                         put(areas[area] + w, word);
                 }

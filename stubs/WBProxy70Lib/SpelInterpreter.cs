@@ -395,10 +395,7 @@ namespace WBProxy70Lib
             value = "";
             if (port < 0 || port * 8 >= ControllerMemory.IOBits)
                 return WBPControllerClass.ErrBadParam;
-            int v = 0;
-            for (int b = 0; b < 8; b++)
-                v |= m_mem.GetBit(area, port * 8 + b) ? 1 << b : 0;
-            value = v.ToString(Inv);
+            value = m_mem.GetBits(area, port * 8, 8).ToString(Inv);
             return 0;
         }
 

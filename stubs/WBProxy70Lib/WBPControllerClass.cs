@@ -687,7 +687,7 @@ namespace WBProxy70Lib
                 return err;
             byte[] b = new byte[Math.Max(dataByteCount, 0)];
             for (int i = 0; i < Math.Min(b.Length, FBusMasterBytes("FbusMaster.OutputBytes")); i++)
-                b[i] = (byte)FBusMasterByte(1, i);
+                b[i] = (byte)m_mem.GetBits(1, FBusMasterFirstBit + i * 8, 8);
             data = b;
             return ErrNone;
         }
@@ -703,21 +703,13 @@ namespace WBProxy70Lib
                 return err;
             byte[] b = Resize(data as byte[], Math.Min(dataByteCount, FBusMasterBytes("FbusMaster.InputBytes")));
             for (int i = 0; i < b.Length; i++)
-                if (FBusMasterByte(0, i) != b[i])
+                if (m_mem.GetBits(0, FBusMasterFirstBit + i * 8, 8) != b[i])
                     m_mem.SetBits(0, FBusMasterFirstBit + i * 8, 8, b[i]);
             return ErrNone;
         }
 
         /// <summary>The bytes of a fieldbus master setting, at most as many as the I/O bits hold.</summary>
         private int FBusMasterBytes(string key) => Math.Min(m_mem.GetInt(key, 0), (ControllerMemory.IOBits - FBusMasterFirstBit) / 8);
-
-        private int FBusMasterByte(int area, int i)
-        {
-            int v = 0;
-            for (int b = 0; b < 8; b++)
-                v |= m_mem.GetBit(area, FBusMasterFirstBit + i * 8 + b) ? 1 << b : 0;
-            return v;
-        }
 
         public int SpelSetFBusStatData(int boardNumber, int dataByteCount, object data)
         {
