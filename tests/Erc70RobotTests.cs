@@ -66,7 +66,7 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
-		public void RobotIsJoggedThenAPointTaughtAndSavedInThePointFile()
+		public void RobotIsJoggedThenPointsTaughtAndTypedAreSavedAndLoadedByTheController()
 		{
 			CProject project = Connected("cell");
 			m_app.Preferences.RobotMgr.ConfirmTeach = false;
@@ -96,14 +96,26 @@ namespace MivolixRC70.Tests
 			Pump();
 			Assert.Equal(step, Math.Abs(Number(Find(rm, "lblCurrPos1").Text) - x), 3);
 
-			// P1 taught there is saved in the project's point file.
+			// P1 taught there and P2 typed into the Points grid (its R, S and T left undefined) are
+			// saved in the project's point file, which the controller then loads, so it holds P2.
 			((ComboBox)Find(rm, "cmbTeachPoints")).SelectedIndex = 1;
 			Click(rm, "btnTeach");
+			Pump();
+			tabs.SelectedTab = tabs.Tabs[2];
+			UltraGrid cells = (UltraGrid)Find(Find(rm, "dgPoints"), "dgPoints");
+			cells.ActiveCell = cells.Rows[2].Cells[2];
+			cells.PerformAction(UltraGridAction.EnterEditMode);
+			cells.Controls.OfType<TextBox>().First().Text = "120";
+			cells.PerformAction(UltraGridAction.ExitEditMode);
 			Pump();
 			Click(rm, "btnSavePoints");
 			Pump();
 			string points = File.ReadAllText(Path.Combine(project.ProjectDir, "robot1.pts"));
-			Assert.Contains("nNumberOfPoints=1", points);
+			Assert.Contains("nNumberOfPoints=2", points);
+			Assert.Contains("nPoint2/Undefined=448", points);
+			string reply = "";
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("Print P2", ref reply, false, false, false, 3000));
+			Assert.Equal(120, Number(reply.Split(',')[0]), 3);
 			Assert.Empty(m_messages);
 		}
 
@@ -193,8 +205,9 @@ namespace MivolixRC70.Tests
 		[Fact]
 		public void ToolsSetOnTheControllerShowAtOnceInTheOpenRobotManager()
 		{
-			// Tools set one after the other and cleared, as the command window sends them, show in
-			// the open robot manager's Tools grid, each in its own row.
+			// Tools set one after the other (the first with its last coordinates left out) and
+			// cleared, as the command window sends them, show in the open robot manager's Tools
+			// grid, each in its own row.
 			Connected("tools");
 			m_app.RobotManager.Show(m_app.MainForm);
 			Pump();
@@ -202,7 +215,7 @@ namespace MivolixRC70.Tests
 			UltraTabControl tabs = (UltraTabControl)Find(rm, "tabRobotManager");
 			tabs.SelectedTab = tabs.Tabs[6];
 			ecPointEditor grid = (ecPointEditor)Find(rm, "dgTools");
-			Assert.Equal(0, m_app.Controller.ExecSPELCmd("TLSet 2, XY(10, 20, 30, 0, 0, 0)", true, false, false, 5000));
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("TLSet 2, XY(10, 20, 30, 0)", true, false, false, 5000));
 			Assert.Equal(0, m_app.Controller.ExecSPELCmd("TLSet 3, XY(40, 0, 0, 90, 0, 0)", true, false, false, 5000));
 			Pump();
 			Assert.Equal(20, grid.get_Points(1).Y, 3);

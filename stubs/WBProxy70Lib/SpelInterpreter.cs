@@ -2,9 +2,10 @@
 // command lines the IDE sends (robot selection, motor and power, points, motion to a point, I/O,
 // variables, tasks and the robot's settings) on the ControllerMemory, and runs the statements of a
 // function in a task line by line. Settings commands such as "ARM 1" or "HOMESET ..." are kept as
-// given and printed back by "PRINT ARM" or "HOMESET", as the controller does; numbered settings
-// ("TLSET 2, ...", "ARMSET 1, ...") are kept by their number and cleared by their clear commands, and
-// each change is reported to the IDE with the robot and the setting's name.
+// given, their points as coordinates, and printed back by "PRINT ARM" or "HOMESET", as the
+// controller does; numbered settings ("TLSET 2, ...", "ARMSET 1, ...") are kept by their number and
+// cleared by their clear commands, and each change is reported to the IDE with the robot and the
+// setting's name.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -200,6 +201,15 @@ namespace WBProxy70Lib
                 case "SHUTDOWN":
                     return 0;
             }
+
+            // The controller keeps a setting's points as their coordinates, so "P1" or a short
+            // "XY(10, 20)" prints back as "XY(x, y, z, u, v, w)".
+            args = string.Join(",", SplitTopLevel(args, new[] { ',' }).Select(a =>
+            {
+                double[] p;
+                int local;
+                return PointValue(robot, a, out p, out local) == 0 ? " XY(" + string.Join(", ", p.Select(c => c.ToString("0.000", Inv))) + ")" : a;
+            })).Trim();
 
             // A numbered setting keeps each entry by its number ("TLSET 2, ..." is tool 2), and its
             // clear command ("TLCLR 2") clears that entry.
@@ -500,9 +510,9 @@ namespace WBProxy70Lib
             {
                 string key = "Point" + k + "/";
                 string v;
-                if (fields.TryGetValue(key + "Undefined", out v) && v != "0")
-                    continue;
-                string[] xyz = new[] { "X", "Y", "Z", "U", "V", "W" }.Select(a => fields.TryGetValue(key + a, out v) ? v : "0").ToArray();
+                // Undefined has a bit for each coordinate the point leaves undefined (X is bit 0).
+                int undefined = fields.TryGetValue(key + "Undefined", out v) ? int.Parse(v, Inv) : 0;
+                string[] xyz = new[] { "X", "Y", "Z", "U", "V", "W" }.Select((a, i) => (undefined & 1 << i) == 0 && fields.TryGetValue(key + a, out v) ? v : "0").ToArray();
                 points["R" + robot + ".P" + fields[key + "Number"]] = PointText(xyz.Select(a => double.Parse(a, Inv)).ToArray(), fields.TryGetValue(key + "Local", out v) ? int.Parse(v, Inv) : 0);
             }
             m_mem.Update(v =>
