@@ -1064,10 +1064,7 @@ namespace beldaTo
         {
             CProject project = AppMain.Project;
             if (project != null && project.IsOpen && !IsProjectSameAsPCProject())
-            {
-                project.BuildComplete = false;
-                AppMain.EnableProjectBuild(true);
-            }
+                project.NeedBuild();
         }
 
         /// <summary>

@@ -453,11 +453,8 @@ namespace beldaTo
             return result;
         }
 
-        /// <summary>
-        /// Force and simulator names become known to programs only through a build, so a change
-        /// to them makes the project need one.
-        /// </summary>
-        private void NamesChanged()
+        /// <summary>An open project is marked unbuilt, and Build is enabled.</summary>
+        public void NeedBuild()
         {
             if (this.IsOpen)
             {
@@ -466,9 +463,13 @@ namespace beldaTo
             }
         }
 
+        /// <summary>
+        /// Force and simulator names become known to programs only through a build, so a change
+        /// to them makes the project need one.
+        /// </summary>
         public void UpdateParserFCFiles()
         {
-            this.NamesChanged();
+            this.NeedBuild();
         }
 
         /// <summary>
@@ -486,7 +487,7 @@ namespace beldaTo
 
         public void UpdateParserSimObjects()
         {
-            this.NamesChanged();
+            this.NeedBuild();
         }
 
         public void UpdateParserVisionFiles()

@@ -377,10 +377,9 @@ namespace beldaTo
             set
             {
                 this.m_changed = value;
-                if (value && this.IsOpen)
+                if (value)
                 {
-                    this.BuildComplete = false;
-                    this.AppMain.EnableProjectBuild(true);
+                    this.NeedBuild();
                 }
                 if (value && this.IsOpen && this.AppMain.MainForm != null)
                 {

@@ -280,17 +280,11 @@ namespace jalmeTix
 		/// </summary>
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
-			int status = 0;
 			int ret, value = 0, index = 0, score = 0;
 
 			if (!Vision.ServerMode)
 			{
-				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
-				if (ret == 0)
-				{
-					m_modelOK = true;
-				}
-				return ret;
+				return this.TeachOnServer(addSample, keepDontCares);
 			}
 			if (m_currentModel < 1 || m_currentModel > m_modelColors.Count)
 			{

@@ -171,14 +171,7 @@ namespace jalmeTix
 			m_confusion = wb.EnvGetValue(prefix + "Confusion", 800);
 			m_angleEnable = wb.EnvGetValue(prefix + "AngleEnable", false);
 			m_angleRange = wb.EnvGetValue(prefix + "AngleRange", 10.0);
-			if (Vision.ServerMode && !string.IsNullOrEmpty(Sequence.Project.ProjectDir))
-			{
-				this.LoadModel(this.GetModelFileName(), false);
-			}
-			else if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
-			{
-				m_modelOK = File.Exists(this.GetModelFileName());
-			}
+			this.LoadSavedModel();
 			m_changed = false;
 			return true;
 		}
@@ -304,17 +297,15 @@ namespace jalmeTix
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
 			int ret;
-			int status = 0;
 			CImageMivolix* image;
 			CImageMivolix* mask;
 			int left, top;
 
 			if (!Vision.ServerMode)
 			{
-				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+				ret = this.TeachOnServer(addSample, keepDontCares);
 				if (ret == 0)
 				{
-					m_modelOK = true;
 					m_modelDeleted = false;
 					this.VGet(EVisionProps.VP_MODELORGX, ref m_modelOrgX);
 					this.VGet(EVisionProps.VP_MODELORGY, ref m_modelOrgY);

@@ -59,14 +59,7 @@ namespace jalmeTix
 		public override bool Load(CWBCommon wb)
 		{
 			base.Load(wb);
-			if (Vision.ServerMode && !string.IsNullOrEmpty(Sequence.Project.ProjectDir))
-			{
-				this.LoadModel(this.GetModelFileName(), false);
-			}
-			else if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
-			{
-				m_modelOK = File.Exists(this.GetModelFileName());
-			}
+			this.LoadSavedModel();
 			m_changed = false;
 			return true;
 		}
@@ -111,16 +104,10 @@ namespace jalmeTix
 			CImageMivolix* image;
 			CImageMivolix* mask;
 			int left, top, ret;
-			int status = 0;
 
 			if (!Vision.ServerMode)
 			{
-				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
-				if (ret == 0)
-				{
-					m_modelOK = true;
-				}
-				return ret;
+				return this.TeachOnServer(addSample, keepDontCares);
 			}
 			this.ImageBuffer = Sequence.ImageBuffer;
 			ret = this.GetSearchImage(m_mivolixImageBuffer, m_searchWin, out image, out mask, out left, out top);

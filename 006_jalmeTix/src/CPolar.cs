@@ -138,14 +138,7 @@ namespace jalmeTix
 			m_accept = wb.EnvGetValue(prefix + "Accept", 700);
 			m_radius = wb.EnvGetValue(prefix + "Radius", 50);
 			m_thickness = wb.EnvGetValue(prefix + "Thickness", 5);
-			if (Vision.ServerMode && !string.IsNullOrEmpty(Sequence.Project.ProjectDir))
-			{
-				this.LoadModel(this.GetModelFileName(), false);
-			}
-			else if (!string.IsNullOrEmpty(Sequence.Project.ProjectDir))
-			{
-				m_modelOK = File.Exists(this.GetModelFileName());
-			}
+			this.LoadSavedModel();
 			m_changed = false;
 			return true;
 		}
@@ -200,17 +193,11 @@ namespace jalmeTix
 		/// </summary>
 		public override int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
-			int status = 0;
 			int ret = 0;
 
 			if (!Vision.ServerMode)
 			{
-				ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
-				if (ret == 0)
-				{
-					m_modelOK = true;
-				}
-				return ret;
+				return this.TeachOnServer(addSample, keepDontCares);
 			}
 			this.ImageBuffer = Sequence.ImageBuffer;
 			if (m_mivolixImageBuffer == null)

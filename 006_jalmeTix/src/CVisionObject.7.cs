@@ -275,6 +275,30 @@ namespace jalmeTix
             int retVal = 7508;
             return retVal;
         }
+
+        /// <summary>
+        /// The model saved beside the project: the vision server reads it, a client takes the
+        /// model as taught when that file exists.
+        /// </summary>
+        protected void LoadSavedModel()
+        {
+            if (string.IsNullOrEmpty(Sequence.Project.ProjectDir))
+                return;
+            if (Vision.ServerMode)
+                this.LoadModel(this.GetModelFileName(), false);
+            else
+                m_modelOK = File.Exists(this.GetModelFileName());
+        }
+
+        /// <summary>A client's teach: the vision server teaches, and the client takes the model as taught.</summary>
+        protected int TeachOnServer(bool addSample, bool keepDontCares)
+        {
+            int status = 0;
+            int ret = Vision.VTeach(Sequence.Project.ProjectNumber, Sequence.Name, m_name, addSample, keepDontCares, ref status);
+            if (ret == 0)
+                m_modelOK = true;
+            return ret;
+        }
         [return: MarshalAs(UnmanagedType.U1)]
         public bool ParseModelColorTolerance(string txt, ref int tolerance)
         {

@@ -66,17 +66,23 @@ namespace WBProxy70Lib
         /// reached over Ethernet or USB, both in the install folder (machine setting Misc\AppPath,
         /// by default the folder above the program's own, as erc70 takes it).
         /// </summary>
-        public static ControllerMemory Open(bool isVirtual, string id)
+        /// <summary>A machine setting of the IDE (a section under its machine key); null when unset.</summary>
+        public static string MachineSetting(string section, string name)
         {
-            string root = null;
             try
             {
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Misc"))
-                    root = key?.GetValue("AppPath") as string;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\" + section))
+                    return key?.GetValue(name) as string;
             }
             catch (Exception)
             {
+                return null;
             }
+        }
+
+        public static ControllerMemory Open(bool isVirtual, string id)
+        {
+            string root = MachineSetting("Misc", "AppPath");
             if (string.IsNullOrEmpty(root))
                 root = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/'));
             foreach (char c in Path.GetInvalidFileNameChars())

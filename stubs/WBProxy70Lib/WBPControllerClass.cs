@@ -13,7 +13,6 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
-using Microsoft.Win32;
 
 namespace WBProxy70Lib
 {
@@ -625,10 +624,7 @@ namespace WBProxy70Lib
         {
             try
             {
-                string path;
-                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Force Sensing"))
-                    path = key?.GetValue("Controller_InputFile") as string;
-                foreach (string line in File.ReadAllLines(path))
+                foreach (string line in File.ReadAllLines(ControllerMemory.MachineSetting("Force Sensing", "Controller_InputFile")))
                 {
                     string[] items = line.Split(',');
                     if (items.Length == 7 && string.Equals(items[0].Trim(), "FS" + sensor, StringComparison.OrdinalIgnoreCase))
