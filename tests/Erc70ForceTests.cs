@@ -23,16 +23,10 @@ namespace MivolixRC70.Tests
 		[Fact]
 		public void ForceGuideWindowOpensAndItsSequenceAndForceFileAreSavedAndLoaded()
 		{
-			string dir = Erc70App.NewInstallFolder() + "Projects" + Path.DirectorySeparatorChar + "cell";
-			ecCore app = Erc70App.Create(true);
-			Erc70App.ShowMainWindow(app);
-			try
+			WithProject((app, dir) =>
 			{
-				Assert.True(CProject.CreateProject(app, ecCore.AppDriveAndPath, dir, "cell", ""));
-				Assert.Equal(0, app.Project.Open(dir + Path.DirectorySeparatorChar + "cell.sprj"));
 				// A force sensor on robot 1 (System Configuration's force sensor I/F page), then
 				// Tools | Force Guide.
-				Assert.Equal(0, app.Controller.ConnectFromGUI());
 				Assert.Equal(0, app.Controller.SetForceSensorIFPortInfo(1,
 					new CController.SForceSensorIFPortInfo { Enabled = true, Name = "S1", RobotNumber = 1 }));
 				Assert.True(app.ForceGuide.Show(app.MainForm));
@@ -81,27 +75,14 @@ namespace MivolixRC70.Tests
 				Assert.Equal(7, reader.Forces[5].Fz_TargetForce);
 				Assert.False(reader.Forces[4].Defined);
 				Assert.Equal(2, reader.ForceMonitors[2].ForceSensor);
-			}
-			finally
-			{
-				if (app.Project.IsOpen)
-					app.Project.Close(false, false);
-				app.Controller.Disconnect();
-				app.MainForm.Dispose();
-			}
+			});
 		}
 
 		[Fact]
 		public void RenamedForceGuideSequenceRunsUnderItsNewName()
 		{
-			string dir = Erc70App.NewInstallFolder() + "Projects" + Path.DirectorySeparatorChar + "cell";
-			ecCore app = Erc70App.Create(true);
-			Erc70App.ShowMainWindow(app);
-			try
+			WithProject((app, dir) =>
 			{
-				Assert.True(CProject.CreateProject(app, ecCore.AppDriveAndPath, dir, "cell", ""));
-				Assert.Equal(0, app.Project.Open(dir + Path.DirectorySeparatorChar + "cell.sprj"));
-				Assert.Equal(0, app.Controller.ConnectFromGUI());
 				CForce force = app.ForceGuide.Force;
 				int number = 0;
 				CFGSequence seq = force.CreateSequence(1, "Sequence1", "Main", ref number);
@@ -112,10 +93,29 @@ namespace MivolixRC70.Tests
 				// The force guide's Run: build, then start the sequence's function.
 				Assert.Equal(0, force.RCIF.ProcessFGFile(number));
 				Assert.Equal(0, force.RCIF.StartFGSequence("Insert"));
+			});
+		}
+
+		/// <summary>
+		/// erc70 started as the first session, with a new project "cell" open and the controller
+		/// connected; job gets the application and the project's folder.
+		/// </summary>
+		private static void WithProject(Action<ecCore, string> job)
+		{
+			string dir = Erc70App.NewInstallFolder() + "Projects" + Path.DirectorySeparatorChar + "cell";
+			ecCore app = Erc70App.Create(true);
+			Erc70App.ShowMainWindow(app);
+			try
+			{
+				Assert.True(CProject.CreateProject(app, ecCore.AppDriveAndPath, dir, "cell", ""));
+				Assert.Equal(0, app.Project.Open(dir + Path.DirectorySeparatorChar + "cell.sprj"));
+				Assert.Equal(0, app.Controller.ConnectFromGUI());
+				job(app, dir);
 			}
 			finally
 			{
-				app.Controller.StopAllTasks(CController.EStopType.StopAll);
+				if (app.Controller.IsConnected)
+					app.Controller.StopAllTasks(CController.EStopType.StopAll);
 				if (app.Project.IsOpen)
 					app.Project.Close(false, false);
 				app.Controller.Disconnect();

@@ -113,31 +113,15 @@ namespace MivolixRC70.Tests
 			string registry = m_work + "registry";
 			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", m_work);
 			ProgramRunner.SetMachineSetting(registry, "Vision", "CameraImageFile", cameraImage);
-			ClientIF client = new ClientIF();
-			Process server = ProgramRunner.Start("erc70PServer.exe", "", m_work, new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = registry });
-			try
+			ProcessServerTests.WithServer(m_work, client =>
 			{
-				client.Initialize();
-				for (int i = 0; client.SetAppPaths(m_work, m_work) != 0; i++)
-				{
-					Assert.True(i < 300 && !server.HasExited, "erc70PServer did not answer");
-					Thread.Sleep(100);
-				}
 				Assert.Equal(0, client.SetCaptionInfo(CCaptions.File, 0));
 				m_app.ServerIF = client;
 				m_app.VisionGuide = new CVisionGuide(m_app);
 				NewProject("vision");
 				Assert.True(m_app.VisionGuide.Show(m_app.MainForm));
 				job(m_app.VisionGuide.Vision, Child<frmVision>());
-				Assert.Equal(0, client.Shutdown());
-				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
-			}
-			finally
-			{
-				client.Dispose();
-				if (!server.HasExited)
-					server.Kill();
-			}
+			});
 		}
 
 		[Fact]

@@ -253,18 +253,20 @@ namespace MivolixRC70.Tests
 		}
 
 		/// <summary>
-		/// Starts the server, connects as erc70 does (repeating SetAppPaths until the server answers), runs
-		/// the job and shuts the server down.
+		/// Starts the server on the install folder work (its settings in work's registry folder), connects
+		/// as erc70 does (repeating SetAppPaths until the server answers), runs the job and shuts the
+		/// server down.
 		/// </summary>
-		private static void WithServer(string work, Action<ClientIF> job)
+		internal static void WithServer(string work, Action<ClientIF> job)
 		{
 			var client = new ClientIF();
 			Process server = ProgramRunner.Start("erc70PServer.exe", "", work,
 				new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry") });
+			string appPath = work.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 			try
 			{
 				client.Initialize();
-				for (int i = 0; client.SetAppPaths(work + Path.DirectorySeparatorChar, work + Path.DirectorySeparatorChar) != 0; i++)
+				for (int i = 0; client.SetAppPaths(appPath, appPath) != 0; i++)
 				{
 					Assert.True(i < 300 && !server.HasExited, "erc70PServer did not answer");
 					Thread.Sleep(100);

@@ -222,17 +222,9 @@ namespace MivolixRC70.Tests
 			WriteBmp(Path.Combine(work, "camera.bmp"), (x, y) => false);
 			WriteHardwareConfig(work);
 			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
-			ClientIF client = new ClientIF();
-			Process server = ProgramRunner.Start("erc70PServer.exe", "", work, new Dictionary<string, string> { ["MONO_REGISTRY_PATH"] = registry });
-			try
+			ProcessServerTests.WithServer(work, client =>
 			{
-				// As erc70 starts the server and its vision guide.
-				client.Initialize();
-				for (int i = 0; client.SetAppPaths(work, work) != 0; i++)
-				{
-					Assert.True(i < 300 && !server.HasExited, "erc70PServer did not answer");
-					Thread.Sleep(100);
-				}
+				// As erc70 starts its vision guide.
 				CCaptions.File = Path.Combine(work, "captions");
 				Assert.True(CCaptions.Initialize());
 				Assert.Equal(0, client.SetCaptionInfo(CCaptions.File, 0));
@@ -243,15 +235,7 @@ namespace MivolixRC70.Tests
 				Assert.Equal(0, vision.LoadConfig());
 				Assert.True(vision.OpenProject(work, "parts", ""));
 				job(vision, work);
-				Assert.Equal(0, client.Shutdown());
-				Assert.True(server.WaitForExit(20000), "erc70PServer did not end");
-			}
-			finally
-			{
-				client.Dispose();
-				if (!server.HasExited)
-					server.Kill();
-			}
+			});
 		}
 
 		/// <summary>
