@@ -253,6 +253,15 @@ namespace MivolixRC70.Tests
 			Assert.False(project.BuildComplete);
 			Assert.True(tools.Tools["ProjectBuild"].SharedProps.Enabled);
 			Assert.Contains("new\r\n", StartFromRunWindow());
+
+			// Opened again once the controller holds another built project, it needs a build, and
+			// Start runs its own program.
+			string file = project.ProjectFile;
+			File.WriteAllText(NewProject("other").ProgramFiles[0].Path, "Function main\r\n  Print \"other\"\r\nFend\r\n");
+			Assert.True(project.Build(false));
+			Assert.Equal(0, project.Open(file));
+			Assert.True(tools.Tools["ProjectBuild"].SharedProps.Enabled);
+			Assert.EndsWith("new\r\n", StartFromRunWindow());
 		}
 
 		[Fact]

@@ -108,11 +108,16 @@ namespace MivolixRC70.Tests
 			cells.Controls.OfType<TextBox>().First().Text = "120";
 			cells.PerformAction(UltraGridAction.ExitEditMode);
 			Pump();
+			// P1 given a label and taught again keeps its label.
+			cells.Rows[1].Cells[1].Value = "park";
+			Click(rm, "btnTeach");
+			Pump();
 			Click(rm, "btnSavePoints");
 			Pump();
 			string points = File.ReadAllText(Path.Combine(project.ProjectDir, "robot1.pts"));
 			Assert.Contains("nNumberOfPoints=2", points);
 			Assert.Contains("nPoint2/Undefined=448", points);
+			Assert.Contains("sPoint1/Label=\"park\"", points);
 			string reply = "";
 			Assert.Equal(0, m_app.Controller.ExecSPELCmd("Print P2", ref reply, false, false, false, 3000));
 			Assert.Equal(120, Number(reply.Split(',')[0]), 3);

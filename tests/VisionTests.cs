@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
@@ -165,6 +166,68 @@ namespace MivolixRC70.Tests
 		}
 
 		/// <summary>
+		/// A colour match taught in erc70's vision guide, through its colour-model window's calls, on a
+		/// colour camera: each model the window adds, teaches and names reaches the process server, so
+		/// its run finds each patch with its own model, also after a model is deleted and after the
+		/// project is saved and reopened.
+		/// </summary>
+		[Fact]
+		public void ClientColorMatchModelsReachTheServerAndFindEachColour()
+		{
+			WithClientVision((vision, work) =>
+			{
+				WriteColorBmp(Path.Combine(work, "camera.bmp"), (x, y) => y < 100 || y >= 200 ? 0x808080 : x >= 100 && x < 200 ? 0xff8000 : x >= 400 && x < 500 ? 0x008080 : 0x808080);
+				CVisionSequence seq = vision.CreateSequence(1, vision.CurrentProject, "Colors", "");
+				CColorMatch match = (CColorMatch)seq.CreateObject("ColorMatch01", EObjectTypes.V_COLORMATCH, 0);
+				Action<int> place = left =>
+				{
+					match.SearchWin.Left = left;
+					match.SearchWin.Top = 120;
+					match.SearchWin.Width = 60;
+					match.SearchWin.Height = 60;
+					match.UpdateSearchWin();
+				};
+				Func<int> run = () =>
+				{
+					Assert.Equal(0, vision.RunSequence(seq));
+					Assert.True(match.get_Found(1));
+					return match.get_ColorIndex(1);
+				};
+				foreach (int left in new[] { 120, 420 })
+				{
+					// Add, then Teach on the row
+					place(left);
+					int num = match.NumOfModels + 1;
+					match.NumOfModels = num;
+					match.CurrentModel = num;
+					match.ModelColor = 0;
+					match.ModelColorTol = match.DefaultModelColorTol;
+					match.CurrentModel = num;
+					Assert.Equal(0, match.Teach(false, false));
+				}
+				Assert.Equal(new[] { 0xff8000, 0x008080 }, new[] { match.get_ModelColor(1), match.get_ModelColor(2) });
+				// Close writes the names back
+				match.CurrentModel = 2;
+				match.ModelName = "Teal";
+				Assert.Equal("Teal", match[2]);
+				place(420);
+				Assert.Equal(2, run());
+				place(120);
+				Assert.Equal(1, run());
+
+				match.DeleteModel(1);
+				place(420);
+				Assert.Equal(1, run());
+				Assert.True(vision.Save());
+				Assert.True(vision.OpenProject(work, "parts", ""));
+				seq = vision["Colors"];
+				match = (CColorMatch)seq["ColorMatch01"];
+				Assert.Equal(1, run());
+				Assert.Equal("Teal", match.get_ColorName(1));
+			}, true);
+		}
+
+		/// <summary>
 		/// The calibration cycle of a fixed downward camera in erc70's vision guide: its target sequence
 		/// has a blob on each of nine marks 100 pixels apart, and the robot points taught over them lie
 		/// 20 mm apart, so it gives 0.2 mm per pixel; with a mark gone it ends in its own message.
@@ -212,7 +275,7 @@ namespace MivolixRC70.Tests
 		/// Starts erc70PServer on an install folder with one camera, whose image file is camera.bmp, and
 		/// runs job with a client-mode CVision that works through it, as erc70 starts its vision guide.
 		/// </summary>
-		private static void WithClientVision(Action<CVision, string> job)
+		private static void WithClientVision(Action<CVision, string> job, bool colorCamera = false)
 		{
 			// The vision box's opt folder lies beside the install folder.
 			string work = Path.Combine(ProgramRunner.NewFolder(), "rc") + Path.DirectorySeparatorChar;
@@ -220,7 +283,7 @@ namespace MivolixRC70.Tests
 			ProgramRunner.SetMachineSetting(registry, "Misc", "AppPath", work);
 			ProgramRunner.SetMachineSetting(registry, "Vision", "Camera1ImageFile", Path.Combine(work, "camera.bmp"));
 			WriteBmp(Path.Combine(work, "camera.bmp"), (x, y) => false);
-			WriteHardwareConfig(work);
+			WriteHardwareConfig(work, colorCamera);
 			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
 			ProcessServerTests.WithServer(work, client =>
 			{
@@ -271,7 +334,7 @@ namespace MivolixRC70.Tests
 		/// <summary>
 		/// One virtual 640 x 480 local camera, in the vision folder of the install folder.
 		/// </summary>
-		internal static void WriteHardwareConfig(string work)
+		internal static void WriteHardwareConfig(string work, bool colorCamera = false)
 		{
 			string folder = Path.Combine(work, "Vision");
 			Directory.CreateDirectory(folder);
@@ -281,6 +344,7 @@ namespace MivolixRC70.Tests
 			wb.EnvSetValue("Def1/Model", "TestCam");
 			wb.EnvSetValue("Def1/VideoWidth", 640);
 			wb.EnvSetValue("Def1/VideoHeight", 480);
+			wb.EnvSetValue("Def1/IsColor", colorCamera);
 			wb.EnvFlushFile();
 			wb.EnvCloseFile();
 			wb = new CWBCommon();
@@ -291,6 +355,37 @@ namespace MivolixRC70.Tests
 			wb.EnvSetValue("Camera1/IsVirtual", true);
 			wb.EnvFlushFile();
 			wb.EnvCloseFile();
+		}
+
+		/// <summary>
+		/// A 640 x 480 24-bit BMP of the colours (0xRRGGBB) that colorAt gives.
+		/// </summary>
+		private static void WriteColorBmp(string path, Func<int, int, int> colorAt)
+		{
+			const int width = 640, height = 480;
+			using (BinaryWriter bmp = new BinaryWriter(File.Create(path)))
+			{
+				bmp.Write(new byte[] { (byte)'B', (byte)'M' });
+				bmp.Write(54 + width * height * 3);
+				bmp.Write(0);
+				bmp.Write(54);
+				bmp.Write(40);
+				bmp.Write(width);
+				bmp.Write(height);
+				bmp.Write((short)1);
+				bmp.Write((short)24);
+				bmp.Write(0);
+				bmp.Write(width * height * 3);
+				bmp.Write(new[] { 2835, 2835, 0, 0 }.SelectMany(BitConverter.GetBytes).ToArray());
+				for (int y = height - 1; y >= 0; y--)
+				{
+					for (int x = 0; x < width; x++)
+					{
+						int color = colorAt(x, y);
+						bmp.Write(new[] { (byte)color, (byte)(color >> 8), (byte)(color >> 16) });
+					}
+				}
+			}
 		}
 
 		/// <summary>

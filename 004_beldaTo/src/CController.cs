@@ -1212,7 +1212,10 @@ namespace beldaTo
             if (err != 0)
                 return err;
             double[] p = (double[])world;
+            string name = point.Name, description = point.Description;
             point.ClearData();
+            point.Name = name;
+            point.Description = description;
             point.X = p[0];
             point.Y = p[1];
             point.Z = p[2];

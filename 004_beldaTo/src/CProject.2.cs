@@ -87,6 +87,10 @@ namespace beldaTo
             this.AppMain.ForceGuide.OpenProject();
             this.AppMain.GUIBuilder.OpenProject();
             this.AppMain.PartFeeding.OpenProject();
+            if (this.AppMain.Controller.IsConnected)
+            {
+                this.AppMain.Controller.UpdateProjectStatus();
+            }
             if (this.AppMain.MainForm != null)
             {
                 this.AppMain.SetRunGUI(false);

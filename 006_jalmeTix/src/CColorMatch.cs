@@ -46,6 +46,35 @@ namespace jalmeTix
 		}
 
 		/// <summary>
+		/// the name of model index (the default indexed property)
+		/// </summary>
+		public new string this[int index]
+		{
+			get
+			{
+				return this.get_ModelName(index);
+			}
+		}
+
+		/// <summary>
+		/// the model that ModelColor, ModelColorTol, ModelName and Teach act on
+		/// </summary>
+		public override int CurrentModel
+		{
+			get
+			{
+				return m_currentModel;
+			}
+			set
+			{
+				if (this.SendProperty(EVisionProps.VP_CURRMODEL, value))
+				{
+					m_currentModel = value;
+				}
+			}
+		}
+
+		/// <summary>
 		/// the tolerance a new model starts with
 		/// </summary>
 		public int DefaultModelColorTol
@@ -101,8 +130,11 @@ namespace jalmeTix
 			}
 			set
 			{
-				m_modelColors[m_currentModel - 1] = value;
-				Changed = true;
+				if (this.SendProperty(EVisionProps.VP_MODELCOLOR, value))
+				{
+					m_modelColors[m_currentModel - 1] = value;
+					Changed = true;
+				}
 			}
 		}
 
@@ -114,8 +146,11 @@ namespace jalmeTix
 			}
 			set
 			{
-				m_modelColorTols[m_currentModel - 1] = value;
-				Changed = true;
+				if (this.SendProperty(EVisionProps.VP_MODELCOLORTOL, value))
+				{
+					m_modelColorTols[m_currentModel - 1] = value;
+					Changed = true;
+				}
 			}
 		}
 
@@ -127,8 +162,11 @@ namespace jalmeTix
 			}
 			set
 			{
-				m_modelNames[m_currentModel - 1] = value;
-				Changed = true;
+				if (this.SendProperty(EVisionProps.VP_MODELNAME, value))
+				{
+					m_modelNames[m_currentModel - 1] = value;
+					Changed = true;
+				}
 			}
 		}
 
@@ -144,6 +182,10 @@ namespace jalmeTix
 			}
 			set
 			{
+				if (!this.SendProperty(EVisionProps.VP_NUMOFMODELS, value))
+				{
+					return;
+				}
 				while (m_modelColors.Count < value)
 				{
 					m_modelNames.Add(string.Format("Color{0}", m_modelColors.Count + 1));
@@ -164,15 +206,26 @@ namespace jalmeTix
 			m_colorResults = new SColorResults[count];
 		}
 
+		/// <summary>
+		/// The models after index move up one, on the vision server too.
+		/// </summary>
 		public void DeleteModel(int index)
 		{
+			int current, i;
+
 			m_modelNames.RemoveAt(index - 1);
 			m_modelColors.RemoveAt(index - 1);
 			m_modelColorTols.RemoveAt(index - 1);
-			if (m_currentModel > m_modelColors.Count)
+			current = (m_currentModel > m_modelColors.Count) ? Math.Max(1, m_modelColors.Count) : m_currentModel;
+			for (i = index; i <= m_modelColors.Count; i++)
 			{
-				m_currentModel = Math.Max(1, m_modelColors.Count);
+				this.CurrentModel = i;
+				this.ModelName = m_modelNames[i - 1];
+				this.ModelColor = m_modelColors[i - 1];
+				this.ModelColorTol = m_modelColorTols[i - 1];
 			}
+			this.NumOfModels = m_modelColors.Count;
+			this.CurrentModel = current;
 			Changed = true;
 		}
 
@@ -301,9 +354,13 @@ namespace jalmeTix
 			return ret;
 		}
 
+		/// <summary>
+		/// The vision guide's teach: opens the window that adds and teaches the colour models.
+		/// </summary>
 		public override int Teach()
 		{
-			return this.Teach(false, false);
+			this.ShowTeachWindow();
+			return 0;
 		}
 
 		// ---------

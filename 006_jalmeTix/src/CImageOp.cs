@@ -36,6 +36,7 @@ namespace jalmeTix
 		{
 			m_objectType = EObjectTypes.V_IMAGEOP;
 			m_hasSearchWindow = true;
+			m_teachable = true;
 			m_operation = EOperation.Open;
 			m_iterations = 1;
 			m_rotationAngle = 0.0;
@@ -66,6 +67,24 @@ namespace jalmeTix
 			get
 			{
 				return m_modelColorTols[index];
+			}
+		}
+
+		/// <summary>
+		/// the colour model that ModelColor, ModelColorTol and Teach act on (from 0)
+		/// </summary>
+		public override int CurrentModel
+		{
+			get
+			{
+				return m_currentModel;
+			}
+			set
+			{
+				if (this.SendProperty(EVisionProps.VP_CURRMODEL, value))
+				{
+					m_currentModel = value;
+				}
 			}
 		}
 
@@ -168,8 +187,11 @@ namespace jalmeTix
 			}
 			set
 			{
-				m_modelColors[m_currentModel] = value;
-				Changed = true;
+				if (this.SendProperty(EVisionProps.VP_MODELCOLOR, value))
+				{
+					m_modelColors[m_currentModel] = value;
+					Changed = true;
+				}
 			}
 		}
 
@@ -181,8 +203,11 @@ namespace jalmeTix
 			}
 			set
 			{
-				m_modelColorTols[m_currentModel] = value;
-				Changed = true;
+				if (this.SendProperty(EVisionProps.VP_MODELCOLORTOL, value))
+				{
+					m_modelColorTols[m_currentModel] = value;
+					Changed = true;
+				}
 			}
 		}
 
@@ -199,6 +224,10 @@ namespace jalmeTix
 			}
 			set
 			{
+				if (!this.SendProperty(EVisionProps.VP_NUMOFMODELS, value))
+				{
+					return;
+				}
 				while (m_modelColors.Count < value)
 				{
 					m_modelColors.Add(0);
@@ -212,14 +241,24 @@ namespace jalmeTix
 			}
 		}
 
+		/// <summary>
+		/// The models after index move up one, on the vision server too.
+		/// </summary>
 		public void DeleteColorModel(int index)
 		{
+			int current, i;
+
 			m_modelColors.RemoveAt(index);
 			m_modelColorTols.RemoveAt(index);
-			if (m_currentModel >= m_modelColors.Count)
+			current = (m_currentModel >= m_modelColors.Count) ? m_modelColors.Count - 1 : m_currentModel;
+			for (i = index; i < m_modelColors.Count; i++)
 			{
-				m_currentModel = m_modelColors.Count - 1;
+				this.CurrentModel = i;
+				this.ModelColor = m_modelColors[i];
+				this.ModelColorTol = m_modelColorTols[i];
 			}
+			this.NumOfModels = m_modelColors.Count;
+			this.CurrentModel = current;
 			Changed = true;
 		}
 

@@ -270,7 +270,7 @@ namespace jalmeTix
 			}
 			CMyProperty prop = props.GetPropertyByPropCode(propCode);
 			System.Reflection.PropertyInfo info = (prop == null) ? null : target.GetType().GetProperty(prop.PropFullName);
-			string code = Enum.GetName(typeof(EVisionProps), propCode);
+			string code = (propCode == (int)EVisionProps.VP_CURRMODEL) ? "VP_CURRENTMODEL" : Enum.GetName(typeof(EVisionProps), propCode);
 			if (info == null && code != null)
 				info = target.GetType().GetProperty(code.Substring(3), System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
 			CVisWindow win = !(target is CVisionObject) ? null : (propCode == (int)EVisionProps.VP_MWIN) ? ((CVisionObject)target).ModelWin
@@ -316,7 +316,8 @@ namespace jalmeTix
 		/// (server) vision as text, the counterpart of ServerVSet: the code is looked up among the
 		/// properties and results the item shows, else by its EVisionProps name, and the property of
 		/// that name is read; a result (a get_ method taking a result number) for result, a step's
-		/// current result when result is 0; a step's statistics (TotalFound, PixelXMean, ...) from
+		/// current result when result is 0, where a plain property of that name (a model's, such as
+		/// ModelColor) is read instead; a step's statistics (TotalFound, PixelXMean, ...) from
 		/// its Stats. Bools come as 1/0, enums as their number. Returns 7505 for an unknown sequence,
 		/// 7506 for an unknown step and 7509 for a code the item does not have.
 		/// </summary>
@@ -327,6 +328,7 @@ namespace jalmeTix
 			CMyProperties results = new CMyProperties();
 			CVisionObject obj = null;
 			object target = null;
+			bool current = result < 1;
 
 			CCalib calib = project.get_Calibs(seqName);
 			CVisionSequence seq = project[seqName];
@@ -366,7 +368,7 @@ namespace jalmeTix
 			object value = null;
 			try
 			{
-				if (!GetNamedValue(target, name, result, ref value) && (obj == null || !GetStatValue(obj.Stats, name, result, ref value)))
+				if (!GetNamedValue(target, name, result, current, ref value) && (obj == null || !GetStatValue(obj.Stats, name, result, ref value)))
 					return 7509;
 			}
 			catch (System.Reflection.TargetInvocationException ex)
@@ -379,9 +381,9 @@ namespace jalmeTix
 
 		/// <summary>
 		/// The value of the property name (any case) of target, or of its get_name(result), searched
-		/// from the item's own class down to its bases.
+		/// from the item's own class down to its bases; the property when current and it has both.
 		/// </summary>
-		private static bool GetNamedValue(object target, string name, int result, ref object value)
+		private static bool GetNamedValue(object target, string name, int result, bool current, ref object value)
 		{
 			const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance |
 				System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.DeclaredOnly;
@@ -390,9 +392,10 @@ namespace jalmeTix
 			{
 				System.Reflection.MethodInfo indexed = type.GetMethod("get_" + name, flags, null, new Type[] { typeof(int) }, null);
 				System.Reflection.PropertyInfo info = type.GetProperty(name, flags);
-				if (indexed != null)
+				bool plain = info != null && info.CanRead && info.GetIndexParameters().Length == 0;
+				if (indexed != null && !(current && plain))
 					value = indexed.Invoke(target, new object[] { result });
-				else if (info != null && info.CanRead && info.GetIndexParameters().Length == 0)
+				else if (plain)
 					value = info.GetValue(target, null);
 				else
 					continue;

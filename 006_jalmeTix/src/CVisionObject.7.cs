@@ -837,5 +837,18 @@ namespace jalmeTix
             else
                 Vision.RaiseError(retVal);
         }
+        /// <summary>
+        /// Sends a value that has no field of its own (one of a list of models) to the vision
+        /// server, as SetProperty does; false when it was refused, after raising its error.
+        /// </summary>
+        protected bool SendProperty(EVisionProps propCode, object newValue)
+        {
+            int retVal = 0;
+            if (Vision.SetDataOnly == false && Vision.ServerMode == false)
+                retVal = VSet(propCode, Convert.ToString(newValue, System.Globalization.CultureInfo.InvariantCulture));
+            if (retVal != 0)
+                Vision.RaiseError(retVal);
+            return retVal == 0;
+        }
     }
 }

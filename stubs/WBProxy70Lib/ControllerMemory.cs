@@ -61,11 +61,6 @@ namespace WBProxy70Lib
             });
         }
 
-        /// <summary>
-        /// The folder of a controller: Virtual\NAME for a virtual controller, Controllers\ID for one
-        /// reached over Ethernet or USB, both in the install folder (machine setting Misc\AppPath,
-        /// by default the folder above the program's own, as erc70 takes it).
-        /// </summary>
         /// <summary>A machine setting of the IDE (a section under its machine key); null when unset.</summary>
         public static string MachineSetting(string section, string name)
         {
@@ -80,6 +75,11 @@ namespace WBProxy70Lib
             }
         }
 
+        /// <summary>
+        /// The folder of a controller: Virtual\NAME for a virtual controller, Controllers\ID for one
+        /// reached over Ethernet or USB, both in the install folder (machine setting Misc\AppPath,
+        /// by default the folder above the program's own, as erc70 takes it).
+        /// </summary>
         public static ControllerMemory Open(bool isVirtual, string id)
         {
             string root = MachineSetting("Misc", "AppPath");
