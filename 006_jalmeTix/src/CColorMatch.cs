@@ -57,24 +57,6 @@ namespace jalmeTix
 		}
 
 		/// <summary>
-		/// the model that ModelColor, ModelColorTol, ModelName and Teach act on
-		/// </summary>
-		public override int CurrentModel
-		{
-			get
-			{
-				return m_currentModel;
-			}
-			set
-			{
-				if (this.SendProperty(EVisionProps.VP_CURRMODEL, value))
-				{
-					m_currentModel = value;
-				}
-			}
-		}
-
-		/// <summary>
 		/// the tolerance a new model starts with
 		/// </summary>
 		public int DefaultModelColorTol

@@ -71,24 +71,6 @@ namespace jalmeTix
 		}
 
 		/// <summary>
-		/// the colour model that ModelColor, ModelColorTol and Teach act on (from 0)
-		/// </summary>
-		public override int CurrentModel
-		{
-			get
-			{
-				return m_currentModel;
-			}
-			set
-			{
-				if (this.SendProperty(EVisionProps.VP_CURRMODEL, value))
-				{
-					m_currentModel = value;
-				}
-			}
-		}
-
-		/// <summary>
 		/// how often morphology and filters are applied
 		/// </summary>
 		public int Iterations

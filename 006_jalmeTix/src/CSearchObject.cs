@@ -18,6 +18,26 @@ namespace jalmeTix
 		// ---------
 
 		/// <summary>
+		/// the model that the properties of a list of models (ModelColor, ModelColorTol, ...) and
+		/// Teach act on, counted as the object counts its models; a client hands it to the vision
+		/// server
+		/// </summary>
+		public override int CurrentModel
+		{
+			get
+			{
+				return m_currentModel;
+			}
+			set
+			{
+				if (this.SendProperty(EVisionProps.VP_CURRMODEL, value))
+				{
+					m_currentModel = value;
+				}
+			}
+		}
+
+		/// <summary>
 		/// the run method is called when the step is run in the vision server
 		/// </summary>
 		public override int Run()
