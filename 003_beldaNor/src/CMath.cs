@@ -529,10 +529,9 @@ namespace beldaNor
 						} else {
 							temp = Math.Abs(coefMatrix[i,j]) - 0.5;
 						}
-						// The row maximum is rounded to a whole number before use as a scale. So a
-						// row whose largest magnitude is below 0.5 gives t=0 and is reported
-						// singular even when it is not.
-						t = (int)temp;
+						// The row's largest magnitude is used as its scale, so only a row of all
+						// zeros gives t=0 and is reported singular.
+						t = Math.Abs(coefMatrix[i,j]);
 					}
 				}
 				if(t == 0.0) {
