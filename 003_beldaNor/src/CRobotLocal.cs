@@ -91,7 +91,7 @@ namespace beldaNor
             ptYZ.Z = yPoint.Z - origin.Z;
 
             // Calculate Cw
-            if (ptXY.Y == 0.0)
+            if (ptXY.Y == 0.0 && ptXY.X >= 0.0)
                 cw = 0.0;
             else
                 cw = Math.Atan2(ptXY.Y, ptXY.X);
@@ -180,7 +180,7 @@ namespace beldaNor
             ptYZ.Z = dZ;
 
             // Calculate Cu          
-            if (dZ == 0.0)
+            if (dZ == 0.0 && dY >= 0.0)
                 cu = 0.0;
             else
                 cu = Math.Atan2(dZ, dY);
