@@ -139,13 +139,9 @@ namespace beldaNor
 				string path = null;
 				string ext = null;
 				m_imageFileOff = value;
-				if (m_imageOff != null)
-				{
-					// The old bitmap is disposed before the new one is built, so between these
-					// steps lblLed may still point at a disposed image; TurnOn at the end
-					// reassigns it.
-					m_imageOff.Dispose ();
-				}
+				// The old bitmap is kept until the new one is built and shown, so lblLed never
+				// points at a disposed image.
+				Bitmap oldImageOff = m_imageOff;
 				if (String.IsNullOrEmpty (value))
 				{
 					m_imageFileOff = "LedOff.ico";
@@ -165,9 +161,13 @@ namespace beldaNor
 				{
 					m_imageOff = new Bitmap (m_imageFileOff);
 				}
-				// Re-applies the current state so the label shows the newly loaded bitmap instead
-				// of the disposed one.
+				// Re-applies the current state so the label shows the newly loaded bitmap before
+				// the old one is disposed.
 				TurnOn (m_on);
+				if (oldImageOff != null)
+				{
+					oldImageOff.Dispose ();
+				}
 			}
 		}
 		/// <summary>
@@ -183,10 +183,7 @@ namespace beldaNor
 				string path = null;
 				string ext = null;
 				m_imageFileOn = value;
-				if (m_imageOn != null)
-				{
-					m_imageOn.Dispose ();
-				}
+				Bitmap oldImageOn = m_imageOn;
 				if (String.IsNullOrEmpty (value))
 				{
 					m_imageFileOn = "LedRed.ico";
@@ -218,6 +215,10 @@ namespace beldaNor
 					m_imageOn = new Bitmap (m_imageFileOn);
 				}
 				TurnOn (m_on);
+				if (oldImageOn != null)
+				{
+					oldImageOn.Dispose ();
+				}
 			}
 		}
 		public int IOBit
