@@ -136,6 +136,16 @@ namespace beldaNor
 			InitializeServices();
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_behaviorService != null && m_menuAdorner != null)
+			{
+				m_behaviorService.Adorners.Remove(m_menuAdorner);
+				m_menuAdorner = null;
+			}
+			base.Dispose(disposing);
+		}
+
 		private void InitializeServices()
 		{
 			m_componentChangeService = (IComponentChangeService)GetService(typeof(IComponentChangeService));
