@@ -181,11 +181,11 @@ namespace beldaNor
 					case SolneLinType.SevenAxis:
 						// SevenAxis carries the seventh coordinate R inside the parentheses rather
 						// than posture flags.
-						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}, {6:0.000})",
+						str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}, {6:0.000})",
 							X, Y, Z, U, V, W, R);
 						break;
 					case SolneLinType.SixAxis:
-						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /{8} /{9} /J1F{10} /J4F{11} /J6F{12}",
+						str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /{8} /{9} /J1F{10} /J4F{11} /J6F{12}",
 							X, Y, Z, U, V, W,
 						localStr, 
 						(Lefty) ? "L" : "R",
@@ -198,7 +198,7 @@ namespace beldaNor
 						// modes include it.
 						if (Utils.RCMode == Utils.ERCMode.RCPLUS_50)
 						{
-							str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /J1F{8} /J2F{9}",
+							str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /J1F{8} /J2F{9}",
 								X, Y, Z, U, V, W,
 								localStr, 
 								(Lefty) ? "L" : "R",
@@ -206,7 +206,7 @@ namespace beldaNor
 						}
 						else
 						{
-							str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /J1F{8} /J2F{9} /J1A({10:0.000})",
+							str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /J1F{8} /J2F{9} /J1A({10:0.000})",
 								X, Y, Z, U, V, W,
 								localStr, 
 								(Lefty) ? "L" : "R",
@@ -214,7 +214,7 @@ namespace beldaNor
 						}
 						break;
 					case SolneLinType.N:
-						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /{8} /{9} /J4F{10} /J6F{11} /J1A({12:0.000}) /J4A({13:0.000})",
+						str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7} /{8} /{9} /J4F{10} /J6F{11} /J1A({12:0.000}) /J4A({13:0.000})",
 							X, Y, Z, U, V, W,
 						localStr, 
 						(Lefty) ? "L" : "R",
@@ -223,7 +223,7 @@ namespace beldaNor
 						J4Flag, J6Flag, J1Angle, J4Angle);
 						break;
 					default:
-						str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7}",
+						str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000}) /{6} /{7}",
 							X, Y, Z, U, V, W,
 							localStr, 
 							(Lefty) ? "L" : "R");
@@ -232,7 +232,7 @@ namespace beldaNor
 			}
 			else
 			{
-				str = string.Format("XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000})",
+				str = string.Format(System.Globalization.CultureInfo.InvariantCulture, "XY({0:0.000}, {1:0.000}, {2:0.000}, {3:0.000}, {4:0.000}, {5:0.000})",
 					X, Y, Z, U, V, W);
 			}
 			return str;
