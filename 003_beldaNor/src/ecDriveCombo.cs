@@ -212,6 +212,8 @@ namespace beldaNor{
                 buffer.DrawImage(imgList.Images[imgIndex], r2);
                 e.Graphics.DrawImage(bitmap,  e.Bounds.X, e.Bounds.Y);
             }
+            buffer.Dispose();
+            bitmap.Dispose();
         }
 
         /// <summary>
