@@ -359,7 +359,10 @@ namespace beldaNor
                             scaledPoints = GetScaledPoints(startIndex, endIndex, points);
                             pen = new Pen(series.LabelColor, (float)series.LineThickness);
                             // Tension 0 makes DrawCurve draw straight segments between points.
-                            g.DrawCurve(pen, scaledPoints, 0f);
+                            if (scaledPoints.Length > 1)
+                            {
+                                g.DrawCurve(pen, scaledPoints, 0f);
+                            }
                         }
                     }
                     index++;
@@ -526,7 +529,7 @@ namespace beldaNor
             }
             // Array size is one more than the sampled step count; with start 0, end 9, interval 4
             // the loop takes indices 0, 4, 8, filling all 3 slots.
-            int length = ((int)rounded) + 1;
+            int length = Math.Max(((int)rounded) + 1, 0);
             xScale = (float)((Width - m_margins.Left - m_margins.Right) / (m_xaxis.DrawRangeMax - m_xaxis.DrawRangeMin));
             yScale = (float)((Height - m_margins.Top - m_margins.Bottom) / (m_yaxis.DrawRangeMax - m_yaxis.DrawRangeMin));
             scaledPoints = new PointF[length];
@@ -665,7 +668,7 @@ namespace beldaNor
                         CSeries series = m_series[index];
                         if (series.Visible)
                         {
-                            dataCount = series.DataCount;
+                            dataCount = Math.Min(series.DataCount, series.Points.Length);
                             if (dataCount > 1)
                             {
                                 startIndex = series.DataStartIndex;
