@@ -873,7 +873,7 @@ namespace beldaNor
 					UltraGridRow row = (UltraGridRow)dgPoints.Selected.Rows[index];
 
 					// Copy to clipboard
-					fromPt = this[int.Parse(row.Cells[0].Text)];
+					fromPt = this[int.Parse(row.Cells[0].Text) - m_firstPointNumber];
 					if (index > 0) {
 						SB.Append("\n");
 						values.Append("\r\n");
@@ -1001,11 +1001,11 @@ namespace beldaNor
 			else {
 				for (index = 0; index < dgPoints.Selected.Rows.Count; index++) {
 					pointNum = int.Parse(dgPoints.Selected.Rows[index].Cells[0].Text);
-					pt = this[pointNum];
+					pt = this[pointNum - m_firstPointNumber];
 
 					// Delete the point
 					pt.Defined = false;
-					this[pointNum] = pt;
+					this[pointNum - m_firstPointNumber] = pt;
 					raise_PointChanged(this, new PointChangedEventArgs(pointNum, pt));
 				}
 			}
@@ -2246,11 +2246,11 @@ namespace beldaNor
 				if (e.KeyCode == System.Windows.Forms.Keys.Delete && m_allowDeletePoint && !m_readOnly && dgPoints.Selected.Rows.Count > 0 && m_displayMode != ecPointEditor.EDisplayModes.Tool) {
 					for (index = 0; index < dgPoints.Selected.Rows.Count; index++) {
 						pointNum = int.Parse(dgPoints.Selected.Rows[index].Cells[0].Text);
-						pt = this[pointNum];
+						pt = this[pointNum - m_firstPointNumber];
 
 						// Delete the point
 						pt.Defined = false;
-						this[pointNum] = pt;
+						this[pointNum - m_firstPointNumber] = pt;
 						raise_PointChanged(this, new PointChangedEventArgs(pointNum, pt));
 					}
 
