@@ -370,7 +370,7 @@ namespace beldaNor
 			// only respond to valid projects
 			TreeNode node = treeProjects.SelectedNode;
 			// SelectedImageIndex 2 marks a project node; folders and the root are ignored.
-			if (node.SelectedImageIndex == 2)
+			if (node != null && node.SelectedImageIndex == 2)
 			{
 				DoubleClick?.Invoke(node.Text);
 			}
