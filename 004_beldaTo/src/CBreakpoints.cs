@@ -283,8 +283,8 @@ namespace beldaTo
 					break;
 				}
 			}
-			// Reset here because the controller now matches the list.
-			m_changed = flags == 0;
+			// Reset here only when the controller now matches the list.
+			m_changed = flags != 0;
 			return flags;
 		}
 
