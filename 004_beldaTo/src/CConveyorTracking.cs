@@ -224,8 +224,8 @@ namespace beldaTo
 		
 		/// <summary>
 		/// Writes the conveyor list to the project's .cnv file, then sends it to the controller or
-		/// marks it to be sent later. Returns false only when an exception was caught, and true
-		/// while tracking is disabled.
+		/// marks it to be sent later. Returns false when an exception was caught or the temporary
+		/// file could not be opened, and true while tracking is disabled.
 		/// </summary>
 		public bool Save()
 		{
@@ -249,12 +249,6 @@ namespace beldaTo
 				serverFileName = AppMain.Project.Name + ".cnv";
 				fileName = AppMain.Project.ProjectDir + serverFileName;
 			
-				// The previous file is kept as .bak, overwriting any older backup, before the new
-				// content is written.
-				if (File.Exists(fileName)) {
-					File.Copy(fileName, fileName + ".bak", true);
-					File.Delete(fileName);
-				}
 				// The content is written to a .tmp file first and copied over the real name only
 				// after the flush and close.
 				tempFileName = fileName + ".tmp";
@@ -262,6 +256,12 @@ namespace beldaTo
 				env = new CWBCommon();
 				if (env.EnvOpenFile(tempFileName))
 				{
+					// The previous file is kept as .bak, overwriting any older backup, before the new
+					// content is written.
+					if (File.Exists(fileName)) {
+						File.Copy(fileName, fileName + ".bak", true);
+						File.Delete(fileName);
+					}
 					env.EnvSetValue("NumberOfConveyors", Conveyors.Count);
 
 					for(n = 1; n <= Conveyors.Count; n++)
@@ -329,7 +329,17 @@ namespace beldaTo
 							env.EnvSetValue(sec + "AbortLine2X", conveyor.TrackAbortLineX2);
 							env.EnvSetValue(sec + "AbortLine2Y", conveyor.TrackAbortLineY2);
 							env.EnvSetValue(sec + "AbortZup", conveyor.TrackAbortZ);
+							env.EnvSetValue(sec + "DiagonalAbortLineOffset", conveyor.DiagonalTrackAbortOffset);
 						}
+						env.EnvSetValue(sec + "OrientationOffsetExists", conveyor.OrientationOffsetExists);
+						env.EnvSetValue(sec + "UOrientationOffset", conveyor.OrientationOffsetU);
+						env.EnvSetValue(sec + "VOrientationOffset", conveyor.OrientationOffsetV);
+						env.EnvSetValue(sec + "WOrientationOffset", conveyor.OrientationOffsetW);
+						env.EnvSetValue(sec + "QueRejectMode", conveyor.QueRejectMode);
+						env.EnvSetValue(sec + "TrackAvoidSingularity", conveyor.TrackAvoidSingularity);
+						env.EnvSetValue(sec + "DiagonalUpstreamOffset", conveyor.DiagonalUpstreamOffset);
+						env.EnvSetValue(sec + "DiagonalDownstreamOffset", conveyor.DiagonalDownstreamOffset);
+						env.EnvSetValue(sec + "ScaraArmOrientation", conveyor.ScaraArmOrientation);
 					}
 					env.EnvFlushFile();
 					env.EnvCloseFile();
@@ -366,6 +376,9 @@ namespace beldaTo
 						AppMain.EnableProjectBuild(true);
 					}				
 				
+				}
+				else {
+					retCode = false;
 				}
 			} catch (Exception ex) {
 				Utils.MsgBox(ex.Message);
