@@ -432,6 +432,7 @@ namespace beldaTo
 
 		public void ProcessDisconnect()
 		{
+			if(!Enabled) return;
 			foreach(CFGLogFile logFile in m_fgLogFiles) {
 				if(logFile.RecordingData)
 					logFile.Save(null, null);
@@ -571,10 +572,10 @@ namespace beldaTo
 			a1 = AppMain;
 			if(!a1.Controller.MonitorMode) {
 				project = a1.Project;
-				// A failed build returns true without opening the window.
+				// A failed build returns false without opening the window.
 				if(!project.BuildComplete && !project.Build(true)) {
 					Utils.SetCursor(Cursors.Default);
-					return true;
+					return false;
 				}
 			}
 
