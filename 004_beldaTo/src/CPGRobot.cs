@@ -521,10 +521,9 @@ namespace beldaTo
 			        for (int i=0; i < robot.Joints.Length; i++)
 			        {
 			        	if (robot.Joints[i].PGBoard <= 0)
-			        		break;
+			        		continue;
 			        	// Every step is reset to 0 first, so a joint whose bit is set in no order
-			        	// mask is left with step 0. This loop stops at the first joint without a
-			        	// board; joints after that gap keep their previous step values.
+			        	// mask is left with step 0. Joints without a board are skipped.
 			        	robot.Joints[i].PGParams.DefHordrStep=0;
 						robot.Joints[i].PGParams.DefMcordrStep=0;
 					}
