@@ -141,10 +141,10 @@ namespace beldaTo {
 		}
 
 		public void DisableRemote() {
-			// This checks the form reference rather than m_init. SetClosed does not clear
-			// m_theForm, so the call still reaches the form after it is closed.
+			// This checks m_init like the other forwarding calls. SetClosed does not clear
+			// m_theForm, so the reference alone cannot tell a closed form.
 			frmRun f = m_theForm;
-			if (f != null) {
+			if (m_init && f != null) {
 				f.DisableRemote();
 			}
 		}
