@@ -259,13 +259,15 @@ namespace beldaTo
 		}
 
 		/// <summary>
-		/// Has no m_enabled check, so calling it while the simulator is disabled reaches a null
-		/// m_simulator. An empty copy name creates a fresh controller, and any other name copies
+		/// Returns 0 without doing anything while the simulator is disabled. An empty copy name
+		/// creates a fresh controller, and any other name copies
 		/// that controller.
 		/// </summary>
 		public int CreateVirtualController(string name, string copyName)
 		{
 			int retv;
+			if (!m_enabled)
+				return 0;
 			if (string.IsNullOrEmpty(copyName))
 				retv = m_simulator.NewVirtualController(name);
 			else
@@ -522,9 +524,10 @@ namespace beldaTo
 
 		public void ReloadForceFile(int robotNumber, string forceFile)
 		{
-			// Has no m_enabled check, and neither does RemoveForceFile.
+			// Does nothing while the simulator is disabled, and neither does RemoveForceFile.
 			this.ClearChangedForceObjs(robotNumber, forceFile);
-			m_simulator.ReLoadForceFile(robotNumber, forceFile);
+			if (m_enabled)
+				m_simulator.ReLoadForceFile(robotNumber, forceFile);
 		}
 
 		public void ReloadForceGuideFile()
@@ -544,7 +547,8 @@ namespace beldaTo
 		public void RemoveForceFile(int robotNumber, string pointFile)
 		{
 			this.ClearChangedForceObjs(robotNumber, pointFile);
-			m_simulator.RemoveForceFile(robotNumber, pointFile);
+			if (m_enabled)
+				m_simulator.RemoveForceFile(robotNumber, pointFile);
 		}
 
 		public void RemovePointFile(int robotNumber, string pointFile)
