@@ -118,6 +118,10 @@ namespace beldaTo
                         // prompting only while the load returns this particular code; any other
                         // nonzero result ends the loop and is treated as a failure.
                         int num2 = f.txtEdit.EncryptLoad(this.Path, this.Project.DefaultEncryptionPassword);
+                        if (num2 == 0)
+                        {
+                            this.m_encryptionPassword = this.Project.DefaultEncryptionPassword;
+                        }
                         while (num2 == 0x29bc)
                         {
                             string text2 = string.Format(CCaptions.GetCaption(0xe15), this.FileName);
