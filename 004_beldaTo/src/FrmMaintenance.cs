@@ -557,8 +557,7 @@ namespace beldaTo
 				&& AppMain.IOMonitor.Close(true, true))
 			{
 				// Bus scans and open tool windows are stopped before the restart. Scans are
-				// started again only when the force guide window has closed; if it stays visible,
-				// no restart happens and the scans stay stopped.
+				// started again afterwards, whether or not the restart happens.
 				AppMain.FieldbusMaster.StopScan();
 				AppMain.LegacyForceSensing.StopScan();
 				AppMain.RobotManager.Close(null, true);
@@ -571,10 +570,10 @@ namespace beldaTo
 					AppMain.RestartController(true, true);
 					AppMain.RunWindow.UpdateControls();
 					AppMain.VisionGuide.UpdateRobotStatus();
-					//Un-suspend bus scan
-					AppMain.FieldbusMaster.StartScan();
-					AppMain.LegacyForceSensing.StartScan();
 				}
+				//Un-suspend bus scan
+				AppMain.FieldbusMaster.StartScan();
+				AppMain.LegacyForceSensing.StartScan();
 			}
 		}
 
@@ -628,7 +627,7 @@ namespace beldaTo
 						}
 					}
 
-					// A nonzero error shows no message here. Only success is reported to the user.
+					// Success and failure are both reported to the user.
 					int iError = AppMain.Controller.BackupSystem(path);
 
 					beldaNor.Utils.SetCursor(Cursors.Default);
@@ -636,6 +635,10 @@ namespace beldaTo
 					if (iError == 0)
 					{
 						beldaNor.Utils.MsgBox(CCaptions.GetCaption(1566));
+					}
+					else
+					{
+						beldaNor.Utils.MsgBox(String.Format(CCaptions.GetCaption(1834), iError, AppMain.Controller.GetErrorMsg(iError)));
 					}
 				}
 
