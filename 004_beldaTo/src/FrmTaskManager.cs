@@ -825,8 +825,8 @@ namespace beldaTo
 
         private void btnHalt_Click(object _sender, EventArgs _e)
         {
-            // Same task mapping as Quit: the grid row index plus one.
-            int t = dgTasks.ActiveRow.Index + 1;
+            // Same task mapping as Quit.
+            int t = RowToTaskIndex(dgTasks.ActiveRow.Index);
             int errValue = AppMain.Controller.Halt(AppMain.Controller[t].SpelTaskID);
             if (errValue == 0)
             {
@@ -879,13 +879,23 @@ namespace beldaTo
             base.Update();
         }
 
+        private int RowToTaskIndex(int rowIndex)
+        {
+            int t = rowIndex + 1;
+            if (!AppMain.Controller.AllowBGTasks && t >= 33)
+            {
+                t += 16;
+            }
+            return t;
+        }
+
         private void btnResume_Click(object _sender, EventArgs _e)
         {
             // Resume
             AppMain.CmdQue.AddQueCmd(new CGuiCmdQue
             {
                 Command = CGuiCmdQue.EGuiCmds.RunResume,
-                Param1 = dgTasks.ActiveRow.Index + 1
+                Param1 = RowToTaskIndex(dgTasks.ActiveRow.Index)
             });
         }
 
@@ -893,9 +903,9 @@ namespace beldaTo
         {
             int errValue;
 
-            // The task number is the grid row index plus one, the same mapping used by Resume,
-            // Goto Line and the context menu.
-            int t = dgTasks.ActiveRow.Index + 1;
+            // The task number is mapped from the grid row index, skipping the background task
+            // indexes when those rows are not shown.
+            int t = RowToTaskIndex(dgTasks.ActiveRow.Index);
             int spelTaskId = AppMain.Controller[t].SpelTaskID;
             errValue = AppMain.Controller.Quit(spelTaskId);
             // The buttons are disabled only when the controller returns 0. Any other value is
@@ -966,7 +976,7 @@ namespace beldaTo
         {
             CController tmpController;
 
-            int t = dgTasks.ActiveRow.Index + 1;
+            int t = RowToTaskIndex(dgTasks.ActiveRow.Index);
 
             tmpController = AppMain.Controller;
             if (tmpController.OperationMode == CController.EOperationMode.Program || tmpController.ControlDevice == CController.EControlDevice.PC)
@@ -1023,7 +1033,7 @@ namespace beldaTo
             if (string.Compare(e.Tool.Key, "btnGotoLine") == 0)
             {
                 string moduleName = "", funcName = "";
-                int t = dgTasks.ActiveRow.Index + 1;
+                int t = RowToTaskIndex(dgTasks.ActiveRow.Index);
                 int lineNo = AppMain.Controller[t].LineNumber;
 
                 // A line number of zero or less means there is no position to jump to, so nothing
@@ -1059,7 +1069,7 @@ namespace beldaTo
             {
                 if (AppMain.Project.IsOpen)
                 {
-                    int t = dgTasks.ActiveRow.Index + 1;
+                    int t = RowToTaskIndex(dgTasks.ActiveRow.Index);
                     if (AppMain.Controller[t].LineNumber > 0 && AppMain.Controller[t].Status != CController.ETaskStatus.Finished)
                     {
                         if (e.Button == MouseButtons.Right)
