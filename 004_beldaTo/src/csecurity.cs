@@ -726,7 +726,7 @@ namespace beldaTo
                 var tempFile = fileName + ".tmp";
                 var file = new CWBCommon();
                 if (!file.EnvOpenFile(tempFile))
-                    return result;
+                    return false;
 
                 file.EnvSetValue("NumberOfGroups", m_groups.Count);
 
