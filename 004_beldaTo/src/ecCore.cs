@@ -1957,7 +1957,7 @@ namespace beldaTo
             softwareKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(path);
             if (softwareKey == null)
                 return false;
-            if ((string)softwareKey.GetValue(valueName) == null)
+            if (softwareKey.GetValue(valueName) == null)
                 return false;
             softwareKey.Close();
             return true;
