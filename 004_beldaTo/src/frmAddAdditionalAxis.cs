@@ -96,7 +96,14 @@ namespace beldaTo
 
                 // Re-enumerates with the PG joint type; the first entry of type 2 supplies the
                 // model name.
-                if (AppMain.Controller.GetEnumRobotInfo(RobotNumber, m_ignoreAmps, m_jointType, ref m_robotInfo) == 0)
+                int enumStatus = AppMain.Controller.GetEnumRobotInfo(RobotNumber, m_ignoreAmps, m_jointType, ref m_robotInfo);
+                if (enumStatus != 0)
+                {
+                    Utils.SetCursor(Cursors.Default);
+                    Utils.MsgBox(AppMain.Controller.GetErrorMsg(enumStatus), MessageBoxIcon.Error);
+                    return;
+                }
+                else
                 {
                     string modelName = null;
                     foreach (CController.SRobotInfo rInfo in m_robotInfo)
@@ -189,7 +196,7 @@ namespace beldaTo
             if (ecCore.LangID == 1)
                 cmbMotionSystem.Left = 116;
 
-            m_ignoreAmps = !AppMain.Controller.DryRun && !Utils.GetMachineRegistryValue("Controller", "IgnoreAmps", false);
+            m_ignoreAmps = AppMain.Controller.DryRun || Utils.GetMachineRegistryValue("Controller", "IgnoreAmps", false);
             m_jointType = new int[1];
 
             // Puts both group boxes in the same place; cmbMotionSystem_SelectedIndexChanged shows
