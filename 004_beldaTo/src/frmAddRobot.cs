@@ -1403,7 +1403,7 @@ namespace beldaTo
                     {
                         do
                         {
-                            if (driveUnit.get_AmpAvailable(ampIndex) || (this.ChangeMode ? amplifiers[ampIndex].Installed : false))
+                            if (flagArray[ampIndex])
                             {
                                 // num4 is incremented before it is used as an index, so slot 0
                                 // stays zero and the two joints fill slots 1 and 2.
@@ -1662,7 +1662,7 @@ namespace beldaTo
                     {
                         if (!this.ChangeMode)
                         {
-                            val = driveUnit.EZModuleAmpsAvailable;
+                            val = driveUnit.HasEZModules ? driveUnit.EZModuleAmpsAvailable : driveUnit.AmpsAvailable;
                         }
                         else
                         {
@@ -1733,8 +1733,8 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Board B choices are only boards numbered above board A, installed, not encoder-type, and
-        /// not fully used. Index 0 is always "none" (caption 2423) with value 0. Board B stays
+        /// Board B choices are only boards numbered above board A, installed, not encoder-type, and,
+        /// unless editing, not fully used. Index 0 is always "none" (caption 2423) with value 0. Board B stays
         /// disabled when nothing beyond "none" is offered.
         /// </summary>
         private void cmbPGBoardA_SelectedIndexChanged(object sender, EventArgs e)
@@ -1757,7 +1757,7 @@ namespace beldaTo
                 do
                 {
                     pGBoard = controller[num];
-                    if (pGBoard.Installed && pGBoard.SystemType != CController.EPGSystemType.Encoder && !pGBoard.AllChannelsUsed)
+                    if (pGBoard.Installed && pGBoard.SystemType != CController.EPGSystemType.Encoder && (!pGBoard.AllChannelsUsed || this.ChangeMode))
                     {
                         int num2 = pGBoards;
                         this.cmbPGBoardB.Items.Add(new SListItem(num2.ToString(), pGBoards));
