@@ -501,9 +501,9 @@ namespace beldaTo {
 					row = m_auditTable.Rows[index];
 					actions = ((String)row["Actions"]).Split(lineBreaks, StringSplitOptions.RemoveEmptyEntries);
 					// A row is moved to the next page only as a whole, with all its action lines
-					// together. A row whose actions are more than a full page of lines can never
-					// fit, so HasMorePages stays true and printing never finishes.
-					if (actions.Length + line > linesPerPage) {
+					// together. A row whose actions are more than a full page of lines is printed
+					// at the top of a page anyway, and its lines past the page are cut off.
+					if (actions.Length + line > linesPerPage && line > 4) {
 						e.HasMorePages = true;
 						break;
 					}
