@@ -523,8 +523,15 @@ namespace beldaTo
                             row = table.NewRow();
                             table.Rows.Add(row);
                             var rowIndex2 = table.Rows.Count - 1;
-                            SetAlarmData(rowIndex2, row, alarmInfo[loopIndex2]);
-                            SetColors(rowIndex2, alarmInfo[loopIndex2].Status);
+                            if (found2)
+                            {
+                                SetAlarmData(rowIndex2, row, alarmInfo[loopIndex2]);
+                                SetColors(rowIndex2, alarmInfo[loopIndex2].Status);
+                            }
+                            else
+                            {
+                                row["Alarm Number"] = alarmNumber;
+                            }
                         }
                     }
 
