@@ -116,9 +116,10 @@ namespace beldaTo
                         // percentage stays in the same place whatever the bar length.
                         drawParams.Graphics.DrawString(s, font, brush, (float)(rectangle2.Left + (width / 2)), (float)(rectangle2.Top + (height / 2)), format);
                     }
+                    return true;
                 }
-                // Returning false lets the grid carry on with its own drawing of the element after
-                // this custom painting.
+                // Returning true above keeps the grid from painting over the bar; any other element
+                // is left to the grid's own drawing.
                 return false;
             }
         }
@@ -1868,6 +1869,10 @@ namespace beldaTo
 
 					case 3:
 						controllerAlarmChange.ComponentName = string.Format(beldaNor.CCaptions.GetCaption(4344), m_robotNumber, m_jointNumber);
+						if (dgRobotJoint.ActiveRow == null)
+						{
+							return;
+						}
 						controllerAlarmChange.PartName = AppMain.Controller.GetRobotPartName((CController.SolneLinPartType)dgRobotJoint.ActiveRow.Cells["Part Type"].Value);
 						sTmp = (string)dgRobotJoint.ActiveRow.Cells["Installation Date"].Value;
 						if (string.IsNullOrEmpty(sTmp))
