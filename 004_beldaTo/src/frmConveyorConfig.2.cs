@@ -738,6 +738,7 @@ namespace beldaTo
             Size size40 = new Size(60, 20);
             this.txtUpDiagOffset.Size = size40;
             this.txtUpDiagOffset.TabIndex = 13;
+            this.txtUpDiagOffset.TextChanged += new EventHandler(this.DataChanged);
             // 
             // lblUpY1
             // 
