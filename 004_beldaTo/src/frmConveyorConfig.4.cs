@@ -78,7 +78,7 @@ namespace beldaTo
 						}//End If
 					}//End If
 					i++;
-				} while (!(i >= AppMain.ConveyorTracking.Conveyors.Count));
+				} while (!(i > AppMain.ConveyorTracking.Conveyors.Count));
 			}//End If
 			beldaNor.Utils.SetCursor(Cursors.WaitCursor);
 			switch (tabConveyors.SelectedTab.Index)
@@ -603,7 +603,7 @@ namespace beldaTo
 						TmpConveyor.DownstreamConveyor = 0;
 					}//End If
 					i++;
-				} while (!(i >= AppMain.ConveyorTracking.Conveyors.Count));
+				} while (!(i > AppMain.ConveyorTracking.Conveyors.Count));
 			}//End If
 		
 			AppMain.ConveyorTracking.Conveyors.Delete(m_currCnvIndex);
