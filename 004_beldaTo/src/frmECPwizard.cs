@@ -764,6 +764,7 @@ namespace beldaTo
 				{
 					//Set the current ECP number
 					m_ecpNumber = int.Parse(cmbECPNumber.Text);
+					m_numOfTeachPoints = int.Parse(cmbNumTeachPoints.Text);
 				}
 				
 				int old = m_step;
@@ -832,6 +833,12 @@ namespace beldaTo
 			// Selecting the first item keeps the combo text parseable if the user presses Next at
 			// once.
 			cmbECPNumber.SelectedIndex = 0;
+			// One entry per teaching page (steps 2 to NUM_OF_STEPS - 1).
+			for (int n = 1; n <= NUM_OF_STEPS - 2; n++)
+			{
+				cmbNumTeachPoints.Items.Add(n);
+			}
+			cmbNumTeachPoints.SelectedIndex = cmbNumTeachPoints.Items.Count - 1;
 
 			//localize the form
 			Utils.MyPerformScaling(this);
