@@ -244,6 +244,10 @@ namespace beldaTo
 
 		private void lstFiles_DoubleClick(object sender, EventArgs e)
 		{
+			if (this.lstFiles.SelectedItem == null)
+			{
+				return;
+			}
 			this.btnDelete_Click(sender, e);
 		}
 
