@@ -304,6 +304,9 @@ namespace beldaTo
 					break;
 				}
 
+				if( Ext == "" )
+					Ext = SelectedType == CFileTypes.ecProgram ? ".prg" : SelectedType == CFileTypes.ecInclude ? ".inc" : SelectedType == CFileTypes.ecPoint ? ".pts" : ".frc";
+
 				// A name already in the project is an error, while a file that exists only on disk
 				// in the project folder may be overwritten after confirmation.
 				if( Exists )
