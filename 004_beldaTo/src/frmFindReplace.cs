@@ -262,6 +262,10 @@ namespace beldaTo
                 i = m_textToReplace.IndexOf(m_textToFind, stringcomp);
                 if (i > 0)
                 {m_firstFindCol += i;}
+                // An empty replacement removes the first match, and the text after it moves onto
+                // its column, so the start column is cleared; a match there is not the full circle.
+                else if (newText.Length == 0)
+                {m_firstFindCol = -1;}
             }
         }
 
@@ -349,7 +353,7 @@ namespace beldaTo
                     // replacement could be matched again when it contains the search text.
                     // m_lastFindLine of 0 means no match has been recorded yet, so the shift is
                     // skipped.
-                    if (mode == SEARCH_MODE_REPLACE && m_textToReplace.Length > 0 
+                    if (mode == SEARCH_MODE_REPLACE 
                         && m_lastFindLine != 0)
                     {findCol = m_textToReplace.Length + m_lastFindCol;}
                     else
@@ -990,11 +994,11 @@ namespace beldaTo
                             // which normally means it was left by the previous Find. A plain
                             // selection that differs is left alone, and the dialog only moves to
                             // the next match.
-                            match = string.Compare(activeScriptDoc.SelectedText, m_textToFind) == 0;
+                            match = string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t")) == 0;
                         }
                         else
                         {
-                            match = string.Compare(activeScriptDoc.SelectedText, m_textToFind, true) == 0;
+                            match = string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t"), true) == 0;
                         }
                         if (match)
                         {
@@ -1007,7 +1011,7 @@ namespace beldaTo
                             // GetCurrLineCol gives the caret position after the selection.
                             // Subtracting the search text length gives the match start column; for
                             // example, a caret at column 12 with "abc" selected gives 9.
-                            newLastFindCol = m_lastFindCol - m_textToFind.Length;
+                            newLastFindCol = m_lastFindCol - m_textToFind.Replace("\\t","\t").Length;
                             m_lastFindCol = newLastFindCol;
                             // A first position of 0 means no cycle has begun, so this selected
                             // match becomes the start of the cycle.
@@ -1058,11 +1062,11 @@ namespace beldaTo
                         activeScriptDoc = AppMain.Project.ProjectDocs[activeMDIChild.DocIndex];
                         if (m_matchCase)
                         {
-                            found = (string.Compare(activeScriptDoc.SelectedText, m_textToFind) == 0);
+                            found = (string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t")) == 0);
                         }
                         else
                         {
-                            found = (string.Compare(activeScriptDoc.SelectedText, m_textToFind, true) == 0);
+                            found = (string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t"), true) == 0);
                         }
                         if (found)
                         {
@@ -1078,10 +1082,10 @@ namespace beldaTo
                             // from the caret does not land back on the same line at or before the
                             // caret column, the caret is taken to be at the end of the match and
                             // the length is subtracted. The result is clamped to column 1.
-                            if (!activeScriptDoc.Find(m_textToFind, ref findLine, ref findCol, 
+                            if (!activeScriptDoc.Find(m_textToFind.Replace("\\t","\t"), ref findLine, ref findCol, 
                                     true, false, m_findWholeWord, m_matchCase)
                                 || findCol > m_lastFindCol || findLine != m_lastFindLine )
-                            {m_lastFindCol = m_lastFindCol - m_textToFind.Length;}
+                            {m_lastFindCol = m_lastFindCol - m_textToFind.Replace("\\t","\t").Length;}
                             if (m_lastFindCol < 1)
                             {m_lastFindCol = 1;}
                             
