@@ -485,6 +485,7 @@ namespace beldaTo
 			// Set only once the form is first shown, so ReadyToReceiveData stays false through
 			// construction and Load.
 			this.m_readyToReceiveData = true;
+			this.m_shown = true;
 		}
 
 		private void ctlFG_ClipboardChanged(object sender, ClipboardChangedEventArgs e)
