@@ -503,7 +503,7 @@ namespace beldaTo
 
         private void cmbRobot_SelectedIndexChanged(System.Object sender, System.EventArgs e)
 		{
-			int f, def = 0;
+			int f, def = -1;
             CProject project = AppMain.Project;
 			// Live reception is stopped before the lists change and restarted only if it was
 			// running on entry, so the stream never runs against a half-updated selection.
@@ -590,9 +590,9 @@ namespace beldaTo
             // The placeholder is always index 0 with Value 0. The loops that start at 1 and the
             // "SelectedIndex > 0" tests rely on this.
             cmbForceFile.Items.Insert(0, new beldaNor.SListItem(beldaNor.CCaptions.GetCaption(1501), 0));
-			// def stays 0 when no listed file is marked default, and then the placeholder is
+			// def stays -1 when no listed file is marked default, and then the placeholder is
 			// selected.
-			if (def == 0)
+			if (def < 0)
 				cmbForceFile.SelectedIndex = 0;
 			else
 			{
