@@ -464,9 +464,9 @@ namespace beldaTo
                     {
                         return true;
                     }
-                    for (int i = 0; i < Config.extendedInputs.Length; i++)
+                    for (int i = 0; i < Config.extendedOutputs.Length; i++)
                     {
-                        if (Config.extendedInputs[i].installed && bit >= Config.extendedInputs[i].firstBit && bit <= Config.extendedInputs[i].lastBit)
+                        if (Config.extendedOutputs[i].installed && bit >= Config.extendedOutputs[i].firstBit && bit <= Config.extendedOutputs[i].lastBit)
                         {
                             return true;
                         }
