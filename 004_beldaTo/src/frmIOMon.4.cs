@@ -494,7 +494,7 @@ namespace beldaTo
 						{
 							if (((CController.SIOConfiguration) h).extendedInputs[i].installed == true)
 							{
-								AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).extendedInputs[i].firstBit / divider, ((CController.SIOConfiguration) h).extendedInputs[i].lastBit / divider, groupType);								
+								AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).extendedInputs[i].firstBit / divider, ((CController.SIOConfiguration) h).extendedInputs[i].lastBit / divider, groupType);								
 								H = ((CController.SIOConfiguration) h).extendedInputs[i].numOfBits / divider + H;
 							}
 						}
@@ -503,7 +503,7 @@ namespace beldaTo
 						{
 							if (((CController.SIOConfiguration) h).euromap67Inputs[i].installed == true)
 							{
-								AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).euromap67Inputs[i].firstBit / divider, ((CController.SIOConfiguration) h).euromap67Inputs[i].lastBit / divider, groupType);								
+								AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).euromap67Inputs[i].firstBit / divider, ((CController.SIOConfiguration) h).euromap67Inputs[i].lastBit / divider, groupType);								
 								H = ((CController.SIOConfiguration) h).euromap67Inputs[i].numOfBits / divider + H;
 							}
 						}
@@ -537,13 +537,13 @@ namespace beldaTo
 						// Fieldbus groups come last in the combined view.
 						if (((CController.SIOConfiguration) h).fbusSlaveInputs.installed)
 						{
-							AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).fbusSlaveInputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusSlaveInputs.lastBit / divider, groupType);							
+							AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).fbusSlaveInputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusSlaveInputs.lastBit / divider, groupType);							
 							H = ((CController.SIOConfiguration) h).fbusSlaveInputs.numOfBits / divider + H;
 						}
 
 						if (((CController.SIOConfiguration) h).fbusMasterInputs.installed)
 						{
-							AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).fbusMasterInputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusMasterInputs.lastBit / divider, groupType);							
+							AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).fbusMasterInputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusMasterInputs.lastBit / divider, groupType);							
 							H = ((CController.SIOConfiguration) h).fbusMasterInputs.numOfBits / divider + H;
 						}
 						break;
@@ -575,7 +575,7 @@ namespace beldaTo
 						{
 							if (((CController.SIOConfiguration) h).extendedOutputs[i].installed == true)
 							{
-								AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).extendedOutputs[i].firstBit / divider, ((CController.SIOConfiguration) h).extendedOutputs[i].lastBit / divider, groupType);								
+								AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).extendedOutputs[i].firstBit / divider, ((CController.SIOConfiguration) h).extendedOutputs[i].lastBit / divider, groupType);								
 								H = ((CController.SIOConfiguration) h).extendedOutputs[i].numOfBits / divider + H;
 							}
 						}
@@ -584,7 +584,7 @@ namespace beldaTo
 						{
 							if (((CController.SIOConfiguration) h).euromap67Outputs[i].installed == true)
 							{
-								AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).euromap67Outputs[i].firstBit / divider, ((CController.SIOConfiguration) h).euromap67Outputs[i].lastBit / divider, groupType);								
+								AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).euromap67Outputs[i].firstBit / divider, ((CController.SIOConfiguration) h).euromap67Outputs[i].lastBit / divider, groupType);								
 								H = ((CController.SIOConfiguration) h).euromap67Outputs[i].numOfBits / divider + H;
 							}
 						}
@@ -603,13 +603,13 @@ namespace beldaTo
 
 						if (((CController.SIOConfiguration) h).fbusSlaveOutputs.installed)
 						{
-							AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).fbusSlaveOutputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusSlaveOutputs.lastBit / divider, groupType);							
+							AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).fbusSlaveOutputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusSlaveOutputs.lastBit / divider, groupType);							
 							H = ((CController.SIOConfiguration) h).fbusSlaveOutputs.numOfBits / divider + H;
 						}
 
 						if (((CController.SIOConfiguration) h).fbusMasterOutputs.installed)
 						{
-							AddStandardGridRows(dg, t, H / divider, ((CController.SIOConfiguration) h).fbusMasterOutputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusMasterOutputs.lastBit / divider, groupType);							
+							AddStandardGridRows(dg, t, H, ((CController.SIOConfiguration) h).fbusMasterOutputs.firstBit / divider, ((CController.SIOConfiguration) h).fbusMasterOutputs.lastBit / divider, groupType);							
 							H = ((CController.SIOConfiguration) h).fbusMasterOutputs.numOfBits / divider + H;
 						}
 						break;
