@@ -381,11 +381,11 @@ namespace beldaTo
 			{
 				int firstRowIndex = grid.DisplayLayout.RowScrollRegions[j].FirstRow.Index;
 				int rowCount = grid.DisplayLayout.RowScrollRegions[j].VisibleRows.Count;
-				// The visible count is capped at the table's row count so that the row index stays
-				// inside the table.
-				if (rowCount > m_customTables[tableIndex].Rows.Count)
+				// The visible count is capped at the rows left after the first visible row so that
+				// the row index stays inside the table.
+				if (firstRowIndex + rowCount > m_customTables[tableIndex].Rows.Count)
 				{
-					rowCount = m_customTables[tableIndex].Rows.Count;
+					rowCount = m_customTables[tableIndex].Rows.Count - firstRowIndex;
 				}
 
 				int k;
