@@ -35,6 +35,7 @@ namespace beldaTo
 						optBytes1.Checked = true;
 						m_valueType1 = 1;
 					}
+					optBytes1.Enabled = true;
 					optWords1.Enabled = false;
 					break;
 
@@ -59,6 +60,7 @@ namespace beldaTo
 			// Makes the update loop refresh the view even though no values have changed.
 			AppMain.ForceLoopUpdates = true;
 			Utils.SetUserRegistryValue("I/O Monitor", "Std1Selection", m_ioType1);
+			optView1_CheckedChanged(this, null);
 		}
 
 
@@ -80,6 +82,7 @@ namespace beldaTo
 						optBytes2.Checked = true;
 						m_valueType2 = 1;
 					}
+					optBytes2.Enabled = true;
 					optWords2.Enabled = false;
 					break;
 
@@ -103,6 +106,7 @@ namespace beldaTo
 			m_stdView2Changed = true;
 			AppMain.ForceLoopUpdates = true;
 			Utils.SetUserRegistryValue("I/O Monitor", "Std2Selection", m_ioType2);
+			optView2_CheckedChanged(this, null);
 		}
 
 
