@@ -269,8 +269,8 @@ namespace beldaTo
 		private void btnWrite_Click(object sender, EventArgs e)
 		{
 			// The write loop sends only rows whose changed flag is true. Text is parsed as hex or
-			// decimal depending on chkHexValues. Because TryParse results are not checked, text
-			// that cannot be parsed is written as 0.
+			// decimal depending on chkHexValues. Rows whose text cannot be parsed are not written
+			// and stay flagged.
 			bool flag = true;
 			int num = 0;
 			int num2 = 0;
@@ -284,13 +284,19 @@ namespace beldaTo
 					{
 						int num3 = (int)ultraGridRow.Cells[0].Value;
 						string value = (string)ultraGridRow.Cells[1].Value;
+						bool parsed;
 						if (((System.Windows.Forms.CheckBox)chkHexValues).Checked)
 						{
-							int.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out num2);
+							parsed = int.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out num2);
 						}
 						else
 						{
-							int.TryParse(value, out num2);
+							parsed = int.TryParse(value, out num2);
+						}
+						if (!parsed)
+						{
+							num++;
+							continue;
 						}
 						// A value type of 1 writes bytes and any other value writes words. The IO
 						// type chooses output, input, or memory IO.
@@ -354,13 +360,19 @@ namespace beldaTo
 				{
 					int num5 = (int)ultraGridRow2.Cells[0].Value;
 					string value2 = (string)ultraGridRow2.Cells[1].Value;
+					bool parsed2;
 					if (((System.Windows.Forms.CheckBox)chkHexValues).Checked)
 					{
-						int.TryParse(value2, System.Globalization.NumberStyles.HexNumber, null, out num2);
+						parsed2 = int.TryParse(value2, System.Globalization.NumberStyles.HexNumber, null, out num2);
 					}
 					else
 					{
-						int.TryParse(value2, out num2);
+						parsed2 = int.TryParse(value2, out num2);
+					}
+					if (!parsed2)
+					{
+						num4++;
+						continue;
 					}
 					if (m_valueType2 == 1)
 					{
