@@ -167,6 +167,7 @@ namespace beldaTo
 				case ecForce.EForceProps.EFMASSTX: 
 				case ecForce.EForceProps.EFMASSFZ: 
 				case ecForce.EForceProps.EFMASSTY: 
+				case ecForce.EForceProps.EFMASSTZ: 
 				{
 					VLossSet = 0;	
 					break;
