@@ -144,9 +144,12 @@ namespace beldaTo
 			m_forceUnits = new System.Windows.Forms.Label[6] { lblXUnits, lblYUnits, lblZUnits, lblTXUnits, lblTYUnits, lblTZUnits };
 			m_progressBars = new System.Windows.Forms.ProgressBar[6] { pbX, pbY, pbZ, pbTX, pbTY, pbTZ };
 			// Selecting index zero raises the selection handler, which fills units and bar ranges,
-			// so the arrays must exist before this line; with no sensors listed, this assignment
-			// throws.
-			cmbSensor.SelectedIndex = 0;
+			// so the arrays must exist before this line; with no sensors listed, nothing is
+			// selected.
+			if( cmbSensor.Items.Count > 0 )
+			{
+				cmbSensor.SelectedIndex = 0;
+			}
 
 			// Put form in the right place
 			myMain = AppMain;
