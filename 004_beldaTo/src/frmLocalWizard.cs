@@ -156,6 +156,7 @@ namespace beldaTo
             cmbCalPlate.Visible = true;
             lblCamOrTargetTool.Text = CCaptions.GetCaption(4432);
             chkRefPoint.Visible = true;
+            panCamMount.Visible = true;
           }
           else
           {
@@ -1570,6 +1571,17 @@ namespace beldaTo
           for (int i = m_steps.Count - 1; i > m_stepIndex; i--)
           {
             m_steps.RemoveAt(i);
+          }
+
+          // A definition already sent from the Finish page is rolled back before a new one is chosen.
+          if (m_localChanged)
+          {
+            string restoreCmd = m_prevLocal.Defined
+              ? string.Format("LOCAL {0},{1}", m_localNumber, m_prevLocal.GetXYString())
+              : "LocalClr " + m_localNumber.ToString();
+            AppMain.Controller.ExecSPELCmd(restoreCmd, true, true, false, 5000);
+            AppMain.ProcessCmdsAndUpdate();
+            m_localChanged = false;
           }
 
           // The local number comes from the combo text, so the listed items must be plain integers
