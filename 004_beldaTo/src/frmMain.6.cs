@@ -264,7 +264,7 @@ namespace beldaTo
             //Setup Project Explorer tree prefs
             if (Utils.GetUserRegistryValue("Project Explorer", "DockedLocation", 1) == 2)
             {
-                dockMgrMain.DockAreas[1].Dock(DockedSide.Bottom);
+                dockMgrMain.DockAreas[1].Dock(DockedSide.Right);
                 treeExplorer.UseWaitCursor = false;
             }
             //Status Window settings
