@@ -680,6 +680,8 @@ namespace beldaTo
                 // sent at low power.
                 string txt = "Power Low; ";
 
+                System.Globalization.CultureInfo orgCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
                 switch (step)
                 {
                     case 1:
@@ -765,6 +767,7 @@ namespace beldaTo
                         reactivateGridRow = 0;
                         break;
                 }
+                System.Threading.Thread.CurrentThread.CurrentCulture = orgCulture;
                 // Any answer other than No goes ahead with the move.
                 if (Utils.AskYesNo(string.Format(CCaptions.GetCaption(4115), m_postureStep.ToString())) != DialogResult.No)
                 {
