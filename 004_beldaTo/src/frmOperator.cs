@@ -682,7 +682,10 @@ namespace beldaTo
 					display.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 					display.ControlPanelVisible = true;
 					display.Tag = i + 1;
-					display.DoubleClick += new System.EventHandler(this.picVision_DoubleClick);
+					if (i != 0)
+					{
+						display.DoubleClick += new System.EventHandler(this.picVision_DoubleClick);
+					}
 					AppMain.VisionGuide.Vision.VideoDisplays.Add(display);
 					display.RuntimeGraphicsOnly = true;
 					display.GraphicsEnabled = true;
@@ -1158,10 +1161,11 @@ namespace beldaTo
 					string message = string.Format(CCaptions.GetCaption(319), this.cmbPrograms.Text);
 					message = string.Concat(message, string.Concat("\n\n", AppMain.Controller.MakeErrMsg(result)));
 					Utils.MsgBox(message);
-					// On failure, program selection stays disabled, because only Start and Robot
-					// Manager are restored.
+					// On failure, Start, Robot Manager and program selection are restored.
 					this.btnStart.Enabled = true;
 					this.btnRobotMgr.Enabled = AppMain.Robots.Count > 0;
+					this.lblProgram.Enabled = true;
+					this.cmbPrograms.Enabled = true;
 				}
 				Utils.SetCursor(Cursors.Default);
 			}
