@@ -583,7 +583,7 @@ namespace beldaTo
 			CProject oProject = this.AppMain.Project;
 			for (ni = 0; ni <= this.cmbNumOfDisplays.Items.Count - 1; ni++)
 			{
-				if ((int)this.cmbNumOfDisplays.Items[ni] == oProject.RunWindow.NumOfDisplays)
+				if ((int)this.cmbNumOfDisplays.Items[ni] == oProject.OprWinSettings.NumOfDisplays)
 				{
 					this.cmbNumOfDisplays.SelectedIndex = ni;
 					break;
