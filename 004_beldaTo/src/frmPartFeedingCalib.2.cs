@@ -175,8 +175,10 @@ namespace beldaTo
                               0.35 > 0 ? feederPixels / partPixels * 0.35 +
                               0.5 : feederPixels / partPixels * 0.35 - 0.5);
                 // The step size is 10% of scale, rounded. Example: scale 12 gives 1.2, so
-                // scaledMax is 1. When scale is 4 or less this is 0.
+                // scaledMax is 1. The step is never less than 1, so each pass moves the count on.
                 scaledMax = (int)(scale * 0.1 > 0 ? scale * 0.1 + 0.5 : scale * 0.1 - 0.5);
+                if (scaledMax < 1)
+                    scaledMax = 1;
                 int initialScaleAdd = scaledMax;
                 int scaleAdd = initialScaleAdd;
 
