@@ -480,6 +480,13 @@ namespace beldaTo
       name = pgCalProps.get_Name(choiceRow);
       units = pgCalProps.get_ValueUnits(choiceRow);
 
+      // Every calibration row holds a whole number, so other text is rejected here.
+      if (!int.TryParse(e.newChoice, out value))
+      {
+        e.choiceOK = false;
+        return;
+      }
+
       switch (index)
       {
 
