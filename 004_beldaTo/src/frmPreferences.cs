@@ -572,10 +572,16 @@ namespace beldaTo
         private bool SaveGUIBuilderPrefs()
         {
             AppMain.Preferences.GUIBuilder.SnapToLines = optSnapLines.Checked;
-            // This relies on the grid boxes holding digits only. The KeyPress filter and MaxLength
-            // 2 allow 0..99 by typing, but an empty box fails to parse.
-            AppMain.Preferences.GUIBuilder.GridHeight = int.Parse(txtGridHeight.Text);
-            AppMain.Preferences.GUIBuilder.GridWidth = int.Parse(txtGridWidth.Text);
+            // The KeyPress filter and MaxLength 2 allow 0..99 by typing; an empty box fails to
+            // parse, and Apply then reports failure without saving.
+            int gridHeight;
+            int gridWidth;
+            if (!int.TryParse(txtGridHeight.Text, out gridHeight) || !int.TryParse(txtGridWidth.Text, out gridWidth))
+            {
+                return false;
+            }
+            AppMain.Preferences.GUIBuilder.GridHeight = gridHeight;
+            AppMain.Preferences.GUIBuilder.GridWidth = gridWidth;
             AppMain.Preferences.GUIBuilder.Save();
             // A visible GUI Builder is closed and reshown on the main form so the new snap
             // settings take effect.
@@ -1057,7 +1063,8 @@ namespace beldaTo
             }
             // Apply leaves the page dirty when the save fails, so the user stays on the page until
             // the input is fixed or the page is restored. Every Save method except SaveEditPrefs,
-            // and SaveLanguagePrefs when switching fails, returns true.
+            // SaveGUIBuilderPrefs with an empty grid box, and SaveLanguagePrefs when switching
+            // fails, returns true.
             m_dataChanged = !result;
             btnApply.Enabled = !result;
             btnRestore.Enabled = !result;
