@@ -719,6 +719,7 @@ namespace beldaTo
 			cmbDrives.Drive = m_currDrive;
 			cmbDestDrive.Drive = m_currDestDrive;
 			m_step = STEP_SOURCEPROJECT;
+			UpdateNextButton();
 		}
 
 		private void frmProjectExport_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
