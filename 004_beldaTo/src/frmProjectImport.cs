@@ -1667,7 +1667,7 @@ namespace beldaTo
                         wb.EnvSetValue("ProgramFileCount", numProgs);
                         numProgs = 0;
                     }
-                    else if(tempStr.Substring(0, 6) == "[Robot")
+                    else if(tempStr.StartsWith("[Robot", StringComparison.Ordinal))
                     {
                         if (includesFound)
                         {
@@ -2793,7 +2793,7 @@ namespace beldaTo
                                 // that was matched, so ON $5 becomes MemOn 5.
                                 ReplaceText("ON $", "MemOn ", ref statement, ref tempStrip, false);
                                 ReplaceText("OFF $", "MemOff ", ref statement, ref tempStrip, false);
-                                ReplaceText("OUT $", "MemOut", ref statement, ref tempStrip, false);
+                                ReplaceText("OUT $", "MemOut ", ref statement, ref tempStrip, false);
                                 ReplaceText("IN($", "MemIn(", ref statement, ref tempStrip, false);
                                 ReplaceText("IN $(", "MemIn(", ref statement, ref tempStrip, false);
                                 ReplaceText("SW($", "MemSw(", ref statement, ref tempStrip, false);
