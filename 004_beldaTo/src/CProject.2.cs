@@ -24,7 +24,7 @@ namespace beldaTo
                 Utils.MsgBox(string.Format(CCaptions.GetCaption(1661) + "\n{0}", projectFile), MessageBoxIcon.Exclamation);
                 return false;
             }
-            readOnly = ecCore.IsFileReadOnly(projectFile);
+            readOnly = readOnly || ecCore.IsFileReadOnly(projectFile);
             return true;
         }
 

@@ -197,8 +197,6 @@ namespace beldaTo
 			// The dialog closes with OK only when it returns true; otherwise it stays open.
 			if (AppMain.Project.OKtoOpen(path, ref ReadOnly))
 			{
-				ReadOnly = chkReadOnly.Checked;
-
 				DialogResult = System.Windows.Forms.DialogResult.OK;
 				Close();
 			}
