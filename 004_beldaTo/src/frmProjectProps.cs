@@ -2365,7 +2365,7 @@ namespace beldaTo
 			string name = font.Name;
 			// The dialog is preset with the current font. When it is cancelled its Font keeps that
 			// preset, the comparison below finds no difference and nothing changes.
-			fontDlg.Font = new System.Drawing.Font(name, (float)font.Size);
+			fontDlg.Font = new System.Drawing.Font(name, (float)font.Size, font.Bold ? FontStyle.Bold : FontStyle.Regular);
 			fontDlg.MinSize = 9;
 			fontDlg.MaxSize = 24;
 			fontDlg.ShowDialog();
