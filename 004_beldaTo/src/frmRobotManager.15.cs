@@ -30,7 +30,7 @@ namespace beldaTo
             bool enabled = !m_teachingTool;
 
             // The combo is disabled and its Tag set to false while the item list is cleared and
-            // refilled. It is always enabled again at the end, whatever the teaching-tool state.
+            // refilled. At the end it is enabled only when no teaching tool is active.
             m_cmbVRT.SharedProps.Enabled = false;
             m_cmbVRT.Tag = false;
             m_cmbVRT.ValueList.ValueListItems.Clear();
@@ -63,7 +63,7 @@ namespace beldaTo
             }
 
             SetCurrVRT();
-            m_cmbVRT.SharedProps.Enabled = true;
+            m_cmbVRT.SharedProps.Enabled = enabled;
         }
 
         /// <summary>
