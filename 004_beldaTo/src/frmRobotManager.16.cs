@@ -354,7 +354,7 @@ namespace beldaTo
 			
 			tmpArray = new float[9];
 			for (i = 0; i < 9; i++) {
-				// Empty check runs over all enabled boxes before any parsing, so float.Parse below
+				// Empty check runs over all enabled boxes before any parsing, so the parse below
 				// never sees an empty string.
 				if (m_txtJogDist[i].Enabled && string.IsNullOrEmpty(m_txtJogDist[i].Text)) {
 					ErrorMsg = CCaptions.GetCaption(377);
@@ -366,9 +366,11 @@ namespace beldaTo
 			if (ErrorMsg == "") {
 				for (i = 0; i < 9; i++) {
 					if (m_txtJogDist[i].Enabled) {
-						// Text that is not a number still throws here, because only emptiness was
-						// checked.
-						tmpArray[i] = float.Parse(m_txtJogDist[i].Text);
+						// Text that is not a number stops the loop with a message.
+						if (!float.TryParse(m_txtJogDist[i].Text, out tmpArray[i])) {
+							ErrorMsg = CCaptions.GetCaption(3083);
+							break;
+						}
 						
 						if (tmpArray[i] == 0f) {
 							ErrorMsg = CCaptions.GetCaption(377);
