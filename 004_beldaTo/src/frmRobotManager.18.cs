@@ -98,9 +98,9 @@ namespace beldaTo
                 if ((txtWeight.Text.Length > 0) && float.TryParse(txtWeight.Text, out num))
                 {
                     num = num / 2.2f;
-                    // The invariant culture keeps the decimal point as "." whatever the user's
-                    // locale is.
-                    txtWeight.Text = num.ToString("0.000", CultureInfo.InvariantCulture);
+                    // The user's culture is used, as where the weight page is loaded and saved,
+                    // so the text reads back as the same number.
+                    txtWeight.Text = num.ToString("0.000");
                 }
                 base.m_loading = false;
             }
@@ -134,7 +134,7 @@ namespace beldaTo
                 if ((txtWeight.Text.Length > 0) && float.TryParse(txtWeight.Text, out num))
                 {
                     num = num * 2.2f;
-                    txtWeight.Text = num.ToString("0.000", CultureInfo.InvariantCulture);
+                    txtWeight.Text = num.ToString("0.000");
                 }
                 base.m_loading = false;
             }
