@@ -323,8 +323,8 @@ namespace beldaTo
                                 Utils.SetCursor(Cursors.Default);
                             }
 
-                            m_loading = mloading;
                         }
+                        m_loading = mloading;
                     }
                 }
             }
@@ -644,7 +644,7 @@ namespace beldaTo
                 for (i = 0; i < ctable.Rows.Count; i++)
                 {
                     var crow = ctable.Rows[i];
-                    if ((int)crow["Pallet"] == palletNum)
+                    if (crow.RowState != DataRowState.Deleted && (int)crow["Pallet"] == palletNum)
                     {
                         crow["Changed"] = true;
                         rowcnt++;
@@ -671,7 +671,7 @@ namespace beldaTo
                     for (i = 0; i < ctable.Rows.Count; i++)
                     {
                         var crow = ctable.Rows[i];
-                        if ((int)crow["Pallet"] == palletNum & (int)crow["Point"] == 4)
+                        if (crow.RowState != DataRowState.Deleted && (int)crow["Pallet"] == palletNum & (int)crow["Point"] == 4)
                         {
                             crow.Delete();
                             break;
