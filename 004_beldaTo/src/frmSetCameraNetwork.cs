@@ -320,8 +320,14 @@ namespace beldaTo
                     if (networkInterface.OperationalStatus == OperationalStatus.Up)
                     {
                         IPinfo = networkInterface.GetIPProperties();
-                        if (IPinfo.UnicastAddresses.Count > 0)
-                            txtIPMask.Text = IPinfo.UnicastAddresses[0].IPv4Mask.ToString();
+                        foreach (UnicastIPAddressInformation unicast in IPinfo.UnicastAddresses)
+                        {
+                            if (unicast.Address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork && unicast.IPv4Mask != null)
+                            {
+                                txtIPMask.Text = unicast.IPv4Mask.ToString();
+                                break;
+                            }
+                        }
                         if (IPinfo.GatewayAddresses.Count > 0)
                             txtGateway.Text = IPinfo.GatewayAddresses[0].Address.ToString();
                         // Stops at the first adapter that is up even if it has no addresses, which
