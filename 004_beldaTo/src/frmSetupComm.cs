@@ -1294,9 +1294,10 @@ namespace beldaTo
 			chkAutoConnect.Checked = m_controller.AutoConnect;
             								
 			// Reloads the saved connection list, dropping unapplied adds, renames and deletes. The
-			// queued deletion lists are not cleared, so entries queued before Restore are still
-			// deleted on the next Apply.
+			// queued deletion lists are cleared as well.
 			m_controller.LoadSettings();
+			m_virtualsToDelete.Clear();
+			m_simRealControllersToDelete.Clear();
 
 			FillConnectionGrid();
 
