@@ -586,9 +586,11 @@ namespace beldaTo
 
       if (AppMain.Security.UserHasRight(EUserRights.ConfigureOptions,false))
       {
+        if (dgOptions.ActiveRow == null)
+          return;
         frmEnableOption enableOption = new frmEnableOption();
         enableOption.AppMain = AppMain;  
-        // Assumes a row is active; with an empty grid ActiveRow is null and this line throws.
+        // A row is active here; with no active row the handler has already returned above.
         enableOption.lblCode.Text = string.Format(beldaNor.CCaptions.GetCaption(134), 
                                                     dgOptions.ActiveRow.Cells["Option"].Text);
         enableOption.ShowDialog();
