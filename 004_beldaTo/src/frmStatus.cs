@@ -148,7 +148,7 @@ namespace beldaTo
         private void btnClose_Click(System.Object eventSender, System.EventArgs eventArgs)
         {
             tmrStatus.Enabled = false;
-            if (Utils.AskYesNo(CCaptions.GetCaption(3295)) == System.Windows.Forms.DialogResult.No)    //Are you sure you want to cancel?
+            if (Utils.AskYesNo(CCaptions.GetCaption(3295)) == System.Windows.Forms.DialogResult.Yes)    //Are you sure you want to cancel?
             {
                 m_abort = true;
                 return;
