@@ -739,10 +739,10 @@ namespace beldaTo
 					cmbRemoteEthernetTerminator.SelectedIndex = 2;
 				}
 
-				// float.Parse uses the current culture, so the timeout text must match its decimal
-				// mark; the field shows two decimals, 3 becomes "3.00".
-				float timeout = float.Parse(paramList[2]);
-				txtRemoteEthernetTimeout.Text = timeout.ToString("0.00");
+				// The timeout text is parsed and shown with the invariant culture, so a dot is its
+				// decimal mark as in the command Save sends; two decimals, 3 becomes "3.00".
+				float timeout = float.Parse(paramList[2], System.Globalization.CultureInfo.InvariantCulture);
+				txtRemoteEthernetTimeout.Text = timeout.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 
 				m_remoteEthernetPassword = ecCore.StripQuotes(paramList[3]);
 
