@@ -108,6 +108,7 @@ m_noRemoteUserOutputLabel.Visible=true;
 }
 else
 {num=num3;
+m_currPage=num;
 gboxRemoteUserOutput.Visible=true;
 int num4=num;
 treeNode=treeController.Nodes["SPELController"].Nodes["RemoteControl"].Nodes["RemoteUserOutputs"].Nodes["RemUserOut" + num4];
