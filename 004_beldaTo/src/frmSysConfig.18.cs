@@ -59,6 +59,7 @@ namespace beldaTo
             }
           }
 
+          ECameraTypes cameraType = (ECameraTypes)((SListItem)cmbCameraType.SelectedItem).Value;
           // Counts the other network cameras; the one being edited is excluded so re-saving it
           // does not count against the limit of 8.
           int networkCameraCount = 0;
@@ -71,7 +72,7 @@ namespace beldaTo
           }
           // At most 8 network cameras are allowed, so a ninth is refused before anything on the
           // camera object is overwritten.
-          if (camera.IsNetworkCamera && networkCameraCount >= 8)
+          if (cameraType == ECameraTypes.CompactVision && networkCameraCount >= 8)
           {
             Utils.SetCursor(Cursors.Default);
             Utils.MsgBox(string.Format(CCaptions.GetCaption(3669), 8), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -87,7 +88,7 @@ namespace beldaTo
             }
           }
           // The same limit of 8 applies separately to PC cameras.
-          if (camera.Type == ECameraTypes.PCVision && pcCameraCount >= 8)
+          if (cameraType == ECameraTypes.PCVision && pcCameraCount >= 8)
           {
             Utils.SetCursor(Cursors.Default);
             Utils.MsgBox(string.Format(CCaptions.GetCaption(3221), 8), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
