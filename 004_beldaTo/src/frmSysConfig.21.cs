@@ -188,7 +188,7 @@ namespace beldaTo
                         e.choiceOK = false;
                         break;
                     }
-                    this.m_robot.Joints[index].PGParams.OriginPulses = int.Parse(e.newChoice);
+                    this.m_robot.Joints[index].PGParams.OriginPulses = (int)dblValue;
                     break;
 
                 case 23:
@@ -349,13 +349,14 @@ namespace beldaTo
             if ((index == 1) || (index == 2))
             {
                 int lowValue;
+                int highValue;
                 string s = e.Cell.Row.Cells[2].Text;
-                // Nothing is recomputed until column 2 parses as a decimal integer.
-                if (int.TryParse(s, out lowValue))
+                // Nothing is recomputed until columns 1 and 2 both parse as decimal integers.
+                if (int.TryParse(s, out lowValue) && int.TryParse(e.Cell.Row.Cells[1].Text, out highValue))
                 {
                     // Column 1 is the high part, times 16, and column 2 is added. For example, 2
                     // and 5 give 37: "025" in the first two rows and "0025" in later rows.
-                    int address = (int.Parse(e.Cell.Row.Cells[1].Text) * 0x10) + lowValue;
+                    int address = (highValue * 0x10) + lowValue;
                     if (rowIndex < 2)
                     {
                         format = "X3";
