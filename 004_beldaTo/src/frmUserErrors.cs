@@ -294,6 +294,8 @@ namespace beldaTo
         //----------------
         public override void Cut()
         {
+            if (!EditAllowed())
+                return;
             // Copy runs before anything is cleared so the removed text or rows are on the
             // clipboard first.
             Copy();
@@ -328,6 +330,8 @@ namespace beldaTo
         //------------------- Paste Labels to grid
         public override void Paste()
         {
+            if (!EditAllowed())
+                return;
             const char newline = '\n';
             // With no rows selected, paste goes into the active cell as plain text, and only while
             // that cell is in edit mode.
@@ -526,6 +530,8 @@ namespace beldaTo
                 iFile.EnvFlushFile();
                 iFile.EnvCloseFile();
             }
+            else
+                return false;
             // flag no change in editor
             iApp.Project.UserErrorsChanged = false;
             // setup in parser
@@ -656,7 +662,13 @@ namespace beldaTo
                     e.Cancel = true;
                 }
                 else if (i == DialogResult.Yes)
-                    Save();
+                {
+                    if (!Save())
+                    {
+                        iApp.Project.ClearCloseWithoutSave();
+                        e.Cancel = true;
+                    }
+                }
                 else if (i == DialogResult.No)
                     Editor.CanCloseWithoutSave = true;
             }
