@@ -958,18 +958,20 @@ namespace beldaTo
 
             FillPointList(cmbStartPoint, false);
             FillPointList(cmbEndPoint, false);
+            btnTeachStart.Enabled = false;
+            btnTeachTarget.Enabled = false;
         }
 
         private void cmbStartPoint_SelectedIndexChanged(object sender, EventArgs e)
         {
             btnNext.Enabled = CheckPointsDefined();
-            btnTeachStart.Enabled = true;
+            btnTeachStart.Enabled = cmbStartPoint.SelectedIndex >= 0;
         }
 
         private void cmbEndPoint_SelectedIndexChanged(object sender, EventArgs e)
         {
             btnNext.Enabled = CheckPointsDefined();
-            btnTeachTarget.Enabled = true;
+            btnTeachTarget.Enabled = cmbEndPoint.SelectedIndex >= 0;
         }
 
         private void btnTeachStart_Click(object sender, EventArgs e)
