@@ -771,7 +771,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 					{
 						if (((CController.SIOConfiguration) ioConfigTemp).extendedInputs[i].installed == true)
 						{
-							AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).extendedInputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).extendedInputs[i].lastBit / sizeOfUnit, iocomIndex);
+							AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).extendedInputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).extendedInputs[i].lastBit / sizeOfUnit, iocomIndex);
 							bitTotal = ((CController.SIOConfiguration) ioConfigTemp).extendedInputs[i].numOfBits / sizeOfUnit + bitTotal;
 						}
 					}
@@ -789,7 +789,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 					{
 						if (((CController.SIOConfiguration) ioConfigTemp).euromap67Inputs[i].installed == true)
 						{
-							AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).euromap67Inputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).euromap67Inputs[i].lastBit / sizeOfUnit, iocomIndex);
+							AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).euromap67Inputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).euromap67Inputs[i].lastBit / sizeOfUnit, iocomIndex);
 							bitTotal = ((CController.SIOConfiguration) ioConfigTemp).euromap67Inputs[i].numOfBits / sizeOfUnit + bitTotal;
 						}
 					}
@@ -828,7 +828,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 
 					if (((CController.SIOConfiguration) ioConfigTemp).fbusSlaveInputs.installed == true)
 					{
-						AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveInputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveInputs.lastBit / sizeOfUnit, iocomIndex);
+						AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveInputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveInputs.lastBit / sizeOfUnit, iocomIndex);
 						bitTotal = ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveInputs.numOfBits / sizeOfUnit + bitTotal;
 					}
 
@@ -841,7 +841,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 					{
 						// The fieldbus master block is the last input block, so bitTotal is not
 						// advanced after it.
-						AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterInputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterInputs.lastBit / sizeOfUnit, iocomIndex);
+						AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterInputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterInputs.lastBit / sizeOfUnit, iocomIndex);
 					}
 					break;
 				}
@@ -898,7 +898,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 					{
 						if (((CController.SIOConfiguration) ioConfigTemp).extendedOutputs[i].installed == true)
 						{
-							AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).extendedOutputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).extendedOutputs[i].lastBit / sizeOfUnit, iocomIndex);
+							AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).extendedOutputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).extendedOutputs[i].lastBit / sizeOfUnit, iocomIndex);
 							bitTotal = ((CController.SIOConfiguration) ioConfigTemp).extendedOutputs[i].numOfBits / sizeOfUnit + bitTotal;
 						}
 					}
@@ -916,7 +916,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 					{
 						if (((CController.SIOConfiguration) ioConfigTemp).euromap67Outputs[i].installed == true)
 						{
-							AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).euromap67Outputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).euromap67Outputs[i].lastBit / sizeOfUnit, iocomIndex);
+							AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).euromap67Outputs[i].firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).euromap67Outputs[i].lastBit / sizeOfUnit, iocomIndex);
 							bitTotal = ((CController.SIOConfiguration) ioConfigTemp).euromap67Outputs[i].numOfBits / sizeOfUnit + bitTotal;
 						}
 					}
@@ -947,7 +947,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 
 					if (((CController.SIOConfiguration) ioConfigTemp).fbusSlaveOutputs.installed == true)
 					{
-						AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveOutputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveOutputs.lastBit / sizeOfUnit, iocomIndex);
+						AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveOutputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveOutputs.lastBit / sizeOfUnit, iocomIndex);
 						bitTotal = ((CController.SIOConfiguration) ioConfigTemp).fbusSlaveOutputs.numOfBits / sizeOfUnit + bitTotal;
 					}
 
@@ -959,7 +959,7 @@ internal partial class frmViewStatus : System.Windows.Forms.Form
 					if (((CController.SIOConfiguration) ioConfigTemp).fbusMasterOutputs.installed == true)
 					{
 						// This is the last output block, so bitTotal is not advanced after it.
-						AddIOGridRows(bitTotal / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterOutputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterOutputs.lastBit / sizeOfUnit, iocomIndex);
+						AddIOGridRows(bitTotal, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterOutputs.firstBit / sizeOfUnit, ((CController.SIOConfiguration) ioConfigTemp).fbusMasterOutputs.lastBit / sizeOfUnit, iocomIndex);
 					}
 					break;
 				}
