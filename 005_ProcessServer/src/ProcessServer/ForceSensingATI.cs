@@ -225,7 +225,8 @@ namespace ProcessServer
 				return state; //no triggers set
 
 			//Get the forces
-            GetForces(m_forceValues);
+            if (GetForces(m_forceValues) != 0)
+                return state; //no valid reading
 
 			for (int i=0; i<MAX_AXES; i++)
 			{
