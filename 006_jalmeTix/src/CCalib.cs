@@ -5651,7 +5651,10 @@ namespace jalmeTix
               msgResult = beldaNor.Utils.AskYesNo(messageText);
 
               if (msgResult == DialogResult.No)
+              {
+                status = (int)EErrorCode.ecError_CalibrationAborted;
                 break;
+              }
             }
           }
 
