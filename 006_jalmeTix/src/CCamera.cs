@@ -305,7 +305,8 @@ namespace jalmeTix
                 {
 					if(IsVirtual)
 					{
-						LocalCamera = new CLocalCamera(this);
+						if (LocalCamera == null)
+							LocalCamera = new CLocalCamera(this);
 						m_supportsCodeReader = true;
 						m_supportsOCR = true;
 					}
@@ -421,7 +422,7 @@ namespace jalmeTix
 
 			// A picture taken after StartGrab succeeded marks the grab complete and ends the
 			// cycle.
-			if (m_grabInCycle)
+			if (m_grabInCycle && takePicture)
 			{
 				m_grabInCycle = false;
 				m_grabComplete = true;
