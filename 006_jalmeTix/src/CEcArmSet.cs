@@ -1,5 +1,6 @@
 using beldaNor;
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -328,8 +329,8 @@ namespace jalmeTix
                 goto endsec;
             }
             strAry = str.Trim().Split(cSpace, StringSplitOptions.RemoveEmptyEntries);
-            Cnt2Dist = double.Parse(strAry[0]);
-            ArmLength_2 = double.Parse(strAry[1]);
+            Cnt2Dist = double.Parse(strAry[0], CultureInfo.InvariantCulture);
+            ArmLength_2 = double.Parse(strAry[1], CultureInfo.InvariantCulture);
 
             functionReturnValue = m_imageMove.MoveToImageCenter(m_robotNumber, null, m_targetSeq.Name, m_targetObj.Name, targetPos, null, markercheckmin, targetTol);
             if (functionReturnValue != ecRC.ERR_NONE)
@@ -351,7 +352,7 @@ namespace jalmeTix
             }
 
             // 関節1、2を回転した位置でのマーカー位置を取得
-            str = string.Format("Go JA(Agl(1) + {0}, Agl(2) - {0}, Agl(3), Agl(4))", rotationAngle);
+            str = string.Format(CultureInfo.InvariantCulture, "Go JA(Agl(1) + {0}, Agl(2) - {0}, Agl(3), Agl(4))", rotationAngle);
             functionReturnValue = m_vision.RCIF.ExecRobotCmd(m_robotNumber, str, false, false, 20000);
             if (functionReturnValue != ecRC.ERR_NONE)
             {
@@ -379,7 +380,7 @@ namespace jalmeTix
                 goto endsec;
             }
             // 関節1、2を逆方向に回転した位置でのマーカー位置を取得
-            str = string.Format("Go JA(Agl(1) - {0}, Agl(2) + {0}, Agl(3), Agl(4))", rotationAngle);
+            str = string.Format(CultureInfo.InvariantCulture, "Go JA(Agl(1) - {0}, Agl(2) + {0}, Agl(3), Agl(4))", rotationAngle);
             functionReturnValue = m_vision.RCIF.ExecRobotCmd(m_robotNumber, str, false, false, 20000);
             if (functionReturnValue != ecRC.ERR_NONE)
             {
@@ -432,7 +433,7 @@ namespace jalmeTix
             }
             // 関節2だけ回転した位置へ移動
             paraAry = new object[] { tmpArmJ1, tmpArmJ2 + rotationAngle, tmpArmJ3, tmpArmJ4 };
-            str = string.Format("Go JA({0},{1},{2},{3})", paraAry);
+            str = string.Format(CultureInfo.InvariantCulture, "Go JA({0},{1},{2},{3})", paraAry);
             functionReturnValue = m_vision.RCIF.ExecRobotCmd(m_robotNumber, str, false, false, 20000);
             if (functionReturnValue != ecRC.ERR_NONE)
             {
@@ -466,7 +467,7 @@ namespace jalmeTix
             link2Dist = Cnt2Dist * targetDiff * jointRotateDiff / targetDist;
             // 関節1だけ回転した位置へ移動
             paraAry = new object[] { tmpArmJ1 + rotationAngle, tmpArmJ2, tmpArmJ3, tmpArmJ4 };
-            str = string.Format("Go JA({0},{1},{2},{3})", paraAry);
+            str = string.Format(CultureInfo.InvariantCulture, "Go JA({0},{1},{2},{3})", paraAry);
             functionReturnValue = m_vision.RCIF.ExecRobotCmd(m_robotNumber, str, false, false, 20000);
             if (functionReturnValue != ecRC.ERR_NONE)
             {
@@ -572,7 +573,7 @@ namespace jalmeTix
                 paraAry = new object[] { armNumber, link2Dist, j2Offset, ArmLength_2 };
                 // The measured link-2 length and J2 offset are stored in armNumber. The zeros
                 // leave the other Armset fields at zero.
-                str = string.Format("Armset {0},{1},{2},0,{3},0", paraAry);
+                str = string.Format(CultureInfo.InvariantCulture, "Armset {0},{1},{2},0,{3},0", paraAry);
                 functionReturnValue = m_vision.RCIF.ExecRobotCmd(m_robotNumber, str, false, false, 20000);
                 if (functionReturnValue != ecRC.ERR_NONE)
                 {
@@ -642,7 +643,7 @@ namespace jalmeTix
                 {
                     // 関節2のアームチェックを行う
                     paraAry = new object[] { armNumber, link2Dist, j2Offset, ArmLength_2 };
-                    str = string.Format("Armset {0},{1},{2},0,{3},0", paraAry);
+                    str = string.Format(CultureInfo.InvariantCulture, "Armset {0},{1},{2},0,{3},0", paraAry);
                     functionReturnValue = m_vision.RCIF.ExecRobotCmd(m_robotNumber, str, false, false, 20000);
                     if (functionReturnValue != ecRC.ERR_NONE)
                     {
