@@ -218,6 +218,10 @@ namespace jalmeTix
       // A local number of 0 means the base frame, so an all-default point is used as the identity
       // local.
       if (m_cal.RobotLocal > 0) { rt = m_common.GetSpelLocal(m_cal.RobotNumber, m_cal.RobotLocal, m_rcCalLocal); } else { m_rcCalLocal.Define(new CRobotPoint()); }
+      if (rt != 0)
+      {
+        return rt;
+      }
       m_rcCalTool.Define(new CRobotPoint());
 
       // Point 5 is the grid center and is used as the starting position.
@@ -268,7 +272,10 @@ namespace jalmeTix
               tmp2.X = ret[0];
               tmp2.Y = ret[1];
               rt = m_common.GoToPoint(m_cal.RobotNumber, tmp2, m_checkPoint, m_rcTempLocal, m_rcCalTool, m_cal.MotionDelay);
-              rt = m_vision.RCIF.GetCurrPos(m_cal.RobotNumber, nArm, nTool, 0, baseP1);
+              if (rt == 0)
+              {
+                rt = m_vision.RCIF.GetCurrPos(m_cal.RobotNumber, nArm, nTool, 0, baseP1);
+              }
 
               // The temporary local is redefined at the new position before the second
               // measurement, so the grid is built around the range center.
@@ -402,6 +409,10 @@ namespace jalmeTix
       int nTool = 0;
 
       if (m_cal.RobotLocal > 0) { rt = m_common.GetSpelLocal(m_cal.RobotNumber, m_cal.RobotLocal, m_rcCalLocal); } else { m_rcCalLocal.Define(new CRobotPoint()); }
+      if (rt != 0)
+      {
+        return rt;
+      }
 
       // Moves to point 5 without a local or tool, unlike the fixed-camera path.
       rt = m_common.GoToPoint(m_cal.RobotNumber, m_cal[5], m_checkPoint, m_cal.MotionDelay);
