@@ -47,6 +47,7 @@ namespace jalmeTix
 		static bool m_motionLimitCheckEnabled = true;
 
 		CVision m_vision;
+		bool m_checkWithoutLjm = false;
 
 		[DllImport("EcCalib.dll", EntryPoint = "TLMatRotDecomp", CallingConvention = CallingConvention.Cdecl)]
 		private static extern int TLMatRotDecomp(double[] inMatrix, double[] outRotAxes, ref double angle);
@@ -174,7 +175,7 @@ namespace jalmeTix
 			// An LJM mode is used only when it is enabled and above 0. The same rule picks the
 			// mode in GetRCPointWithLjm and GoToPoint, so the angles checked here match the
 			// command that is sent.
-			if (srMotionRange.LJMModeEnabled && srMotionRange.LJMMode > 0)
+			if (srMotionRange.LJMModeEnabled && srMotionRange.LJMMode > 0 && !m_checkWithoutLjm)
 			{
 				ljmMode = srMotionRange.LJMMode;
 			}
@@ -1261,6 +1262,10 @@ namespace jalmeTix
 			{
 				// adjust for tool difference
 				rval = RCToolReverseTranslate(robotNumber, rcTool, point, localpoint);
+				if (rval != 0)
+				{
+					return rval;
+				}
 			}
 			else
 			{
@@ -1281,7 +1286,15 @@ namespace jalmeTix
 
 			// checkpoint may be null. The limit check then reads the current position from the
 			// controller.
-			rval = CheckMotionLimits(robotNumber, checkpoint, rcpoint);
+			m_checkWithoutLjm = noLJM;
+			try
+			{
+				rval = CheckMotionLimits(robotNumber, checkpoint, rcpoint);
+			}
+			finally
+			{
+				m_checkWithoutLjm = false;
+			}
 			if (rval != 0)
 			{
 				return rval;
@@ -1938,7 +1951,7 @@ namespace jalmeTix
 
 			destPt.Copy(srcPt);
 
-			cmdstr = String.Format("Print {0} +TLX({1:0.000}) +TLY({2:0.000}) +TLZ({3:0.000}) +TLU({4:0.000}) +TLV({5:0.000}) +TLW({6:0.000}) ",
+			cmdstr = String.Format(System.Globalization.CultureInfo.InvariantCulture, "Print {0} +TLX({1:0.000}) +TLY({2:0.000}) +TLZ({3:0.000}) +TLU({4:0.000}) +TLV({5:0.000}) +TLW({6:0.000}) ",
 				srcPt.GetXYString(false, robotType), 
 				rcTool.X, rcTool.Y, rcTool.Z, rcTool.U, rcTool.V, rcTool.W);
 
@@ -1974,7 +1987,7 @@ namespace jalmeTix
 
 			destPt.Copy(srcPt);
 
-			cmdstr = String.Format("Print {0} -TLW({1:0.000}) -TLV({2:0.000}) -TLU({3:0.000}) -TLX({4:0.000}) -TLY({5:0.000}) -TLZ({6:0.000}) ",
+			cmdstr = String.Format(System.Globalization.CultureInfo.InvariantCulture, "Print {0} -TLW({1:0.000}) -TLV({2:0.000}) -TLU({3:0.000}) -TLX({4:0.000}) -TLY({5:0.000}) -TLZ({6:0.000}) ",
 				srcPt.GetXYString(false, robotType),
 				rcTool.W, rcTool.V, rcTool.U, rcTool.X, rcTool.Y, rcTool.Z);
 
