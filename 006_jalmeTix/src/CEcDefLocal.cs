@@ -1072,6 +1072,10 @@ namespace jalmeTix
             vV[0] = normVecZ[1] * vU[2] - normVecZ[2] * vU[1];
             vV[1] = normVecZ[2] * vU[0] - normVecZ[0] * vU[2];
             vV[2] = normVecZ[0] * vU[1] - normVecZ[1] * vU[0];
+            a = m_common.GetVecSize(vV);
+            vV[0] /= a;
+            vV[1] /= a;
+            vV[2] /= a;
             vU[0] = vV[1] * normVecZ[2] - vV[2] * normVecZ[1];
             vU[1] = vV[2] * normVecZ[0] - vV[0] * normVecZ[2];
             vU[2] = vV[0] * normVecZ[1] - vV[1] * normVecZ[0];
@@ -1274,6 +1278,10 @@ namespace jalmeTix
             // Only the rotation part of the difference is decomposed into an axis and an angle.
             // The position is then set directly to the target.
             stats = m_common.GetRCPoint(m_robotNumber, null, m_rcTempTool, rcPose);
+            if (stats != CError.ERR_NONE)
+            {
+                return stats;
+            }
             m_common.PoseDiff(rcPose, destPose, diffPose);
             newRbPose.U = diffPose.U;
             newRbPose.V = diffPose.V;
@@ -2693,12 +2701,11 @@ namespace jalmeTix
                 goto FINISH;
             }
             // Example: a scale of 1.00 at the start and 1.10 after a 5 mm move gives zRatio = 0.02
-            // per mm. A target of 1.05 then asks for +2.5 mm from the current position, which is
+            // per mm. A target of 1.05 then asks for -2.5 mm from the current position, which is
             // the probe position.
             zRatio = (spaceOld - scale) / zOffset;
-            // This is still measured against the scale before the probe, although the robot is now
-            // at the probe height.
-            scaleDiff = destScale - scale;      // Recalculate scale error of calibbp & destbp.
+            // This is measured against the scale at the probe height, where the robot now is.
+            scaleDiff = destScale - spaceOld;      // Recalculate scale error of calibbp & destbp.
             loopCount = 0;
             while (Math.Abs(scaleDiff) > m_vision.VDefConfig.ScaleAdjustTarget)
             {
