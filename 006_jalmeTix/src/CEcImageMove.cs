@@ -510,7 +510,7 @@ namespace jalmeTix
             }
             else
             {
-                return ret;
+                jacobiMovementAllowed = false;
             }
 
             ret = CEcCommon.CheckAbort();
