@@ -463,16 +463,32 @@ namespace jalmeTix
 				}
 			}
 
-            // From here on the error codes are overwritten and never checked, so a failed move or
-            // marker search still yields an angle and only the final return move's code is
-            // returned.
+            // From here on a failed move or marker search returns its error code and no angle is
+            // calculated.
             errCode = m_common.GetRCPoint(m_robotNumber, m_rcTempLocal, startPos);
+			if (errCode != CSet.ERR_SUCCESS)
+			{
+				return errCode;
+			}
 			errCode = m_imageMove.GetMarkerPos(m_calPlate, m_vseq.Name, m_vobj.Name, ref startImPos);
+			if (errCode != CSet.ERR_SUCCESS)
+			{
+				return errCode;
+			}
 			targetPos.Copy(startPos);
 			targetPos.X = targetPos.X + moveDist;
 			targetPos.Y = targetPos.Y + moveDist ;
 			errCode = m_common.GoToPoint(m_robotNumber, targetPos, m_checkPoint, m_rcTempLocal, m_motionDelay);
+			if (errCode != CSet.ERR_SUCCESS)
+			{
+				return errCode;
+			}
 			errCode = m_imageMove.GetMarkerPos(m_calPlate, m_vseq.Name, m_vobj.Name, ref endImPos);
+			if (errCode != CSet.ERR_SUCCESS)
+			{
+				m_common.GoToPoint(m_robotNumber, startPos, m_checkPoint, m_rcTempLocal, m_motionDelay);
+				return errCode;
+			}
 			delX = targetPos.X - startPos.X;
 			delY = targetPos.Y - startPos.Y;
 			double delXi = endImPos.X - startImPos.X;
