@@ -2272,7 +2272,7 @@ namespace jalmeTix
 
                 if (m_hasGrabThread)
                 {
-                    cmdStr = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}\n",
+                    cmdStr = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10}\n",
                         ((int)ECameraCommands.SendVideo3), // cmdGetVideo
                         ProjectNumber,
                         Camera.CameraNumber,
@@ -2287,7 +2287,7 @@ namespace jalmeTix
                 }
                 else
                 {
-                    cmdStr = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}\n",
+                    cmdStr = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}\n",
                         ((int)ECameraCommands.SendVideo2), // cmdGetVideo
                         ProjectNumber,
                         seqName,
@@ -2483,7 +2483,7 @@ namespace jalmeTix
 
             if (!CheckConnection(noSetProject: true)) return (int)beldaNor.EECErrorCode.ecConnectionTimeout;
 
-            errCode = 0;
+            errCode = (int)beldaNor.EECErrorCode.ecStandardCommandFailed;
             prevCommTimeout = this.CommTimeout;
             this.CommTimeout = 30000; // For large file transfer
             m_cmdMutex.WaitOne();
@@ -2744,7 +2744,7 @@ namespace jalmeTix
                     temp = 1;
                 }
 
-                cmd = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}\n", ((int)ECameraCommands.RunObject), seqName, objName, x, y, z, u, j4, j6, temp);
+                cmd = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8},{9}\n", ((int)ECameraCommands.RunObject), seqName, objName, x, y, z, u, j4, j6, temp);
                 m_cmdClientSocket.Send(cmd);
                 m_cmdClientSocket.Receive(ref reply);
 
@@ -2811,7 +2811,7 @@ namespace jalmeTix
                     this.CommTimeout = 30000;
                 }
 
-                cmd = string.Format("{0},{1},{2},{3},{4},{5},{6},{7}\n", ((int)ECameraCommands.RunSequence), seqName, x, y, z, u, j4, j6); // cmdRunSequence
+                cmd = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7}\n", ((int)ECameraCommands.RunSequence), seqName, x, y, z, u, j4, j6); // cmdRunSequence
                 m_cmdClientSocket.Send(cmd);
                 m_cmdClientSocket.Receive(ref reply);
 
@@ -3164,7 +3164,7 @@ namespace jalmeTix
             try
             {
                 if (zoom < 0) zoom = 1;
-                cmd = string.Format("{0},{1},{2},{3},{4},{5}\n",
+                cmd = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}\n",
                     ((int)ECameraCommands.ShowModel), // cmdShowModel
                     seqName,
                     objName,
@@ -3466,7 +3466,7 @@ namespace jalmeTix
 
             try
             {
-                cmd = string.Format("{0},{1},{2},{3},{4},{5},{6},{7}\n", ((int)ECameraCommands.VRun), seqName, x, y, z, u, j4, j6); // cmdVRun
+                cmd = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7}\n", ((int)ECameraCommands.VRun), seqName, x, y, z, u, j4, j6); // cmdVRun
                 m_cmdClientSocket.Send(cmd);
                 m_cmdClientSocket.Receive(ref reply);
                 if (!(int.TryParse(reply, out errCode))) errCode = (int)beldaNor.EECErrorCode.ecBadCmdResult;
