@@ -243,7 +243,7 @@ public class CSocketClient
 				}
 			}
 		} else {
-			rtn = m_socket.Poll(ms * 1000, SelectMode.SelectRead);
+			rtn = m_recvCount > 0 || m_socket.Poll(ms * 1000, SelectMode.SelectRead);
 		}
 		return rtn;
 	}
@@ -429,9 +429,9 @@ public class CSocketClient
 			if (ecode != 0) {
 				return ecode;
 			}
-			// Loops again with no delay while nothing is buffered.
+			// Stops reading when nothing was received.
 			if (bytesPeeked == 0) {
-				continue;
+				break;
 			}
 			for (i = 0; i < bytesPeeked; i++) {
 				if (m_allowEmbeddedReplyCRLF) {
