@@ -1139,13 +1139,13 @@ namespace jalmeTix
 				m_numOfResults = 100;
 		
 			// Make sure m_statsStats is big enough.
-			if (m_numOfResults != m_stats.Length)
+			if (Math.Max(m_numOfResults, 1) != m_stats.Length)
 			{
 				// Declarations.
 				SStats[] newStats;
 
 				// Create and initialize new stats structure.
-				newStats = new SStats[m_numOfResults];
+				newStats = new SStats[Math.Max(m_numOfResults, 1)];
 
 				if (m_stats != null)
 				{
