@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using beldaNor;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -1092,7 +1093,7 @@ namespace jalmeTix
                 ptxtNumArray = txt.Split(new char[] { ',' });
                 m_runCaption = ptxtNumArray[0];
                 m_results[0].Found = ptxtNumArray[1] != "0";
-                m_results[0].Angle = double.Parse(ptxtNumArray[2]);
+                m_results[0].Angle = double.Parse(ptxtNumArray[2], CultureInfo.InvariantCulture);
                 m_frameResults[0].OriginX = int.Parse(ptxtNumArray[3]);
                 m_frameResults[0].OriginY = int.Parse(ptxtNumArray[4]);
                 m_frameResults[0].YAxisX = int.Parse(ptxtNumArray[5]);
@@ -1141,7 +1142,7 @@ namespace jalmeTix
                     m_results[i].Found = ptxtNumArray[0] != "0";
                     if (m_results[i].Found)
                     {
-                        m_results[i].Angle = double.Parse(ptxtNumArray[1]);
+                        m_results[i].Angle = double.Parse(ptxtNumArray[1], CultureInfo.InvariantCulture);
                         m_frameResults[i].OriginX = int.Parse(ptxtNumArray[2]);
                         m_frameResults[i].OriginY = int.Parse(ptxtNumArray[3]);
                         m_frameResults[i].YAxisX = int.Parse(ptxtNumArray[4]);
@@ -1459,7 +1460,7 @@ namespace jalmeTix
 			for(i=0;i<m_numOfResults;i++)
 			{
 				dataLines[index] = ((m_results[i].Found) ? 1 : 0).ToString() + "," +
-					m_results[i].Angle.ToString() + "," +
+					m_results[i].Angle.ToString(CultureInfo.InvariantCulture) + "," +
 					m_frameResults[i].OriginX + "," +
 					m_frameResults[i].OriginY + "," +
 					m_frameResults[i].YAxisX + "," +
