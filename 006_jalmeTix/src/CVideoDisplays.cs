@@ -144,9 +144,14 @@ namespace jalmeTix
 			videoDisplay.ID = CVideoDisplays.m_ID;
 			videoDisplay.Vision = m_vision;
 			videoDisplay.VideoDisplays = this;
-			UpdateLocalCameraDisplay();
-
-			UnlockAccess();
+			try
+			{
+				UpdateLocalCameraDisplay();
+			}
+			finally
+			{
+				UnlockAccess();
+			}
 		}
 
 		public virtual IEnumerator	GetEnumerator()
@@ -231,9 +236,14 @@ namespace jalmeTix
 						m_primaryID = 0;
 					break;
 				}
-			UpdateLocalCameraDisplay();
-
-			UnlockAccess();
+			try
+			{
+				UpdateLocalCameraDisplay();
+			}
+			finally
+			{
+				UnlockAccess();
+			}
 		}
 
 		public void RestorePrimary()
