@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 
 namespace jalmeTix
 {
@@ -1611,10 +1612,10 @@ namespace jalmeTix
 					case EWindowType.EdgeArc:
 						this.m_points[11].X = int.Parse(strArray[1]);
 						this.m_points[11].Y = int.Parse(strArray[2]);
-						this.m_radiusInner = double.Parse(strArray[3]);
-						this.m_radiusOuter = double.Parse(strArray[4]);
-						this.m_angleStart = double.Parse(strArray[5]);
-						this.m_angleEnd = double.Parse(strArray[6]);
+						this.m_radiusInner = double.Parse(strArray[3], CultureInfo.InvariantCulture);
+						this.m_radiusOuter = double.Parse(strArray[4], CultureInfo.InvariantCulture);
+						this.m_angleStart = double.Parse(strArray[5], CultureInfo.InvariantCulture);
+						this.m_angleEnd = double.Parse(strArray[6], CultureInfo.InvariantCulture);
 						this.FillArcPoints();
 						break;
 					case EWindowType.LineInspector:
@@ -1622,8 +1623,8 @@ namespace jalmeTix
 						this.m_points[12].Y = int.Parse(strArray[2]);
 						this.m_points[13].X = int.Parse(strArray[3]);
 						this.m_points[13].Y = int.Parse(strArray[4]);
-						this.m_startOffset = double.Parse(strArray[5]);
-						this.m_endOffset = double.Parse(strArray[6]);
+						this.m_startOffset = double.Parse(strArray[5], CultureInfo.InvariantCulture);
+						this.m_endOffset = double.Parse(strArray[6], CultureInfo.InvariantCulture);
 						this.m_width = int.Parse(strArray[7]);
 						this.m_height = int.Parse(strArray[8]);
 						FillLineInspPoints(-1);
@@ -1633,11 +1634,11 @@ namespace jalmeTix
 						this.m_points[11].Y = int.Parse(strArray[2]);
 						// An ArcInspector's offsets are not part of this layout and keep their
 						// current values.
-						this.m_radius = double.Parse(strArray[3]);
-						this.m_radiusInner = double.Parse(strArray[4]);
-						this.m_radiusOuter = double.Parse(strArray[5]);
-						this.m_angleStart = double.Parse(strArray[6]);
-						this.m_angleEnd = double.Parse(strArray[7]);
+						this.m_radius = double.Parse(strArray[3], CultureInfo.InvariantCulture);
+						this.m_radiusInner = double.Parse(strArray[4], CultureInfo.InvariantCulture);
+						this.m_radiusOuter = double.Parse(strArray[5], CultureInfo.InvariantCulture);
+						this.m_angleStart = double.Parse(strArray[6], CultureInfo.InvariantCulture);
+						this.m_angleEnd = double.Parse(strArray[7], CultureInfo.InvariantCulture);
 						this.FillArcInspPoints(-1);
 						break;
 					default:
@@ -1655,7 +1656,7 @@ namespace jalmeTix
 						this.FillPoints(left, top, right, bottom);
 						// The old angle undoes the rotation; the parsed angle must be stored
 						// before the final rotation applies it.
-						this.m_angle = double.Parse(strArray[5]);
+						this.m_angle = double.Parse(strArray[5], CultureInfo.InvariantCulture);
 				
 						if (this.m_windowType == EWindowType.RotatedRectangle)
 							this.RotateAtIndex(0, this.m_angle);
@@ -1927,7 +1928,7 @@ namespace jalmeTix
 					arcArgs[4] = this.m_radiusOuter;
 					arcArgs[5] = this.m_angleStart;
 					arcArgs[6] = this.m_angleEnd;
-					retValue = string.Format("{0},{1},{2},{3:0.000},{4:0.000},{5:0.000},{6:0.000}", arcArgs);
+					retValue = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3:0.000},{4:0.000},{5:0.000},{6:0.000}", arcArgs);
 					
 					break;
 				case EWindowType.LineInspector:
@@ -1947,7 +1948,7 @@ namespace jalmeTix
 					// determine them.
 					lineArgs[7] = this.Width;
 					lineArgs[8] = this.Height;
-					retValue = string.Format("{0},{1},{2},{3},{4},{5:0.000},{6:0.000},{7},{8}", lineArgs);
+					retValue = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5:0.000},{6:0.000},{7},{8}", lineArgs);
 					
 					break;
 				case EWindowType.ArcInspector:
@@ -1961,7 +1962,7 @@ namespace jalmeTix
 					arcInspArgs[5] = this.m_radiusOuter;
 					arcInspArgs[6] = this.m_angleStart;
 					arcInspArgs[7] = this.m_angleEnd;
-					retValue = string.Format("{0},{1},{2},{3:0.000},{4:0.000},{5:0.000},{6:0.000},{7:0.000}", arcInspArgs);
+					retValue = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3:0.000},{4:0.000},{5:0.000},{6:0.000},{7:0.000}", arcInspArgs);
 					
 					break;
 				default:
@@ -1983,7 +1984,7 @@ namespace jalmeTix
 					args3[3] = strWidth;
 					args3[4] = strHeight;
 					args3[5] = this.m_angle;
-					retValue = string.Format("{0},{1},{2},{3},{4},{5:0.000}", args3);
+					retValue = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5:0.000}", args3);
 					
 					// The rotation is restored, because ToString must not leave the window
 					// changed.
@@ -2264,10 +2265,10 @@ namespace jalmeTix
 						this.m_endOffset = 0.0;
 					break;
 				default:
-					// Example: line length 100 with offsets 10 and 20 gives width 69. A width at
+					// Example: line length 100 with offsets 10 and 20 gives width 71. A width at
 					// or below MinWidth is refused: the width stays as it was and false is
 					// returned, which ResizeLineInsp uses to put a dragged endpoint back.
-					int width = dx - x - (int) this.m_startOffset - (int) this.m_endOffset - 1;
+					int width = dx - x - (int) this.m_startOffset - (int) this.m_endOffset + 1;
 					if (width > this.m_minWidth)
 						this.m_width = width;
 					else
@@ -2524,7 +2525,7 @@ namespace jalmeTix
 					if (testValue < 0.0 && testValue < this.m_angleStart + minSpan)
 						testValue = testValue + 360.0;
 					span = Math.Abs(testValue - this.m_angleStart);
-					if (span >= minSpan && span <= maxSpan)
+					if (testValue > this.m_angleStart && span >= minSpan && span <= maxSpan)
 					{
 						this.m_angleEnd = testValue;
 						this.FillArcPoints();
@@ -2919,7 +2920,7 @@ namespace jalmeTix
 
 			// A radius below MinRadius leaves the circle unchanged. The center and the unshown
 			// coordinates of points 1, 3, 4 and 6 are kept.
-			if (newRadius >= this.m_minRadius)
+			if (newRadius != this.m_radius && newRadius >= this.m_minRadius)
 			{
 				this.m_radius = newRadius;
 				this.m_points[1].Y = top;
