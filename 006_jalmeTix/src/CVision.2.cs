@@ -215,8 +215,10 @@ namespace jalmeTix
                     if (seq.Hidden || seq.CalIndex <= 0)
                         continue;
 
-                    // Unlike HasFixedUpSeqsWithXYUObj, a null calibration is not skipped here.
+                    // As in HasFixedUpSeqsWithXYUObj, a null calibration is skipped here.
                     CCalib calib = get_Calibs(seq.CalIndex);
+                    if (calib == null)
+                        continue;
 
                     if (calib.CalComplete && calib.CameraOrientation == CCalib.ECameraOrientation.MobileJ6)
                         return true;
