@@ -972,8 +972,8 @@ namespace jalmeTix
                     // Check if we're the sole occupant of the camera.
                     byte TheOtherOne = 0;
                     // The camera is disconnected only when no remaining sequence uses it. The loop
-                    // bound comes from CurrentProject while the items are read from project.
-                    for (i = 1; i <= CurrentProject.Sequences.Count; i++)
+                    // bound and the items both come from project.
+                    for (i = 1; i <= project.Sequences.Count; i++)
                     {
                         if (project[i].Camera == index) { TheOtherOne = 1; break; }
                     }
