@@ -720,8 +720,10 @@ namespace jalmeTix
             seq = null;
             project = Projects[projectNumber];
             // Every path between LockLoad and UnlockLoad must release the lock. An exception here,
-            // such as a null camera or project, would leave the project locked.
+            // such as a null camera, still reaches the finally block that unlocks the project.
             project.LockLoad();
+            try
+            {
             if (projectCameraNumber > 0) // GUI mode
             {
                 camera = project.get_Cameras(projectCameraNumber);
@@ -787,7 +789,11 @@ namespace jalmeTix
                 ret = project.GetVideo(camera, bufferNumber, displayWidth, displayHeight, xOffset,
                                 yOffset, zoom, showColor, data);
             }
-            project.UnlockLoad();
+            }
+            finally
+            {
+                project.UnlockLoad();
+            }
 
             return ret;
         }
@@ -966,10 +972,9 @@ namespace jalmeTix
                     {
                         srcFile = Path.Combine(srcProjectPath, file.Name);
                         destFile = Path.Combine(destProjectPath, file.Name);
-                        // The first '.' in the whole destination path is used, not the extension's
-                        // dot. For example, "C:\a.b\m.gml" becomes "C:\a.mdl". With no dot in the
-                        // folder path, "m.gml" becomes "m.mdl".
-                        int pos = destFile.IndexOf(".");
+                        // The last '.' in the destination path marks the extension. For example,
+                        // "C:\a.b\m.gml" becomes "C:\a.b\m.mdl", and "m.gml" becomes "m.mdl".
+                        int pos = destFile.LastIndexOf(".");
                         destFile = destFile.Substring(0, pos) + ".mdl";
                         System.IO.File.Copy(srcFile, destFile);
                     }
