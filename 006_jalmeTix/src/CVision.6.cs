@@ -81,13 +81,17 @@ namespace jalmeTix
 			if(this.ServerMode)
 			{
 				// intialize Mivolix image library
-				projectSaveErr = m_mivolix.ConfigureEIL(m_maxVideoWidth, m_maxVideoHeight, m_numOfProcThreads);
-				if(projectSaveErr == 0)
+				int eilErr = m_mivolix.ConfigureEIL(m_maxVideoWidth, m_maxVideoHeight, m_numOfProcThreads);
+				if(eilErr == 0)
 				{
-					projectSaveErr = m_mivolix.Initialize();
+					eilErr = m_mivolix.Initialize();
+				} // if
+				if(eilErr != 0 && projectSaveErr == 0)
+				{
+					projectSaveErr = eilErr;
 				} // if
 
-				if(projectSaveErr == 0)
+				if(eilErr == 0)
 				{
 					for(int n = 1 ; n <= this.Cameras.Count ; n++)
 					{
@@ -1094,10 +1098,14 @@ namespace jalmeTix
 					// one token list with a shared index. That order must match the order of the
 					// reply.
 					int index = 0;
-					seq.ReadResultData(ref index, tokens);
+					errCode = seq.ReadResultData(ref index, tokens);
 					for(i = 1 ; i <= seq.Objects.Count ; i++)
 					{
-						errCode = seq[i].ReadResultData(ref index, tokens);
+						int objErr = seq[i].ReadResultData(ref index, tokens);
+						if(errCode == 0)
+						{
+							errCode = objErr;
+						} // if
 					} // for
 					m_videoDisplays.SetNewVideoReady(proj.ProjectNumber, seqCam);
 				}
