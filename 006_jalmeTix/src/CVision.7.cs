@@ -945,34 +945,34 @@ namespace jalmeTix
 													case EObjectTypes.V_POLAR:
 													case EObjectTypes.V_GEO:
 														filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".mdl";
-														if (System.IO.File.Exists(filename))
+														if ((err == 0) && System.IO.File.Exists(filename))
 														{
 															toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																s.Name + "_" + o.Name + ".mdl";
-															// Only the most recent PutFile result is kept in
-															// err, so an earlier failed upload in the same
-															// object can be overwritten by a later success.
+															// A failed upload leaves err set, so the
+															// remaining uploads for this camera are
+															// skipped.
 															err = n.PutFile(filename, toFilename, forceAll==false);
 														}
 														break;
 
 													case EObjectTypes.V_OCR:
 														filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".fnt";
-														if (System.IO.File.Exists(filename))
+														if ((err == 0) && System.IO.File.Exists(filename))
 														{
 															toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																s.Name + "_" + o.Name + ".fnt";
 															err = n.PutFile(filename, toFilename, forceAll==false);
 														}
 														filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".img";
-														if (System.IO.File.Exists(filename))
+														if ((err == 0) && System.IO.File.Exists(filename))
 														{
 															toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																s.Name + "_" + o.Name + ".img";
 															err = n.PutFile(filename, toFilename, forceAll==false);
 														}
 														filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".mcd";
-														if (System.IO.File.Exists(filename))
+														if ((err == 0) && System.IO.File.Exists(filename))
 														{
 															toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																s.Name + "_" + o.Name + ".mcd";
@@ -983,7 +983,7 @@ namespace jalmeTix
 												
 												    case EObjectTypes.V_DEFECTFINDER:
 															filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".bmp";
-															if (System.IO.File.Exists(filename))
+															if ((err == 0) && System.IO.File.Exists(filename))
 															{
 																toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																	s.Name + "_" + o.Name + ".bmp";
@@ -996,14 +996,14 @@ namespace jalmeTix
 													// and its .mdl.bmp.
 													case EObjectTypes.V_CORNERFINDER + 1:
 														filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".mdl";
-														if (System.IO.File.Exists(filename))
+														if ((err == 0) && System.IO.File.Exists(filename))
 														{
 															toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																s.Name + "_" + o.Name + ".mdl";
 															err = n.PutFile(filename, toFilename, forceAll==false);
 														}
 														filename = CurrentProject.ProjectDir + s.Name + "_" + o.Name + ".mdl.bmp";
-														if (System.IO.File.Exists(filename))
+														if ((err == 0) && System.IO.File.Exists(filename))
 														{
 															toFilename = "/opt/VG/Projects/Project" + n.ProjectNumber.ToString("") + "/"+
 																s.Name + "_" + o.Name + ".mdl.bmp";
