@@ -155,15 +155,14 @@ namespace jalmeTix
                     calOK = true;
 
                 // Only an accepted calibration is marked complete, sent and written to the
-                // controller. The file name comes from CurrentProject, even when projectNumber
-                // picked another project.
+                // controller. The file name comes from the project that projectNumber picked.
                 if (calOK)
                 {
                     status = 1;
                 
                     myCal.CalComplete = true;
                     myCal.SendCalData();
-                    RCIF.SendFileToController(CurrentProject.ProjectName + ".cax");
+                    RCIF.SendFileToController(proj.ProjectName + ".cax");
 
                 }
             }
@@ -862,7 +861,7 @@ namespace jalmeTix
                         // If the group has no display, only new video matters. Any grab-in-cycle
                         // camera that is no longer live has its cycle grab ended and marked
                         // complete, so live grabbing can continue.
-                        if (seqNumber > 0 && groupHasDisplay)
+                        if (seqNumber > 0 && seq != null && groupHasDisplay)
                         {
                             if (seqResultNumber > 0)
                             {
