@@ -441,18 +441,17 @@ public partial class CVision
 				if (retVal != 0) break;
 
 				retVal = aMover.MoveToImagePosInit(robotNumber, null, seqName, anObject.Name, aCurrentLocal, null, 1, ref anIMoveData);
-				if (retVal != 0) break;
-
-				retVal = aMover.MoveToImageCenter(robotNumber, null, seqName, anObject.Name, aCurrentLocal, null, 1, targetTol);
+				if (retVal == 0)
+					retVal = aMover.MoveToImageCenter(robotNumber, null, seqName, anObject.Name, aCurrentLocal, null, 1, targetTol);
 
 				// Restore original tool and arm, if changed
+				int restoreErr = 0;
+				if (armID > 0)
+					restoreErr = aCommon.SetCurrentArm(robotNumber, armID);
+				if (restoreErr == 0 && toolID > 0)
+					restoreErr = aCommon.SetCurrentTool(robotNumber, toolID);
 				if (retVal == 0)
-					{
-					if (armID > 0)
-						retVal = aCommon.SetCurrentArm(robotNumber, armID);
-					if (retVal == 0 && toolID > 0)
-						retVal = aCommon.SetCurrentTool(robotNumber, toolID);
-					}
+					retVal = restoreErr;
 				}
 			while (false);
 
@@ -1039,7 +1038,6 @@ public int VRun(int camera, string seqName)
 		frmShowModel smForm = null;
 		origCurSeq = null; aSeq = null; anObject = null;
 		origCurObject = null;
-		RCIF.EnableVideo(false);
 
 		// The current sequence and object are saved here and restored after the dialog, so showing
 		// a model does not change the user's selection.
@@ -1059,6 +1057,7 @@ public int VRun(int camera, string seqName)
 		else if (!anObject.ModelOK) 
 			return 7511;
 
+		RCIF.EnableVideo(false);
 		CurrentSequence = aSeq;
 		aSeq.CurrentObject = anObject;
 			
