@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using beldaNor;
 
 namespace jalmeTix
@@ -691,7 +692,7 @@ namespace jalmeTix
 			CheckResult(result, false, false);
 			result--;
 			SResults type = m_results[result];
-			string val = string.Format("{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.PixelX, type.PixelY, type.Angle);
+			string val = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.PixelX, type.PixelY, type.Angle);
 			return val;
 		}
 		public double get_PixelY(int result)
@@ -1000,7 +1001,7 @@ namespace jalmeTix
 		   };
 			// The first item is a string, so its 0.000 format has no effect and it prints as
 			// given.
-			val2 = string.Format("{0:0.000},{1:0.000},{2:0.000},{3:0.000},{4:0.000},{5:0.000},{6:0.000}", textArray);
+			val2 = string.Format(CultureInfo.InvariantCulture, "{0:0.000},{1:0.000},{2:0.000},{3:0.000},{4:0.000},{5:0.000},{6:0.000}", textArray);
 			return val2;
 		}
 		public string RobotPlaceTargetPos
@@ -1018,7 +1019,7 @@ namespace jalmeTix
 				{
 					object[] textArray = new object[6] {
 					   m_robotPlacePosInfo.PlaceTargetPos.X, m_robotPlacePosInfo.PlaceTargetPos.Y, m_robotPlacePosInfo.PlaceTargetPos.Z, m_robotPlacePosInfo.PlaceTargetPos.U, m_robotPlacePosInfo.PlaceTargetPos.V, m_robotPlacePosInfo.PlaceTargetPos.W};
-					val = string.Format("{0:0.000},{1:0.000},{2:0.000},{3:0.000},{4:0.000},{5:0.000}", textArray);
+					val = string.Format(CultureInfo.InvariantCulture, "{0:0.000},{1:0.000},{2:0.000},{3:0.000},{4:0.000},{5:0.000}", textArray);
 				}
 				else
 				{
@@ -1045,17 +1046,17 @@ namespace jalmeTix
 					}
 					// The value must hold at least six comma-separated numbers. Fewer parts throw
 					// on indexing, and non-numeric text throws from double.Parse. double.Parse
-					// uses the current culture. Defined is set before parsing, so a failure
+					// uses the invariant culture. Defined is set before parsing, so a failure
 					// partway leaves the target marked defined with only some of its values
 					// changed.
 					parts = value.Split(',');
 					m_robotPlacePosInfo.PlaceTargetPos.Defined = true;
-					m_robotPlacePosInfo.PlaceTargetPos.X = double.Parse(parts[0]);
-					m_robotPlacePosInfo.PlaceTargetPos.Y = double.Parse(parts[1]);
-					m_robotPlacePosInfo.PlaceTargetPos.Z = double.Parse(parts[2]);
-					m_robotPlacePosInfo.PlaceTargetPos.U = double.Parse(parts[3]);
-					m_robotPlacePosInfo.PlaceTargetPos.V = double.Parse(parts[4]);
-					m_robotPlacePosInfo.PlaceTargetPos.W = double.Parse(parts[5]);
+					m_robotPlacePosInfo.PlaceTargetPos.X = double.Parse(parts[0], CultureInfo.InvariantCulture);
+					m_robotPlacePosInfo.PlaceTargetPos.Y = double.Parse(parts[1], CultureInfo.InvariantCulture);
+					m_robotPlacePosInfo.PlaceTargetPos.Z = double.Parse(parts[2], CultureInfo.InvariantCulture);
+					m_robotPlacePosInfo.PlaceTargetPos.U = double.Parse(parts[3], CultureInfo.InvariantCulture);
+					m_robotPlacePosInfo.PlaceTargetPos.V = double.Parse(parts[4], CultureInfo.InvariantCulture);
+					m_robotPlacePosInfo.PlaceTargetPos.W = double.Parse(parts[5], CultureInfo.InvariantCulture);
 					Changed = true;
 				}
 				else
@@ -1125,7 +1126,7 @@ namespace jalmeTix
 			   Yt/*actualYOut*/,
 			   Ut/*actualUOut*/
 		   };
-			val = string.Format("{0},{1:0.000},{2:0.000},{3:0.000}", textArray);
+			val = string.Format(CultureInfo.InvariantCulture, "{0},{1:0.000},{2:0.000},{3:0.000}", textArray);
 			return val;
 		}
 		public double get_RobotX(int result)
@@ -1163,7 +1164,7 @@ namespace jalmeTix
 			CheckResult(result, false, true);
 			result--;
 			SResults type = m_results[result];
-			string val = string.Format("{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.RobotX, type.RobotY, type.RobotU);
+			string val = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.RobotX, type.RobotY, type.RobotU);
 			return val;
 		}
 		public double get_RobotY(int result)
