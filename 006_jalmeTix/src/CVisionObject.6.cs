@@ -228,8 +228,8 @@ namespace jalmeTix
 			results = m_results[m_currentResult - 1];
 			// Six comma-separated fields: robot X, Y and U of the current result, followed by the
 			// sequence's camera link frame origin X, origin Y and angle. The numbers are formatted
-			// with the current culture, so a decimal comma would clash with the field separator.
-			return string.Format("{0},{1},{2},{3},{4},{5}", results.RobotX, results.RobotY, results.RobotU, Sequence.CameraLinkFrame.OriginX, Sequence.CameraLinkFrame.OriginY, Sequence.CameraLinkFrame.Angle);
+			// with the invariant culture, so the decimal separator never clashes with the field separator.
+			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", results.RobotX, results.RobotY, results.RobotU, Sequence.CameraLinkFrame.OriginX, Sequence.CameraLinkFrame.OriginY, Sequence.CameraLinkFrame.Angle);
 		}
 
 		public string GetTempModelFileName()
