@@ -1045,6 +1045,11 @@ namespace jalmeTix
                     if (calibrated == true)
                     {
                         cb = Sequence.Project.get_Calibs(Sequence.CalIndex);
+                        if (cb == null)
+                        {
+                            Vision.RaiseError(7544);
+                            return;
+                        }
                         pt.X = double.Parse(s[1]);
                         pt.Y = double.Parse(s[2]);
                         pt.Z = double.Parse(s[3]);
@@ -1073,8 +1078,8 @@ namespace jalmeTix
                         }
                         else
                         {
-                            // This check raises an error but does not return. When cb is null, the
-                            // later calls on cb still run.
+                            // This check raises an error but does not return. When the orientation
+                            // does not match, the later calls on cb still run.
                             if ((cb == null) || cb.CameraOrientation != CCalib.ECameraOrientation.FixedUpward)
                             {
                                 Vision.RaiseError(7544);
@@ -1198,7 +1203,7 @@ namespace jalmeTix
             array[1] = m_results[result].CameraX;
             array[2] = m_results[result].CameraY;
             array[3] = m_results[result].Angle;
-            string result2 = string.Format("{0},{1},{2},{3}", array);
+            string result2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", array);
             return result2;
         }
 
