@@ -53,8 +53,8 @@ namespace jalmeTix
 			this.m_sortedSeqNames = new List<string>();
 			this.m_valid = false;
 			// Eleven project buffers are created. GetBuffer indexes this array directly, so a
-			// buffer index must be between 1 and 10; for project 0 the camera number is used in
-			// place of 0.
+			// buffer index must be between 1 and 10; for project 0 a camera number up to 10 is
+			// used in place of 0.
 			this.m_imageBuffers = new SImageBuffer[11];
 			int i;
 			for (i = 0; i < this.m_imageBuffers.Length; i++)
@@ -636,7 +636,7 @@ namespace jalmeTix
 
 		/// <summary>
 		/// Index 0 means the camera's own buffer for this project. Project 0 instead uses the
-		/// project buffer that matches the camera number. A buffer is given the camera's size the
+		/// project buffer that matches the camera number, when there is one. A buffer is given the camera's size the
 		/// first time it is used, when its width is still 0.
 		/// </summary>
 		public SImageBuffer GetBuffer(CCamera camera, int bufferIndex)
@@ -644,7 +644,7 @@ namespace jalmeTix
 			SImageBuffer GetBufferRet = default(SImageBuffer);
 			SImageBuffer imageBuffer = null;
 			imageBuffer = null;
-			if (this.ProjectNumber == 0 && bufferIndex == 0)
+			if (this.ProjectNumber == 0 && bufferIndex == 0 && camera.CameraNumber < this.m_imageBuffers.Length)
 			{
 				bufferIndex = camera.CameraNumber;
 			}
@@ -924,8 +924,8 @@ namespace jalmeTix
 		/// <summary>
 		/// Loads the .vis project file, then the .cax calibration data, then (server, non-reload
 		/// only) the .stx statistics. Holds the load mutex throughout and, when not in server mode,
-		/// the video display lock; both are released at the end on every path that returns
-		/// normally. An exception in between leaves both held.
+		/// the video display lock; both are released at the end on every path, including when an
+		/// exception is thrown.
 		/// </summary>
 		public bool Load(string projectDir, string projectName)
 		{
@@ -972,6 +972,8 @@ namespace jalmeTix
 				Vision.VideoDisplays.LockAccess();
 			}
 			LockLoad();
+			try
+			{
 			this.m_valid = false;
 			this.SeqToDisplay = 0;
 			this.NewVideoReady = false;
@@ -1111,7 +1113,7 @@ namespace jalmeTix
 						// When the file holds fewer sequences than are in memory, the surplus is
 						// removed from the end so that the indexes in this[i] below line up with
 						// the file. If the file holds more than memory during a reload, this[i]
-						// returns null for the extra ones.
+						// returns null for the extra ones, and they are created as on a first load.
 						if (m_reloading && count < this.Sequences.Count)
 						{
 							for (i = this.Sequences.Count; i > count; i--)
@@ -1147,6 +1149,10 @@ namespace jalmeTix
 							if (m_reloading)
 							{
 								seq = this[i];
+								if (seq == null)
+								{
+									seq = this.Vision.CreateSequence(this.GetFirstUserCamera(), this, seqName, null);
+								}
 							}
 							else
 							{
@@ -1191,6 +1197,10 @@ namespace jalmeTix
 							if (this.m_reloading)
 							{
 								calib = this.get_Calibs(i);
+								if (calib == null)
+								{
+									calib = this.Vision.CreateCalib(1, this, seqName, "", false);
+								}
 							}
 							else
 							{
@@ -1281,10 +1291,14 @@ namespace jalmeTix
 			this.m_changed = false;
 			this.m_changedAtRuntime = false;
 			this.m_deletedAtRuntime = false;
+			}
+			finally
+			{
 			UnlockLoad();
 			if (!Vision.ServerMode)
 			{
 				Vision.VideoDisplays.UnlockAccess();
+			}
 			}
 			LoadRet = true;
 			return LoadRet;
