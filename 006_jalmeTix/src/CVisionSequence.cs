@@ -411,8 +411,11 @@ namespace jalmeTix
                             this.VSet(EVisionProps.VP_CAMERA, m_camera);
                         }
                     }
-                    m_defaultBrightness = camera.CameraDef.DefaultBrightness;
-                    m_defaultContrast = camera.CameraDef.DefaultContrast;
+                    if (camera != null)
+                    {
+                        m_defaultBrightness = camera.CameraDef.DefaultBrightness;
+                        m_defaultContrast = camera.CameraDef.DefaultContrast;
+                    }
                     if (camera != null)
                     {
                         // On a real change, or while the sequence is being created, a network
@@ -3897,7 +3900,7 @@ namespace jalmeTix
                 objType = (EObjectTypes) wb.EnvGetValue(mfName + "ObjectType", 0);
                 // When reloading, a step of the same type is reloaded in place; a step of another
                 // type is replaced by a new object at the same position.
-                if (Vision.Reloading)
+                if (Vision.Reloading && (i <= m_objects.Count))
                 {
                     visObj = m_objects[i - 1];
                     if (visObj.ObjectType != objType)
@@ -4007,7 +4010,7 @@ namespace jalmeTix
                     }
                     if (visObj != null)
                     {
-                        if (Vision.Reloading)
+                        if (Vision.Reloading && (i <= m_objects.Count))
                         {
                             m_objects[i - 1] = visObj;
                         }
