@@ -458,10 +458,12 @@ namespace jalmeTix
             // otherwise retVal keeps the EilInit result.
             if (!Utils.CVSlave  || Utils.CVOnPC)
             {
-                // This overwrites the EilInit result, and LoadAllLocalCameraInfo always returns
-                // O_K, so on this path any earlier EilInit error is discarded.
-                retVal=LoadAllLocalCameraInfo();
-                m_vision.LogDebugMsg(string.Format("LoadAllLocalCameraInfo, error = {0}", retVal));
+                // The discovery result is used only when EilInit succeeded, so an earlier EilInit
+                // error is kept.
+                int loadErr = LoadAllLocalCameraInfo();
+                m_vision.LogDebugMsg(string.Format("LoadAllLocalCameraInfo, error = {0}", loadErr));
+                if (retVal == Errors.O_K)
+                    retVal = loadErr;
             }
             // Shutdown only calls EilExit when this flag is set, so a failed initialize leaves the
             // library without an exit call.
