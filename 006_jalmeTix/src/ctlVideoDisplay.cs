@@ -1157,7 +1157,7 @@ namespace jalmeTix {
 					// such as 1.5 uses a step of 3, which is twice the zoom truncated. The result
 					// is then clamped to the maximum, so the last step may be partial.
 					if((double)scroll != m_zoom)
-						scroll = (int)(m_zoom * 2);
+						scroll = Math.Max(1, (int)(m_zoom * 2));
 						
 					if (delta % scroll > 0)
 						delta += (scroll-(delta % scroll));
@@ -1444,7 +1444,7 @@ namespace jalmeTix {
 					int scroll = (int)m_zoom;
 				
 					if((double)scroll != m_zoom)
-							scroll = (int)(m_zoom * 2);
+							scroll = Math.Max(1, (int)(m_zoom * 2));
 
 					if (delta % scroll > 0)
 						delta += (scroll-(delta % scroll));
