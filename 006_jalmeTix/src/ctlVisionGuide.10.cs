@@ -565,6 +565,8 @@ namespace jalmeTix
 				return;
 
 			row = dgSeqResults.Row;
+			if (row < 0)
+				return;
 			m_helpID = (EVisionHelpIDs)m_seqResults[row].HelpID;
 		}
 
