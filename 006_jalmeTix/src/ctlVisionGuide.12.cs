@@ -313,11 +313,11 @@ public partial class ctlVisionGuide : ctlVisionGuideBase
     private void txtCycles_TextChanged(object sender, EventArgs e)
     {
         // Any cycle count other than 1 turns the box yellow so the non-default value stands out.
-        // An empty box counts as the default. Text that int.Parse cannot read, such as pasted
-        // non-digits, throws here.
+        // An empty box counts as the default. Text that cannot be read as a number, such as pasted
+        // non-digits, also turns it yellow.
         if (
             string.IsNullOrEmpty(txtCycles.Text) ||
-            int.Parse(txtCycles.Text) == 1
+            (int.TryParse(txtCycles.Text, out int cycles) && cycles == 1)
         )
         {
             Color white = Color.White;
