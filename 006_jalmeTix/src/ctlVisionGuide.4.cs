@@ -372,7 +372,8 @@ namespace jalmeTix
             m_showingModel = show;
             // The object being edited is captured here, so the exit path acts on this object even
             // if the sequence's current object changes while the model is shown.
-            m_modelObject = seq.CurrentObject;
+            if (show)
+                m_modelObject = seq.CurrentObject;
 
             cam = Vision.CurrentProject.get_Cameras(m_modelObject.Sequence.Camera);
             if (cam.IsRealNetworkCamera)
