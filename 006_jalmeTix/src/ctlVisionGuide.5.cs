@@ -347,8 +347,8 @@ namespace jalmeTix
                         }
                     }
                 }
-                // These checks are independent, not else-if, so one key press may move more than
-                // one item when the move type matches more than one branch.
+                // These checks are independent, not else-if, but the move type matches at most
+                // one of the window branches.
                 if (@object.HasModelWindow && Vision.Mouse.MoveType == CVGMouse.EMoveTypes.ModelWin)
                 {
                     switch (keyData)
@@ -382,9 +382,8 @@ namespace jalmeTix
                             }
                     }
                 }
-                // This else goes with the model-origin check only. An object with a model window
-                // that is in search-window or model-window move mode still reaches the per-type
-                // center and point moves below.
+                // This else goes with the model-origin check only. The per-type center and point
+                // moves below run only when no window move above has handled the key.
                 if (@object.HasModelWindow && Vision.Mouse.MoveType == CVGMouse.EMoveTypes.ModelOrg)
                 {
                     switch (keyData)
@@ -418,7 +417,7 @@ namespace jalmeTix
                             }
                     }
                 }
-                else
+                else if (!processed)
                 {
                     switch (@object.ObjectType)
                     {
