@@ -685,7 +685,7 @@ namespace jalmeTix
 						{
 							currObj.CenterPointStep = currObj.CenterPointStep - 1;
 						}
-						else if (point.LineStep1 == m)
+						if (point.LineStep1 == m)
 						{
 							strMsg = string.Format(beldaNor.CCaptions.GetCaption(1148), currObj.Name, obj.Name, "LineObject1");
 							beldaNor.Utils.MsgBox(strMsg, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
