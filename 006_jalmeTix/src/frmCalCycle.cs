@@ -113,8 +113,8 @@ namespace jalmeTix
                else
                   {
                   ToolDefPoint.ClearData();
-                  ToolDefPoint.X = Double.Parse(words[1]);
-                  ToolDefPoint.Y = Double.Parse(words[2]);
+                  ToolDefPoint.X = Double.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture);
+                  ToolDefPoint.Y = Double.Parse(words[2], System.Globalization.CultureInfo.InvariantCulture);
                   }
                }
             }
