@@ -452,7 +452,7 @@ namespace jalmeTix
 
 					// Runs even when teaching was refused, so Next is enabled only if the run
 					// found the object.
-					if(accepted && obj.get_Found(1) == true) 
+					if(accepted && obj.get_Found(1) == true && m_stepsTaught[m_step]) 
 					{
 						btnNext.Enabled = true; 
 					}
