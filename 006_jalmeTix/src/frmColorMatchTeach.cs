@@ -138,7 +138,7 @@ namespace jalmeTix
 			this.dgSamples.DisplayLayout.Override.GroupByRowAppearance = appearance54;
 			appearance53.TextHAlignAsString = "Left";
 			this.dgSamples.DisplayLayout.Override.HeaderAppearance = appearance53;
-			this.dgSamples.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+			this.dgSamples.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.Select;
 			this.dgSamples.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
 			appearance55.BackColor = System.Drawing.SystemColors.Window;
 			appearance55.BorderColor = System.Drawing.Color.Silver;
@@ -507,7 +507,7 @@ namespace jalmeTix
 					hsv = Utils.ParseRGB(s, ref value);
 				if(!hsv)
 					return;
-				s = (string)row["Tolerance"];
+				s = Convert.ToString(row["Tolerance"]);
 				hsv = ColorMatch.ParseModelColorTolerance(s, ref tolerance);
 				if(hsv)
 					ColorMatch.ModelColorTol = tolerance;
@@ -650,7 +650,7 @@ namespace jalmeTix
 					}
 					break;
 				case 4:
-					if (ColorMatch.ParseModelColorTolerance((string)e.Cell.Value, ref value))
+					if (ColorMatch.ParseModelColorTolerance(Convert.ToString(e.Cell.Value), ref value))
 					{
 						ColorMatch.ModelColorTol = value;
 						ColorMatch.Changed = true;

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public enum CellClickAction { Default, EditAndSelectText }
 	public enum CellDisplayStyle { Default, FormattedText }
 	public enum ColumnStyle { Default, DropDownList, CheckBox, DropDownValidate }
-	public enum HeaderClickAction { Default, SortMulti }
+	public enum HeaderClickAction { Default, Select, SortMulti }
 	public enum HeaderPlacement { Default, FixedOnTop }
 	public enum RowSelectorHeaderStyle { Default }
 	public enum RowSizing { Default, Fixed, Synchronized }
