@@ -702,7 +702,9 @@ namespace jalmeTix
 			}
 			// The text must be a whole number within the slider's Minimum..Maximum for Value to
 			// accept it.
-			this.tbContrastTarget.Value = int.Parse(this.txtContrastTarget.Text);
+			int v;
+			if (int.TryParse(this.txtContrastTarget.Text, out v) && v >= this.tbContrastTarget.Minimum && v <= this.tbContrastTarget.Maximum)
+				this.tbContrastTarget.Value = v;
 
 		}
 
@@ -712,7 +714,9 @@ namespace jalmeTix
 			{
 				this.txtContrastVar.Text = "0";
 			}
-			this.tbContrastVar.Value = int.Parse(this.txtContrastVar.Text);
+			int v;
+			if (int.TryParse(this.txtContrastVar.Text, out v) && v >= this.tbContrastVar.Minimum && v <= this.tbContrastVar.Maximum)
+				this.tbContrastVar.Value = v;
 		}
 
 		private void tbContrastTarget_Scroll(object sender, System.EventArgs e)
@@ -735,7 +739,9 @@ namespace jalmeTix
 			{
 				this.txtStrengthTarget.Text = "0";
 			}
-			this.tbStrengthTarget.Value = int.Parse(this.txtStrengthTarget.Text);
+			int v;
+			if (int.TryParse(this.txtStrengthTarget.Text, out v) && v >= this.tbStrengthTarget.Minimum && v <= this.tbStrengthTarget.Maximum)
+				this.tbStrengthTarget.Value = v;
 
 		}
 
@@ -745,7 +751,9 @@ namespace jalmeTix
 			{
 				this.txtStrengthVar.Text = "0";
 			}
-			this.tbStrengthVar.Value = int.Parse(this.txtStrengthVar.Text);
+			int v;
+			if (int.TryParse(this.txtStrengthVar.Text, out v) && v >= this.tbStrengthVar.Minimum && v <= this.tbStrengthVar.Maximum)
+				this.tbStrengthVar.Value = v;
 		}
 
 		private void tbStrengthTarget_Scroll(object sender, System.EventArgs e)
