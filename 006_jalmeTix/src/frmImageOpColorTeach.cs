@@ -177,7 +177,7 @@ namespace jalmeTix
 			this.dgSamples.DisplayLayout.Override.GroupByRowAppearance = appearance9;
 			appearance10.TextHAlignAsString = "Left";
 			this.dgSamples.DisplayLayout.Override.HeaderAppearance = appearance10;
-			this.dgSamples.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+			this.dgSamples.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.Select;
 			this.dgSamples.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
 			appearance11.BackColor = System.Drawing.SystemColors.Window;
 			appearance11.BorderColor = System.Drawing.Color.Silver;
@@ -409,7 +409,7 @@ namespace jalmeTix
 
 			this.InitGrid();
 
-			this.btnDelete.Enabled = (this.dgSamples.Rows.Count > 0) ? true : false;
+			this.btnDelete.Enabled = (this.dgSamples.ActiveRow != null && this.dgSamples.ActiveRow.Index > 0) ? true : false;
 			this.btnTeach.Enabled = (this.dgSamples.Rows.Count > 0) ? true : false;
 
 			// Paired with the removal in frmImageOpColorTeach_FormClosed; without it
@@ -643,7 +643,7 @@ namespace jalmeTix
 			{
 				if (e.Cell.Row.Index > 0)
 				{
-					if (!ImageOp.ParseModelColorTolerance((string)e.NewValue, ref tolerance))
+					if (!ImageOp.ParseModelColorTolerance(System.Convert.IsDBNull(e.NewValue) ? "" : (string)e.NewValue, ref tolerance))
 						e.Cancel = true;
 				}
 			}
