@@ -784,9 +784,12 @@ namespace jalmeTix
 			}
 			// Tabs were added in the order Step0, Step1, Step2, Step3, Finish, so the step index
 			// is also the tab index.
-			m_stepIndex = m_stepIndex + 1;
-			tabWizard.SelectedTab = tabWizard.Tabs[m_stepIndex];
-			InitStepData();
+			if (m_stepIndex < tabWizard.Tabs.Count - 1)
+			{
+				m_stepIndex = m_stepIndex + 1;
+				tabWizard.SelectedTab = tabWizard.Tabs[m_stepIndex];
+				InitStepData();
+			}
 		}
 
 		private void btnFinish_Click(object sender, EventArgs e)
