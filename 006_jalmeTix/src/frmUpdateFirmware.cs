@@ -161,10 +161,13 @@ namespace jalmeTix
         m_success = false;
         m_errorCaption = CCaptions.GetCaption(3166);
       }
-      telnetConnected = true;
+      else
+      {
+        telnetConnected = true;
+      }
 
       // make sure the new firmware is for this type of vision board
-      if (Utils.GetMachineRegistryValue(
+      if (m_success && Utils.GetMachineRegistryValue(
         "Vision\\NetworkCameras", "CheckValidFirmware", true) == true)
       {
         fileName = Utils.ExtractFileName(m_sourceFile);
