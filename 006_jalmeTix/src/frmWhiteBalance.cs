@@ -359,12 +359,13 @@ namespace jalmeTix
         }
 
         /// <summary>
-        /// Only ends the loop in the Shown handler, which then runs the teardown and closes the
-        /// form.
+        /// Only ends the loop in the Shown handler, unless edits still need Apply or Restore; the
+        /// handler then runs the teardown and closes the form.
         /// </summary>
         private void btnClose_Click(System.Object sender, System.EventArgs e)
         {
-            m_close = true;
+            if (!IsApplyRestoreNeeded())
+                m_close = true;
         }
 
         private void frmWhiteBalance_Load(System.Object sender, System.EventArgs e)
