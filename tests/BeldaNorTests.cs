@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using beldaNor;
+using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
 namespace MivolixRC70.Tests
@@ -64,6 +65,17 @@ namespace MivolixRC70.Tests
 			arm.ForwardTranslate(90, 0, new CRobotPoint(), reached);
 			Assert.Equal(0, reached.X, 6);
 			Assert.Equal(150, reached.Y, 6);
+		}
+
+		[Fact]
+		public void LocalDefinedByThreePointsTurnsToAnXPointOnTheNegativeSide()
+		{
+			CRobotLocal local = new CRobotLocal();
+			local.Define(new CRobotPoint(), new CRobotPoint(-10, 0, 0, 0, 0, 0), new CRobotPoint(0, -10, 0, 0, 0, 0));
+			CRobotPoint inLocal = new CRobotPoint();
+			local.ForwardTranslate(new CRobotPoint(-5, -3, 0, 0, 0, 0), inLocal);
+			Assert.Equal(5, inLocal.X, 6);
+			Assert.Equal(3, inLocal.Y, 6);
 		}
 
 		[Fact]
@@ -161,6 +173,29 @@ namespace MivolixRC70.Tests
 			Assert.True(read.Lefty);
 			Assert.Equal(1, read.J4Flag);
 			Assert.False(loaded[4].Defined);
+		}
+
+		[Fact]
+		public void PointCutFromAGridNumberedFromOneUndefinesThatPoint()
+		{
+			ecPointEditor editor = new ecPointEditor();
+			editor.CreateControl();
+			editor.FirstPointNumber = 1;
+			for (int row = 0; row < 3; row++)
+			{
+				CRobotPoint point = new CRobotPoint(row, 0, 0, 0, 0, 0);
+				point.Number = row + 1;
+				point.Defined = true;
+				editor[row] = point;
+			}
+			// Point 2 alone selected, as a click on its row selector does.
+			UltraGrid grid = (UltraGrid)editor.Controls.Find("dgPoints", true)[0];
+			grid.Selected.Rows.Clear();
+			grid.Selected.Rows.Add(grid.Rows[1]);
+			editor.Cut();
+			Assert.True(editor[0].Defined);
+			Assert.False(editor[1].Defined);
+			Assert.True(editor[2].Defined);
 		}
 	}
 }
