@@ -188,6 +188,23 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void EncryptedProgramOpenedWithTheDefaultPasswordIsSavedWithIt()
+		{
+			CProject project = NewProject("locked");
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, "Function main\r\nFend\r\n");
+			Assert.Equal(0, new CWBCommon().EncryptFile(main.Path, "secret"));
+			main.IsEncrypted = true;
+			project.DefaultEncryptionPassword = "secret";
+			// The default password opens the file at once, and the save encrypts it with that password.
+			Assert.True(main.Open());
+			main.m_frmEditors[0].txtEdit.Text = "Function main\r\n  Print \"x\"\r\nFend\r\n";
+			main.Changed = true;
+			Assert.True(main.Save());
+			Assert.Equal(0, new CWBCommon().DecryptFile(main.Path, "secret"));
+		}
+
+		[Fact]
 		public void ReplaceAllReplacesInEveryProgramFile()
 		{
 			CProject project = NewProject("swap");
