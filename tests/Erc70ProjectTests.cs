@@ -224,6 +224,20 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void ReplaceAllWithNothingRemovesMatchesThatTouch()
+		{
+			CProject project = NewProject("trim");
+			CProgramFile pick = project.AddProgramFile("pick", true);
+			pick.m_frmEditors[0].txtEdit.Text = "Function pick\r\n  Print \"oldold\"\r\nFend\r\n";
+			m_app.FindReplace.Show(m_app.MainForm, 1, "old");
+			Form form = Array.Find(m_app.MainForm.OwnedForms, f => f is frmFindReplace);
+			form.Controls.Find("cmbReplaceWith", true)[0].Text = "";
+			((RadioButton)form.Controls.Find("optAllFiles", true)[0]).Checked = true;
+			Erc70App.AnswerMessages(((Button)form.Controls.Find("btnReplaceAll", true)[0]).PerformClick);
+			Assert.Equal("  Print \"\"", pick.m_frmEditors[0].txtEdit.GetLine(2));
+		}
+
+		[Fact]
 		public void BuildListsTheErrorLineThenSucceedsAndRunsTheFunction()
 		{
 			CProject project = NewProject("build");
