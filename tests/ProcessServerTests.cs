@@ -141,6 +141,34 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void ForceTriggerIsNotReachedWhileTheSensorGivesNoReading()
+		{
+			string work = NewWork();
+			string forces = Path.Combine(work, "forces.txt");
+			File.WriteAllText(forces, "dev1,0,0,6,0,0,0\n");
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Force Sensing", "ATI_InputFile", forces);
+			string controller = Path.Combine(work, "Controllers", "USB", "controller.dat");
+
+			WithServer(work, client =>
+			{
+				Assert.Equal(0, client.InitForceSensing());
+				Assert.Equal(0, client.SetFSConfig("dev1," + Path.Combine(work, "ft.cal") + ",N,N-m,False\n"));
+				Assert.Equal(0, client.SetFSCurrSensor(1));
+				// Fz 6 stays below a trigger at 10 while the scan reads it.
+				Assert.Equal(0, client.SetFSTrigger(3, 10.0, 1));
+				Assert.Equal(0, client.EnableForceSensingScan(true));
+				Thread.Sleep(500);
+				// The sensor is gone from the DAQ, so nothing reaches the lower trigger until it is back.
+				File.WriteAllText(forces, "");
+				Assert.Equal(0, client.SetFSTrigger(3, 5.0, 1));
+				Thread.Sleep(500);
+				Assert.DoesNotContain("FS1.Threshold=1\n", File.Exists(controller) ? File.ReadAllText(controller) : "");
+				File.WriteAllText(forces, "dev1,0,0,6,0,0,0\n");
+				WaitForController(work, "FS1.Threshold=1");
+			});
+		}
+
+		[Fact]
 		public void ForceSensorSetupIsSavedAndLoadedAgain()
 		{
 			string work = NewWork();
