@@ -470,7 +470,7 @@ namespace jalmeTix
 				{
 					line.Append(',');
 				}
-				line.Append(value is bool ? (((bool)value) ? "1" : "0") : value.ToString());
+				line.Append(value is bool ? (((bool)value) ? "1" : "0") : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
 			}
 			line.Append(this.FormatExtraResult(result));
 			return line.ToString();
@@ -490,7 +490,7 @@ namespace jalmeTix
 				}
 				else
 				{
-					resultFields[i].SetValue(boxed, Convert.ChangeType(fields[i], resultFields[i].FieldType));
+					resultFields[i].SetValue(boxed, Convert.ChangeType(fields[i], resultFields[i].FieldType, System.Globalization.CultureInfo.InvariantCulture));
 				}
 			}
 			m_results[result] = (SResults)boxed;
