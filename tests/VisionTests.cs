@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -269,6 +270,46 @@ namespace MivolixRC70.Tests
 				Assert.Equal(new[] { CCaptions.GetCaption((int)ECaptions.CalOneDotNotFoundMsg) },
 					Erc70App.AnswerMessages(() => Assert.NotEqual(0, calib.RunCalibration(true))));
 			});
+		}
+
+		/// <summary>
+		/// The windows the vision guide's mouse shapes: a circle dragged by a corner handle keeps its
+		/// place and size, and an arc window written and read back on a system whose culture writes a
+		/// decimal comma keeps its radii and angles.
+		/// </summary>
+		[Fact]
+		public void CircleAndArcWindowsKeepTheirShape()
+		{
+			CVisWindow circle = new CVisWindow(100, 80, 60, 60);
+			circle.WindowType = EWindowType.Circle;
+			circle.Radius = 30;
+			int left = circle.Left, top = circle.Top;
+			circle.Resize(0, 5, 5);
+			Assert.Equal(left, circle.Left);
+			Assert.Equal(top, circle.Top);
+			Assert.Equal(30, circle.Radius);
+
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				CVisWindow arc = new CVisWindow();
+				arc.WindowType = EWindowType.Arc;
+				arc.RadiusInner = 20.5;
+				arc.RadiusOuter = 40.25;
+				arc.AngleStart = 10.5;
+				arc.AngleEnd = 200.75;
+				CVisWindow read = new CVisWindow();
+				read.Parse(arc.ToString());
+				Assert.Equal(20.5, read.RadiusInner);
+				Assert.Equal(40.25, read.RadiusOuter);
+				Assert.Equal(10.5, read.AngleStart);
+				Assert.Equal(200.75, read.AngleEnd);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		/// <summary>
