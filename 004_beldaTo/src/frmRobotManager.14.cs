@@ -672,8 +672,8 @@ namespace beldaTo
 
 		private void LoadCmbTool()
 		{
-			// As with the local frame picker, the tool picker is disabled while it is refilled and
-			// enabled after SetCurrTool runs.
+			// As with the local frame picker, the tool picker is disabled while it is refilled; it
+			// is enabled after SetCurrTool runs unless a tool is being taught.
 			m_cmbTool.SharedProps.Enabled = false;
 			m_cmbTool.Tag = false;
 			m_cmbTool.ValueList.ValueListItems.Clear();
@@ -690,7 +690,7 @@ namespace beldaTo
 				i++;
 			}
 			SetCurrTool();
-			m_cmbTool.SharedProps.Enabled = true;
+			m_cmbTool.SharedProps.Enabled = !m_teachingTool;
 		}
 	}
 }
