@@ -122,6 +122,40 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void AnEmptyGridBoxOfTheGUIBuilderPageIsNotApplied()
+		{
+			// Apply with a grid box emptied on the GUI Builder page keeps the page unapplied and
+			// the saved grid size; Restore then lets the dialog close.
+			Connected("guiprefs");
+			m_app.Preferences.Load();
+			int height = m_app.Preferences.GUIBuilder.GridHeight;
+			bool applied = false, pending = false;
+			Drive(() => m_app.Preferences.ShowDialog(), form =>
+			{
+				if (!(form is frmPreferences) || applied)
+					return false;
+				TreeView tree = (TreeView)Find(form, "treePreferences");
+				tree.SelectedNode = tree.Nodes.Find("GUIBuilder", true).Single();
+				Click(form, "optSnapToGrid");
+				Find(form, "txtGridHeight").Text = "";
+				applied = true;
+				try
+				{
+					Click(form, "btnApply");
+					pending = Find(form, "btnApply").Enabled;
+				}
+				finally
+				{
+					Click(form, "btnRestore");
+					form.BeginInvoke((Action)(() => Click(form, "btnClose")));
+				}
+				return true;
+			});
+			Assert.True(pending);
+			Assert.Equal(height, m_app.Preferences.GUIBuilder.GridHeight);
+		}
+
+		[Fact]
 		public void ControllerIsBackedUpRestoredAndItsStatusViewed()
 		{
 			Connected("backup");
