@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using beldaNor;
 using jalmeTix;
@@ -112,16 +113,21 @@ namespace MivolixRC70.Tests
 			}
 		}
 
-		[Fact]
-		public void SequenceSavedIsLoadedBackByTheServer()
+		private void InitCaptions()
 		{
-			// Sequence.Save names its properties through the captions, as in the GUI.
 			if (!CCaptions.Initialized)
 			{
 				File.WriteAllBytes(m_dir + "captions.dat", new byte[2]);
 				CCaptions.File = m_dir + "captions";
 				Assert.True(CCaptions.Initialize());
 			}
+		}
+
+		[Fact]
+		public void SequenceSavedIsLoadedBackByTheServer()
+		{
+			// Sequence.Save names its properties through the captions, as in the GUI.
+			InitCaptions();
 
 			CVision vision = NewServerVision();
 			try
@@ -165,6 +171,41 @@ namespace MivolixRC70.Tests
 			finally
 			{
 				server.Shutdown();
+			}
+		}
+
+		/// <summary>
+		/// The server reloads a project (its Load command with reloading set) whose file holds more
+		/// sequences, and a sequence more steps, than it has in memory: the reload takes them all.
+		/// </summary>
+		[Fact]
+		public void ReloadTakesTheSequencesAndStepsTheFileGained()
+		{
+			InitCaptions();
+
+			CVision vision = NewServerVision();
+			try
+			{
+				vision.RCIF = (IRCIF)new VisionTests.NoController().GetTransparentProxy();
+				CVisionProject project = vision.CurrentProject;
+				Assert.True(project.Load(m_dir, "Test"));
+				CVisionSequence seq = vision.CreateSequence(1, project, "seq1", null);
+				seq.CreateObject("Blob01", EObjectTypes.V_BLOB, 1);
+				seq.CreateObject("Corr01", EObjectTypes.V_CORR, 2);
+				vision.CreateSequence(1, project, "seq2", null);
+				Assert.True(project.Save());
+				Assert.Equal(0, seq.DeleteObject(2));
+				Assert.Equal(0, vision.DeleteSequence("seq2"));
+
+				project.Reloading = true;
+				Assert.True(project.Load(m_dir, "Test"));
+				project.Reloading = false;
+				Assert.Equal(new[] { "seq1", "seq2" }, project.Sequences.Select(s => s.Name));
+				Assert.Equal(new[] { "Blob01", "Corr01" }, project[1].Objects.Select(o => o.Name));
+			}
+			finally
+			{
+				vision.Shutdown();
 			}
 		}
 	}
