@@ -425,7 +425,6 @@ namespace jalmeTix
 		/// </summary>
 		public int CheckNewObjectIsValid(int cameraNumber, EObjectTypes objectType)
 		{
-			int CheckNewObjectIsValidRet = default(int);
 			bool objectOk;
 			CCamera camera = null;
 			int errCode = 0;
@@ -472,8 +471,7 @@ namespace jalmeTix
 			{
 				errCode = 7432;
 			}
-			CheckNewObjectIsValidRet = errCode;
-			return CheckNewObjectIsValidRet;
+			return errCode;
 		}
 
 		/// <summary>
@@ -574,7 +572,6 @@ namespace jalmeTix
 		/// </summary>
 		public CVisionSequence CreateSequence(int cameraNumber, string seqName, string copySeqName, ref int errCode)
 		{
-			CVisionSequence createSequenceRet = default(CVisionSequence);
 			CVisionSequence sequence = null;
 			sequence = new CVisionSequence(cameraNumber);
 			sequence.Vision = this.Vision;
@@ -598,8 +595,7 @@ namespace jalmeTix
 				if (this[copySeqName] == null)
 				{
 					errCode = 7505;
-					createSequenceRet = null;
-					return createSequenceRet;
+					return null;
 				}
 				sequence.Copy(this[copySeqName]);
 				if (cameraNumber > 0)
@@ -607,13 +603,11 @@ namespace jalmeTix
 					sequence.Camera = cameraNumber;
 				}
 			}
-			createSequenceRet = sequence;
-			return createSequenceRet;
+			return sequence;
 		}
 
 		public int DeleteObject(string seqName, string @object)
 		{
-			int DeleteObjectRet = default(int);
 			CVisionSequence sequence = null;
 			int errCode;
 			CVisionObject obj = null;
@@ -630,8 +624,7 @@ namespace jalmeTix
 				return errCode;
 			}
 			errCode = sequence.DeleteObject(obj.StepNumber);
-			DeleteObjectRet = errCode;
-			return DeleteObjectRet;
+			return errCode;
 		}
 
 		/// <summary>
@@ -641,9 +634,7 @@ namespace jalmeTix
 		/// </summary>
 		public SImageBuffer GetBuffer(CCamera camera, int bufferIndex)
 		{
-			SImageBuffer GetBufferRet = default(SImageBuffer);
 			SImageBuffer imageBuffer = null;
-			imageBuffer = null;
 			if (this.ProjectNumber == 0 && bufferIndex == 0 && camera.CameraNumber < this.m_imageBuffers.Length)
 			{
 				bufferIndex = camera.CameraNumber;
@@ -660,8 +651,7 @@ namespace jalmeTix
 			{
 				imageBuffer.CheckSize(camera.VideoWidth, camera.VideoHeight);
 			}
-			GetBufferRet = imageBuffer;
-			return GetBufferRet;
+			return imageBuffer;
 		}
 
 		/// <summary>
@@ -669,42 +659,34 @@ namespace jalmeTix
 		/// </summary>
 		public unsafe CImageMivolix* GetEILColorImageBuffer(CCamera camera, int bufferIndex, bool @lock)
 		{
-			CImageMivolix* GetEILColorImageBufferRet = null;
 			SImageBuffer imageBuffer = null;
 			imageBuffer = this.GetBuffer(camera, bufferIndex);
 			if (@lock)
 			{
 				imageBuffer.Lock();
 			}
-			GetEILColorImageBufferRet = imageBuffer.ColorImage;
-			return GetEILColorImageBufferRet;
+			return imageBuffer.ColorImage;
 		}
 
 		public unsafe CImageMivolix* GetEILColorImageBuffer(CCamera camera, int bufferIndex)
 		{
-			CImageMivolix* GetEILColorImageBufferRet = default(CImageMivolix*);
-			GetEILColorImageBufferRet = GetEILColorImageBuffer(camera, bufferIndex, false);
-			return GetEILColorImageBufferRet;
+			return GetEILColorImageBuffer(camera, bufferIndex, false);
 		}
 
 		public unsafe CImageMivolix* GetEILImageBuffer(CCamera camera, int bufferIndex, bool @lock)
 		{
-			CImageMivolix* GetEILImageBufferRet = null;
 			SImageBuffer imageBuffer = null;
 			imageBuffer = this.GetBuffer(camera, bufferIndex);
 			if (@lock)
 			{
 				imageBuffer.Lock();
 			}
-			GetEILImageBufferRet = imageBuffer.Image;
-			return GetEILImageBufferRet;
+			return imageBuffer.Image;
 		}
 
 		public unsafe CImageMivolix* GetEILImageBuffer(CCamera camera, int bufferIndex)
 		{
-			CImageMivolix* GetEILImageBufferRet = default(CImageMivolix*);
-			GetEILImageBufferRet = GetEILImageBuffer(camera, bufferIndex, false);
-			return GetEILImageBufferRet;
+			return GetEILImageBuffer(camera, bufferIndex, false);
 		}
 
 		/// <summary>
@@ -712,7 +694,6 @@ namespace jalmeTix
 		/// </summary>
 		public int GetFirstUserCamera()
 		{
-			int GetFirstUserCameraRet = default(int);
 			int firstCamera = 99;
 			int i;
 			int cameraNumber;
@@ -728,13 +709,11 @@ namespace jalmeTix
 			{
 				firstCamera = 1;
 			}
-			GetFirstUserCameraRet = firstCamera;
-			return GetFirstUserCameraRet;
+			return firstCamera;
 		}
 
 		public int GetNonHiddenSeqCount()
 		{
-			int GetNonHiddenSeqCountRet = default(int);
 			int i;
 			CVisionSequence visionSequence = null;
 			i = 0;
@@ -746,32 +725,26 @@ namespace jalmeTix
 					i = i + 1;
 				}
 			}
-			GetNonHiddenSeqCountRet = i;
-			return GetNonHiddenSeqCountRet;
+			return i;
 		}
 
 		public int GetProjectCameraNumber(int physCameraNumber)
 		{
-			int GetProjectCameraNumberRet = default(int);
 			int userCamNum = this.m_userProjectCameras[physCameraNumber];
-			GetProjectCameraNumberRet = userCamNum;
-			return GetProjectCameraNumberRet;
+			return userCamNum;
 		}
 
 		public int GetPhysCameraNumber(int projectCameraNumber)
 		{
-			int GetPhysCameraNumberRet = default(int);
 			int i;
 			for (i = 1; i < this.m_userProjectCameras.Length; i++)
 			{
 				if (this.m_userProjectCameras[i] == projectCameraNumber)
 				{
-					GetPhysCameraNumberRet = i;
-					return GetPhysCameraNumberRet;
+					return i;
 				}
 			}
-			GetPhysCameraNumberRet = 0;
-			return GetPhysCameraNumberRet;
+			return 0;
 		}
 
 		/// <summary>
@@ -816,7 +789,6 @@ namespace jalmeTix
 		/// </summary>
 		public string GetSortedCalName(int index)
 		{
-			string GetSortedCalNameRet = default(string);
 			int i;
 			CCalib calib = null;
 			string calName = null;
@@ -836,8 +808,7 @@ namespace jalmeTix
 				index = index - 1;
 				calName = this.m_sortedCalNames[index];
 			}
-			GetSortedCalNameRet = calName;
-			return GetSortedCalNameRet;
+			return calName;
 		}
 
 		/// <summary>
@@ -845,7 +816,6 @@ namespace jalmeTix
 		/// </summary>
 		public string GetSortedSeqName(int index)
 		{
-			string GetSortedSeqNameRet = default(string);
 			int i;
 			CVisionSequence visionSequence = null;
 			string seqName = null;
@@ -868,8 +838,7 @@ namespace jalmeTix
 				index = index - 1;
 				seqName = this.m_sortedSeqNames[index];
 			}
-			GetSortedSeqNameRet = seqName;
-			return GetSortedSeqNameRet;
+			return seqName;
 		}
 
 		/// <summary>
@@ -877,7 +846,6 @@ namespace jalmeTix
 		/// </summary>
 		public bool IsCameraUsedInCVProject(int userCameraNumber)
 		{
-			bool IsCameraUsedInCVProjectRet = default(bool);
 			int i;
 			if (Utils.CVSlave)
 			{
@@ -885,18 +853,15 @@ namespace jalmeTix
 				{
 					if (this.m_userProjectCameras[i] == userCameraNumber)
 					{
-						IsCameraUsedInCVProjectRet = true;
-						return IsCameraUsedInCVProjectRet;
+						return true;
 					}
 				}
 			}
-			IsCameraUsedInCVProjectRet = false;
-			return IsCameraUsedInCVProjectRet;
+			return false;
 		}
 
 		public bool IsCameraUsedInProject(int cameraNumber)
 		{
-			bool IsCameraUsedInProjectRet = default(bool);
 			int seqNum;
 			if (this.m_projectOpen)
 			{
@@ -904,21 +869,18 @@ namespace jalmeTix
 				{
 					if (this[seqNum].Camera == cameraNumber)
 					{
-						IsCameraUsedInProjectRet = true;
-						return IsCameraUsedInProjectRet;
+						return true;
 					}
 				}
 				for (seqNum = 1; seqNum <= this.Calibs.Count; seqNum++)
 				{
 					if (this.get_Calibs(seqNum).Camera == cameraNumber)
 					{
-						IsCameraUsedInProjectRet = true;
-						return IsCameraUsedInProjectRet;
+						return true;
 					}
 				}
 			}
-			IsCameraUsedInProjectRet = false;
-			return IsCameraUsedInProjectRet;
+			return false;
 		}
 
 		/// <summary>
@@ -929,7 +891,6 @@ namespace jalmeTix
 		/// </summary>
 		public bool Load(string projectDir, string projectName)
 		{
-			bool LoadRet = default(bool);
 			int i;
 			CWBCommon cwb = null;
 			int count;
@@ -1300,15 +1261,12 @@ namespace jalmeTix
 				Vision.VideoDisplays.UnlockAccess();
 			}
 			}
-			LoadRet = true;
-			return LoadRet;
+			return true;
 		}
 
 		public bool Load()
 		{
-			bool LoadRet = default(bool);
-			LoadRet = this.Load(this.ProjectDir, this.ProjectName);
-			return LoadRet;
+			return this.Load(this.ProjectDir, this.ProjectName);
 		}
 
 		public void LockCVEvents()
@@ -1333,11 +1291,11 @@ namespace jalmeTix
 
 		public bool Reload()
 		{
-			bool ReloadRet = default(bool);
+			bool loaded;
 			this.Reloading = true;
-			ReloadRet = this.Load();
+			loaded = this.Load();
 			this.Reloading = false;
-			return ReloadRet;
+			return loaded;
 		}
 
 		public void ReleaseImageBuffer(CCamera camera, int bufferIndex)
@@ -1523,7 +1481,6 @@ namespace jalmeTix
 		/// </summary>
 		public unsafe int RestoreSnapshot(CCamera camera, int bufferIndex)
 		{
-			int RestoreSnapshotRet = default(int);
 			SImageBuffer imageBuffer = null;
 			int errCode;
 			errCode = 0;
@@ -1533,8 +1490,7 @@ namespace jalmeTix
 			{
 				Module1.ImageCopy(imageBuffer.ColorImage, imageBuffer.OrgColorImage);
 			}
-			RestoreSnapshotRet = errCode;
-			return RestoreSnapshotRet;
+			return errCode;
 		}
 
 		/// <summary>
@@ -1545,7 +1501,6 @@ namespace jalmeTix
 		/// </summary>
 		public bool Save(string path, bool tempFile)
 		{
-			bool SaveRet = default(bool);
 			int i;
 			CWBCommon cwb;
 			string pathName = null;
@@ -1573,8 +1528,7 @@ namespace jalmeTix
 			pathExists = false;
 			if (!(this.m_projectOpen))
 			{
-				SaveRet = true;
-				return SaveRet;
+				return true;
 			}
 			pathName = path + ".tmp";
 			try
@@ -1700,19 +1654,16 @@ namespace jalmeTix
 				}
 				this.m_modelFilesToDelete.Clear();
 			}
-			SaveRet = ok;
-			return SaveRet;
+			return ok;
 		}
 
 		public bool Save()
 		{
-			bool SaveRet = default(bool);
 			bool saveRet;
 			string path = null;
 			if (!(this.m_projectOpen))
 			{
-				SaveRet = true;
-				return SaveRet;
+				return true;
 			}
 			path = this.ProjectDir + this.ProjectName + ".vis";
 			saveRet = this.Save(path, false);
@@ -1722,8 +1673,7 @@ namespace jalmeTix
 				this.m_changedAtRuntime = false;
 				this.m_deletedAtRuntime = false;
 			}
-			SaveRet = saveRet;
-			return SaveRet;
+			return saveRet;
 		}
 		/// <summary>
 		/// Anything other than a .bmp or .tif extension, including no extension at all, is saved as
@@ -1731,7 +1681,6 @@ namespace jalmeTix
 		/// </summary>
 		public unsafe int SaveImage(CCamera camera, int bufferIndex, string path, bool withGraphics)
 		{
-			int SaveImageRet = default(int);
 			_EIL_IMPFMT imageFormat;
 			int dotPos;
 			string extension = null;
@@ -1764,13 +1713,11 @@ namespace jalmeTix
 				image = GetEILImageBuffer(camera, bufferIndex);
 			}
 			eCode = Module1.ImageExport(image, path, imageFormat);
-			SaveImageRet = eCode;
-			return SaveImageRet;
+			return eCode;
 		}
 
 		public unsafe int SaveSnapshot(CCamera camera, int bufferIndex)
 		{
-			int SaveSnapshotRet = default(int);
 			int errCode;
 			SImageBuffer imageBuffer = null;
 			errCode = 0;
@@ -1784,8 +1731,7 @@ namespace jalmeTix
 			{
 				errCode = this.Vision.LogError(errCode, "CMivolix::SaveSnapshot");
 			}
-			SaveSnapshotRet = errCode;
-			return SaveSnapshotRet;
+			return errCode;
 		}
 
 		/// <summary>
@@ -1795,7 +1741,6 @@ namespace jalmeTix
 		/// </summary>
 		public int SaveStats()
 		{
-			int SaveStatsRet = default(int);
 			int i;
 			string statFileName = null;
 			int stepNum;
@@ -1806,15 +1751,13 @@ namespace jalmeTix
 			statsExist = false;
 			if (!this.m_projectOpen)
 			{
-				SaveStatsRet = 0;
-				return SaveStatsRet;
+				return 0;
 			}
 			if (this.Vision.ServerMode)
 			{
 				if (!Directory.Exists(this.ProjectDir))
 				{
-					SaveStatsRet = 0;
-					return SaveStatsRet;
+					return 0;
 				}
 				statFileName = this.ProjectDir + this.ProjectName + ".stx";
 				for (i = 1; i <= Sequences.Count; i++)
@@ -1849,8 +1792,7 @@ namespace jalmeTix
 			{
 				EILRet = this.Vision.ServerIF.SaveStats();
 			}
-			SaveStatsRet = EILRet;
-			return SaveStatsRet;
+			return EILRet;
 		}
 
 		/// <summary>
@@ -1858,7 +1800,6 @@ namespace jalmeTix
 		/// </summary>
 		public int Snapshot(CCamera camera, int bufferIndex, EImageColor imageColor, CCalib calib, CLocalCamera.SGrabParams grabParams, bool saveImage)
 		{
-			int SnapshotRet = default(int);
 			int eCode;
 			SImageBuffer imageBuffer = null;
 			imageBuffer = this.GetBuffer(camera, bufferIndex);
@@ -1875,8 +1816,7 @@ namespace jalmeTix
 			{
 				imageBuffer.Unlock();
 			}
-			SnapshotRet = eCode;
-			return SnapshotRet;
+			return eCode;
 		}
 
 		/// <summary>
@@ -1885,7 +1825,6 @@ namespace jalmeTix
 		/// </summary>
 		public int SnapshotExposure(CCamera camera, int bufferIndex, EImageColor imageColor, CCalib calib, CLocalCamera.SGrabParams grabParams)
 		{
-			int SnapshotExposureRet = default(int);
 			SImageBuffer imageBuffer = null;
 			int eCode = 0;
 			imageBuffer = this.GetBuffer(camera, bufferIndex);
@@ -1895,8 +1834,7 @@ namespace jalmeTix
 			{
 				imageBuffer.Unlock();
 			}
-			SnapshotExposureRet = eCode;
-			return SnapshotExposureRet;
+			return eCode;
 		}
 
 		/// <summary>
@@ -1905,7 +1843,6 @@ namespace jalmeTix
 		/// </summary>
 		public int SnapshotFinish(CCamera camera, int bufferIndex)
 		{
-			int SnapshotFinishRet = default(int);
 			int errCode;
 			SImageBuffer imageBuffer = null;
 			errCode = 0;
@@ -1916,8 +1853,7 @@ namespace jalmeTix
 				this.SaveSnapshot(camera, bufferIndex);
 			}
 			imageBuffer.Unlock();
-			SnapshotFinishRet = errCode;
-			return SnapshotFinishRet;
+			return errCode;
 		}
 
 		public void UnlockCVEvents()
