@@ -12,25 +12,25 @@ namespace jalmeTix {
 		// Methods
 		public void SetProperty(EVisionProps propCode, ref Color propVar, Color newValue)
 		{
-			int num = 0;
+			int errCode = 0;
 			// In data-only or server mode the value is stored locally without being sent through
-			// VSet. num stays 0, so the local copy is always updated then. ServerMode appears
+			// VSet. errCode stays 0, so the local copy is always updated then. ServerMode appears
 			// twice; the second test adds nothing.
 			if (!(this.Vision.SetDataOnly || (this.Vision.ServerMode || this.Vision.ServerMode)))
 			{
 				// The color is sent by its Name, so named colors travel as names and others as
 				// their Name string.
-				num = this.VSet(propCode, newValue.Name);
+				errCode = this.VSet(propCode, newValue.Name);
 			}
 			// A nonzero status from VSet leaves propVar and Changed untouched and is reported
 			// through RaiseError, so local state only changes when the camera accepted the value.
-			if (num == 0)
+			if (errCode == 0)
 			{
 				propVar = newValue;
 				this.Changed = true;
 				return;
 			}
-			this.Vision.RaiseError(num);
+			this.Vision.RaiseError(errCode);
 		}
 
 		/// <summary>
@@ -39,18 +39,18 @@ namespace jalmeTix {
 		/// </summary>
 		public void SetProperty(EVisionProps propCode, ref bool propVar, [MarshalAs(UnmanagedType.U1)] bool newValue)
 		{
-			int num = 0;
+			int errCode = 0;
 			if (!(this.Vision.SetDataOnly || this.Vision.ServerMode))
 			{
-				num = this.VSet(propCode, newValue);
+				errCode = this.VSet(propCode, newValue);
 			}
-			if (num == 0)
+			if (errCode == 0)
 			{
 				propVar = newValue;
 				this.Changed = true;
 				return;
 			}
-			this.Vision.RaiseError(num);
+			this.Vision.RaiseError(errCode);
 		}
 
 		/// <summary>
@@ -85,8 +85,7 @@ namespace jalmeTix {
 
 		public virtual int Teach([MarshalAs(UnmanagedType.U1)] bool addSample, [MarshalAs(UnmanagedType.U1)] bool keepDontCares)
 		{
-			int num = this.Teach();
-			return num;
+			return this.Teach();
 		}
 		/// <summary>
 		/// The base Teach returns a nonzero status, so types that cannot be taught report it. The
@@ -108,37 +107,37 @@ namespace jalmeTix {
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual bool UpdateGUIResults(CMyProperties results)
 		{
-			string str = null;
-			string str2 = null;
+			string cameraPlaceholder = null;
+			string robotPlaceholder = null;
 			CDefectFinder finder=null;
 			CBlob blob;
 			CArcFinder finder2=null;
 			blob = null;
-			bool flag = false;
-			bool flag3 = false;
-			bool flag4 = false;
+			bool noCal = false;
+			bool hasRobotFrame = false;
+			bool calIncomplete = false;
 			COcr ocr=null;
 			CColorMatch match=null;
 			int num;
 			int num2;
 			double num3;
-			int colorIndex;
 			int colorValue;
+			int colorIndex;
 			double defectLevel;
 			double foundMajorDiam;
 			double foundRadius;
 			double cameraX;
-			double cameraX1;
-			double cameraX2;
+			double robotX;
+			double robotU;
 			double cameraY;
-			double cameraY1;
+			double robotY;
 			double length;
 			double pixelLength;
-			double pixelX1;
-			double pixelX2;
-			double pixelY1;
-			double pixelY2;
-			double pixelY3;
+			double totalArea;
+			double angle1;
+			double angle2;
+			double foundMinorDiam;
+			double pixelMajorDiam;
 			double rotation;
 			double skewDirection;
 			double skewRatio;
@@ -160,23 +159,23 @@ namespace jalmeTix {
 			// m_currentResult is a 1-based index here; it is reset to 1 above when it runs past
 			// the array length, and everything below reads the same index.
 			bool found=this.get_Found(this.m_currentResult);
-			int num5 = this.Sequence.CalIndex;
-			// Three calibration states follow. flag: no calibration chosen (CalIndex below 1).
-			// flag4: a calibration is chosen but not complete. flag3: complete and its camera
+			int calIndex = this.Sequence.CalIndex;
+			// Three calibration states follow. noCal: no calibration chosen (CalIndex below 1).
+			// calIncomplete: a calibration is chosen but not complete. hasRobotFrame: complete and its camera
 			// orientation is one of the listed ones, so robot coordinates can be shown.
-			if (num5 < 1)
+			if (calIndex < 1)
 			{
-				flag = true;
+				noCal = true;
 			}
-			else if (!this.Sequence.Project.get_Calibs(num5).CalComplete)
+			else if (!this.Sequence.Project.get_Calibs(calIndex).CalComplete)
 			{
-				flag4 = true;
+				calIncomplete = true;
 			}
 			else
 			{
-				// Orientations not listed leave flag3 false. Camera values are then still shown,
+				// Orientations not listed leave hasRobotFrame false. Camera values are then still shown,
 				// but robot values get "(no cal)" even though the calibration is complete.
-				switch (this.Sequence.Project.get_Calibs(num5).CameraOrientation)
+				switch (this.Sequence.Project.get_Calibs(calIndex).CameraOrientation)
 				{
 					case CCalib.ECameraOrientation.FixedDownward:
 					case CCalib.ECameraOrientation.FixedUpward:
@@ -184,7 +183,7 @@ namespace jalmeTix {
 					case CCalib.ECameraOrientation.MobileJ4:
 					case CCalib.ECameraOrientation.MobileJ5:
 					case CCalib.ECameraOrientation.MobileJ6: case CCalib.ECameraOrientation.Conveyor:
-						flag3 = true;
+						hasRobotFrame = true;
 						break;
 				}
 			}
@@ -216,22 +215,22 @@ namespace jalmeTix {
 			// otherwise they keep the blank values from ClearValues.
 			if (found)
 			{
-				if (flag)
+				if (noCal)
 				{
-					str = "(no cal)";
+					cameraPlaceholder = "(no cal)";
 				}
-				else if (flag4)
+				else if (calIncomplete)
 				{
-					str = "(cal incomplete)";
+					cameraPlaceholder = "(cal incomplete)";
 				}
 				// CameraY is written under the CameraX check, so the CameraY entry is assumed to
 				// exist whenever CameraX does.
 				if (results.Contains((int)EVisionProps.VP_CAMERAX))
 				{
-					if (flag || flag4)
+					if (noCal || calIncomplete)
 					{
-						results["CameraX"].ValueText = str;
-						results["CameraY"].ValueText = str;
+						results["CameraX"].ValueText = cameraPlaceholder;
+						results["CameraY"].ValueText = cameraPlaceholder;
 					}
 					else
 					{
@@ -241,42 +240,42 @@ namespace jalmeTix {
 						results["CameraY"].ValueText = cameraY.ToString("0.0##");
 					}
 				}
-				// str2 is the placeholder for robot fields and differs from str: "(cal
+				// robotPlaceholder is the placeholder for robot fields and differs from cameraPlaceholder: "(cal
 				// incomplete)" wins, otherwise "(no cal)" whenever the orientation gives no robot
-				// frame. When flag3 holds, str2 stays null but is never used.
-				if (flag4)
+				// frame. When hasRobotFrame holds, robotPlaceholder stays null but is never used.
+				if (calIncomplete)
 				{
-					str2 = "(cal incomplete)";
+					robotPlaceholder = "(cal incomplete)";
 				}
-				else if (!flag3)
+				else if (!hasRobotFrame)
 				{
-					str2 = "(no cal)";
+					robotPlaceholder = "(no cal)";
 				}
 				if (results.Contains((int)EVisionProps.VP_ROBOTX))
 				{
-					if (flag3 && !flag4)
+					if (hasRobotFrame && !calIncomplete)
 					{
-						cameraX1 = this.get_RobotX(this.m_currentResult);
-						results["RobotX"].ValueText = cameraX1.ToString("0.0##");
-						cameraY1 = this.get_RobotY(this.m_currentResult);
-						results["RobotY"].ValueText = cameraY1.ToString("0.0##");
+						robotX = this.get_RobotX(this.m_currentResult);
+						results["RobotX"].ValueText = robotX.ToString("0.0##");
+						robotY = this.get_RobotY(this.m_currentResult);
+						results["RobotY"].ValueText = robotY.ToString("0.0##");
 					}
 					else
 					{
-						results["RobotX"].ValueText = str2;
-						results["RobotY"].ValueText = str2;
+						results["RobotX"].ValueText = robotPlaceholder;
+						results["RobotY"].ValueText = robotPlaceholder;
 					}
 				}
 				if (results.Contains((int)EVisionProps.VP_ROBOTU))
 				{
-					if (flag3 && !flag4)
+					if (hasRobotFrame && !calIncomplete)
 					{
-						cameraX2 = this.get_RobotU(this.m_currentResult);
-						results["RobotU"].ValueText = cameraX2.ToString("0.0##");
+						robotU = this.get_RobotU(this.m_currentResult);
+						results["RobotU"].ValueText = robotU.ToString("0.0##");
 					}
 					else
 					{
-						results["RobotU"].ValueText = str2;
+						results["RobotU"].ValueText = robotPlaceholder;
 					}
 				}
 				if (results.Contains((int)EVisionProps.VP_ANGLE))
@@ -298,8 +297,8 @@ namespace jalmeTix {
 				}
 				if (results.Contains((int)EVisionProps.VP_TOTALAREA))
 				{
-					pixelX1 = this.TotalArea;
-					results["TotalArea"].ValueText = pixelX1.ToString("0.0##");
+					totalArea = this.TotalArea;
+					results["TotalArea"].ValueText = totalArea.ToString("0.0##");
 				}
 				if (results.Contains((int)EVisionProps.VP_SCORE))
 				{
@@ -308,24 +307,24 @@ namespace jalmeTix {
 				}
 				// The arc finder's angles and pixel values are independent of calibration. Only
 				// the measured diameters and radius need a finished calibration and fall back to
-				// str.
+				// cameraPlaceholder.
 				if (this.m_objectType == EObjectTypes.V_ARCFINDER)
 				{
 					finder2=(CArcFinder)this;
-					pixelX2 = finder2.get_Angle1(this.m_currentResult);
-					results["Angle1"].ValueText = pixelX2.ToString("0.000");
-					pixelY1 = finder2.get_Angle2(this.m_currentResult);
-					results["Angle2"].ValueText = pixelY1.ToString("0.000");
-					if (flag || flag4)
+					angle1 = finder2.get_Angle1(this.m_currentResult);
+					results["Angle1"].ValueText = angle1.ToString("0.000");
+					angle2 = finder2.get_Angle2(this.m_currentResult);
+					results["Angle2"].ValueText = angle2.ToString("0.000");
+					if (noCal || calIncomplete)
 					{
 						if (results.Contains((int)EVisionProps.VP_FOUNDMAJORDIAM))
 						{
-							results["FoundMajorDiam"].ValueText = str;
-							results["FoundMinorDiam"].ValueText = str;
+							results["FoundMajorDiam"].ValueText = cameraPlaceholder;
+							results["FoundMinorDiam"].ValueText = cameraPlaceholder;
 						}
 						if (results.Contains((int)EVisionProps.VP_FOUNDRADIUS))
 						{
-							results["FoundRadius"].ValueText = str;
+							results["FoundRadius"].ValueText = cameraPlaceholder;
 						}
 					}
 					else
@@ -334,8 +333,8 @@ namespace jalmeTix {
 						{
 							foundMajorDiam = finder2.get_FoundMajorDiam(this.m_currentResult);
 							results["FoundMajorDiam"].ValueText = foundMajorDiam.ToString("0.000");
-							pixelY2 = finder2.get_FoundMinorDiam(this.m_currentResult);
-							results["FoundMinorDiam"].ValueText = pixelY2.ToString("0.000");
+							foundMinorDiam = finder2.get_FoundMinorDiam(this.m_currentResult);
+							results["FoundMinorDiam"].ValueText = foundMinorDiam.ToString("0.000");
 						}
 						if (results.Contains((int)EVisionProps.VP_FOUNDRADIUS))
 						{
@@ -345,8 +344,8 @@ namespace jalmeTix {
 					}
 					if (results.Contains((int)EVisionProps.VP_PIXELMAJORDIAM))
 					{
-						pixelY3 = finder2.get_PixelMajorDiam(this.m_currentResult);
-						results["PixelMajorDiam"].ValueText = pixelY3.ToString("0.0##");
+						pixelMajorDiam = finder2.get_PixelMajorDiam(this.m_currentResult);
+						results["PixelMajorDiam"].ValueText = pixelMajorDiam.ToString("0.0##");
 						length = finder2.get_PixelMinorDiam(this.m_currentResult);
 						results["PixelMinorDiam"].ValueText = length.ToString("0.0##");
 					}
@@ -442,13 +441,13 @@ namespace jalmeTix {
 						// Line endpoints and length in camera units need calibration, but pixel
 						// endpoints are always written. Robot endpoints additionally need an
 						// orientation with a robot frame.
-						if (flag || flag4)
+						if (noCal || calIncomplete)
 						{
-							results["CameraX1"].ValueText = str;
-							results["CameraY1"].ValueText = str;
-							results["CameraX2"].ValueText = str;
-							results["CameraY2"].ValueText = str;
-							results["Length"].ValueText = str;
+							results["CameraX1"].ValueText = cameraPlaceholder;
+							results["CameraY1"].ValueText = cameraPlaceholder;
+							results["CameraX2"].ValueText = cameraPlaceholder;
+							results["CameraY2"].ValueText = cameraPlaceholder;
+							results["Length"].ValueText = cameraPlaceholder;
 						}
 						else
 						{
@@ -473,7 +472,7 @@ namespace jalmeTix {
 						results["PixelX2"].ValueText = skewRatio.ToString("0.0##");
 						skewRatio = this.get_PixelY2(this.m_currentResult);
 						results["PixelY2"].ValueText = skewRatio.ToString("0.0##");
-						if (flag3 && !flag4)
+						if (hasRobotFrame && !calIncomplete)
 						{
 							skewRatio = this.get_RobotX1(this.m_currentResult);
 							results["RobotX1"].ValueText = skewRatio.ToString("0.0##");
@@ -486,18 +485,18 @@ namespace jalmeTix {
 						}
 						else
 						{
-							results["RobotX1"].ValueText = str2;
-							results["RobotY1"].ValueText = str2;
-							results["RobotX2"].ValueText = str2;
-							results["RobotY2"].ValueText = str2;
+							results["RobotX1"].ValueText = robotPlaceholder;
+							results["RobotY1"].ValueText = robotPlaceholder;
+							results["RobotX2"].ValueText = robotPlaceholder;
+							results["RobotY2"].ValueText = robotPlaceholder;
 						}
 						break;
 
 					case EObjectTypes.V_POINT:
 						if (results.Contains((int)EVisionProps.VP_COLORVALUE))
 						{
-							colorIndex = ((CVPoint)this)[this.m_currentResult];
-							results["ColorValue"].ValueText = this.GetColorValueText(colorIndex);
+							colorValue = ((CVPoint)this)[this.m_currentResult];
+							results["ColorValue"].ValueText = this.GetColorValueText(colorValue);
 						}
 						break;
 
@@ -547,11 +546,11 @@ namespace jalmeTix {
 					// GetColorValueText like the V_POINT value.
 					case EObjectTypes.V_COLORMATCH:
 						match=(CColorMatch)this;
-						colorValue = match.get_ColorIndex(this.m_currentResult);
-						results["ColorIndex"].ValueText = colorValue.ToString();
+						colorIndex = match.get_ColorIndex(this.m_currentResult);
+						results["ColorIndex"].ValueText = colorIndex.ToString();
 						results["ColorName"].ValueText = match.get_ColorName(this.m_currentResult);
-						colorIndex = match.get_ColorValue(this.m_currentResult);
-						results["ColorValue"].ValueText = this.GetColorValueText(colorIndex);
+						colorValue = match.get_ColorValue(this.m_currentResult);
+						results["ColorValue"].ValueText = this.GetColorValueText(colorValue);
 						break;
 
 					case EObjectTypes.V_DEFECTFINDER:
@@ -584,9 +583,9 @@ namespace jalmeTix {
 					case EObjectTypes.V_ARCINSPECTOR:
 						defectLevel = this.get_DefectLevel(this.m_currentResult);
 						results["DefectLevel"].ValueText = defectLevel.ToString("0.0##");
-						if (flag || flag4)
+						if (noCal || calIncomplete)
 						{
-							results["Length"].ValueText = str;
+							results["Length"].ValueText = cameraPlaceholder;
 						}
 						else
 						{
@@ -598,18 +597,18 @@ namespace jalmeTix {
 						break;
 
 					// The four box corners are shown in three frames. Camera values need any
-					// complete calibration, robot values also need flag3.
+					// complete calibration, robot values also need hasRobotFrame.
 					case EObjectTypes.V_BOXFINDER:
-						if (flag || flag4)
+						if (noCal || calIncomplete)
 						{
-							results["CameraX1"].ValueText = str;
-							results["CameraY1"].ValueText = str;
-							results["CameraX2"].ValueText = str;
-							results["CameraY2"].ValueText = str;
-							results["CameraX3"].ValueText = str;
-							results["CameraY3"].ValueText = str;
-							results["CameraX4"].ValueText = str;
-							results["CameraY4"].ValueText = str;
+							results["CameraX1"].ValueText = cameraPlaceholder;
+							results["CameraY1"].ValueText = cameraPlaceholder;
+							results["CameraX2"].ValueText = cameraPlaceholder;
+							results["CameraY2"].ValueText = cameraPlaceholder;
+							results["CameraX3"].ValueText = cameraPlaceholder;
+							results["CameraY3"].ValueText = cameraPlaceholder;
+							results["CameraX4"].ValueText = cameraPlaceholder;
+							results["CameraY4"].ValueText = cameraPlaceholder;
 						}
 						else
 						{
@@ -646,7 +645,7 @@ namespace jalmeTix {
 						results["PixelX4"].ValueText = num3.ToString("0.0##");
 						num3 = this.get_PixelY4(this.m_currentResult);
 						results["PixelY4"].ValueText = num3.ToString("0.0##");
-						if (flag3 && !flag4)
+						if (hasRobotFrame && !calIncomplete)
 						{
 							rotation = this.get_RobotX1(this.m_currentResult);
 							results["RobotX1"].ValueText = rotation.ToString("0.0##");
@@ -667,14 +666,14 @@ namespace jalmeTix {
 						}
 						else
 						{
-							results["RobotX1"].ValueText = str2;
-							results["RobotY1"].ValueText = str2;
-							results["RobotX2"].ValueText = str2;
-							results["RobotY2"].ValueText = str2;
-							results["RobotX3"].ValueText = str2;
-							results["RobotY3"].ValueText = str2;
-							results["RobotX4"].ValueText = str2;
-							results["RobotY4"].ValueText = str2;
+							results["RobotX1"].ValueText = robotPlaceholder;
+							results["RobotY1"].ValueText = robotPlaceholder;
+							results["RobotX2"].ValueText = robotPlaceholder;
+							results["RobotY2"].ValueText = robotPlaceholder;
+							results["RobotX3"].ValueText = robotPlaceholder;
+							results["RobotY3"].ValueText = robotPlaceholder;
+							results["RobotX4"].ValueText = robotPlaceholder;
+							results["RobotY4"].ValueText = robotPlaceholder;
 						}
 						break;
 				}
@@ -697,12 +696,12 @@ namespace jalmeTix {
 				// the stored origin so 50.7 still counts as centered.
 				if (this.Sequence.CameraSupportedVersions.RC714)
 				{
-					double num2 = this.m_modelWin.Width / 2.0;
-					double num3 = this.m_modelWin.Height / 2.0;
-					if ((this.m_modelOrgX != num2) || (this.m_modelOrgY != num3))
+					double centerX = this.m_modelWin.Width / 2.0;
+					double centerY = this.m_modelWin.Height / 2.0;
+					if ((this.m_modelOrgX != centerX) || (this.m_modelOrgY != centerY))
 					{
-						this.ModelOrgX = num2;
-						this.ModelOrgY = num3;
+						this.ModelOrgX = centerX;
+						this.ModelOrgY = centerY;
 						// Changed is set only when the origin actually moved, so a repeat call
 						// marks nothing dirty.
 						this.Changed = true;
@@ -778,13 +777,13 @@ namespace jalmeTix {
 
 		public void UpdatePassedResult()
 		{
-			// Four running summaries over results 0 .. m_numOfResults-1: flag = any found, flag2 =
-			// any not found, flag3 = all found, flag5 = none found. With zero results the loop
+			// Four running summaries over results 0 .. m_numOfResults-1: anyFound, anyNotFound,
+			// allFound and noneFound. With zero results the loop
 			// never runs, so AllFound and AllNotFound pass and SomeFound and SomeNotFound fail.
-			bool flag3 = true;
-			bool flag = false;
-			bool flag2 = false;
-			bool flag5 = true;
+			bool allFound = true;
+			bool anyFound = false;
+			bool anyNotFound = false;
+			bool noneFound = true;
 			int index=0;
 			// Only the first m_numOfResults entries count; entries beyond it in m_results are
 			// ignored even if they hold stale Found values.
@@ -792,13 +791,13 @@ namespace jalmeTix {
 			{
 				if (this.m_results[index].Found)
 				{
-					flag = true;
-					flag5 = false;
+					anyFound = true;
+					noneFound = false;
 				}
 				else
 				{
-					flag2 = true;
-					flag3 = false;
+					anyNotFound = true;
+					allFound = false;
 				}
 			}
 			// A pass type outside these four cases leaves m_passed as it was from the previous
@@ -806,19 +805,19 @@ namespace jalmeTix {
 			switch (this.m_passType)
 			{
 				case EPassTypes.SomeFound:
-					this.m_passed = flag;
+					this.m_passed = anyFound;
 					return;
 
 				case EPassTypes.AllFound:
-					this.m_passed = flag3;
+					this.m_passed = allFound;
 					return;
 
 				case EPassTypes.SomeNotFound:
-					this.m_passed = flag2;
+					this.m_passed = anyNotFound;
 					return;
 
 				case EPassTypes.AllNotFound:
-					this.m_passed = flag5;
+					this.m_passed = noneFound;
 					return;
 			}
 		}
