@@ -591,23 +591,23 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int ImageCreate(jalmeTix.CImageMivolix* image, int width, int height)
 	{
-		int num = 0;
+		int errCode = 0;
 		if (*(byte*)((nint)image + 4) != 0)
 		{
-			num = EilImgDelete((_EIL_IMG*)*(int*)image);
+			errCode = EilImgDelete((_EIL_IMG*)*(int*)image);
 			*(sbyte*)((nint)image + 4) = 0;
 		}
-		if (num == 0)
+		if (errCode == 0)
 		{
 			// Color images use EilImgCreateEx with 3 as the bp argument, and gray images use the
 			// plain create call.
-			num = ((*(byte*)((nint)image + 6) != 0) ? EilImgCreateEx((_EIL_IMG*)*(int*)image, width, height, 3u) : EilImgCreate((_EIL_IMG*)*(int*)image, width, height));
+			errCode = ((*(byte*)((nint)image + 6) != 0) ? EilImgCreateEx((_EIL_IMG*)*(int*)image, width, height, 3u) : EilImgCreate((_EIL_IMG*)*(int*)image, width, height));
 		}
-		if (num == 0)
+		if (errCode == 0)
 		{
 			*(sbyte*)((nint)image + 4) = 1;
 		}
-		return num;
+		return errCode;
 	}
 
 	/// <summary>
@@ -617,24 +617,24 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int ImageCreateChild(jalmeTix.CImageMivolix* image, jalmeTix.CImageMivolix* srcImage, int left, int top, int width, int height)
 	{
-		int num = 0;
+		int errCode = 0;
 		if (*(byte*)((nint)image + 4) != 0)
 		{
 			// Both flags are cleared before the child call, so a failed EilImgChild leaves the
 			// image marked as neither owned nor child.
-			num = EilImgDelete((_EIL_IMG*)*(int*)image);
+			errCode = EilImgDelete((_EIL_IMG*)*(int*)image);
 			*(sbyte*)((nint)image + 4) = 0;
 			*(sbyte*)((nint)image + 5) = 0;
 		}
-		if (num == 0)
+		if (errCode == 0)
 		{
-			num = EilImgChild(ImageGetEil(srcImage), (_EIL_IMG*)*(int*)image, left, top, width, height);
+			errCode = EilImgChild(ImageGetEil(srcImage), (_EIL_IMG*)*(int*)image, left, top, width, height);
 		}
-		if (num == 0)
+		if (errCode == 0)
 		{
 			*(sbyte*)((nint)image + 5) = 1;
 		}
-		return num;
+		return errCode;
 	}
 
 	/// <summary>
@@ -734,11 +734,11 @@ internal partial class Module1
 	internal static unsafe void g_ExposureEndFailedCB(void* usrdata)
 	{
 		SCallbackData* ptr = (SCallbackData*)usrdata;
-		int num = -201;
-		*(int*)((nint)ptr + 16) = num;
+		int errorCode = -201;
+		*(int*)((nint)ptr + 16) = errorCode;
 		*(sbyte*)((nint)ptr + 9) = 1;
 		*(sbyte*)((nint)ptr + 8) = 1;
-		Debug.WriteLine(string.Format("g_ExposureEndFailedCB, errCode = {0}", num));
+		Debug.WriteLine(string.Format("g_ExposureEndFailedCB, errCode = {0}", errorCode));
 	}
 
 	/// <summary>
@@ -936,9 +936,9 @@ internal partial class Module1
 	{
 		if (domainInitialized != 0 && Interlocked.Exchange(ref domainUnloading, 1) == 0)
 		{
-			bool flag = Interlocked.Decrement(ref er) == 0;
+			bool lastDomain = Interlocked.Decrement(ref er) == 0;
 			_app_exit_callback();
-			if ((byte)(flag ? 1 : 0) != 0)
+			if ((byte)(lastDomain ? 1 : 0) != 0)
 			{
 				hr();
 			}
@@ -954,9 +954,9 @@ internal partial class Module1
 	{
 		try
 		{
-			bool flag = Interlocked.Decrement(ref er) == 0;
+			bool lastDomain = Interlocked.Decrement(ref er) == 0;
 			RunAppExit();
-			if ((byte)(flag ? 1 : 0) != 0)
+			if ((byte)(lastDomain ? 1 : 0) != 0)
 			{
 				hr();
 			}
@@ -969,12 +969,12 @@ internal partial class Module1
 
 	/// <summary>
 	/// The increment sits in the finally block of a constrained region so it cannot be cut off part
-	/// way. The flag then tells whether Cleanup must undo that count when a later step throws.
+	/// way. counted then tells whether Cleanup must undo that count when a later step throws.
 	/// </summary>
 	[DebuggerStepThrough, ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	internal static unsafe void Initialize(k.LanguageSupport* support)
 	{
-		bool flag = false;
+		bool counted = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
@@ -988,13 +988,13 @@ internal partial class Module1
 			finally
 			{
 				Interlocked.Increment(ref er);
-				flag = true;
+				counted = true;
 			}
 			ho(support);
 		}
 		catch (Exception exception)
 		{
-			if (flag)
+			if (counted)
 			{
 				Cleanup(support, exception);
 			}
