@@ -852,14 +852,12 @@ namespace jalmeTix
         }
         public virtual int GetDontCarePixels(ref string dontCarePixelsStr)
         {
-            int retval = 7508;
-            return retval;
+            return 7508;
         }
 
         public virtual int GetDontCarePixels(ref byte[] data, ref int byteCount)
         {
-            int retVal = 7508;
-            return retVal;
+            return 7508;
         }
 
         /// <summary>

@@ -692,8 +692,7 @@ namespace jalmeTix
 			CheckResult(result, false, false);
 			result--;
 			SResults type = m_results[result];
-			string val = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.PixelX, type.PixelY, type.Angle);
-			return val;
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.PixelX, type.PixelY, type.Angle);
 		}
 		public double get_PixelY(int result)
 		{
@@ -836,20 +835,17 @@ namespace jalmeTix
 			// The base type raises 7510 for rectangle corners. The "0,0" is returned only if
 			// RaiseError does not throw.
 			Vision.RaiseError(7510);
-			string val = "0,0";
-			return val;
+			return "0,0";
 		}
 		public virtual string get_RectPixelXY(int cornerIndex)
 		{
 			Vision.RaiseError(7510);
-			string val = "0,0";
-			return val;
+			return "0,0";
 		}
 		public virtual string get_RectRobotXY(int cornerIndex)
 		{
 			Vision.RaiseError(7510);
-			string val = "0,0";
-			return val;
+			return "0,0";
 		}
 		public bool RejectOnEdge
 		{
@@ -1164,8 +1160,7 @@ namespace jalmeTix
 			CheckResult(result, false, true);
 			result--;
 			SResults type = m_results[result];
-			string val = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.RobotX, type.RobotY, type.RobotU);
-			return val;
+			return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", Vision.GetSpelBoolStr(type.Found), type.RobotX, type.RobotY, type.RobotU);
 		}
 		public double get_RobotY(int result)
 		{
@@ -1209,16 +1204,14 @@ namespace jalmeTix
 			{
 				// Runs only when the object is both runable and enabled, and never in offline
 				// mode.
-				bool bRet = ((((((m_runable && m_enabled) ? 1 : 0) != 0)) && (!Vision.OffLineMode)) ? 1 : 0) != 0;
-				return bRet;
+				return ((((((m_runable && m_enabled) ? 1 : 0) != 0)) && (!Vision.OffLineMode)) ? 1 : 0) != 0;
 			}
 		}
 		public virtual bool RunableValue
 		{
 			get
 			{
-				bool bRet = ((((((m_runable && m_enabled) ? 1 : 0) != 0)) && (!Vision.OffLineMode)) ? 1 : 0) != 0;
-				return bRet;
+				return ((((((m_runable && m_enabled) ? 1 : 0) != 0)) && (!Vision.OffLineMode)) ? 1 : 0) != 0;
 			}
 		}
 		public EGraphics RunGraphics

@@ -272,8 +272,7 @@ namespace jalmeTix
         {
             // The base class does not support models; 7508 is returned unless a derived step
             // overrides this.
-            int retVal = 7508;
-            return retVal;
+            return 7508;
         }
 
         /// <summary>
@@ -358,8 +357,7 @@ namespace jalmeTix
         }
         public virtual int ReadResultData(ref int index, string[] dataLines)
         {
-            int retVal = 0;
-            return retVal;
+            return 0;
         }
         /// <summary>
         /// Execute this object after updating the robot coordinate frame
@@ -680,13 +678,11 @@ namespace jalmeTix
         /// </summary>
         public virtual int Run()
         {
-            int retVal = 0;
-            return retVal;
+            return 0;
         }
         public virtual int SaveModel(string path)
         {
-            int retVal = 7508;
-            return retVal;
+            return 7508;
         }
         /// <summary>
         /// API for setting search window start and stop angles
@@ -730,13 +726,11 @@ namespace jalmeTix
         }
         public virtual int SetDontCarePixels(string dontCarePixelsStr)
         {
-            int retVal = 7508;
-            return retVal;
+            return 7508;
         }
         public virtual int SetDontCarePixels(Byte[] dontCarePixels)
         {
-            int retVal = 7508;
-            return retVal;
+            return 7508;
         }
         /// <summary>
         /// Update FrameVector (Length and Angles) based on the specified search window and the frame specified by frameStep

@@ -14,8 +14,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				bool result = m_runtimeContour;
-				return result;
+				return m_runtimeContour;
 			}
 			set
 			{
@@ -48,8 +47,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_samplingPitch;
-				return result;
+				return m_samplingPitch;
 			}
 			set
 			{ SetProperty(EVisionProps.VP_SAMPLINGPITCH, ref m_samplingPitch, value, 0, 999); }
@@ -61,16 +59,14 @@ namespace jalmeTix
 			// Result numbers are 1-based. No bound check is made here, so 0 or a value above the
 			// count indexes outside m_results.
 			result = result - 1;
-			double result2 = m_results[result].Scale;
-			return result2;
+			return m_results[result].Scale;
 		}
 
 		//---------
 		public int get_Score(int result)
 		{
 			result = result - 1;
-			int result2 = m_results[result].Score;
-			return result2;
+			return m_results[result].Score;
 		}
 
 		//-----
@@ -78,8 +74,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_scoreWeightContrast;
-				return result;
+				return m_scoreWeightContrast;
 			}
 			set
 			{
@@ -119,8 +114,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_scoreWeightStrength;
-				return result;
+				return m_scoreWeightStrength;
 			}
 			set
 			{
@@ -158,8 +152,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_searchLength1;
-				return result;
+				return m_searchLength1;
 			}
 			set
 			{
@@ -209,8 +202,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_searchLength1;
-				return result;
+				return m_searchLength1;
 			}
 			set
 			{
@@ -228,8 +220,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_searchLength2;
-				return result;
+				return m_searchLength2;
 			}
 			set
 			{
@@ -245,8 +236,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_searchLength3;
-				return result;
+				return m_searchLength3;
 			}
 			set
 			{
@@ -262,8 +252,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_searchLength4;
-				return result;
+				return m_searchLength4;
 			}
 			set
 			{
@@ -280,8 +269,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				ESearchType result = m_searchType;
-				return result;
+				return m_searchType;
 			}
 			set
 			{
@@ -336,8 +324,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_searchWidth;
-				return result;
+				return m_searchWidth;
 			}
 			set
 			{ SetProperty(EVisionProps.VP_SEARCHWIDTH, ref m_searchWidth, value, 2, 99); }
@@ -348,8 +335,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				CVisWindow result = m_searchWin;
-				return result;
+				return m_searchWin;
 			}
 		}
 
@@ -358,8 +344,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				double result = m_searchWin.Angle;
-				return result;
+				return m_searchWin.Angle;
 			}
 			set
 			{
@@ -386,8 +371,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				var result = m_searchWin.CenterX;
-				return result;
+				return m_searchWin.CenterX;
 			}
 			set
 			{
@@ -414,8 +398,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				var result = m_searchWin.CenterY;
-				return result;
+				return m_searchWin.CenterY;
 			}
 			set
 			{
@@ -442,8 +425,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				var result = m_searchWin.Height;
-				return result;
+				return m_searchWin.Height;
 			}
 			set
 			{
@@ -476,8 +458,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				var result = m_searchWin.Left;
-				return result;
+				return m_searchWin.Left;
 			}
 			set
 			{
@@ -504,8 +485,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				var result = m_searchWin.Top;
-				return result;
+				return m_searchWin.Top;
 			}
 			set
 			{
@@ -532,8 +512,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				EWindowType result = m_searchWin.WindowType;
-				return result;
+				return m_searchWin.WindowType;
 			}
 			set
 			{
@@ -573,8 +552,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				var result = m_searchWin.Width;
-				return result;
+				return m_searchWin.Width;
 			}
 			set
 			{
@@ -605,8 +583,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				bool result = m_showExtensions;
-				return result;
+				return m_showExtensions;
 			}
 			set
 			{
@@ -636,8 +613,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				CVisWindow result = m_showModelWin;
-				return result;
+				return m_showModelWin;
 			}
 		}
 
@@ -649,8 +625,7 @@ namespace jalmeTix
 			}
 			get
 			{
-				bool False = false;
-				return False;
+				return false;
 			}
 		}
 
@@ -659,8 +634,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				ESizeToFind result = m_sizeToFind;
-				return result;
+				return m_sizeToFind;
 			}
 			set
 			{
@@ -698,8 +672,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				bool result = m_skewFitEnable;
-				return result;
+				return m_skewFitEnable;
 			}
 			set
 			{
@@ -725,16 +698,14 @@ namespace jalmeTix
 		public double get_SkewDirection(int result)
 		{
 			result = result - 1;
-			double result2 = m_results[result].SkewDirection;
-			return result2;
+			return m_results[result].SkewDirection;
 		}
 
 		//---
 		public double get_SkewRatio(int result)
 		{
 			result = result - 1;
-			double result2 = m_results[result].SkewRatio;
-			return result2;
+			return m_results[result].SkewRatio;
 		}
 
 		//--------------
@@ -742,8 +713,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				ESort result = m_sort;
-				return result;
+				return m_sort;
 			}
 			set
 			{
@@ -796,8 +766,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_startPntObjResult;
-				return result;
+				return m_startPntObjResult;
 			}
 			set
 			{ SetProperty(EVisionProps.VP_STARTPNTOBJRESULT, ref m_startPntObjResult, value, 0, 100); }
@@ -868,8 +837,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				ELinePointType result = m_startPointType;
-				return result;
+				return m_startPointType;
 			}
 			set
 			{
@@ -908,8 +876,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_startStep;
-				return result;
+				return m_startStep;
 			}
 			set
 			{
@@ -934,8 +901,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_stepNumber;
-				return result;
+				return m_stepNumber;
 			}
 			set
 			{
@@ -949,8 +915,7 @@ namespace jalmeTix
 			// Unlike Scale and Score, this accessor checks the result number before indexing.
 			CheckResult(result, true, false);
 			result = result - 1;
-			int result2 = m_results[result].Strength;
-			return result2;
+			return m_results[result].Strength;
 		}
 
 		//------
@@ -958,8 +923,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_strengthTarget;
-				return result;
+				return m_strengthTarget;
 			}
 			set
 			{
@@ -972,8 +936,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_strengthVariation;
-				return result;
+				return m_strengthVariation;
 			}
 			set
 			{
@@ -988,8 +951,7 @@ namespace jalmeTix
 			{
 				// Teaching needs a non-runtime contour, no model step, an enabled step and an
 				// online camera.
-				bool result = m_teachable && m_modelStep == 0 && m_enabled && !Vision.OffLineMode;
-				return result;
+				return m_teachable && m_modelStep == 0 && m_enabled && !Vision.OffLineMode;
 			}
 		}
 
@@ -998,8 +960,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				EThresholdColor result = m_thresholdColor;
-				return result;
+				return m_thresholdColor;
 			}
 			set
 			{
@@ -1039,8 +1000,7 @@ namespace jalmeTix
 			{
 				// Auto threshold is reported only when the camera supports RC714, even if the
 				// stored flag is set.
-				bool result = m_thresholdAuto && Sequence.CameraSupportedVersions.RC714;
-				return result;
+				return m_thresholdAuto && Sequence.CameraSupportedVersions.RC714;
 			}
 			set
 			{ SetProperty(EVisionProps.VP_THRESHOLD_AUTO, ref m_thresholdAuto, value); }
@@ -1132,8 +1092,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_time;
-				return result;
+				return m_time;
 			}
 		}
 
@@ -1142,8 +1101,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int result = m_timeout;
-				return result;
+				return m_timeout;
 			}
 			set
 			{
@@ -1174,8 +1132,7 @@ namespace jalmeTix
 				CheckResult(result, false, false);
 				// Converts the 1-based result number to an array index after checking it.
 				result = result - 1;
-				bool TimedOut = m_results[result].TimedOut;
-				return TimedOut;
+				return m_results[result].TimedOut;
 			}
 		}
 
@@ -1184,8 +1141,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				double result = 0;
-				return result;
+				return 0;
 			}
 		}
 
@@ -1194,8 +1150,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				double result = m_x1;
-				return result;
+				return m_x1;
 			}
 			set
 			{
@@ -1237,8 +1192,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				double result = m_y1;
-				return result;
+				return m_y1;
 			}
 			set
 			{
@@ -1276,8 +1230,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				double result = m_x2;
-				return result;
+				return m_x2;
 			}
 			set
 			{
@@ -1315,8 +1268,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				double result = m_y2;
-				return result;
+				return m_y2;
 			}
 			set
 			{
@@ -1397,15 +1349,13 @@ namespace jalmeTix
 		//--
 		public bool CheckCenterObject(int resultNumber)
 		{
-			bool result = CheckCenterObject(resultNumber, m_searchWin);
-			return result;
+			return CheckCenterObject(resultNumber, m_searchWin);
 		}
 
 		//--
 		public bool CheckCenterObject()
 		{
-			bool result = CheckCenterObject(m_centerPntObjResult, m_searchWin);
-			return result;
+			return CheckCenterObject(m_centerPntObjResult, m_searchWin);
 		}
 
 
@@ -1494,22 +1444,19 @@ namespace jalmeTix
 		//---
 		public bool CheckFrame(int result)
 		{
-			bool returnValue = CheckFrame(result, m_searchWin);
-			return returnValue;
+			return CheckFrame(result, m_searchWin);
 		}
 
 		//--
 		public bool CheckFrame()
 		{
-			bool returnValue = CheckFrame(m_frameResult, m_searchWin);
-			return returnValue;
+			return CheckFrame(m_frameResult, m_searchWin);
 		}
 
 		//-----
 		public virtual int CheckReadyToRun()
 		{
-			int errorCode = 0;
-			return errorCode;
+			return 0;
 		}
 
 		//---

@@ -343,26 +343,22 @@ public partial class CVisionObject
 	
 	public int VGet(EVisionProps propCode, ref string value)
 	{
-		int er = Sequence.VGet(Name, propCode, ref value);
-		return er;
+		return Sequence.VGet(Name, propCode, ref value);
 	}
 
 	public int VGet(EVisionProps propCode, ref int value)
 	{
-		int er = Sequence.VGet(Name, propCode, ref value);
-		return er;
+		return Sequence.VGet(Name, propCode, ref value);
 	}
 
 	public int VGet(EVisionProps propCode, ref double value)
 	{
-		int er = Sequence.VGet(Name, propCode, ref value);
-		return er;
+		return Sequence.VGet(Name, propCode, ref value);
 	}
 	
 	public int VGet(EVisionProps propCode, ref bool value)
 	{
-		int er = Sequence.VGet(Name, propCode, ref value);
-		return er;
+		return Sequence.VGet(Name, propCode, ref value);
 	}
 	
 	public int VSet(EVisionProps propCode, string value)

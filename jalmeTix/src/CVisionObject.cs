@@ -386,8 +386,7 @@ namespace jalmeTix
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = m_abortSeqOnFail;
-                return result;
+                return m_abortSeqOnFail;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -400,8 +399,7 @@ namespace jalmeTix
         {
             get
             {
-                int result = m_accept;
-                return result;
+                return m_accept;
             }
             set
             {
@@ -423,16 +421,14 @@ namespace jalmeTix
             // Result indexes are 1-based; CheckResult checks the index before the array is read.
             CheckResult(result, true, false);
             result -= 1;
-            double result2 = m_results[result].Angle;
-            return result2;
+            return m_results[result].Angle;
         }
 
         public virtual double AngleBase
         {
             get
             {
-                double result = m_angleBase;
-                return result;
+                return m_angleBase;
             }
             set
             {
@@ -454,8 +450,7 @@ namespace jalmeTix
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool result = m_angleEnable;
-                return result;
+                return m_angleEnable;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -468,8 +463,7 @@ namespace jalmeTix
         {
             get
             {
-                double result = m_angleEnd;
-                return result;
+                return m_angleEnd;
             }
             set
             {
@@ -660,8 +654,7 @@ namespace jalmeTix
         {
             get
             {
-                double result = m_angleOffset;
-                return result;
+                return m_angleOffset;
             }
             set
             {
@@ -673,8 +666,7 @@ namespace jalmeTix
         {
             get
             {
-                int result = m_angleObjResult;
-                return result;
+                return m_angleObjResult;
             }
             set
             {
@@ -686,8 +678,7 @@ namespace jalmeTix
         {
             get
             {
-                jalmeTix.CVisionObject.EAngleMode result = m_angleMode;
-                return result;
+                return m_angleMode;
             }
             set
             {
@@ -723,8 +714,7 @@ namespace jalmeTix
         {
             get
             {
-                double result = m_angleRange;
-                return result;
+                return m_angleRange;
             }
             set
             {
@@ -749,8 +739,7 @@ namespace jalmeTix
         {
             get
             {
-                double result = m_angleStart;
-                return result;
+                return m_angleStart;
             }
             set
             {
@@ -866,8 +855,7 @@ namespace jalmeTix
         {
             get
             {
-                int result = m_angleStep;
-                return result;
+                return m_angleStep;
             }
             set
             {
@@ -930,16 +918,14 @@ namespace jalmeTix
 
         public virtual double get_Area(int result)
         {
-            double area = 0;
-            return area;
+            return 0;
         }
 
         public jalmeTix.CVisionObject.EBackColor BackColor
         {
             get
             {
-                jalmeTix.CVisionObject.EBackColor result = m_backColor;
-                return result;
+                return m_backColor;
             }
             set
             {
@@ -992,8 +978,7 @@ namespace jalmeTix
         {
             get
             {
-                string result = Sequence.Vision.GetSpelBoolStr(m_robotPlacePosInfo.Calibrated);
-                return result;
+                return Sequence.Vision.GetSpelBoolStr(m_robotPlacePosInfo.Calibrated);
             }
             set
             {
@@ -1155,40 +1140,35 @@ namespace jalmeTix
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraX;
-            return result2;
+            return m_results[result].CameraX;
         }
 
         public double get_CameraX1(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraX1;
-            return result2;
+            return m_results[result].CameraX1;
         }
 
         public double get_CameraX2(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraX2;
-            return result2;
+            return m_results[result].CameraX2;
         }
 
         public double get_CameraX3(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraX3;
-            return result2;
+            return m_results[result].CameraX3;
         }
 
         public double get_CameraX4(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraX4;
-            return result2;
+            return m_results[result].CameraX4;
         }
 
         public string get_CameraXYU(int result)
@@ -1203,32 +1183,28 @@ namespace jalmeTix
             array[1] = m_results[result].CameraX;
             array[2] = m_results[result].CameraY;
             array[3] = m_results[result].Angle;
-            string result2 = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", array);
-            return result2;
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", array);
         }
 
         public double get_CameraY(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraY;
-            return result2;
+            return m_results[result].CameraY;
         }
 
         public double get_CameraY1(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraY1;
-            return result2;
+            return m_results[result].CameraY1;
         }
 
         public double get_CameraY2(int result)
         {
             CheckResult(result, true, true);
             result -= 1;
-            double result2 = m_results[result].CameraY2;
-            return result2;
+            return m_results[result].CameraY2;
         }
     }
 }
