@@ -577,8 +577,7 @@ namespace jalmeTix
                 CCamera camera = null;
 
                 camera = Project.get_Cameras(m_camera);
-                bool flag = (camera != null ? 1 : 0) != 0;
-                return flag;
+                return (camera != null ? 1 : 0) != 0;
             }
         }
         public int CameraGain
@@ -614,7 +613,7 @@ namespace jalmeTix
             }
         }
         public CCameraLinkFrame CameraLinkFrame
-        { get { CCameraLinkFrame value = m_cameraLinkFrame; return value; } }
+        { get { return m_cameraLinkFrame; } }
         public int CameraOffset
         {
             get { return m_cameraOffset; }
@@ -665,8 +664,7 @@ namespace jalmeTix
                 {
                     versions.SetAllSupported(true);
                 }
-                SSupportVersions value = versions;
-                return value;
+                return versions;
             }
         }
         /// <summary>
@@ -679,7 +677,7 @@ namespace jalmeTix
         /// Scale against a 640-pixel-wide image: 1280 gives 2.0, 320 gives 0.5.
         /// </summary>
         public double DrawIndicatorScale
-        { get { double value = m_videoWidth / 640.0; return value; } }
+        { get { return m_videoWidth / 640.0; } }
         public bool DisableCVDisplayUpdate 
         { get { return m_disableCVDisplayUpdate; } [param: MarshalAs(UnmanagedType.U1)] set { m_disableCVDisplayUpdate = value; } }
         public int ExposureDelay
@@ -743,15 +741,15 @@ namespace jalmeTix
             }
         }
         public CVisGDI GDI
-        { get { CVisGDI value = m_GDI; return value; } set { m_GDI = value; } }        
+        { get { return m_GDI; } set { m_GDI = value; } }        
         public bool GrabComplete 
-        { get { bool value = Project.get_Cameras(m_camera).LocalCamera.GrabComplete; return value; } }
+        { get { return Project.get_Cameras(m_camera).LocalCamera.GrabComplete; } }
         /// <summary>
         /// Each read refreshes the parameters from the current settings and may lower the image
         /// size to the camera's maximum.
         /// </summary>
         public CLocalCamera.SGrabParams GrabParams
-        { get { UpdateGrabParams(); CLocalCamera.SGrabParams value = m_grabParams; return value; } }
+        { get { UpdateGrabParams(); return m_grabParams; } }
         public bool GridShow
         {
             get { return m_gridShow; }
@@ -988,8 +986,7 @@ namespace jalmeTix
                 CCamera camera = null;
 
                 camera = Project.get_Cameras(m_camera);
-                bool flag = ((camera != null) && (camera.CameraDef.IsColor));
-                return flag;
+                return ((camera != null) && (camera.CameraDef.IsColor));
             }
         }
         public bool HasOCR
@@ -1085,8 +1082,7 @@ namespace jalmeTix
         {
             get
             {
-                string value = m_userImageFile;
-                return value;
+                return m_userImageFile;
             }
             set
             {
@@ -1439,8 +1435,7 @@ namespace jalmeTix
                         }
                     }
                 }
-                EMode mode = m_mode;
-                return mode;
+                return m_mode;
             }
             set
             {
@@ -1524,8 +1519,7 @@ namespace jalmeTix
                 index--;
                 if ((index >= 0) && (index < m_objects.Count))
                 {
-                    CVisionObject obj2 = m_objects[index];
-                    return obj2;
+                    return m_objects[index];
                 }
                 return null;
             }
@@ -1538,7 +1532,7 @@ namespace jalmeTix
             }
         }
         public List<CVisionObject> Objects 
-        { get { List<CVisionObject> value = m_objects; return value; } }        
+        { get { return m_objects; } }        
         public bool NeedReloadGeoEdgePixels
         { get { return m_needReloadGeoEdgePixels; } [param: MarshalAs(UnmanagedType.U1)] set { m_needReloadGeoEdgePixels = value; } }
         public bool PropsDisplayed
@@ -1635,7 +1629,7 @@ namespace jalmeTix
             }
         }
         public int Time 
-        { get { int value = m_time; return value; } }
+        { get { return m_time; } }
         public int TriggerDebounce
         {
             get { return m_triggerDebounce; }
@@ -1695,7 +1689,7 @@ namespace jalmeTix
             }
         }
         public string UserImageFile 
-        { get { string value = m_userImageFile; return value; } }        
+        { get { return m_userImageFile; } }        
         public bool UsingNetworkCamera
         {
             get
@@ -1703,22 +1697,20 @@ namespace jalmeTix
                 CCamera camera = null;
 
                 camera = Project.get_Cameras(m_camera);
-                bool flag = camera == null ? false : camera.IsNetworkCamera;
-                return flag;
+                return camera == null ? false : camera.IsNetworkCamera;
             }
         }
         public int VideoWidth
-        { get { int value = m_videoWidth; return value; } }
+        { get { return m_videoWidth; } }
         public int VideoHeight 
-        { get { int value = m_videoHeight; return value; } }
+        { get { return m_videoHeight; } }
 
         public int AbortAcquire()
         {
             CCamera camera = null;
 
             camera = Project.get_Cameras(m_camera);
-            int value = camera.LocalCamera.AbortAcquire();
-            return value;
+            return camera.LocalCamera.AbortAcquire();
         }
         [return: MarshalAs(UnmanagedType.U1)]
         public bool AddObject(CVisionObject newObject)
@@ -3143,8 +3135,7 @@ namespace jalmeTix
             err = 0;
             camera = Project.get_Cameras(m_camera);
             err = camera.LocalCamera.FinishGrab();
-            int value = err;
-            return value;
+            return err;
         }
         public Rectangle GetFlowChartObjRect(CGDI gdi, int stepNumber)
         {
@@ -3180,8 +3171,7 @@ namespace jalmeTix
             }
             tOffset += flowChartParams.DistBetweenElements;
             value = new Rectangle(lOffset, tOffset, flowChartParams.ElementWidth, flowChartParams.ObjElementHeight);
-            Rectangle rectangle = value;
-            return rectangle;
+            return value;
         }
         public Rectangle GetFlowChartObjWarningRect(CGDI gdi, int stepNumber)
         {
@@ -3219,8 +3209,8 @@ namespace jalmeTix
             camera = Project.get_Cameras(m_camera);
             // Without a camera, the list is built as for a network camera with a 640 x 480 maximum
             // and brightness and contrast defaults of 128.
-            bool flag = (camera != null ? 1 : 0) != 0;
-            if (!flag)
+            bool cameraFound = (camera != null ? 1 : 0) != 0;
+            if (!cameraFound)
             {
                 bNetworkCamera = true;
                 maxImageSize = EImageSize.Size640x480;
@@ -3404,8 +3394,7 @@ namespace jalmeTix
         }
         public int GetPreviousObjectCount(int stepNumber, EObjectTypes objType)
         {
-            int value = this.GetPreviousObjectCount(stepNumber, objType, EObjectTypes.None);
-            return value;
+            return this.GetPreviousObjectCount(stepNumber, objType, EObjectTypes.None);
         }
         /// <summary>
         /// Returns the row among matching steps, counted from 1. "None" and unknown names give 0;
@@ -3461,8 +3450,7 @@ namespace jalmeTix
         }
         public int GetPreviousObjectIndex(string value, EObjectTypes objType)
         {
-            int index = GetPreviousObjectIndex(value, objType, EObjectTypes.None);
-            return index;
+            return GetPreviousObjectIndex(value, objType, EObjectTypes.None);
         }
         /// <summary>
         /// ObjectTypeListUsed must point at numObjType readable entries.
@@ -3546,8 +3534,7 @@ namespace jalmeTix
         }
         public string GetPreviousObjectName(int row, EObjectTypes objType)
         {
-            string value = this.GetPreviousObjectName(row, objType, EObjectTypes.None);
-            return value;
+            return this.GetPreviousObjectName(row, objType, EObjectTypes.None);
         }
         /// <summary>
         /// Row 0 is the placeholder, so the count starts at 1. Only steps before obj are
@@ -3654,8 +3641,7 @@ namespace jalmeTix
             {
                 sb.Append(data[i]);
             }
-            string value = sb.ToString();
-            return value;
+            return sb.ToString();
         }
         public string GetResults()
         {
@@ -4265,13 +4251,11 @@ namespace jalmeTix
             {
                 err = Project.RestoreSnapshot(camera, m_imageBuffer);
             }
-            int value = err;
-            return value;
+            return err;
         }
         public int Run()
         {
-            int value = Vision.RunSequence(this);
-            return value;
+            return Vision.RunSequence(this);
         }
         public int RunImageOps(int firstStep, int uptoStep, [MarshalAs(UnmanagedType.U1)] bool ifNotRunMode)
         {
@@ -4660,8 +4644,7 @@ namespace jalmeTix
             {
                 this.Changed = true;
             }
-            int value = errCode;
-            return value;
+            return errCode;
         }
         public void SetImageFileParams(string data)
         {
@@ -4932,8 +4915,7 @@ namespace jalmeTix
             {
                 results["AllFound"].ValueText = CVision.GetBooleanName(m_allFound);
             }
-            int num = m_time;
-            results["Time"].ValueText = num.ToString();
+            results["Time"].ValueText = m_time.ToString();
         }
         public void UpdateRunable()
         {
@@ -4956,7 +4938,7 @@ namespace jalmeTix
             int errorCode;
             string dir, fileName;
             CNetworkCamera netCamera;
-            int num;
+            int result;
             Cursor cusOld;
             string rDrive = null;
             string path = null;
@@ -4970,7 +4952,7 @@ namespace jalmeTix
             errorCode = 0;
             if (Vision.OffLineMode)
             {
-                num = 0;
+                result = 0;
             }
             else
             {
@@ -5003,9 +4985,9 @@ namespace jalmeTix
                 }
                 // The cursor saved on entry is always restored, even when nothing was uploaded.
                 Utils.SetCursor(cusOld);
-                num = errorCode;
+                result = errorCode;
             }
-            return num;
+            return result;
         }
         public int VGet(string objName, EVisionProps propCode, ref string value)
         {
