@@ -133,8 +133,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				List<CCalib> returnSelection = this.m_calibs;
-				return returnSelection;
+				return this.m_calibs;
 			}
 		}
 
@@ -199,8 +198,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				bool returnSelection = this.m_projectOpen;
-				return returnSelection;
+				return this.m_projectOpen;
 			}
 		}
 
@@ -208,8 +206,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				bool returnSelection = this.m_reloading;
-				return returnSelection;
+				return this.m_reloading;
 			}
 			set
 			{
@@ -284,8 +281,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				List<CVisionSequence> returnSelection = this.m_sequences;
-				return returnSelection;
+				return this.m_sequences;
 			}
 		}
 
@@ -293,8 +289,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				bool returnSelection = this.m_valid;
-				return returnSelection;
+				return this.m_valid;
 			}
 		}
 
@@ -328,8 +323,7 @@ namespace jalmeTix
 				imageBufferReference.Clear();
 			}
 			eCode = camera.LocalCamera.ArmStrobe(imageBufferReference, imageColor, calib, grabParams);
-			int returnSelection = eCode;
-			return returnSelection;
+			return eCode;
 		}
 
 		/// <summary>
@@ -730,8 +724,7 @@ namespace jalmeTix
 
 		public int GetProjectCameraNumber(int physCameraNumber)
 		{
-			int userCamNum = this.m_userProjectCameras[physCameraNumber];
-			return userCamNum;
+			return this.m_userProjectCameras[physCameraNumber];
 		}
 
 		public int GetPhysCameraNumber(int projectCameraNumber)
