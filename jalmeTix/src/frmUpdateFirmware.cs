@@ -121,8 +121,7 @@ namespace jalmeTix
     {
       get
       {
-        bool temp = m_success;
-        return temp;
+        return m_success;
       }
     }
 
@@ -130,8 +129,7 @@ namespace jalmeTix
     {
       get
       {
-        string temp = m_sourceFile;
-        return temp;
+        return m_sourceFile;
       }
       set
       {
