@@ -524,16 +524,16 @@ namespace jalmeTix
 
                     case EObjectTypes.V_ARCINSPECTOR:
                         {
-                            bool flag;
+                            bool isArc;
                             if (((CContour)this).ContourMode == EContourMode.Arc)
                             {
-                                flag = true;
+                                isArc = true;
                             }
                             else
                             {
-                                flag = false;
+                                isArc = false;
                             }
-                            needsCheck = flag;
+                            needsCheck = isArc;
                             break;
                         }
                 }
@@ -805,16 +805,16 @@ namespace jalmeTix
 
                     case EObjectTypes.V_ARCINSPECTOR:
                         {
-                            bool flag;
+                            bool isArc;
                             if (((CContour)this).ContourMode == EContourMode.Arc)
                             {
-                                flag = true;
+                                isArc = true;
                             }
                             else
                             {
-                                flag = false;
+                                isArc = false;
                             }
-                            needsCheck = flag;
+                            needsCheck = isArc;
                             break;
                         }
                 }
@@ -995,13 +995,13 @@ namespace jalmeTix
                 CRobotPoint pt2 = new CRobotPoint();
                 CRobotPoint pt3 = new CRobotPoint();
 
-                double robotWorldOrgU;
-                double robotWorldOrgX;
+                double overCamOrgY;
+                double overCamOrgX;
                 double robotLinkOrgU;
-                double robotLinkOrgX;
-                double robotLinkOrgY;
-                double robotLinkAngle;
-                double robotLinkScale;
+                double overCamOrgU;
+                double camFrameOrgX;
+                double camFrameOrgY;
+                double camFrameOrgU;
 
                 bool calibrated = false;
 
@@ -1051,15 +1051,15 @@ namespace jalmeTix
                             string str = null;
                             VGet(EVisionProps.VP_CALROBOTPLACEPOSDATA, ref str);
                             s = str.Split(',');
-                            robotWorldOrgX = double.Parse(s[0]);
-                            robotWorldOrgU = double.Parse(s[1]);
-                            robotLinkOrgX = double.Parse(s[2]);
-                            robotLinkOrgY = double.Parse(s[3]);
-                            robotLinkAngle = double.Parse(s[4]);
+                            overCamOrgX = double.Parse(s[0]);
+                            overCamOrgY = double.Parse(s[1]);
+                            overCamOrgU = double.Parse(s[2]);
+                            camFrameOrgX = double.Parse(s[3]);
+                            camFrameOrgY = double.Parse(s[4]);
                             // The sixth field is scaled by Module1.dq before use, and the
                             // server-mode branch applies the same factor to the link frame angle,
                             // so both paths reach the calibration step in the same units.
-                            robotLinkScale = double.Parse(s[5]) * Module1.dq;
+                            camFrameOrgU = double.Parse(s[5]) * Module1.dq;
                         }
                         else
                         {
@@ -1074,37 +1074,37 @@ namespace jalmeTix
                             // line.
                             CheckResult(m_currentResult, true, true);
                             val = m_results[m_currentResult - 1];
-                            robotWorldOrgX = ((SResults)val).RobotX;
-                            robotWorldOrgU = ((SResults)val).RobotY;
-                            robotLinkOrgX = ((SResults)val).RobotU;
+                            overCamOrgX = ((SResults)val).RobotX;
+                            overCamOrgY = ((SResults)val).RobotY;
+                            overCamOrgU = ((SResults)val).RobotU;
                             clf = Sequence.CameraLinkFrame;
-                            robotLinkOrgY = clf.OriginX;
-                            robotLinkAngle = clf.OriginY;
-                            robotLinkScale = clf.Angle * Module1.dq;
+                            camFrameOrgX = clf.OriginX;
+                            camFrameOrgY = clf.OriginY;
+                            camFrameOrgU = clf.Angle * Module1.dq;
                         }
                         // The three link values are converted in place from calibration world
                         // coordinates to robot world coordinates. From here on they hold the
                         // camera frame origin X, Y and U that are stored below.
-                        cb.CalWorldToRobotWorld(ref robotLinkOrgY, ref robotLinkAngle, ref robotLinkScale);
+                        cb.CalWorldToRobotWorld(ref camFrameOrgX, ref camFrameOrgY, ref camFrameOrgU);
                         m_robotPlacePosInfo.OrgPosCamFrame.Defined = true;
-                        m_robotPlacePosInfo.OrgPosCamFrame.X = robotLinkOrgY;
-                        m_robotPlacePosInfo.OrgPosCamFrame.Y = robotLinkAngle;
-                        m_robotPlacePosInfo.OrgPosCamFrame.U = robotLinkScale;
+                        m_robotPlacePosInfo.OrgPosCamFrame.X = camFrameOrgX;
+                        m_robotPlacePosInfo.OrgPosCamFrame.Y = camFrameOrgY;
+                        m_robotPlacePosInfo.OrgPosCamFrame.U = camFrameOrgU;
                         m_robotPlacePosInfo.OrgPosOverCamera.Defined = true;
-                        m_robotPlacePosInfo.OrgPosOverCamera.X = robotWorldOrgX;
-                        m_robotPlacePosInfo.OrgPosOverCamera.Y = robotWorldOrgU;
-                        m_robotPlacePosInfo.OrgPosOverCamera.U = robotLinkOrgX;
+                        m_robotPlacePosInfo.OrgPosOverCamera.X = overCamOrgX;
+                        m_robotPlacePosInfo.OrgPosOverCamera.Y = overCamOrgY;
+                        m_robotPlacePosInfo.OrgPosOverCamera.U = overCamOrgU;
                         objPos.Define(pt);
-                        pt2.X = robotLinkOrgY;
-                        pt2.Y = robotLinkAngle;
-                        pt2.U = robotLinkScale;
+                        pt2.X = camFrameOrgX;
+                        pt2.Y = camFrameOrgY;
+                        pt2.U = camFrameOrgU;
                         // V and W of the camera frame point are copied from the first calibration
                         // point, because the link data gives only X, Y and U.
                         pt2.V = cb[1].V;
                         pt2.W = cb[1].W;
                         objCalPos.Define(pt2);
-                        pt3.X = robotWorldOrgX;
-                        pt3.Y = robotWorldOrgU;
+                        pt3.X = overCamOrgX;
+                        pt3.Y = overCamOrgY;
                         // The over-camera origin X and Y are carried through the camera frame
                         // local to get the camera rotation center. The place target is then the
                         // reverse of that point through the local built from the taught place
@@ -1178,12 +1178,12 @@ namespace jalmeTix
             // "Found,X,Y,Angle".
             CheckResult(result, false, true);
             result -= 1;
-            object[] array = new object[4];
-            array[0] = Vision.GetSpelBoolStr(m_results[result].Found);
-            array[1] = m_results[result].CameraX;
-            array[2] = m_results[result].CameraY;
-            array[3] = m_results[result].Angle;
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", array);
+            object[] args = new object[4];
+            args[0] = Vision.GetSpelBoolStr(m_results[result].Found);
+            args[1] = m_results[result].CameraX;
+            args[2] = m_results[result].CameraY;
+            args[3] = m_results[result].Angle;
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2},{3}", args);
         }
 
         public double get_CameraY(int result)
