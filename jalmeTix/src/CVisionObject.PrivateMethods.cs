@@ -437,20 +437,20 @@ namespace jalmeTix
         }
         protected virtual string GetLabel()
         {
-            string str = null;
+            string caption = null;
 
             switch (Mode)
             {
                 case EMode.Run:
                 case EMode.Step:
                 case EMode.Aborted:
-                    str = m_runCaption;
+                    caption = m_runCaption;
                     break;
                 default:
-                    str = m_caption;
+                    caption = m_caption;
                     break;
             }
-            if (!string.IsNullOrEmpty(str)) return str;
+            if (!string.IsNullOrEmpty(caption)) return caption;
             else return string.Concat(m_stepNumber, ": ", m_name);
         }
         /// <summary>
@@ -511,7 +511,7 @@ namespace jalmeTix
         /// </summary>
         protected int ProcessLineEnd(int result, ref bool endFound, ref double x2, ref double y2)
         {
-            CVisionObject obj2 = null;
+            CVisionObject endObj = null;
             CVFrame frame = null;
             int ret = 0;
             double frameAngle;
@@ -545,10 +545,10 @@ namespace jalmeTix
             }
             else
             {
-                obj2 = Sequence[m_endStep];
+                endObj = Sequence[m_endStep];
                 // A result index beyond the step's result count counts as not found, and the
                 // coordinates are left untouched.
-                endFound = ((result <= obj2.NumOfResults) && obj2.get_Found(result)) ? true : false;
+                endFound = ((result <= endObj.NumOfResults) && endObj.get_Found(result)) ? true : false;
                 if (endFound) GetLineEndObjResults(m_endStep, result, ELineEndType.End, m_endPointType, ref x2, ref y2);
             }
 
