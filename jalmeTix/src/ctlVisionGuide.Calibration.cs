@@ -532,7 +532,7 @@ namespace jalmeTix {
 					// ActiveObject counts objects from 1, and 0 means no object, while the combo
 					// box index starts at 0.
 					cmbObj.SelectedIndex = picVision.Mouse.ActiveObject - 1;
-					tabVision.SelectedTab = tabVision.Tabs[1];
+					tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Obj];
 					raise_ClipboardChanged(this, new ClipboardChangedEventArgs(
 						true,
 						m_copyObject != null)

@@ -104,8 +104,8 @@ namespace jalmeTix
 					cmbSpeed.Width = 52;
 					// Tab widths go through ScaleX here, unlike the other English values, which
 					// are left to the later scaling pass.
-					tabVision.Tabs[0].FixedWidth = beldaNor.Utils.ScaleX(30);
-					tabVision.Tabs[1].FixedWidth = beldaNor.Utils.ScaleX(30);
+					tabVision.Tabs[(int)ETabIndex.Seq].FixedWidth = beldaNor.Utils.ScaleX(30);
+					tabVision.Tabs[(int)ETabIndex.Obj].FixedWidth = beldaNor.Utils.ScaleX(30);
 					btnTeachPoints.Width = 110;
 					btnCalibrate.Width = 120;
 					btnCalibrate.Left = 120;
@@ -171,18 +171,18 @@ namespace jalmeTix
 			this.InitPropGrid(dgCalProps);
 			this.InitPropGrid(dgCalResults, true);
 
-			this.tabVision.Tabs[0].Text = beldaNor.CCaptions.GetCaption(1381);
-			this.tabVision.Tabs[1].Text = beldaNor.CCaptions.GetCaption(1382);
-			this.tabVision.Tabs[2].Text = beldaNor.CCaptions.GetCaption(2600);
-			this.tabVision.Tabs[3].Text = beldaNor.CCaptions.GetCaption(1383);
-			this.tabVision.Tabs[4].Text = beldaNor.CCaptions.GetCaption(2592);
+			this.tabVision.Tabs[(int)ETabIndex.Seq].Text = beldaNor.CCaptions.GetCaption(1381);
+			this.tabVision.Tabs[(int)ETabIndex.Obj].Text = beldaNor.CCaptions.GetCaption(1382);
+			this.tabVision.Tabs[(int)ETabIndex.Cal].Text = beldaNor.CCaptions.GetCaption(2600);
+			this.tabVision.Tabs[(int)ETabIndex.Jog].Text = beldaNor.CCaptions.GetCaption(1383);
+			this.tabVision.Tabs[(int)ETabIndex.Vision].Text = beldaNor.CCaptions.GetCaption(2592);
 
 			// With no robots configured, tabs 3 and 4 are disabled. Their captions (1383 and 2592)
 			// are still set above so the tab text is always filled in.
 			if (Vision.RCIF.NumberOfRobots == 0)
 			{
-				this.tabVision.Tabs[3].Enabled = false;
-				this.tabVision.Tabs[4].Enabled = false;
+				this.tabVision.Tabs[(int)ETabIndex.Jog].Enabled = false;
+				this.tabVision.Tabs[(int)ETabIndex.Vision].Enabled = false;
 			}
 
 			// Init Menu captions

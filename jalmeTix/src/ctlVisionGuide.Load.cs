@@ -816,7 +816,7 @@ namespace jalmeTix
 				this.btnBack.Enabled = false;
 				this.btnTeachPoint.Enabled = true;
 				this.btnFinish.Enabled = false;
-				tabVision.SelectedTab = tabVision.Tabs[3];
+				tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Jog];
 				Point loc = gboxRun.Location;
 				gboxTeachPoints.Location = loc;
 				gboxTeachPoints.SendToBack();
@@ -961,7 +961,7 @@ namespace jalmeTix
 					return;
 
 				calib.RestoreArmToolLocal();
-				tabVision.SelectedTab = tabVision.Tabs[2];
+				tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Cal];
 				if (cmbSeq.Items.Count > 0)
 				{
 					// The sequence is chosen by the combo's text, which is the sequence name.
@@ -977,9 +977,9 @@ namespace jalmeTix
 			this.gboxTeachPoints.Visible = show;
 			this.gboxRun.Visible = !show;
 			this.ShowPrompt(show);
-			this.tabVision.Tabs[0].Enabled = !show;
-			this.tabVision.Tabs[1].Enabled = !show;
-			this.tabVision.Tabs[2].Enabled = !show;
+			this.tabVision.Tabs[(int)ETabIndex.Seq].Enabled = !show;
+			this.tabVision.Tabs[(int)ETabIndex.Obj].Enabled = !show;
+			this.tabVision.Tabs[(int)ETabIndex.Cal].Enabled = !show;
 			this.picVision.GraphicsEnabled = !show;
 		}
 	}

@@ -28,12 +28,12 @@ namespace jalmeTix
                 switch (m_mode)
                 {
                     case EModes.TeachPoints:
-                        tabVision.Tabs[0].Visible = false;
-                        tabVision.Tabs[1].Visible = false;
-                        tabVision.Tabs[2].Visible = false;
+                        tabVision.Tabs[(int)ETabIndex.Seq].Visible = false;
+                        tabVision.Tabs[(int)ETabIndex.Obj].Visible = false;
+                        tabVision.Tabs[(int)ETabIndex.Cal].Visible = false;
                         // The first three tabs are hidden and the fourth is selected, so that only
                         // point teaching can be reached.
-                        tabVision.SelectedTab = tabVision.Tabs[3];
+                        tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Jog];
                         ShowCalTeachPoints(true);
                         break;
                 }
@@ -551,7 +551,7 @@ namespace jalmeTix
             // 1-based number. With 3 calibrations it reads calibration 3.
             int nItem = Vision.Calibs.Count;
             cmbCal.SelectedIndex = cmbCal.Items.Add(new SListItem(Vision.get_Calibs(nItem).Name, nItem));
-            tabVision.SelectedTab = tabVision.Tabs[2];
+            tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Cal];
             tbarMgrVision.Tools["DeleteCal"].SharedProps.Enabled = true;
             // Point teaching needs a live robot connection, so it stays off in offline mode.
             btnTeachPoints.Enabled = (Vision.OffLineMode == false ? (byte)1 : (byte)0) != 0;
@@ -568,7 +568,7 @@ namespace jalmeTix
 
             cmbObj.Items.Add(MakeObjectListItem(nItem));
             cmbObj.SelectedIndex = nItem - 1;
-            tabVision.SelectedTab = tabVision.Tabs[1];
+            tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Obj];
             LoadStepGrid();
             EnableVisButtons(true);
             // Changing the order needs at least two objects.

@@ -711,7 +711,7 @@ namespace jalmeTix
         public override void UpdateJogTab()
         {
             //  Update Jog tab only if it is selected
-            if (tabVision.SelectedTab.Index == 3)
+            if (tabVision.SelectedTab.Index == (int)ETabIndex.Jog)
             {
                 InitJogTab();
             }

@@ -22,7 +22,7 @@ namespace jalmeTix
             {
                 // The toolbar is hidden before its height is read below; the label takes the
                 // toolbar's place and height, less two pixels.
-                tbarMgrVision.Toolbars[1].Visible = false;
+                tbarMgrVision.Toolbars[(int)EToolbarIndex.Edit].Visible = false;
                 // In MDI mode the label sits at the top; otherwise it is moved down 22 pixels,
                 // below whatever occupies the top strip there.
                 if (MdiMode)
@@ -31,7 +31,7 @@ namespace jalmeTix
                     lblPrompt.Location = new Point(0, 22);
                 // The size is recomputed on every show so the label follows the current width of
                 // picVision after a resize.
-                lblPrompt.Size = new Size(picVision.Width, tbarMgrVision.Toolbars[1].Height - 2);
+                lblPrompt.Size = new Size(picVision.Width, tbarMgrVision.Toolbars[(int)EToolbarIndex.Edit].Height - 2);
                 lblPrompt.Visible = true;
                 // Brought to front so the label is not covered by the controls that share its
                 // area.
@@ -40,7 +40,7 @@ namespace jalmeTix
             else
             {
                 lblPrompt.Visible = false;
-                tbarMgrVision.Toolbars[1].Visible = true;
+                tbarMgrVision.Toolbars[(int)EToolbarIndex.Edit].Visible = true;
             }
         }
 
