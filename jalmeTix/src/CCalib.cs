@@ -2584,7 +2584,6 @@ namespace jalmeTix
       int xMid;
       int textWidth;
 
-        fillBrush = null;
         black = new Color();
 
         g = gdi.GetGraphics;
@@ -2690,7 +2689,6 @@ namespace jalmeTix
       CCamera cameraObj = null;
       string valStr = null;
 
-      propItem = null;
       autoCamEnabled = true;
 
       props.RemoveAll();
@@ -6220,9 +6218,6 @@ namespace jalmeTix
       CVisionObject seqObj = null;
       string messageStr = null;
 
-      calSeqObj = null;
-      seqObj = null;
-      messageStr = null;
 
       // make sure there's a sequence
       if (m_targetSeqNum < 1)

@@ -166,11 +166,6 @@ namespace jalmeTix
       CRobotPoint tmp1 = null; CRobotPoint tmp2 = null; CRobotPoint baseP1 = null;
       CRobotPoint pd = null; SEcImagePos[] r = null; CRobotPoint tmp3 = null;
 
-      tmp1 = null;
-      tmp2 = null;
-      baseP1 = null;
-      pd = null;
-      tmp3 = null;
 
       int rt = 0;
       rot = new double[2, 2];
@@ -377,11 +372,6 @@ namespace jalmeTix
       CRobotPoint prevPt = null; SEcImagePos[] imgPos = null;
       CRobotPoint tmpVal013 = null;
 
-      tmp1 = null;
-      tmp2 = null;
-      baseP1 = null;
-      prevPt = null;
-      tmpVal013 = null;
 
       int rt = 0;
       rot = new double[2, 2];

@@ -767,10 +767,6 @@ namespace jalmeTix
             double prevAngleDiff;
             int i;
             stats = CError.ERR_NONE;
-            tempMatrix = null;
-            zMat = null;
-            transMat = null;
-            angles = null;
 
             m_vision.LogDebugMsg("AlignXYPoseMatrix start");
             tempMatrix = new double[16];
@@ -1027,10 +1023,6 @@ namespace jalmeTix
             int i;
             int stats;
             stats = CError.ERR_NONE;
-            vU = null;
-            normVecZ = null;
-            vV = null;
-            mat = null;
             m_vision.LogDebugMsg("CalcLocalPlane start");
 
             vU = new double[3];
@@ -1116,7 +1108,6 @@ namespace jalmeTix
             beldaNor.CRobotPoint cbCamPose = null;
             beldaNor.CRobotPoint resultPt = null;
             stats = CError.ERR_NONE;
-            cbCamPose = null;
             resultMatrix = null;
             zMatrix = null;
             inMatrix = null;
@@ -1187,12 +1178,6 @@ namespace jalmeTix
             double[] usedMatrix = null;
             beldaNor.CRobotPoint worldCbPose = null;
 
-            worldCbPose = null;
-            usedMatrix = null;
-            saveMatrix2 = null;
-            saveMatrix1 = null;
-            inMatrix = null;
-            zMatrix = null;
             stats = CError.ERR_NONE;
 
             worldCbPose = new beldaNor.CRobotPoint();
@@ -1263,10 +1248,6 @@ namespace jalmeTix
             double[] axes = null;
 
             beldaNor.CRobotPoint diffPose = null;
-            rcPose = null;
-            mat = null;
-            axes = null;
-            diffPose = null;
             stats = CError.ERR_NONE;
 
             rcPose = new beldaNor.CRobotPoint();
@@ -1319,10 +1300,6 @@ namespace jalmeTix
             double[] axes = null;
             double angle = 0;
 
-            calcPt = null;
-            axisPt = null;
-            mat = null;
-            axes = null;
 
             stats = CError.ERR_NONE;
             SEcImagePos pos;
@@ -1472,7 +1449,6 @@ namespace jalmeTix
             int m;
 
             stats = CError.ERR_NONE;
-            points = null;
             int defaultLjm = -1;
 
             toolCenter = new beldaNor.CRobotPoint();
@@ -2636,8 +2612,6 @@ namespace jalmeTix
             object[] args;
 
             stats = CError.ERR_NONE;
-            sklocalPt = null;
-            currentRobotPose = null;
 
             sklocalPt = new beldaNor.CRobotPoint();
             currentRobotPose = new beldaNor.CRobotPoint();
@@ -2817,7 +2791,6 @@ namespace jalmeTix
             diffPt = null;
             destPt = null;
             stats = CError.ERR_NONE;
-            mat = null;
 
             mat = new double[16];
             diffPt = new beldaNor.CRobotPoint();

@@ -190,8 +190,6 @@ namespace jalmeTix
 			
 			
 			
-			rcDefTool = null;
-			rcTempLocal = null;
 			
 			errCode = CSet.ERR_SUCCESS;
 			
@@ -554,8 +552,6 @@ namespace jalmeTix
 
 			CRobotPoint rcStartPos = null;
 			CRobotPoint rcTargetPos = null;
-			rcStartPos = null;
-			rcTargetPos = null;
 			
 			m_vision.LogDebugMsg("VTLSetJ4J6Fixed start");
 

@@ -701,11 +701,8 @@ namespace jalmeTix
             long fileLen;
             string reply = null;
 
-            stepTransStream = null;
-            wtr = null;
             sdata = null;
             rdr = null;
-            exc = null;
 
             if (!(CheckConnection(noSetProject: true)))
             {
@@ -1471,17 +1468,14 @@ namespace jalmeTix
             string path;
             string tempStr2 = null;
             sdata = null;
-            tempStr2 = null;
             line = null;
             tempStr = null;
             dataSocket = null;
             srcStream = null;
             fRdr = null;
             ftpUri = null;
-            request = null;
             requestStream = null;
             delimStr = null;
-            exc = null;
             errCode = 0;
             try
             {
@@ -1685,7 +1679,6 @@ namespace jalmeTix
 
             ms = null;
             wtr = null;
-            sdata = null;
 
             if (!(CheckConnection(noSetProject: true)))
             {
@@ -1765,7 +1758,6 @@ namespace jalmeTix
 
             arr = null;
             buf = null;
-            exc = null;
 
             oldFWVersion = Camera.SupportedVersions.RC71;
 
@@ -1836,7 +1828,6 @@ namespace jalmeTix
             Exception exc = null;
 
             arr = null;
-            exc = null;
 
             if (!(CheckConnection(noSetProject: true)))
             {
@@ -1922,7 +1913,6 @@ namespace jalmeTix
 
             errCode = 0;
             arr = null;
-            exc = null;
 
             if (!CheckConnection(noSetProject: true))
             {
@@ -1976,7 +1966,6 @@ namespace jalmeTix
 
             lineStr = null;
             arr = null;
-            exc = null;
             errCode = 0;
 
             sb = new StringBuilder();
@@ -2032,7 +2021,6 @@ namespace jalmeTix
             sdata = null;
             ms = null;
             rd = null;
-            exc = null;
 
             m_cmdMutex.WaitOne();
 
@@ -2361,7 +2349,6 @@ namespace jalmeTix
             Exception exc = null;
             string reply = null;
 
-            exc = null;
 
             if (!CheckConnection(noSetProject: true)) return (int)beldaNor.EECErrorCode.ecConnectionTimeout;
             prevCommTimeout = this.CommTimeout;
@@ -2406,7 +2393,6 @@ namespace jalmeTix
             Exception exc = null;
             string reply;
 
-            exc = null;
             reply = null;
             errCode = 0;
             mustClear = false;
@@ -2728,7 +2714,6 @@ namespace jalmeTix
             Exception exc = null;
             string reply = null;
 
-            exc = null;
 
             if (!CheckConnection(noSetProject: true)) return 0;
             prevCommTimeout = this.CommTimeout;
@@ -2790,7 +2775,6 @@ namespace jalmeTix
             string cmd = null;
             Exception exc = null;
             string reply = null;
-            exc = null;
             prevCommTimeout = 0;
 
             if (!(CheckConnection(noSetProject: true)))
@@ -2954,7 +2938,6 @@ namespace jalmeTix
             string reply = null;
             string[] token = null;
 
-            exc = null;
 
             if (!CheckConnection(noSetProject: true))
             {

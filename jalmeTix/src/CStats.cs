@@ -1130,7 +1130,6 @@ namespace jalmeTix
 			bool bHaveRobotCalib;
 			bHave2DCalib = false;
 			bHaveRobotCalib = false;
-			oCalib = null;
 
 			//Get number of results
 			m_numOfResults = obj.NumOfResults;

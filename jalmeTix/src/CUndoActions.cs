@@ -334,7 +334,6 @@ namespace jalmeTix
 			CUndoAction	undoAction = null;
 			Exception	exc = null;
 
-			undoAction = null;
 			try
 			{
 				m_undoMutex.WaitOne();
@@ -367,7 +366,6 @@ namespace jalmeTix
 			CUndoAction	undoAction = null;
 			Exception	exc = null;
 
-			undoAction = null;
 			try
 			{
 				m_undoMutex.WaitOne();

@@ -67,7 +67,6 @@ namespace jalmeTix
 				CCamera cam = null;
 				CVisionProject project = null;
 
-				cam = null;
 				foreach (var tmpCD in m_displays)
 				{
 					display = tmpCD;
@@ -333,7 +332,6 @@ namespace jalmeTix
 			int i;
 			CVisionProject proj = null;
 
-			display = null;
 			// The camera number is mapped to a physical camera, so displays showing the same
 			// physical camera are all flagged.
 			proj = m_vision.Projects[projectNumber];

@@ -42,7 +42,6 @@ namespace jalmeTix
 
             rtn = 0;
 
-            newCal = null;
             //
             //  Error checking
             //
@@ -297,7 +296,6 @@ namespace jalmeTix
 
             rtn = 0;
 
-            newSeq = null;
             //
             //  Error checking
             //
@@ -417,7 +415,6 @@ namespace jalmeTix
             string rcCmd = null;
             CEcArmSet arm = null;
 
-            rcCmd = null;
 
             rtn = 0;
             // Valid arm numbers run from 1 to MAX_ARMS - 1.
@@ -515,7 +512,6 @@ namespace jalmeTix
             int rtn, errCode;
             string rcCmd = null;
             CEcDefLocal defLcl = null;
-            rcCmd = null;
 
             rtn = 0;
             if (localNumber < 1 || localNumber >= (Int32)CEcConstants.MAX_ARMS)

@@ -554,8 +554,6 @@ namespace jalmeTix
             int nWidth = 0, nHeight = 0;
             CVisionObject mObj = null;     // Vision Object
 
-            mModel = null;
-            mSequence = null;
             noCare = null;
             errCode = 0;                 // Success
 
@@ -894,7 +892,6 @@ namespace jalmeTix
             CVisionProject project = null;
             int seqNumber=0;
             CVisionSequence sequence = null;
-            calib = null;
 
             int index=0, nPowerUpSeqNum=0, nUpwardSeqNum=0, nDistCorrTargetSeqNum=0, i=0;
             CCamera camera=null;

@@ -142,7 +142,6 @@ namespace jalmeTix
             CVisionProject project = null;
             int index;
       
-            project = null;
             cal = null;
             seq = null;
             if (projectNumber == -1)
@@ -448,7 +447,6 @@ namespace jalmeTix
         {
             SLocalCameraInfo localInfo = null;
 
-            localInfo = null;
 
             if (ServerMode)
             {

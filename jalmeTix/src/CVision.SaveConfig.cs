@@ -685,11 +685,8 @@ namespace jalmeTix
             
             TempString = null;
 
-            tmpFile = null;
        
-            n = null;
 
-            s = null;
 			
 			
             // make sure the project file for the VISX project exists

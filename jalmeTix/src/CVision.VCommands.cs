@@ -829,7 +829,6 @@ public int VRun(int camera, string seqName)
 		aSeq = null;
 		anObject = null;
 		aCamera = null;
-		netFilePath = null;
 		retVal = 0;
 
 		if (projectNumber < 1)
@@ -1037,7 +1036,6 @@ public int VRun(int camera, string seqName)
 		CVisionObject anObject, origCurObject = null;
 		frmShowModel smForm = null;
 		origCurSeq = null; aSeq = null; anObject = null;
-		origCurObject = null;
 
 		// The current sequence and object are saved here and restored after the dialog, so showing
 		// a model does not change the user's selection.

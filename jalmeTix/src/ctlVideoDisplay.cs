@@ -736,7 +736,6 @@ namespace jalmeTix {
 			get 
 			{ 
 				CCamera camera = null;
-				camera = null;
 				// Needs the project to exist. Falls back to 480 when there is no Vision or no
 				// camera.
 				if (m_vision != null)
@@ -759,7 +758,6 @@ namespace jalmeTix {
 			get 
 			{ 
 				CCamera camera = null;
-				camera = null;
 				if (m_vision != null)
 				{
 					camera = m_vision.get_Projects(m_projectNumber).get_Cameras(m_currentCamera);
@@ -1195,7 +1193,6 @@ namespace jalmeTix {
 
 			CCamera camera = null;
 			CVisionObject obj = null;
-			camera = null;
 
 			obj = m_vision.CurrentSequence.CurrentObject;
 			

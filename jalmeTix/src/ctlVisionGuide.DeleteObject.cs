@@ -21,7 +21,6 @@ namespace jalmeTix
 			string strMsg;
 			jalmeTix.CVisionObject obj = null;
 			strMsg = null;
-			obj = null;
 			int ii;
 			if (this.cmbObj.Items.Count == 0)
 			{

@@ -29,7 +29,6 @@ namespace jalmeTix
 			byte show;
 			string msg = null;
 
-			prop = null;
 			cam = Vision.CurrentProject.get_Cameras(Vision.CurrentCamera);
 
 			// A click while a new object is waiting to be placed only cancels the placement and

@@ -102,7 +102,6 @@ namespace jalmeTix
             captionID = 0;
             objCalib = Vision.CurrentCalib;
             // get the calibration object, the steptype, and the CalData object
-            imageFilePath = null;
             // The current step index must be below m_teachCalData.Count here, since it indexes the
             // list directly; the later "more steps" check cannot guard this read.
             calData = m_teachCalData[m_teachCalCurrentStep];
