@@ -370,7 +370,7 @@ namespace jalmeTix
       double[,] rot = null; double[] imgd = null; double[] ret = null;
       CRobotPoint tmp1 = null; CRobotPoint tmp2 = null; CRobotPoint baseP1 = null;
       CRobotPoint prevPt = null; SEcImagePos[] imgPos = null;
-      CRobotPoint tmpVal013 = null;
+      CRobotPoint worldPt = null;
 
 
       int rt = 0;
@@ -381,7 +381,7 @@ namespace jalmeTix
       tmp2 = new CRobotPoint();
 
       baseP1 = new CRobotPoint();
-      tmpVal013 = new CRobotPoint();
+      worldPt = new CRobotPoint();
 
       CEcCommon.Aborted = false;
       CEcCommon.MotionLimitCheckEnabled = false;
@@ -480,10 +480,10 @@ namespace jalmeTix
                             break;
                           }
 
-                          m_rcTempLocal.ReverseTranslate(tmp1, tmpVal013);
+                          m_rcTempLocal.ReverseTranslate(tmp1, worldPt);
                           // If the candidate point's joint angle differs from the base angle, the
                           // camera image is turned by that difference.
-                          double jAngleFromOrigin = tmpVal013.U - jAngleAtZero;
+                          double jAngleFromOrigin = worldPt.U - jAngleAtZero;
 
                           // Apply rotation compensation.
                           double rotationAngle = (jAngleFrom0 - jAngleFromOrigin) * Module1.cs; // Degree -> Radian
@@ -497,9 +497,9 @@ namespace jalmeTix
                           tmp1.Copy(pi);
                           tmp1.X = ret[0];
                           tmp1.Y = ret[1];
-                          m_rcTempLocal.ReverseTranslate(tmp1, tmpVal013);
+                          m_rcTempLocal.ReverseTranslate(tmp1, worldPt);
                           // Converted to the calibration local, as in the fixed-camera generator.
-                          m_rcCalLocal.ForwardTranslate(tmpVal013, pi);
+                          m_rcCalLocal.ForwardTranslate(worldPt, pi);
 
                           // Check LJM.
                           rt = m_common.GetRCPointWithLjm(m_cal.RobotNumber, pi, prevPt);
@@ -548,7 +548,7 @@ namespace jalmeTix
       // mmPerPix scales the pixel range into mm. moveDist is only ever increased, never reduced.
       // uvList receives pixel offsets in entries 1 to 9, measured from centerPos.
       int rt = 0;
-      double tmp0;
+      double angleRad;
       int i;
 
       SEcImagePos[] corner = new SEcImagePos[4];
@@ -673,22 +673,22 @@ namespace jalmeTix
           double del_maxsearch_X = opt_SearchMaxX / 6;
           double del_maxsearch_Ydown = opt_SearchMaxY / 6;
           double del_maxsearch_Xdown = opt_SearchMaxY / 6;
-          tmp0 = -modelAngleDiff * Module1.cs; // Degree -> Radian
+          angleRad = -modelAngleDiff * Module1.cs; // Degree -> Radian
           // The four corners of the scaled, rotated model box, with corner 0 at the model's
           // top-left.
           corner[0].X = (0);
           corner[0].Y = (0);
-          corner[1].X = (modelWidth * scale * Math.Cos(tmp0));
-          corner[1].Y = (modelWidth * scale * Math.Sin(tmp0));
-          corner[2].X = (modelHeight * scale * -1.0 * Math.Sin(tmp0));
-          corner[2].Y = (modelHeight * scale * Math.Cos(tmp0));
-          corner[3].X = (modelWidth * scale * Math.Cos(tmp0) + modelHeight * scale * -1.0 * Math.Sin(tmp0));
-          corner[3].Y = (modelWidth * scale * Math.Sin(tmp0) + modelHeight * scale * Math.Cos(tmp0));
+          corner[1].X = (modelWidth * scale * Math.Cos(angleRad));
+          corner[1].Y = (modelWidth * scale * Math.Sin(angleRad));
+          corner[2].X = (modelHeight * scale * -1.0 * Math.Sin(angleRad));
+          corner[2].Y = (modelHeight * scale * Math.Cos(angleRad));
+          corner[3].X = (modelWidth * scale * Math.Cos(angleRad) + modelHeight * scale * -1.0 * Math.Sin(angleRad));
+          corner[3].Y = (modelWidth * scale * Math.Sin(angleRad) + modelHeight * scale * Math.Cos(angleRad));
           SEcImagePos modelToCenter = new SEcImagePos();
           // The model origin rotated the same way, so the distances below run from the origin to
           // each edge of the box.
-          modelToCenter.X = scale * modelpos_X * Math.Cos(tmp0) + scale * modelpos_Y * -1.0 * Math.Sin(tmp0);
-          modelToCenter.Y = scale * modelpos_X * Math.Sin(tmp0) + scale * modelpos_Y * Math.Cos(tmp0);
+          modelToCenter.X = scale * modelpos_X * Math.Cos(angleRad) + scale * modelpos_Y * -1.0 * Math.Sin(angleRad);
+          modelToCenter.Y = scale * modelpos_X * Math.Sin(angleRad) + scale * modelpos_Y * Math.Cos(angleRad);
 
           // temp becomes the smallest X, right the largest X, up the smallest Y and down the
           // largest Y of the corners.
@@ -814,9 +814,9 @@ namespace jalmeTix
           uvList[9].Y = effsearchpos_X + 5.0 * searchwindowheight_reduced / 6.0 - windowpos_Y;
 
           // let's rotate the uvlist[1..9] according to the search window angle.
-          tmp0 = -searchwinangle * Module1.cs; // Degrees to radians
-          double myCos = Math.Cos(tmp0);
-          double mySin = Math.Sin(tmp0);
+          angleRad = -searchwinangle * Module1.cs; // Degrees to radians
+          double myCos = Math.Cos(angleRad);
+          double mySin = Math.Sin(angleRad);
           for (i = 1; i <= 9; ++i)
           {
             SEcImagePos p = new SEcImagePos();
@@ -848,7 +848,7 @@ namespace jalmeTix
     {
       int rt = 0;
       CRobotPoint pX = new CRobotPoint();
-      double tmp0;
+      double imageShift;
       double imgDiffS, imgDiffT;
       double X0 = 0, Y0 = 0, X1 = 0, Y1 = 0, X2 = 0, Y2 = 0;
 
@@ -916,14 +916,14 @@ namespace jalmeTix
 
       // The scale comes only from the Y move, because the difference variables now hold that
       // move's values. Example: a shift of (0, 20) px over 1 mm gives 0.05 mm/px.
-      tmp0 = Math.Sqrt(imgDiffS * imgDiffS + imgDiffT * imgDiffT);
-      if (Math.Abs(tmp0) < EPSILON)
+      imageShift = Math.Sqrt(imgDiffS * imgDiffS + imgDiffT * imgDiffT);
+      if (Math.Abs(imageShift) < EPSILON)
       {
         // Error 7599 is returned when the Y move produced no image shift.
         return 7599;
       }
       // Despite its name, this output is mm per pixel.
-      mmPerPix = Math.Abs(moveDist) / tmp0;
+      mmPerPix = Math.Abs(moveDist) / imageShift;
       return rt;
     }
 
