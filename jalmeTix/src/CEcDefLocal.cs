@@ -1988,13 +1988,13 @@ namespace jalmeTix
             int cw = 0, ch = 0;
             double habaX, habaY;     // Spacing between marker points and window border
             double spaceX, spaceY;
-            double[] spaceDist;
-            double[] spaceDist2;
+            double[] spaceDistX;
+            double[] spaceDistY;
 
             stats = CError.ERR_NONE;
             pBlob = null;
-            spaceDist = new double[4];
-            spaceDist2 = new double[4];
+            spaceDistX = new double[4];
+            spaceDistY = new double[4];
             m_vision.LogDebugMsg("GetCalibRange start");
             obj = m_vseq.GetSearchWinObject(m_vobj);
             if (obj == null)
@@ -2091,37 +2091,37 @@ namespace jalmeTix
             // ±1 and ±3 spaces from the center. Example: usable width 400 gives a space of 50, so
             // the columns are -150, -50, 50 and 150.
             space = (winW - 2.0 * habaX) / 8;
-            spaceDist[0] = -3 * space;
-            spaceDist[1] = -space;
-            spaceDist[2] = space;
-            spaceDist[3] = 3 * space;
+            spaceDistX[0] = -3 * space;
+            spaceDistX[1] = -space;
+            spaceDistX[2] = space;
+            spaceDistX[3] = 3 * space;
             space = (winH - 2.0 * habaY) / 8;
-            spaceDist2[0] = -3 * space;
-            spaceDist2[1] = -space;
-            spaceDist2[2] = space;
-            spaceDist2[3] = 3 * space;
+            spaceDistY[0] = -3 * space;
+            spaceDistY[1] = -space;
+            spaceDistY[2] = space;
+            spaceDistY[3] = 3 * space;
             // --- Calc calibration distance for image-resolution ---
-            int num = 1;
-            bool flag = false;
+            int pointIndex = 1;
+            bool leftToRight = false;
             // Rows run in a serpentine. The first row goes from right to left, the next from left
             // to right, so consecutive points stay close and each robot move is short.
             for (int k = 0; k < 4; k++)
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    if (flag)
+                    if (leftToRight)
                     {
-                        uvList[num].X = spaceDist[j];
-                        uvList[num].Y = spaceDist2[k];
+                        uvList[pointIndex].X = spaceDistX[j];
+                        uvList[pointIndex].Y = spaceDistY[k];
                     }
                     else
                     {
-                        uvList[num].X = spaceDist[(3 - j)];
-                        uvList[num].Y = spaceDist2[k];
+                        uvList[pointIndex].X = spaceDistX[(3 - j)];
+                        uvList[pointIndex].Y = spaceDistY[k];
                     }
-                    num++;
+                    pointIndex++;
                 }
-                flag = !flag;
+                leftToRight = !leftToRight;
             }
         FINISH:
             m_vision.LogDebugMsg(string.Format("GetCalibRange completed, errCode = {0}", stats));
