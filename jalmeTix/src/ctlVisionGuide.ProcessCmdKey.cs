@@ -255,12 +255,12 @@ namespace jalmeTix
             }
 
             // Enable buttons conditionally.
-            btnFreeAll.Enabled = (isMotorOn && isFree.Length > 0 ? (byte)1 : (byte)0) != 0;
-            btnLockAll.Enabled = (isMotorOn && isFree.Length > 0 ? (byte)1 : (byte)0) != 0;
+            btnFreeAll.Enabled = isMotorOn && isFree.Length > 0;
+            btnLockAll.Enabled = isMotorOn && isFree.Length > 0;
             // Home and Mcal need the motor on and every joint locked. One free joint disables
             // both.
-            btnHome.Enabled = (isMotorOn && hasFreeJoint == false ? (byte)1 : (byte)0) != 0;
-            btnMcal.Enabled = (isMotorOn && hasFreeJoint == false ? (byte)1 : (byte)0) != 0;
+            btnHome.Enabled = isMotorOn && hasFreeJoint == false;
+            btnMcal.Enabled = isMotorOn && hasFreeJoint == false;
             isFree = null;
             m_initializing = false;
         }
@@ -554,7 +554,7 @@ namespace jalmeTix
             tabVision.SelectedTab = tabVision.Tabs[(int)ETabIndex.Cal];
             tbarMgrVision.Tools["DeleteCal"].SharedProps.Enabled = true;
             // Point teaching needs a live robot connection, so it stays off in offline mode.
-            btnTeachPoints.Enabled = (Vision.OffLineMode == false ? (byte)1 : (byte)0) != 0;
+            btnTeachPoints.Enabled = Vision.OffLineMode == false;
         }
 
         /// <summary>
@@ -572,7 +572,7 @@ namespace jalmeTix
             LoadStepGrid();
             EnableVisButtons(true);
             // Changing the order needs at least two objects.
-            btnChangeOrder.Enabled = (nItem > 1 ? (byte)1 : (byte)0) != 0;
+            btnChangeOrder.Enabled = nItem > 1;
         }
 
         private void CheckToolbarItem(string name, [MarshalAs(UnmanagedType.U1)] bool @checked)
