@@ -197,18 +197,14 @@ namespace jalmeTix
 
 		public int SaveHardwareConfig()
 		{
-			int SaveHardwareConfigRet = this.SaveHardwareConfig(false);
-
-			return SaveHardwareConfigRet;
+			return this.SaveHardwareConfig(false);
 		}
 
 
 
         public int SaveStats()
         {
-            int returnValue = 0;
-            returnValue = CurrentProject.SaveStats();
-            return returnValue;
+            return CurrentProject.SaveStats();
         }
 
 
@@ -216,19 +212,15 @@ namespace jalmeTix
 
         public int SendCVEventCmd(int projectNumber, string command)
         {
-            int error;
-            error = 0;
             OnCVSendEventCmd(this, new CVSendEventCmdEventArgs(projectNumber, command));
-            return error;
+            return 0;
         }
 
 
 
 		public int ServerVSet(int projectNumber, String seqName, String objName, int propCode, String data)
 		{
-			int ServerVSetRet = ServerVSet(projectNumber,seqName,objName,propCode,data,false); 
-
-			return ServerVSetRet;
+			return ServerVSet(projectNumber,seqName,objName,propCode,data,false);
 		}
 
 		/// <summary>
