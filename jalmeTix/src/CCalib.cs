@@ -7449,10 +7449,7 @@ namespace jalmeTix
     /// <returns>Returns 0 if successful.</returns>
     private int VSet(EVisionProps propCode, int value)
     {
-      int status;
-
-      status = VSet(propCode, value.ToString());
-      return status;
+      return VSet(propCode, value.ToString());
     }
     /// <summary>
     /// Calls the VSET and puts the boolean as "1" or "0" into the PropValue.

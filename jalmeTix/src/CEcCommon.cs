@@ -612,8 +612,7 @@ namespace jalmeTix
 
 		public int GetRCLocalHere(int robotNumber, CRobotLocal rcLocal)
 		{
-			int rval = GetRCLocalHere(robotNumber, null, rcLocal);
-			return rval;
+			return GetRCLocalHere(robotNumber, null, rcLocal);
 		}
 
 		/// <summary>
@@ -674,14 +673,12 @@ namespace jalmeTix
 
 		public int GetRCPoint(int robotNumber, CRobotLocal rcLocal, CRobotPoint rcPoint)
 		{
-			int rval = GetRCPoint(robotNumber, rcLocal, null, rcPoint);
-			return rval;
+			return GetRCPoint(robotNumber, rcLocal, null, rcPoint);
 		}
 
 		public int GetRCPoint(int robotNumber, CRobotPoint rcPoint)
 		{
-			int rval = GetRCPoint(robotNumber, null, null, rcPoint);
-			return rval;
+			return GetRCPoint(robotNumber, null, null, rcPoint);
 		}
 
 		/// <summary>
@@ -778,20 +775,17 @@ namespace jalmeTix
 
 		public int GetRCPointJointAngle(int robotNumber, CRobotPoint point, CRobotLocal rcLocal, int joint, ref double jointAngle)
 		{
-			int rval = GetRCPointJointAngle(robotNumber, point, rcLocal, joint, 0, ref jointAngle);
-			return rval;
+			return GetRCPointJointAngle(robotNumber, point, rcLocal, joint, 0, ref jointAngle);
 		}
 
 		public int GetRCPointJointAngle(int robotNumber, CRobotPoint point, int joint, int ljmMode, ref double jointAngle)
 		{
-			int rval = GetRCPointJointAngle(robotNumber, point, null, joint, ljmMode, ref jointAngle);
-			return rval;
+			return GetRCPointJointAngle(robotNumber, point, null, joint, ljmMode, ref jointAngle);
 		}
 
 		public int GetRCPointJointAngle(int robotNumber, CRobotPoint point, int joint, ref double jointAngle)
 		{
-			int rval = GetRCPointJointAngle(robotNumber, point, null, joint, 0, ref jointAngle);
-			return rval;
+			return GetRCPointJointAngle(robotNumber, point, null, joint, 0, ref jointAngle);
 		}
 
 		/// <summary>
@@ -1328,20 +1322,17 @@ namespace jalmeTix
 
 		public int GoToPoint(int robotNumber, CRobotPoint point, CRobotPoint checkpoint, CRobotLocal rcLocal, CRobotTool rcTool, int afterMoveDelay)
 		{
-			int rval = GoToPoint(robotNumber, point, checkpoint, rcLocal, rcTool, afterMoveDelay, false);
-			return rval;
+			return GoToPoint(robotNumber, point, checkpoint, rcLocal, rcTool, afterMoveDelay, false);
 		}
 
 		public int GoToPoint(int robotNumber, CRobotPoint point, CRobotPoint checkpoint, CRobotLocal rcLocal, int afterMoveDelay)
 		{
-			int rval = GoToPoint(robotNumber, point, checkpoint, rcLocal, null, afterMoveDelay);
-			return rval;
+			return GoToPoint(robotNumber, point, checkpoint, rcLocal, null, afterMoveDelay);
 		}
 
 		public int GoToPoint(int robotNumber, CRobotPoint point, CRobotPoint checkpoint, int afterMoveDelay)
 		{
-			int rval = GoToPoint(robotNumber, point, checkpoint, null, null, afterMoveDelay);
-			return rval;
+			return GoToPoint(robotNumber, point, checkpoint, null, null, afterMoveDelay);
 		}
 
 		/// <summary>
@@ -1724,20 +1715,17 @@ namespace jalmeTix
 
 		public int MatrixRotateX(double[] matrix, double angle)
 		{
-			int rval = MatrixRotate(matrix, angle, 1, 2, 1.0);
-			return rval;
+			return MatrixRotate(matrix, angle, 1, 2, 1.0);
 		}
 
 		public int MatrixRotateY(double[] matrix, double angle)
 		{
-			int rval = MatrixRotate(matrix, angle, 0, 2, -1.0);
-			return rval;
+			return MatrixRotate(matrix, angle, 0, 2, -1.0);
 		}
 
 		public int MatrixRotateZ(double[] matrix, double angle)
 		{
-			int rval = MatrixRotate(matrix, angle, 0, 1, 1.0);
-			return rval;
+			return MatrixRotate(matrix, angle, 0, 1, 1.0);
 		}
 
 		/// <summary>

@@ -36,8 +36,7 @@ namespace jalmeTix
         {
             get
             {
-                int ret = m_motionDelay;
-                return ret;
+                return m_motionDelay;
             }
             set
             {

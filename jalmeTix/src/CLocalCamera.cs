@@ -328,8 +328,7 @@ namespace jalmeTix
 
 		public int SetExposureTime(int time)
 		{
-			int errCode = SetExposureTime(time, true);
-			return errCode;
+			return SetExposureTime(time, true);
 		}
 
 		/// <summary>

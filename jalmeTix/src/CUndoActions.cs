@@ -58,8 +58,7 @@ namespace jalmeTix
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool	rtnAddActionDisabled = m_addActionDisabled;
-				return rtnAddActionDisabled;
+				return m_addActionDisabled;
 			}
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
@@ -133,8 +132,7 @@ namespace jalmeTix
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
-				bool	rtnUndoDisabled = m_undoDisabled;
-				return rtnUndoDisabled;
+				return m_undoDisabled;
 			}
 			
 			[param: MarshalAs(UnmanagedType.U1)]

@@ -302,9 +302,7 @@ namespace jalmeTix
 		{
 			get 
 			{
-				int ret = this.m_originStep;
-
-				return ret;
+				return this.m_originStep;
 			}
 			set 
 			{
@@ -331,9 +329,7 @@ namespace jalmeTix
 		{
 			get 
 			{
-				int ret = this.m_searchWin.X1;
-
-				return ret;
+				return this.m_searchWin.X1;
 			}
 		}
 
@@ -344,9 +340,7 @@ namespace jalmeTix
 		{
 			get 
 			{
-				int ret = this.m_searchWin.Y1;
-
-				return ret;
+				return this.m_searchWin.Y1;
 			}
 		}
 
@@ -419,9 +413,7 @@ namespace jalmeTix
 		{
 			get 
 			{
-				int ret = this.m_yAxisPntObjResult;
-
-				return ret;
+				return this.m_yAxisPntObjResult;
 			}
 			set 
 			{
@@ -523,9 +515,7 @@ namespace jalmeTix
 		{
 			get 
 			{
-				int ret = this.m_yAxisStep;
-
-				return ret;
+				return this.m_yAxisStep;
 			}
 			set 
 			{
@@ -551,8 +541,7 @@ namespace jalmeTix
 		{
 			get 
 			{
-				int ret = this.m_searchWin.X2;
-				return ret;
+				return this.m_searchWin.X2;
 			}
 		}
 
@@ -563,8 +552,7 @@ namespace jalmeTix
 		{
 			get
 			{
-				int ret = this.m_searchWin.Y2;
-				return ret;
+				return this.m_searchWin.Y2;
 			}
 		}
 

@@ -358,10 +358,7 @@ namespace jalmeTix
 
         public int VDeleteCalib(int projectNumber, string name)
         {
-            int result;
-            
-            result = DeleteCalib(projectNumber, name, true);
-            return result;
+            return DeleteCalib(projectNumber, name, true);
         }
         public int VDeleteCalib(string name)
         {
@@ -396,9 +393,7 @@ namespace jalmeTix
 
         public int VDeleteSequence(int projectNumber, string seqName)
         {
-            int result = DeleteSequence(projectNumber, seqName, true);
-
-            return result;
+            return DeleteSequence(projectNumber, seqName, true);
         }
         public int VDeleteSequence(string seqName)
         {

@@ -144,8 +144,7 @@ namespace jalmeTix
 		/// </summary>
 		public int VTeach(string seqName, string objName, bool addSample, bool keepDontCares, ref int status)
 		{
-			int result = VTeach(-1, seqName, objName, addSample, keepDontCares, ref status);
-			return result;
+			return VTeach(-1, seqName, objName, addSample, keepDontCares, ref status);
 		}
 
 		public int VTrain(string seqName, string objName, int flags, int newOwnderHwnd, ref bool status)

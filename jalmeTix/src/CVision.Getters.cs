@@ -305,11 +305,7 @@ namespace jalmeTix
 
         public int GetFile(int camera, string srcCameraFile, string destPCFile)
         {
-            int ret; 
-            
-            ret = Cameras[camera].NetworkCamera.GetFile(srcCameraFile, destPCFile);
-            
-            return ret;
+            return Cameras[camera].NetworkCamera.GetFile(srcCameraFile, destPCFile);
         }
 
         /// <summary>
@@ -655,9 +651,7 @@ namespace jalmeTix
 
         public int GetNonHiddenSeqCount()
         {
-            int count;
-            count = CurrentProject.GetNonHiddenSeqCount();
-            return count;
+            return CurrentProject.GetNonHiddenSeqCount();
         }
 
         public int GetProjectFromGUID(string guid, ref int projectNumber)

@@ -540,8 +540,7 @@ public partial class CVision
 	//-----------
 	public int VLoad()
 		{
-		int retVal = VLoad(-1);
-		return retVal;
+		return VLoad(-1);
 		}
 
 	//-----------------
@@ -671,8 +670,7 @@ public partial class CVision
 	//------------
 	public int VLoadModel(string sequence, string @object, string path)
 		{
-		int retVal = this.VLoadModel(-1, sequence, @object, path);
-		return retVal;
+		return this.VLoadModel(-1, sequence, @object, path);
 		}
 
 	//---------------------------
@@ -789,8 +787,7 @@ public int VRun(int camera, string seqName)
 		//---------
 		public int VSave()
 			{
-			int retVal = this.VSave(-1);
-			return retVal;
+			return this.VSave(-1);
 			}
 
 	//-----------------
@@ -895,8 +892,7 @@ public int VRun(int camera, string seqName)
 		//--------
 		public int VSaveModel(string sequence, string @object, string path)
 			{
-			int retVal = this.VSaveModel(-1,sequence, @object, path);
-			return retVal;
+			return this.VSaveModel(-1,sequence, @object, path);
 			}
 
 	//-------------

@@ -418,8 +418,7 @@ namespace jalmeTix {
 		{
 			get 
 			{
-				bool flag = (horizScroll.Visible || vertScroll.Visible) ? true : false;
-				return flag;
+				return horizScroll.Visible || vertScroll.Visible;
 			}
 		}
 
