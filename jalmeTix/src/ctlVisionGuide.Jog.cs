@@ -446,13 +446,11 @@ public partial class ctlVisionGuide : ctlVisionGuideBase
 
         if (picVision.Mouse.ModelEditMode == CVGMouse.EModelEditMode.DrawWithBrush)
         {
-            Color red = Color.Red;
-            brush.Color = red;
+            brush.Color = Color.Red;
         }
         else
         {
-            Color white = Color.White;
-            brush.Color = white;
+            brush.Color = Color.White;
         }
         nLength = 2;
         x = 6;
