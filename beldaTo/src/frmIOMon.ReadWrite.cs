@@ -35,63 +35,63 @@ namespace beldaTo
 			int margin = tabIOMon.Left * 2;
 			tabIOMon.Width = ClientRectangle.Width - margin;
 			tabIOMon.Height = ClientRectangle.Height - tabIOMon.Top - Utils.ScaleY(4);
-			int num = gboxPGStatus.Left * 2;
-			gboxPGStatus.Width = tabIOMon.Width - num;
+			int pgMargin = gboxPGStatus.Left * 2;
+			gboxPGStatus.Width = tabIOMon.Width - pgMargin;
 			gboxPGStatus.Height = tabIOMon.Height - gboxPGStatus.Top - Utils.ScaleY(40);
-			int num2 = tabIOMon.Width / 2 + Utils.ScaleX(8);
-			cmbStandard2.Left = num2;
-			pan2.Left = num2;
-			dgStandard2.Left = num2;
-			int num3 = gboxPGStatus.Width / 2 + Utils.ScaleX(8);
-			lblPGOutputs.Left = num3;
-			dgPGOutputs.Left = num3;
-			int num4 = tabIOMon.Width / 2 - Utils.ScaleX(8) - dgStandard1.Left;
-			dgStandard1.Width = num4;
-			dgStandard2.Width = num4;
-			int num5 = gboxPGStatus.Width / 2 - Utils.ScaleX(8) - dgPGInputs.Left;
-			dgPGInputs.Width = num5;
-			dgPGOutputs.Width = num5;
-			int num6 = tabIOMon.Width - btnApply.Width - Utils.ScaleX(12);
-			btnAddCustom.Left = num6;
-			btnDeleteCustom.Left = num6;
-			btnApply.Left = num6;
-			btnRestore.Left = num6;
-			int num7 = num6 - Utils.ScaleX(10) - dgCustom1.Left;
-			dgCustom1.Width = num7;
-			dgCustom2.Width = num7;
-			dgCustom3.Width = num7;
+			int rightGridLeft = tabIOMon.Width / 2 + Utils.ScaleX(8);
+			cmbStandard2.Left = rightGridLeft;
+			pan2.Left = rightGridLeft;
+			dgStandard2.Left = rightGridLeft;
+			int pgOutputsLeft = gboxPGStatus.Width / 2 + Utils.ScaleX(8);
+			lblPGOutputs.Left = pgOutputsLeft;
+			dgPGOutputs.Left = pgOutputsLeft;
+			int standardGridWidth = tabIOMon.Width / 2 - Utils.ScaleX(8) - dgStandard1.Left;
+			dgStandard1.Width = standardGridWidth;
+			dgStandard2.Width = standardGridWidth;
+			int pgGridWidth = gboxPGStatus.Width / 2 - Utils.ScaleX(8) - dgPGInputs.Left;
+			dgPGInputs.Width = pgGridWidth;
+			dgPGOutputs.Width = pgGridWidth;
+			int buttonLeft = tabIOMon.Width - btnApply.Width - Utils.ScaleX(12);
+			btnAddCustom.Left = buttonLeft;
+			btnDeleteCustom.Left = buttonLeft;
+			btnApply.Left = buttonLeft;
+			btnRestore.Left = buttonLeft;
+			int customGridWidth = buttonLeft - Utils.ScaleX(10) - dgCustom1.Left;
+			dgCustom1.Width = customGridWidth;
+			dgCustom2.Width = customGridWidth;
+			dgCustom3.Width = customGridWidth;
 			// Tab page height drives the vertical layout of every page, so the Read/Write buttons
 			// and the check boxes track the bottom of the visible page rather than the form.
-			int num8 = tabIOMon.TabPageSize.Height - Utils.ScaleY(30);
-			btnRead.Top = num8;
-			btnWrite.Top = num8;
-			int num9 = tabIOMon.TabPageSize.Height - Utils.ScaleY(26);
-			chkEdit.Top = num9;
-			chkHexValues.Top = num9;
-			int num10 = tabIOMon.TabPageSize.Height - dgStandard1.Top - Utils.ScaleY(38);
+			int readWriteTop = tabIOMon.TabPageSize.Height - Utils.ScaleY(30);
+			btnRead.Top = readWriteTop;
+			btnWrite.Top = readWriteTop;
+			int checkBoxTop = tabIOMon.TabPageSize.Height - Utils.ScaleY(26);
+			chkEdit.Top = checkBoxTop;
+			chkHexValues.Top = checkBoxTop;
+			int standardGridHeight = tabIOMon.TabPageSize.Height - dgStandard1.Top - Utils.ScaleY(38);
 			// When LangID is 1, the grids are made four scaled pixels shorter than for other
 			// languages, leaving extra room at the bottom of the page.
 			if (ecCore.LangID == 1)
 			{
-				num10 = num10 - Utils.ScaleY(4);
+				standardGridHeight = standardGridHeight - Utils.ScaleY(4);
 			}
 			// Heights are applied only when positive, so a very small window leaves the grids at
 			// their last valid height and never sets a zero or negative size.
-			if (num10 > 0)
+			if (standardGridHeight > 0)
 			{
-				dgStandard1.Height = num10;
-				dgStandard2.Height = num10;
+				dgStandard1.Height = standardGridHeight;
+				dgStandard2.Height = standardGridHeight;
 			}
-			int num11 = tabIOMon.TabPageSize.Height - dgCustom1.Top - Utils.ScaleY(38);
+			int customGridHeight = tabIOMon.TabPageSize.Height - dgCustom1.Top - Utils.ScaleY(38);
 			if (ecCore.LangID == 1)
 			{
-				num11 = num11 - Utils.ScaleY(4);
+				customGridHeight = customGridHeight - Utils.ScaleY(4);
 			}
-			if (num11 > 0)
+			if (customGridHeight > 0)
 			{
-				dgCustom1.Height = num11;
-				dgCustom2.Height = num11;
-				dgCustom3.Height = num11;
+				dgCustom1.Height = customGridHeight;
+				dgCustom2.Height = customGridHeight;
+				dgCustom3.Height = customGridHeight;
 			}
 			// While the form is loading, size and position events must not overwrite the saved
 			// window bounds with intermediate values.
@@ -120,7 +120,7 @@ namespace beldaTo
 			CController aController = AppMain.Controller;
 			// Bits can be toggled only outside monitor and test mode, or whenever virtual IO is
 			// on, and only by double-clicking column 2 (the custom status column).
-			if (((!aController.MonitorMode && !aController.TestMode) || aController.VirtualIO) && e.Cell.Column.Index == 2)
+			if (((!aController.MonitorMode && !aController.TestMode) || aController.VirtualIO) && e.Cell.Column.Index == CUST_COL_STATUS)
 			{
 				int index = tabIOMon.SelectedTab.Index - 1;
 				DataTable dataTable = m_customTables[index];
@@ -233,17 +233,16 @@ namespace beldaTo
 			// asked for.
 			if (m_stdView1EditMode)
 			{
-				int num = 0;
-				if (num < dgStandard1.Rows.Count)
+				int row1 = 0;
+				if (row1 < dgStandard1.Rows.Count)
 				{
 					do
 					{
-						Color black = Color.Black;
-						dgStandard1.Rows[num].Cells[1].Appearance.ForeColor = black;
-						dgStandard1.Rows[num].Cells[4].Value = false;
-						num = num + 1;
+						dgStandard1.Rows[row1].Cells[1].Appearance.ForeColor = Color.Black;
+						dgStandard1.Rows[row1].Cells[4].Value = false;
+						row1 = row1 + 1;
 					}
-					while (num < dgStandard1.Rows.Count);
+					while (row1 < dgStandard1.Rows.Count);
 				}
 				m_stdView1ReadOnce = true;
 			}
@@ -251,17 +250,16 @@ namespace beldaTo
 			{
 				return;
 			}
-			int num2 = 0;
-			if (num2 < dgStandard2.Rows.Count)
+			int row2 = 0;
+			if (row2 < dgStandard2.Rows.Count)
 			{
 				do
 				{
-					Color black2 = Color.Black;
-					dgStandard2.Rows[num2].Cells[1].Appearance.ForeColor = black2;
-					dgStandard2.Rows[num2].Cells[4].Value = false;
-					num2 = num2 + 1;
+					dgStandard2.Rows[row2].Cells[1].Appearance.ForeColor = Color.Black;
+					dgStandard2.Rows[row2].Cells[4].Value = false;
+					row2 = row2 + 1;
 				}
-				while (num2 < dgStandard2.Rows.Count);
+				while (row2 < dgStandard2.Rows.Count);
 			}
 			m_stdView2ReadOnce = true;
 		}
@@ -271,31 +269,31 @@ namespace beldaTo
 			// The write loop sends only rows whose changed flag is true. Text is parsed as hex or
 			// decimal depending on chkHexValues. Rows whose text cannot be parsed are not written
 			// and stay flagged.
-			bool flag = true;
-			int num = 0;
-			int num2 = 0;
+			bool changed = true;
+			int rowIndex = 0;
+			int newValue = 0;
 			if (0 < dgStandard1.Rows.Count)
 			{
 				do
 				{
-					Infragistics.Win.UltraWinGrid.UltraGridRow ultraGridRow = dgStandard1.Rows[num];
+					Infragistics.Win.UltraWinGrid.UltraGridRow row = dgStandard1.Rows[rowIndex];
 					int error = 0;
-					if ((bool)ultraGridRow.Cells[4].Value == flag)
+					if ((bool)row.Cells[4].Value == changed)
 					{
-						int num3 = (int)ultraGridRow.Cells[0].Value;
-						string value = (string)ultraGridRow.Cells[1].Value;
+						int port = (int)row.Cells[0].Value;
+						string value = (string)row.Cells[1].Value;
 						bool parsed;
-						if (((System.Windows.Forms.CheckBox)chkHexValues).Checked)
+						if (chkHexValues.Checked)
 						{
-							parsed = int.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out num2);
+							parsed = int.TryParse(value, System.Globalization.NumberStyles.HexNumber, null, out newValue);
 						}
 						else
 						{
-							parsed = int.TryParse(value, out num2);
+							parsed = int.TryParse(value, out newValue);
 						}
 						if (!parsed)
 						{
-							num++;
+							rowIndex++;
 							continue;
 						}
 						// A value type of 1 writes bytes and any other value writes words. The IO
@@ -304,30 +302,30 @@ namespace beldaTo
 						{
 							if (IsIOTypeOutput(m_ioType1))
 							{
-								error = AppMain.Controller.SetIO_OutByte(num3, num2);
+								error = AppMain.Controller.SetIO_OutByte(port, newValue);
 							}
 							else if (IsIOTypeInput(m_ioType1))
 							{
-								error = AppMain.Controller.SetIO_InByte(num3, num2);
+								error = AppMain.Controller.SetIO_InByte(port, newValue);
 							}
 							else
 							{
-								error = AppMain.Controller.SetMemIO_Byte(num3, num2);
+								error = AppMain.Controller.SetMemIO_Byte(port, newValue);
 							}
 						}
 						else
 						{
 							if (IsIOTypeOutput(m_ioType1))
 							{
-								error = AppMain.Controller.SetIO_OutWord(num3, num2);
+								error = AppMain.Controller.SetIO_OutWord(port, newValue);
 							}
 							else if (IsIOTypeInput(m_ioType1))
 							{
-								error = AppMain.Controller.SetIO_InWord(num3, num2);
+								error = AppMain.Controller.SetIO_InWord(port, newValue);
 							}
 							else
 							{
-								error = AppMain.Controller.SetMemIO_Word(num3, num2);
+								error = AppMain.Controller.SetMemIO_Word(port, newValue);
 							}
 						}
 					}
@@ -339,69 +337,68 @@ namespace beldaTo
 					}
 					else
 					{
-						ultraGridRow.Cells[4].Value = false;
-						Color black = Color.Black;
-						ultraGridRow.Cells[1].Appearance.ForeColor = black;
+						row.Cells[4].Value = false;
+						row.Cells[1].Appearance.ForeColor = Color.Black;
 					}
-					num++;
+					rowIndex++;
 				}
-				while (num < dgStandard1.Rows.Count);
+				while (rowIndex < dgStandard1.Rows.Count);
 			}
-			int num4 = 0;
+			int rowIndex2 = 0;
 			if (!(0 < dgStandard2.Rows.Count))
 			{
 				return;
 			}
 			do
 			{
-				Infragistics.Win.UltraWinGrid.UltraGridRow ultraGridRow2 = dgStandard2.Rows[num4];
+				Infragistics.Win.UltraWinGrid.UltraGridRow row2 = dgStandard2.Rows[rowIndex2];
 				int error2 = 0;
-				if ((bool)ultraGridRow2.Cells[4].Value == flag)
+				if ((bool)row2.Cells[4].Value == changed)
 				{
-					int num5 = (int)ultraGridRow2.Cells[0].Value;
-					string value2 = (string)ultraGridRow2.Cells[1].Value;
+					int port2 = (int)row2.Cells[0].Value;
+					string value2 = (string)row2.Cells[1].Value;
 					bool parsed2;
-					if (((System.Windows.Forms.CheckBox)chkHexValues).Checked)
+					if (chkHexValues.Checked)
 					{
-						parsed2 = int.TryParse(value2, System.Globalization.NumberStyles.HexNumber, null, out num2);
+						parsed2 = int.TryParse(value2, System.Globalization.NumberStyles.HexNumber, null, out newValue);
 					}
 					else
 					{
-						parsed2 = int.TryParse(value2, out num2);
+						parsed2 = int.TryParse(value2, out newValue);
 					}
 					if (!parsed2)
 					{
-						num4++;
+						rowIndex2++;
 						continue;
 					}
 					if (m_valueType2 == 1)
 					{
 						if (IsIOTypeOutput(m_ioType2))
 						{
-							error2 = AppMain.Controller.SetIO_OutByte(num5, num2);
+							error2 = AppMain.Controller.SetIO_OutByte(port2, newValue);
 						}
 						else if (IsIOTypeInput(m_ioType2))
 						{
-							error2 = AppMain.Controller.SetIO_InByte(num5, num2);
+							error2 = AppMain.Controller.SetIO_InByte(port2, newValue);
 						}
 						else
 						{
-							error2 = AppMain.Controller.SetMemIO_Byte(num5, num2);
+							error2 = AppMain.Controller.SetMemIO_Byte(port2, newValue);
 						}
 					}
 					else
 					{
 						if (IsIOTypeOutput(m_ioType2))
 						{
-							error2 = AppMain.Controller.SetIO_OutWord(num5, num2);
+							error2 = AppMain.Controller.SetIO_OutWord(port2, newValue);
 						}
 						else if (IsIOTypeInput(m_ioType2))
 						{
-							error2 = AppMain.Controller.SetIO_InWord(num5, num2);
+							error2 = AppMain.Controller.SetIO_InWord(port2, newValue);
 						}
 						else
 						{
-							error2 = AppMain.Controller.SetMemIO_Word(num5, num2);
+							error2 = AppMain.Controller.SetMemIO_Word(port2, newValue);
 						}
 					}
 				}
@@ -411,13 +408,12 @@ namespace beldaTo
 				}
 				else
 				{
-					ultraGridRow2.Cells[4].Value = false;
-					Color black2 = Color.Black;
-					ultraGridRow2.Cells[1].Appearance.ForeColor = black2;
+					row2.Cells[4].Value = false;
+					row2.Cells[1].Appearance.ForeColor = Color.Black;
 				}
-				num4++;
+				rowIndex2++;
 			}
-			while (num4 < dgStandard2.Rows.Count);
+			while (rowIndex2 < dgStandard2.Rows.Count);
 		}
 
 		private void dgStandard1_CellChange(object sender, Infragistics.Win.UltraWinGrid.CellEventArgs e)
@@ -425,12 +421,10 @@ namespace beldaTo
 			if (e.Cell.Column.Index == 1)
 			{
 				dgStandard1.Rows[e.Cell.Row.Index].Cells[4].Value = true;
-				Color red = Color.Red;
-				e.Cell.Appearance.ForeColor = red;
-				Color red2 = Color.Red;
+				e.Cell.Appearance.ForeColor = Color.Red;
 				// The edit-cell colour is also set to red so that the text being typed looks the
 				// same as the flagged cell.
-				dgStandard1.DisplayLayout.Override.EditCellAppearance.ForeColor = red2;
+				dgStandard1.DisplayLayout.Override.EditCellAppearance.ForeColor = Color.Red;
 			}
 		}
 
@@ -439,10 +433,8 @@ namespace beldaTo
 			if (e.Cell.Column.Index == 1)
 			{
 				dgStandard2.Rows[e.Cell.Row.Index].Cells[4].Value = true;
-				Color red = Color.Red;
-				e.Cell.Appearance.ForeColor = red;
-				Color red2 = Color.Red;
-				dgStandard2.DisplayLayout.Override.EditCellAppearance.ForeColor = red2;
+				e.Cell.Appearance.ForeColor = Color.Red;
+				dgStandard2.DisplayLayout.Override.EditCellAppearance.ForeColor = Color.Red;
 			}
 		}
 
@@ -451,17 +443,15 @@ namespace beldaTo
 			bool changed = true;
 			if ((bool)dgStandard1.Rows[dgStandard1.ActiveRow.Index].Cells[4].Value == changed)
 			{
-				Color red = Color.Red;
-				dgStandard1.DisplayLayout.Override.EditCellAppearance.ForeColor = red;
+				dgStandard1.DisplayLayout.Override.EditCellAppearance.ForeColor = Color.Red;
 			}
 		}
 
 		private void dgStandard1_BeforeExitEditMode(object sender, Infragistics.Win.UltraWinGrid.BeforeExitEditModeEventArgs e)
 		{
-			Color color = Color.Black;
 			// The edit colour goes back to black on leaving edit mode, because EditCellAppearance
 			// is shared by every cell in the grid.
-			dgStandard1.DisplayLayout.Override.EditCellAppearance.ForeColor = color;
+			dgStandard1.DisplayLayout.Override.EditCellAppearance.ForeColor = Color.Black;
 		}
 
 		private void dgStandard2_BeforeEnterEditMode(object sender, System.ComponentModel.CancelEventArgs e)
@@ -469,48 +459,46 @@ namespace beldaTo
 			bool changed = true;
 			if ((bool)dgStandard2.Rows[dgStandard2.ActiveRow.Index].Cells[4].Value == changed)
 			{
-				Color red = Color.Red;
-				dgStandard2.DisplayLayout.Override.EditCellAppearance.ForeColor = red;
+				dgStandard2.DisplayLayout.Override.EditCellAppearance.ForeColor = Color.Red;
 			}
 		}
 
 		private void dgStandard2_BeforeExitEditMode(object sender, Infragistics.Win.UltraWinGrid.BeforeExitEditModeEventArgs e)
 		{
-			Color color = Color.Black;
-			dgStandard2.DisplayLayout.Override.EditCellAppearance.ForeColor = color;
+			dgStandard2.DisplayLayout.Override.EditCellAppearance.ForeColor = Color.Black;
 		}
 
 		private void cmbPGRobot_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			int num = 0;
+			int previousIndex = 0;
 			// The robot combo's text is parsed as the key into AppMain.Robots, so its items must
 			// be numeric.
-			CRobot cRobot = AppMain.Robots[int.Parse(((System.Windows.Forms.ComboBox)cmbPGRobot).Text)];
-			if (((System.Windows.Forms.ComboBox)cmbPGJoint).SelectedIndex >= 0)
+			CRobot robot = AppMain.Robots[int.Parse(cmbPGRobot.Text)];
+			if (cmbPGJoint.SelectedIndex >= 0)
 			{
-				num = ((System.Windows.Forms.ComboBox)cmbPGJoint).SelectedIndex;
+				previousIndex = cmbPGJoint.SelectedIndex;
 			}
-			((System.Windows.Forms.ComboBox)cmbPGJoint).Items.Clear();
-			int num2 = 1;
-			if (num2 <= cRobot.NumOfJoints)
+			cmbPGJoint.Items.Clear();
+			int joint = 1;
+			if (joint <= robot.NumOfJoints)
 			{
 				do
 				{
-					if (cRobot.Joints[num2 - 1].PGBoard > 0)
+					if (robot.Joints[joint - 1].PGBoard > 0)
 					{
-						((System.Windows.Forms.ComboBox)cmbPGJoint).Items.Add(num2);
+						cmbPGJoint.Items.Add(joint);
 					}
-					num2++;
+					joint++;
 				}
-				while (num2 <= cRobot.NumOfJoints);
+				while (joint <= robot.NumOfJoints);
 			}
-			if (num < ((System.Windows.Forms.ComboBox)cmbPGJoint).Items.Count)
+			if (previousIndex < cmbPGJoint.Items.Count)
 			{
-				((System.Windows.Forms.ComboBox)cmbPGJoint).SelectedIndex = num;
+				cmbPGJoint.SelectedIndex = previousIndex;
 			}
-			else if (((System.Windows.Forms.ComboBox)cmbPGJoint).Items.Count > 0)
+			else if (cmbPGJoint.Items.Count > 0)
 			{
-				((System.Windows.Forms.ComboBox)cmbPGJoint).SelectedIndex = 0;
+				cmbPGJoint.SelectedIndex = 0;
 			}
 		}
 
@@ -519,70 +507,69 @@ namespace beldaTo
 			// The pulse-board grids always show 7 input pins and 1 output pin. The pin numbers
 			// depend on the amp channel, which must be 1 to 4. For any other channel, the input
 			// pins are all 0 and the output pin is 0.
-			int[] array = new int[7];
-			int num = 0;
-			CRobot cRobot = AppMain.Robots[int.Parse(((System.Windows.Forms.ComboBox)cmbPGRobot).Text)];
-			int index = int.Parse(((System.Windows.Forms.ComboBox)cmbPGJoint).Text) - 1;
-			CRobot.SJoint sJoint = cRobot.Joints[index];
-			int value = sJoint.PGBoard;
-			int ampNumber = sJoint.AmpNumber;
-			((Control)lblPGBoard).Text = string.Format(CCaptions.GetCaption(2594), value);
-			((Control)lblPGChannel).Text = string.Format(CCaptions.GetCaption(2595), ampNumber);
+			int[] inputPins = new int[7];
+			int outputPin = 0;
+			CRobot robot = AppMain.Robots[int.Parse(cmbPGRobot.Text)];
+			int index = int.Parse(cmbPGJoint.Text) - 1;
+			CRobot.SJoint joint = robot.Joints[index];
+			int pgBoard = joint.PGBoard;
+			int ampNumber = joint.AmpNumber;
+			lblPGBoard.Text = string.Format(CCaptions.GetCaption(2594), pgBoard);
+			lblPGChannel.Text = string.Format(CCaptions.GetCaption(2595), ampNumber);
 			switch (ampNumber - 1)
 			{
 			case 0:
-				array[0] = 1;
-				array[1] = 2;
-				array[2] = 3;
-				array[3] = 4;
-				array[4] = 29;
-				array[5] = 23;
-				array[6] = 10;
-				num = 22;
+				inputPins[0] = 1;
+				inputPins[1] = 2;
+				inputPins[2] = 3;
+				inputPins[3] = 4;
+				inputPins[4] = 29;
+				inputPins[5] = 23;
+				inputPins[6] = 10;
+				outputPin = 22;
 				break;
 			case 1:
-				array[0] = 5;
-				array[1] = 6;
-				array[2] = 7;
-				array[3] = 8;
-				array[4] = 45;
-				array[5] = 39;
-				array[6] = 11;
-				num = 38;
+				inputPins[0] = 5;
+				inputPins[1] = 6;
+				inputPins[2] = 7;
+				inputPins[3] = 8;
+				inputPins[4] = 45;
+				inputPins[5] = 39;
+				inputPins[6] = 11;
+				outputPin = 38;
 				break;
 			case 2:
-				array[0] = 51;
-				array[1] = 52;
-				array[2] = 53;
-				array[3] = 54;
-				array[4] = 79;
-				array[5] = 73;
-				array[6] = 12;
-				num = 72;
+				inputPins[0] = 51;
+				inputPins[1] = 52;
+				inputPins[2] = 53;
+				inputPins[3] = 54;
+				inputPins[4] = 79;
+				inputPins[5] = 73;
+				inputPins[6] = 12;
+				outputPin = 72;
 				break;
 			case 3:
-				array[0] = 55;
-				array[1] = 56;
-				array[2] = 57;
-				array[3] = 58;
-				array[4] = 95;
-				array[5] = 89;
-				array[6] = 13;
-				num = 88;
+				inputPins[0] = 55;
+				inputPins[1] = 56;
+				inputPins[2] = 57;
+				inputPins[3] = 58;
+				inputPins[4] = 95;
+				inputPins[5] = 89;
+				inputPins[6] = 13;
+				outputPin = 88;
 				break;
 			}
-			int num2 = 0;
+			int pinIndex = 0;
 			do
 			{
-				int num3 = array[num2];
+				int inputPin = inputPins[pinIndex];
 				// This assumes dgPGInputs already has at least 7 rows and dgPGOutputs has at least
 				// 1 row.
-				dgPGInputs.Rows[num2].Cells[0].Value = num3.ToString();
-				num2++;
+				dgPGInputs.Rows[pinIndex].Cells[0].Value = inputPin.ToString();
+				pinIndex++;
 			}
-			while (num2 < 7);
-			int num4 = num;
-			dgPGOutputs.Rows[0].Cells[0].Value = num4.ToString();
+			while (pinIndex < 7);
+			dgPGOutputs.Rows[0].Cells[0].Value = outputPin.ToString();
 		}
 
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
