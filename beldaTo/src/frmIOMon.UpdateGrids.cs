@@ -566,8 +566,8 @@ namespace beldaTo
 		/// </summary>
 		private void UpdatePGStatus()
 		{
-			int robot = System.Int32.Parse(((System.Windows.Forms.ComboBox)cmbPGRobot).Text);
-			int instance = System.Int32.Parse(((System.Windows.Forms.ComboBox)cmbPGJoint).Text);
+			int robot = System.Int32.Parse(cmbPGRobot.Text);
+			int instance = System.Int32.Parse(cmbPGJoint.Text);
 			int curStatus = 0;
 
 			// A return value of 0 is treated as success. On any other result no row is updated and
