@@ -74,17 +74,17 @@ namespace beldaTo
 
 		public frmRestartController()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				InitializeComponent();
 				m_coldBoot = false;
 				m_activated = false;
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -92,7 +92,7 @@ namespace beldaTo
 		}
 
         [DebuggerNonUserCode]
-        private void hi()
+        private void DisposeComponents()
         {
             IContainer components = this.components;
             if (components != null)
@@ -111,37 +111,37 @@ namespace beldaTo
             tmrRestart = new Timer(components);
             SuspendLayout();
             btnClose.CaptionID = 14;
-            ((Control)btnClose).Location = new Point(112, 100);
-            ((Control)btnClose).Name = "btnClose";
-            ((Control)btnClose).Size = new Size(80, 24);
-            ((Control)btnClose).TabIndex = 0;
-            ((ButtonBase)btnClose).Text = "Close";
-            ((ButtonBase)btnClose).UseVisualStyleBackColor = true;
-            ((Control)btnClose).Click += new System.EventHandler(btnClose_Click);
-            ((Control)lblMsg).Location = new Point(5, 12);
-            ((Control)lblMsg).Name = "lblMsg";
-            ((Control)lblMsg).Size = new Size(296, 52);
-            ((Control)lblMsg).TabIndex = 0;
-            ((Label)lblMsg).Text = "Restarting Controller";
-            ((Label)lblMsg).TextAlign = ContentAlignment.MiddleCenter;
-            ((Control)pbStatus).Location = new Point(4, 72);
-            ((Control)pbStatus).Name = "pbStatus";
-            ((Control)pbStatus).Size = new Size(296, 20);
-            ((Control)pbStatus).TabIndex = 4;
+            btnClose.Location = new Point(112, 100);
+            btnClose.Name = "btnClose";
+            btnClose.Size = new Size(80, 24);
+            btnClose.TabIndex = 0;
+            btnClose.Text = "Close";
+            btnClose.UseVisualStyleBackColor = true;
+            btnClose.Click += new System.EventHandler(btnClose_Click);
+            lblMsg.Location = new Point(5, 12);
+            lblMsg.Name = "lblMsg";
+            lblMsg.Size = new Size(296, 52);
+            lblMsg.TabIndex = 0;
+            lblMsg.Text = "Restarting Controller";
+            lblMsg.TextAlign = ContentAlignment.MiddleCenter;
+            pbStatus.Location = new Point(4, 72);
+            pbStatus.Name = "pbStatus";
+            pbStatus.Size = new Size(296, 20);
+            pbStatus.TabIndex = 4;
             tmrRestart.Interval = 1000;
             tmrRestart.Tick += new System.EventHandler(tmrRestart_Tick);
             base.AutoScaleMode = AutoScaleMode.None;
             base.ClientSize = new Size(306, 130);
             ControlBox = false;
-            base.Controls.Add((Control)(object)pbStatus);
-            base.Controls.Add((Control)(object)lblMsg);
-            base.Controls.Add((Control)(object)btnClose);
+            base.Controls.Add(pbStatus);
+            base.Controls.Add(lblMsg);
+            base.Controls.Add(btnClose);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
             base.Name = "frmRestartController";
             base.ShowInTaskbar = false;
-            ((Form)this).Text = "MIVOLIX RC+ 7.0";
+            Text = "MIVOLIX RC+ 7.0";
             base.Load += new System.EventHandler(frmRestartController_Load);
             base.Activated += new System.EventHandler(frmRestartController_Activated);
             // Without a window manager (Mono on a bare X display) a dialog is never activated;
@@ -152,14 +152,14 @@ namespace beldaTo
 
 		private void frmRestartController_Load(object sender, EventArgs e)
 		{
-			((Form)this).Text = "MIVOLIX RC+ 7.0";
-			((Form)this).CancelButton = (IButtonControl)(object)btnClose;
-			CCaptions.LoadCaptions(((Control)this).Controls);
+			Text = "MIVOLIX RC+ 7.0";
+			CancelButton = btnClose;
+			CCaptions.LoadCaptions(Controls);
 			int cCaption = (!m_coldBoot) ? 1669 : 1670;
-			((Label)lblMsg).Text = CCaptions.GetCaption(cCaption);
-			Utils.MyPerformScaling((Form)(object)this);
-			((Form)this).StartPosition = FormStartPosition.Manual;
-			AppMain.CenterOnMainForm((Form)(object)this);
+			lblMsg.Text = CCaptions.GetCaption(cCaption);
+			Utils.MyPerformScaling(this);
+			StartPosition = FormStartPosition.Manual;
+			AppMain.CenterOnMainForm(this);
 		}
 
 		private void frmRestartController_Activated(object sender, EventArgs e)
@@ -173,19 +173,19 @@ namespace beldaTo
 				// Both warm and cold boot use 50 one-second ticks, so the bar's range is 0 to 50.
 				m_maxTime = ((!m_coldBoot) ? 50 : 50);
 				m_seconds = 0;
-				((ProgressBar)pbStatus).Minimum = 0;
-				((ProgressBar)pbStatus).Maximum = m_maxTime;
+				pbStatus.Minimum = 0;
+				pbStatus.Maximum = m_maxTime;
 				AppMain.ServerIF?.DisconnectSpel();
 				// Saved before the reset so the same robot can be selected again after
 				// reconnecting.
 				int currRobotNum = AppMain.Robots.CurrRobotNum;
-				((Timer)tmrRestart).Enabled = true;
-				int num = AppMain.Controller.ResetController(m_coldBoot);
-				m_errCode = num;
-				if (num == 0)
+				tmrRestart.Enabled = true;
+				int error = AppMain.Controller.ResetController(m_coldBoot);
+				m_errCode = error;
+				if (error == 0)
 				{
 					m_abort = false;
-					int num2 = 0;
+					int waitCount = 0;
 					// Fixed wait of 100 × 100 ms, about 10 s, before the first reconnect attempt;
 					// leaves early if the user aborts.
 					while (true)
@@ -195,8 +195,8 @@ namespace beldaTo
 						{
 							break;
 						}
-						num2++;
-						if (num2 >= 100)
+						waitCount++;
+						if (waitCount >= 100)
 						{
 							break;
 						}
@@ -222,7 +222,7 @@ namespace beldaTo
 							}
 						}
 					}
-					((Timer)tmrRestart).Enabled = false;
+					tmrRestart.Enabled = false;
 					if (m_abort)
 					{
 						AppMain.DisconnectClose(false);
@@ -260,8 +260,7 @@ namespace beldaTo
 				}
 				else
 				{
-					int id = 1834;
-					Utils.MsgBox(string.Format(CCaptions.GetCaption(id), m_errCode, AppMain.Controller.GetErrorMsg(num)));
+					Utils.MsgBox(string.Format(CCaptions.GetCaption(1834), m_errCode, AppMain.Controller.GetErrorMsg(error)));
 				}
 				// Reached on success, abort and error alike.
 				Close();
@@ -280,14 +279,14 @@ namespace beldaTo
 
 		private void tmrRestart_Tick(object sender, EventArgs e)
 		{
-			int num = m_seconds + 1;
-			m_seconds = num;
+			int seconds = m_seconds + 1;
+			m_seconds = seconds;
 			// The bar wraps, e.g. with a maximum of 50, the tick after 50 goes back to 0.
-			if (num > m_maxTime)
+			if (seconds > m_maxTime)
 			{
 				m_seconds = 0;
 			}
-			((ProgressBar)pbStatus).Value = m_seconds;
+			pbStatus.Value = m_seconds;
 		}
 
 		[DebuggerNonUserCode]
@@ -297,7 +296,7 @@ namespace beldaTo
 			{
 				try
 				{
-					hi();
+					DisposeComponents();
 				}
 				finally
 				{
