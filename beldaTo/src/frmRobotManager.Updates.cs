@@ -25,12 +25,12 @@ namespace beldaTo
 			int selectedCamera = 0;
 			// Value is read before Items.Clear(), because clearing the list drops the selected
 			// item and resets SelectedIndex to -1.
-			if (preserveSelection && ((ComboBox)cmbCamera).SelectedIndex >= 0)
+			if (preserveSelection && cmbCamera.SelectedIndex >= 0)
 				{
-				selectedCamera = (int)((beldaNor.SListItem)((ComboBox)cmbCamera).SelectedItem).Value;
+				selectedCamera = (int)((beldaNor.SListItem)cmbCamera.SelectedItem).Value;
 				}
 			
-			((ComboBox)cmbCamera).Items.Clear();
+			cmbCamera.Items.Clear();
 			for (i = 1; i <= AppMain.VisionGuide.MaxCameras; i++)
 				{
 				for (j = 1; j <= AppMain.VisionGuide.Vision.Sequences.Count; j++)
@@ -39,7 +39,7 @@ namespace beldaTo
 						{
 						{
 						int localI = i;
-						((ComboBox)cmbCamera).Items.Add(new beldaNor.SListItem(localI.ToString(), i));
+						cmbCamera.Items.Add(new beldaNor.SListItem(localI.ToString(), i));
 						}
 						break;
 						}
@@ -47,11 +47,11 @@ namespace beldaTo
 				}
 			if (preserveSelection)
 				{ // Restore the previous selection so that the calling sub can handle the selection event
-				for (i = 0; i < ((ComboBox)cmbCamera).Items.Count; i++)
+				for (i = 0; i < cmbCamera.Items.Count; i++)
 					{
-					if ((int)((beldaNor.SListItem)((ComboBox)cmbCamera).Items[i]).Value == selectedCamera)
+					if ((int)((beldaNor.SListItem)cmbCamera.Items[i]).Value == selectedCamera)
 						{
-						((ComboBox)cmbCamera).SelectedIndex = i;
+						cmbCamera.SelectedIndex = i;
 						return;
 						}
 					}
@@ -60,11 +60,11 @@ namespace beldaTo
 				{
 				if (m_defaultCamera > 0)
 					{ // Look for the default camera and select it
-					for (i = 0; i < ((ComboBox)cmbCamera).Items.Count; i++)
+					for (i = 0; i < cmbCamera.Items.Count; i++)
 						{
-						if ((int)((beldaNor.SListItem)((ComboBox)cmbCamera).Items[i]).Value == m_defaultCamera)
+						if ((int)((beldaNor.SListItem)cmbCamera.Items[i]).Value == m_defaultCamera)
 							{
-							((ComboBox)cmbCamera).SelectedIndex = i;
+							cmbCamera.SelectedIndex = i;
 							return;
 							}
 						}
@@ -72,15 +72,15 @@ namespace beldaTo
 				}
 			
 			// Select the first camera if we didn't find the default or a preserved camera
-			if (((ComboBox)cmbCamera).Items.Count > 0)
+			if (cmbCamera.Items.Count > 0)
 				{
-				((ComboBox)cmbCamera).SelectedIndex = 0;
+				cmbCamera.SelectedIndex = 0;
 				}
 			else
 				{ // No cameras defined
 				EnableVideo(false);
-				((ComboBox)cmbSequence).Items.Clear();
-				((System.Windows.Forms.Control)btnRunSeq).Enabled = false;
+				cmbSequence.Items.Clear();
+				btnRunSeq.Enabled = false;
 				}
 			}
 		
@@ -146,9 +146,9 @@ namespace beldaTo
 				motorOnEnb = 0;
 				}
 			
-			((System.Windows.Forms.Control)btnMotorOn).Enabled = motorOnEnb != 0;
+			btnMotorOn.Enabled = motorOnEnb != 0;
 			
-			((System.Windows.Forms.Control)btnMotorOff).Enabled = motorsOn;
+			btnMotorOff.Enabled = motorsOn;
 			
 			numJts = 0;
 			freeJoint = false;
@@ -199,7 +199,7 @@ namespace beldaTo
 				freeAllEnb = 0;
 				}
 			
-			((System.Windows.Forms.Control)btnFreeAll).Enabled = freeAllEnb != 0;
+			btnFreeAll.Enabled = freeAllEnb != 0;
 			
 			if (motorsOn && numJts > 0 && (Mode != 1 || ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowSFree))
 				{
@@ -210,20 +210,20 @@ namespace beldaTo
 				lockAllEnb = 0;
 				}
 			
-			((System.Windows.Forms.Control)btnLockAll).Enabled = lockAllEnb != 0;
+			btnLockAll.Enabled = lockAllEnb != 0;
 			
 			if (Mode == 1)
 				{
-				((System.Windows.Forms.Control)btnReset).Enabled = ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowReset;
+				btnReset.Enabled = ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowReset;
 				}
 			
 			// gap is the space left over in the group box once the joints are stacked. Each
 			// checkbox takes its height plus 10. Example: height 17 and 4 joints give 10 - 27*4 =
 			// -98.
-			int gap = 10 - (((System.Windows.Forms.Control)chkFreeJ1).Height + 10) * numJts;
+			int gap = 10 - (chkFreeJ1.Height + 10) * numJts;
 			// Multiplying by -0.5 and subtracting gives 4 + (groupHeight + gap) / 2, which centres
 			// the stack vertically. Example: height 150 with gap -98 gives 4 + 26 = 30.
-			int centerTop = 4 - (int)((((System.Windows.Forms.Control)gboxFreeJoints).Height + gap) * -0.5);
+			int centerTop = 4 - (int)((gboxFreeJoints.Height + gap) * -0.5);
 			top = centerTop;
 			for (i = 0; i < Robot.Joints.Length; i++)
 				{
@@ -236,11 +236,11 @@ namespace beldaTo
 					// The step between checkboxes is the checkbox height plus a separation of
 					// ScaleY(10). The method sets top only for installed joints, so uninstalled
 					// joints leave no gap.
-					top = ((System.Windows.Forms.Control)chkFreeJ1).Height + (top + beldaNor.Utils.ScaleY(10)); // old top + fixed chkFree height + fixed separation between checkboxes
+					top = chkFreeJ1.Height + (top + beldaNor.Utils.ScaleY(10)); // old top + fixed chkFree height + fixed separation between checkboxes
 					}
 				}
 			
-			((System.Windows.Forms.Control)btnMcal).Visible = Robot.RequiresMcal;
+			btnMcal.Visible = Robot.RequiresMcal;
 			
 			// HOME
 			if (!freeJoint && motorsOn && (Mode != 1 || ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowHome))
@@ -252,7 +252,7 @@ namespace beldaTo
 				homeEnb = 0;
 				}
 			
-			((System.Windows.Forms.Control)btnHome).Enabled = homeEnb != 0;
+			btnHome.Enabled = homeEnb != 0;
 			
 			// MCAL
 			if (!freeJoint && motorsOn && (Mode != 1 || ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowHome))
@@ -264,29 +264,29 @@ namespace beldaTo
 				mcalEnb = 0;
 				}
 			
-			((System.Windows.Forms.Control)btnMcal).Enabled = mcalEnb != 0;
+			btnMcal.Enabled = mcalEnb != 0;
 			// MOTOR controls
 			if (motorsOn)
 				{
-				((System.Windows.Forms.Label)lblMotors).Text = beldaNor.CCaptions.GetCaption(1578); // On
+				lblMotors.Text = beldaNor.CCaptions.GetCaption(1578); // On
 				motorsOnFore = Color.Blue;
-				((System.Windows.Forms.Control)lblMotors).ForeColor = motorsOnFore;
-				((System.Windows.Forms.ButtonBase)btnMotorOff).UseVisualStyleBackColor = true;
+				lblMotors.ForeColor = motorsOnFore;
+				btnMotorOff.UseVisualStyleBackColor = true;
 				motorOffBack = SystemColors.Control;
-				((System.Windows.Forms.ButtonBase)btnMotorOff).BackColor = motorOffBack;
+				btnMotorOff.BackColor = motorOffBack;
 				motorOnBack = Color.Yellow;
-				((System.Windows.Forms.ButtonBase)btnMotorOn).BackColor = motorOnBack;
+				btnMotorOn.BackColor = motorOnBack;
 				}
 			else
 				{
-				((System.Windows.Forms.Label)lblMotors).Text = beldaNor.CCaptions.GetCaption(1579); // Off
+				lblMotors.Text = beldaNor.CCaptions.GetCaption(1579); // Off
 				motorsOffFore = Color.Green;
-				((System.Windows.Forms.Control)lblMotors).ForeColor = motorsOffFore;
-				((System.Windows.Forms.ButtonBase)btnMotorOn).UseVisualStyleBackColor = true;
+				lblMotors.ForeColor = motorsOffFore;
+				btnMotorOn.UseVisualStyleBackColor = true;
 				motorOnIdleBack = SystemColors.Control;
-				((System.Windows.Forms.ButtonBase)btnMotorOn).BackColor = motorOnIdleBack;
+				btnMotorOn.BackColor = motorOnIdleBack;
 				motorOffIdleBack = Color.LightGreen;
-				((System.Windows.Forms.ButtonBase)btnMotorOff).BackColor = motorOffIdleBack;
+				btnMotorOff.BackColor = motorOffIdleBack;
 				}
 			
 			// POWER buttons
@@ -294,87 +294,87 @@ namespace beldaTo
 			if (robot.MotorsOn)
 				{
 				powerHighEnb = (byte)((!robot.PowerHigh) ? 1 : 0);
-				((System.Windows.Forms.Control)btnPowerHigh).Enabled = powerHighEnb != 0;
-				((System.Windows.Forms.Control)btnPowerLow).Enabled = Robot.PowerHigh;
+				btnPowerHigh.Enabled = powerHighEnb != 0;
+				btnPowerLow.Enabled = Robot.PowerHigh;
 				
 				if (Robot.PowerHigh)
 					{
-					((System.Windows.Forms.Label)lblPower).Text = beldaNor.CCaptions.GetCaption(1580); // High
+					lblPower.Text = beldaNor.CCaptions.GetCaption(1580); // High
 					powerHighFore = Color.Blue;
-					((System.Windows.Forms.Control)lblPower).ForeColor = powerHighFore;
-					((System.Windows.Forms.ButtonBase)btnPowerLow).UseVisualStyleBackColor = true;
+					lblPower.ForeColor = powerHighFore;
+					btnPowerLow.UseVisualStyleBackColor = true;
 					powerLowBack = SystemColors.Control;
-					((System.Windows.Forms.ButtonBase)btnPowerLow).BackColor = powerLowBack;
+					btnPowerLow.BackColor = powerLowBack;
 					powerHighBack = Color.Yellow;
-					((System.Windows.Forms.ButtonBase)btnPowerHigh).BackColor = powerHighBack;
+					btnPowerHigh.BackColor = powerHighBack;
 					}
 				else
 					{
-					((System.Windows.Forms.Label)lblPower).Text = beldaNor.CCaptions.GetCaption(1581); // Low
+					lblPower.Text = beldaNor.CCaptions.GetCaption(1581); // Low
 					powerLowFore = Color.Green;
-					((System.Windows.Forms.Control)lblPower).ForeColor = powerLowFore;
-					((System.Windows.Forms.ButtonBase)btnPowerHigh).UseVisualStyleBackColor = true;
+					lblPower.ForeColor = powerLowFore;
+					btnPowerHigh.UseVisualStyleBackColor = true;
 					powerHighIdleBack = SystemColors.Control;
-					((System.Windows.Forms.ButtonBase)btnPowerHigh).BackColor = powerHighIdleBack;
+					btnPowerHigh.BackColor = powerHighIdleBack;
 					// This branch sits inside robot.MotorsOn, so the else arm runs only if the
 					// motor state changes between the two reads.
 					if (Robot.MotorsOn)
 						{
 						powerLowOnBack = Color.LightGreen;
-						((System.Windows.Forms.ButtonBase)btnPowerLow).BackColor = powerLowOnBack;
+						btnPowerLow.BackColor = powerLowOnBack;
 						}
 					else
 						{
 						powerLowIdleBack = SystemColors.Control;
-						((System.Windows.Forms.ButtonBase)btnPowerLow).BackColor = powerLowIdleBack;
-						((System.Windows.Forms.ButtonBase)btnPowerLow).UseVisualStyleBackColor = true;
+						btnPowerLow.BackColor = powerLowIdleBack;
+						btnPowerLow.UseVisualStyleBackColor = true;
 						}
 					}
 				}
 			else
 				{
-				((System.Windows.Forms.Label)lblPower).Text = beldaNor.CCaptions.GetCaption(1581); // Low
-				((System.Windows.Forms.Control)btnPowerHigh).Enabled = false;
-				((System.Windows.Forms.Control)btnPowerLow).Enabled = false;
-				((System.Windows.Forms.ButtonBase)btnPowerHigh).UseVisualStyleBackColor = true;
+				lblPower.Text = beldaNor.CCaptions.GetCaption(1581); // Low
+				btnPowerHigh.Enabled = false;
+				btnPowerLow.Enabled = false;
+				btnPowerHigh.UseVisualStyleBackColor = true;
 				powerHighOffBack = SystemColors.Control;
-				((System.Windows.Forms.ButtonBase)btnPowerHigh).BackColor = powerHighOffBack;
-				((System.Windows.Forms.ButtonBase)btnPowerLow).UseVisualStyleBackColor = true;
+				btnPowerHigh.BackColor = powerHighOffBack;
+				btnPowerLow.UseVisualStyleBackColor = true;
 				powerLowOffBack = SystemColors.Control;
-				((System.Windows.Forms.ButtonBase)btnPowerLow).BackColor = powerLowOffBack;
+				btnPowerLow.BackColor = powerLowOffBack;
 				}
 			
-			((System.Windows.Forms.CheckBox)chkFreeJ1).Checked = Robot.SFree.Data[0];
-			((System.Windows.Forms.CheckBox)chkFreeJ2).Checked = Robot.SFree.Data[1];
-			((System.Windows.Forms.CheckBox)chkFreeJ3).Checked = Robot.SFree.Data[2];
-			((System.Windows.Forms.CheckBox)chkFreeJ4).Checked = Robot.SFree.Data[3];
+			chkFreeJ1.Checked = Robot.SFree.Data[0];
+			chkFreeJ2.Checked = Robot.SFree.Data[1];
+			chkFreeJ3.Checked = Robot.SFree.Data[2];
+			chkFreeJ4.Checked = Robot.SFree.Data[3];
 			
 			// Emergency stop status
 			if (AppMain.Controller.EstopOn)
 				{
-				((System.Windows.Forms.Label)lblEstop).Text = beldaNor.CCaptions.GetCaption(1573);
+				lblEstop.Text = beldaNor.CCaptions.GetCaption(1573);
 				estopOnFore = Color.Red;
-				((System.Windows.Forms.Control)lblEstop).ForeColor = estopOnFore;
+				lblEstop.ForeColor = estopOnFore;
 				}
 			else
 				{
-				((System.Windows.Forms.Label)lblEstop).Text = beldaNor.CCaptions.GetCaption(1574);
+				lblEstop.Text = beldaNor.CCaptions.GetCaption(1574);
 				estopOffFore = Color.Green;
-				((System.Windows.Forms.Control)lblEstop).ForeColor = estopOffFore;
+				lblEstop.ForeColor = estopOffFore;
 				}
 			
 			// Safeguard status
 			if (AppMain.Controller.SafeguardOn)
 				{
-				((System.Windows.Forms.Label)lblSafeguard).Text = beldaNor.CCaptions.GetCaption(1575);
+				lblSafeguard.Text = beldaNor.CCaptions.GetCaption(1575);
 				safeguardOnFore = Color.Red;
-				((System.Windows.Forms.Control)lblSafeguard).ForeColor = safeguardOnFore;
+				lblSafeguard.ForeColor = safeguardOnFore;
 				}
 			else
 				{
-				((System.Windows.Forms.Label)lblSafeguard).Text = beldaNor.CCaptions.GetCaption(1576);
+				lblSafeguard.Text = beldaNor.CCaptions.GetCaption(1576);
 				safeguardOffFore = Color.Green;
-				((System.Windows.Forms.Control)lblSafeguard).ForeColor = safeguardOffFore;
+				lblSafeguard.ForeColor = safeguardOffFore;
 				}
 			
 			m_loading = oldLoading;
@@ -399,27 +399,27 @@ namespace beldaTo
 		public void UpdateGripperControls()
 			{
 			// A gripper must be selected in cmbGripNumber. A null SelectedItem throws here.
-			int localiGrip = (int)((beldaNor.SListItem)((ComboBox)cmbGripNumber).SelectedItem).Value;
+			int localiGrip = (int)((beldaNor.SListItem)cmbGripNumber.SelectedItem).Value;
 			
-			((System.Windows.Forms.Control)lblGripIsOn).Enabled = Robot.Grippers[localiGrip].GripIsOnDefined;
-			if (!((System.Windows.Forms.Control)lblGripIsOn).Enabled)
+			lblGripIsOn.Enabled = Robot.Grippers[localiGrip].GripIsOnDefined;
+			if (!lblGripIsOn.Enabled)
 				{
 				picGripIsOn.Image = imgList2.Images[0];
 				}
-			((System.Windows.Forms.Control)lblGripHasPart).Enabled = Robot.Grippers[localiGrip].GripHasPartDefined;
-			if (!((System.Windows.Forms.Control)lblGripHasPart).Enabled)
+			lblGripHasPart.Enabled = Robot.Grippers[localiGrip].GripHasPartDefined;
+			if (!lblGripHasPart.Enabled)
 				{
 				picGripHasPart.Image = imgList2.Images[0];
 				}
-			((System.Windows.Forms.Control)lblGripIsOff).Enabled = Robot.Grippers[localiGrip].GripIsOffDefined;
-			if (!((System.Windows.Forms.Control)lblGripIsOff).Enabled)
+			lblGripIsOff.Enabled = Robot.Grippers[localiGrip].GripIsOffDefined;
+			if (!lblGripIsOff.Enabled)
 				{
 				picGripIsOff.Image = imgList2.Images[0];
 				}
 			
-			((System.Windows.Forms.Control)btnGripOn).Enabled = Robot.Grippers[localiGrip].GripOnDefined;
-			((System.Windows.Forms.Control)btnGripPosition).Enabled = Robot.Grippers[localiGrip].PositionDefined;
-			((System.Windows.Forms.Control)btnGripOff).Enabled = Robot.Grippers[localiGrip].GripOffDefined;
+			btnGripOn.Enabled = Robot.Grippers[localiGrip].GripOnDefined;
+			btnGripPosition.Enabled = Robot.Grippers[localiGrip].PositionDefined;
+			btnGripOff.Enabled = Robot.Grippers[localiGrip].GripOffDefined;
 			}
 		public void UpdateGripperStatus()
 			{
@@ -434,7 +434,7 @@ namespace beldaTo
 			// Each defined status event runs as a controller command with a 30000 ms timeout. The
 			// picture changes only when the command returns 0, so a failed call keeps the previous
 			// image.
-			iGrip = (int)((beldaNor.SListItem)((ComboBox)cmbGripNumber).SelectedItem).Value;
+			iGrip = (int)((beldaNor.SListItem)cmbGripNumber.SelectedItem).Value;
 			
 			if (Robot.Grippers[iGrip].GripIsOnDefined)
 				{
@@ -482,13 +482,13 @@ namespace beldaTo
 				{ // Method
 				((Infragistics.Win.UltraWinTabControl.UltraTabControlBase)tabJog).Tabs[2].Enabled = ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowMotionCmds;
 				byte local = (byte)((dgPoints.PointsDefined && ((CProject.SOprRobotMgr)AppMain.Project.OprRobotMgr).AllowMotionCmds) ? 1 : 0);
-				((System.Windows.Forms.Control)btnExecuteMotion).Enabled = local != 0;
+				btnExecuteMotion.Enabled = local != 0;
 				}
 			else
 				{
 				((Infragistics.Win.UltraWinTabControl.UltraTabControlBase)tabJog).Tabs[2].Enabled = AppMain.Preferences.RobotMgr.EnableMotionCommands;
 				byte local2 = (byte)((dgPoints.PointsDefined && AppMain.Preferences.RobotMgr.EnableMotionCommands) ? 1 : 0);
-				((System.Windows.Forms.Control)btnExecuteMotion).Enabled = local2 != 0;
+				btnExecuteMotion.Enabled = local2 != 0;
 				}
 			
 			jogMode = Robot.JogMode;
@@ -514,8 +514,8 @@ namespace beldaTo
 					zPlus = "+Z";
 					zMinus = "-Z";
 					}
-				((System.Windows.Forms.ButtonBase)btnJogZPlus).Text = zPlus;
-				((System.Windows.Forms.ButtonBase)btnJogZMinus).Text = zMinus;
+				btnJogZPlus.Text = zPlus;
+				btnJogZMinus.Text = zMinus;
 				localAppMain = AppMain; // Cache reference for better performance
 				// The orientation is stored per robot and indexed by CurrRobotNum - 1, so robot
 				// numbers start at 1. A value outside 0 to 3 leaves the direction captions
@@ -523,31 +523,31 @@ namespace beldaTo
 				switch (localAppMain.Preferences.RobotMgr.m_jogButtonOrientation[localAppMain.Robots.CurrRobotNum - 1])
 					{
 					case 0:
-						((System.Windows.Forms.ButtonBase)btnJogUp).Text = yMinus;
-						((System.Windows.Forms.ButtonBase)btnJogDown).Text = yPlus;
-						((System.Windows.Forms.ButtonBase)btnJogLeft).Text = xPlus;
-						((System.Windows.Forms.ButtonBase)btnJogRight).Text = xMinus;
+						btnJogUp.Text = yMinus;
+						btnJogDown.Text = yPlus;
+						btnJogLeft.Text = xPlus;
+						btnJogRight.Text = xMinus;
 						break;
 					
 					case 1:
-						((System.Windows.Forms.ButtonBase)btnJogUp).Text = xMinus;
-						((System.Windows.Forms.ButtonBase)btnJogDown).Text = xPlus;
-						((System.Windows.Forms.ButtonBase)btnJogLeft).Text = yMinus;
-						((System.Windows.Forms.ButtonBase)btnJogRight).Text = yPlus;
+						btnJogUp.Text = xMinus;
+						btnJogDown.Text = xPlus;
+						btnJogLeft.Text = yMinus;
+						btnJogRight.Text = yPlus;
 						break;
 					
 					case 2:
-						((System.Windows.Forms.ButtonBase)btnJogUp).Text = yPlus;
-						((System.Windows.Forms.ButtonBase)btnJogDown).Text = yMinus;
-						((System.Windows.Forms.ButtonBase)btnJogLeft).Text = xMinus;
-						((System.Windows.Forms.ButtonBase)btnJogRight).Text = xPlus;
+						btnJogUp.Text = yPlus;
+						btnJogDown.Text = yMinus;
+						btnJogLeft.Text = xMinus;
+						btnJogRight.Text = xPlus;
 						break;
 					
 					case 3:
-						((System.Windows.Forms.ButtonBase)btnJogUp).Text = xPlus;
-						((System.Windows.Forms.ButtonBase)btnJogDown).Text = xMinus;
-						((System.Windows.Forms.ButtonBase)btnJogLeft).Text = yPlus;
-						((System.Windows.Forms.ButtonBase)btnJogRight).Text = yMinus;
+						btnJogUp.Text = xPlus;
+						btnJogDown.Text = xMinus;
+						btnJogLeft.Text = yPlus;
+						btnJogRight.Text = yMinus;
 						break;
 					}
 				}
@@ -582,7 +582,7 @@ namespace beldaTo
 			
 			if (Robot.Controller.GetDefaultArch(Robot.RobotNumber, archParams) == 0)
 				{
-				((UltraControlBase)dgArch).BeginUpdate();
+				dgArch.BeginUpdate();
 				// archParams holds 7 rows as Depart/Approach pairs. Row i reads indices 2i and
 				// 2i+1. For example, row 3 uses 6 and 7.
 				for (i = 0; i < 7; i++)
@@ -597,7 +597,7 @@ namespace beldaTo
 					row["Approach Z"] = temp_Double2.ToString("0.00");
 					}
 					}
-				((UltraControlBase)dgArch).EndUpdate();
+				dgArch.EndUpdate();
 				}
 			
 			// DataChanged runs and true is returned even when GetDefaultArch fails and the grid is
@@ -660,8 +660,8 @@ namespace beldaTo
 					ctlForceEditor.RobotNumber = (int)forceFile.RobotNumber;
 					m_currForceFile.Load();
 					
-					((System.Windows.Forms.Control)btnSaveForce).Enabled = false;
-					((System.Windows.Forms.Control)btnRestoreForce).Enabled = false;
+					btnSaveForce.Enabled = false;
+					btnRestoreForce.Enabled = false;
 					AppMain.EnableGUICommand("FileRestore", false);
 					AppMain.EnableGUICommand("FileSave", false);
 					AppMain.UpdateSaveAllButtons();
@@ -683,16 +683,16 @@ namespace beldaTo
 				}
 			
 			// Make sure both comboboxes display the correct force file name
-			if (((ComboBox)cmbJogForceFile).Text != forceFileName)
+			if (cmbJogForceFile.Text != forceFileName)
 				{
 				cmbJogForceFile.IgnoreSelectionChange = true;
-				((ComboBox)cmbJogForceFile).SelectedIndex = ((ComboBox)cmbForceFile).SelectedIndex;
+				cmbJogForceFile.SelectedIndex = cmbForceFile.SelectedIndex;
 				cmbJogForceFile.IgnoreSelectionChange = false;
 				}
-			if (((ComboBox)cmbForceFile).Text != forceFileName)
+			if (cmbForceFile.Text != forceFileName)
 				{
 				cmbForceFile.IgnoreSelectionChange = true;
-				((ComboBox)cmbForceFile).SelectedIndex = ((ComboBox)cmbJogForceFile).SelectedIndex;
+				cmbForceFile.SelectedIndex = cmbJogForceFile.SelectedIndex;
 				cmbForceFile.IgnoreSelectionChange = false;
 				}
 			
@@ -754,8 +754,8 @@ namespace beldaTo
 					
 					m_currPointFile.Load();
 					
-					((System.Windows.Forms.Control)btnSavePoints).Enabled = false;
-					((System.Windows.Forms.Control)btnRestorePoints).Enabled = false;
+					btnSavePoints.Enabled = false;
+					btnRestorePoints.Enabled = false;
 					
 					if (dgPoints.PointsDefined && !dgPoints.ReadOnly)
 						{
@@ -765,7 +765,7 @@ namespace beldaTo
 						{
 						enb = 0;
 						}
-					((System.Windows.Forms.Control)btnDeleteAllPoints).Enabled = enb != 0;
+					btnDeleteAllPoints.Enabled = enb != 0;
 					AppMain.EnableGUICommand("FileRestore", false);
 					AppMain.EnableGUICommand("FileSave", false);
 					
@@ -785,7 +785,7 @@ namespace beldaTo
 						moveToIdx = m_teachPointNumber;
 						if (moveToIdx >= 0)
 							{
-							((ComboBox)cmbTeachPoints).SelectedIndex = moveToIdx;
+							cmbTeachPoints.SelectedIndex = moveToIdx;
 							}
 						}
 					
@@ -806,7 +806,7 @@ namespace beldaTo
 							{
 							enb3 = 0;
 							}
-						((System.Windows.Forms.Control)btnExecuteMotion).Enabled = enb3 != 0;
+						btnExecuteMotion.Enabled = enb3 != 0;
 						}
 					else
 						{
@@ -825,22 +825,22 @@ namespace beldaTo
 							{
 							enb2 = 0;
 							}
-						((System.Windows.Forms.Control)btnExecuteMotion).Enabled = enb2 != 0;
+						btnExecuteMotion.Enabled = enb2 != 0;
 						}
 					break;
 					}
 				}
 			// Make sure both comboboxes display the correct point file name
-			if (((ComboBox)cmbJogPointFile).Text != pointFileName)
+			if (cmbJogPointFile.Text != pointFileName)
 				{
 				cmbJogPointFile.IgnoreSelectionChange = true;
-				((ComboBox)cmbJogPointFile).SelectedIndex = ((ComboBox)cmbPointFile).SelectedIndex;
+				cmbJogPointFile.SelectedIndex = cmbPointFile.SelectedIndex;
 				cmbJogPointFile.IgnoreSelectionChange = false;
 				}
-			if (((ComboBox)cmbPointFile).Text != pointFileName)
+			if (cmbPointFile.Text != pointFileName)
 				{
 				cmbPointFile.IgnoreSelectionChange = true;
-				((ComboBox)cmbPointFile).SelectedIndex = ((ComboBox)cmbJogPointFile).SelectedIndex;
+				cmbPointFile.SelectedIndex = cmbJogPointFile.SelectedIndex;
 				cmbPointFile.IgnoreSelectionChange = false;
 				}
 			
@@ -855,7 +855,7 @@ namespace beldaTo
 			string c;
 			
 			// ActiveRow must be set, or this line throws. Row r holds arm number r + 1.
-			r = ((Infragistics.Win.UltraWinGrid.UltraGridBase)dgArms).ActiveRow.Index;
+			r = dgArms.ActiveRow.Index;
 			// The arm currently in use cannot be cleared. Error 2204 is shown and false is
 			// returned.
 			if ((r + 1) == Robot.Arm.CurrentArm)
@@ -879,7 +879,7 @@ namespace beldaTo
 				}
 				row[c] = System.Convert.DBNull;
 				}
-			((System.Windows.Forms.Control)btnClear).Enabled = false;
+			btnClear.Enabled = false;
 			
 			DataChanged();
 			
@@ -889,7 +889,7 @@ namespace beldaTo
 			{
 			int r;
 			// Boxes have no current-in-use check, unlike arms, so any active row can be cleared.
-			r = ((Infragistics.Win.UltraWinGrid.UltraGridBase)dgBoxes).ActiveRow.Index;
+			r = dgBoxes.ActiveRow.Index;
 			
 			DataRow row = m_boxDataTable.Rows[r];
 			{
@@ -903,7 +903,7 @@ namespace beldaTo
 			row["MinZ"] = System.Convert.DBNull;
 			row["MaxZ"] = System.Convert.DBNull;
 			row["Polarity"] = System.Convert.DBNull;
-			((System.Windows.Forms.Control)btnClear).Enabled = false;
+			btnClear.Enabled = false;
 			DataChanged();
 			
 			return true;
