@@ -412,19 +412,19 @@ namespace beldaTo
         /// </summary>
         public void ShowLabel(int ioType, string label)
         {
-            int num = 0;
-            int num2 = 0;
-            int num3;
-            SIOLabel label2 = default(SIOLabel);
+            int subIOType = 0;
+            int board = 0;
+            int i;
+            SIOLabel ioLabel = default(SIOLabel);
             bool found = false;
             bool selectRow = false;
             switch (ioType)
             {
                 case 0:
-                    for (num3 = 0; num3 < this.AppMain.Project.InputBitLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.InputBitLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.InputBitLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.InputBitLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -434,13 +434,13 @@ namespace beldaTo
                     {
                         // The group is decided by bit address, so a byte index is used as is here
                         // and scaled by 8 or 16 below.
-                        this.GetInputSubIOType(label2.Index, ref num, ref num2);
+                        this.GetInputSubIOType(ioLabel.Index, ref subIOType, ref board);
                         // Cases are offsets from 3, the smallest input code from
                         // GetInputSubIOType: 0 is 3 (standard), 16 is 0x13, 18 is 0x15, 20 is 0x17
                         // (extended board), 30 is 0x21 and 32 is 0x23 (Euromap67 board). A code
                         // with no case, including -1, leaves the tree selection unchanged, but the
                         // row search below still runs against whatever view is loaded.
-                        switch (num - 3)
+                        switch (subIOType - 3)
                         {
                             case 0:
                                 // Assigning SelectedNode fires treeIO_AfterSelect, which runs
@@ -460,12 +460,12 @@ namespace beldaTo
 
                             case 20:
                             {
-                                // num2 is the 1-based board number, matching the node keys built
+                                // board is the 1-based board number, matching the node keys built
                                 // in InitTree, for example "ext2", "ext2Inputs" and
                                 // "ext2InputBit".
-                                string boardNode = string.Format("ext{0}", num2);
-                                string groupNode = string.Format("ext{0}Inputs", num2);
-                                string typeNode = string.Format("ext{0}InputBit", num2);
+                                string boardNode = string.Format("ext{0}", board);
+                                string groupNode = string.Format("ext{0}Inputs", board);
+                                string typeNode = string.Format("ext{0}InputBit", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Extended"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -475,9 +475,9 @@ namespace beldaTo
 
                             case 32:
                             {
-                                string boardNode = string.Format("e67{0}", num2);
-                                string groupNode = string.Format("e67{0}Inputs", num2);
-                                string typeNode = string.Format("e67{0}InputBit", num2);
+                                string boardNode = string.Format("e67{0}", board);
+                                string groupNode = string.Format("e67{0}Inputs", board);
+                                string typeNode = string.Format("e67{0}InputBit", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Euromap67"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -487,10 +487,10 @@ namespace beldaTo
                         selectRow = true;
                         break;
                     }
-                    for (num3 = 0; num3 < this.AppMain.Project.InputByteLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.InputByteLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.InputByteLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.InputByteLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -500,8 +500,8 @@ namespace beldaTo
                     {
                         // Converts the byte index to the address of its first bit. For example,
                         // byte 4 becomes bit 32.
-                        this.GetInputSubIOType(label2.Index * 8, ref num, ref num2);
-                        switch (num - 3)
+                        this.GetInputSubIOType(ioLabel.Index * 8, ref subIOType, ref board);
+                        switch (subIOType - 3)
                         {
                             case 0:
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Standard"].Nodes["stdInputs"].Nodes["stdInputByte"];
@@ -517,17 +517,17 @@ namespace beldaTo
 
                             case 20:
                             {
-                                string boardNode = string.Format("ext{0}", num2);
-                                string groupNode = string.Format("ext{0}Inputs", num2);
-                                string typeNode = string.Format("ext{0}InputByte", num2);
+                                string boardNode = string.Format("ext{0}", board);
+                                string groupNode = string.Format("ext{0}Inputs", board);
+                                string typeNode = string.Format("ext{0}InputByte", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Extended"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
                             case 32:
                             {
-                                string boardNode = string.Format("e67{0}", num2);
-                                string groupNode = string.Format("e67{0}Inputs", num2);
-                                string typeNode = string.Format("e67{0}InputByte", num2);
+                                string boardNode = string.Format("e67{0}", board);
+                                string groupNode = string.Format("e67{0}Inputs", board);
+                                string typeNode = string.Format("e67{0}InputByte", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Euromap67"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -535,10 +535,10 @@ namespace beldaTo
                         selectRow = true;
                         break;
                     }
-                    for (num3 = 0; num3 < this.AppMain.Project.InputWordLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.InputWordLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.InputWordLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.InputWordLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -548,8 +548,8 @@ namespace beldaTo
                     {
                         // Converts the word index to the address of its first bit. For example,
                         // word 2 becomes bit 32.
-                        this.GetInputSubIOType(label2.Index * 0x10, ref num, ref num2);
-                        switch (num - 3)
+                        this.GetInputSubIOType(ioLabel.Index * 0x10, ref subIOType, ref board);
+                        switch (subIOType - 3)
                         {
                             case 0:
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Standard"].Nodes["stdInputs"].Nodes["stdInputWord"];
@@ -565,17 +565,17 @@ namespace beldaTo
 
                             case 20:
                             {
-                                string boardNode = string.Format("ext{0}", num2);
-                                string groupNode = string.Format("ext{0}Inputs", num2);
-                                string typeNode = string.Format("ext{0}InputWord", num2);
+                                string boardNode = string.Format("ext{0}", board);
+                                string groupNode = string.Format("ext{0}Inputs", board);
+                                string typeNode = string.Format("ext{0}InputWord", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Extended"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
                             case 32:
                             {
-                                string boardNode = string.Format("e67{0}", num2);
-                                string groupNode = string.Format("e67{0}Inputs", num2);
-                                string typeNode = string.Format("e67{0}InputWord", num2);
+                                string boardNode = string.Format("e67{0}", board);
+                                string groupNode = string.Format("e67{0}Inputs", board);
+                                string typeNode = string.Format("e67{0}InputWord", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Euromap67"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -585,10 +585,10 @@ namespace beldaTo
                     break;
 
                 case 1:
-                    for (num3 = 0; num3 < this.AppMain.Project.OutputBitLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.OutputBitLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.OutputBitLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.OutputBitLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -596,11 +596,11 @@ namespace beldaTo
                     }
                     if (found)
                     {
-                        this.GetOutputSubIOType(label2.Index, ref num, ref num2);
+                        this.GetOutputSubIOType(ioLabel.Index, ref subIOType, ref board);
                         // Cases are offsets from 11, the smallest output code from
                         // GetOutputSubIOType: 0 is 11 (standard), 9 is 20, 11 is 0x16, 17 is 0x1c
                         // (extended board), 23 is 0x22 and 27 is 0x26 (Euromap67 board).
-                        switch (num - 11)
+                        switch (subIOType - 11)
                         {
                             case 0:
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Standard"].Nodes["stdOutputs"].Nodes["stdOutputBit"];
@@ -616,9 +616,9 @@ namespace beldaTo
 
                             case 17:
                             {
-                                string boardNode = string.Format("ext{0}", num2);
-                                string groupNode = string.Format("ext{0}Outputs", num2);
-                                string typeNode = string.Format("ext{0}OutputBit", num2);
+                                string boardNode = string.Format("ext{0}", board);
+                                string groupNode = string.Format("ext{0}Outputs", board);
+                                string typeNode = string.Format("ext{0}OutputBit", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Extended"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -628,9 +628,9 @@ namespace beldaTo
 
                             case 27:
                             {
-                                string boardNode = string.Format("e67{0}", num2);
-                                string groupNode = string.Format("e67{0}Outputs", num2);
-                                string typeNode = string.Format("e67{0}OutputBit", num2);
+                                string boardNode = string.Format("e67{0}", board);
+                                string groupNode = string.Format("e67{0}Outputs", board);
+                                string typeNode = string.Format("e67{0}OutputBit", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Euromap67"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -638,10 +638,10 @@ namespace beldaTo
                         selectRow = true;
                         break;
                     }
-                    for (num3 = 0; num3 < this.AppMain.Project.OutputByteLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.OutputByteLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.OutputByteLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.OutputByteLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -649,8 +649,8 @@ namespace beldaTo
                     }
                     if (found)
                     {
-                        this.GetOutputSubIOType(label2.Index * 8, ref num, ref num2);
-                        switch (num - 11)
+                        this.GetOutputSubIOType(ioLabel.Index * 8, ref subIOType, ref board);
+                        switch (subIOType - 11)
                         {
                             case 0:
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Standard"].Nodes["stdOutputs"].Nodes["stdOutputByte"];
@@ -666,17 +666,17 @@ namespace beldaTo
 
                             case 17:
                             {
-                                string boardNode = string.Format("ext{0}", num2);
-                                string groupNode = string.Format("ext{0}Outputs", num2);
-                                string typeNode = string.Format("ext{0}OutputByte", num2);
+                                string boardNode = string.Format("ext{0}", board);
+                                string groupNode = string.Format("ext{0}Outputs", board);
+                                string typeNode = string.Format("ext{0}OutputByte", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Extended"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
                             case 27:
                             {
-                                string boardNode = string.Format("e67{0}", num2);
-                                string groupNode = string.Format("e67{0}Outputs", num2);
-                                string typeNode = string.Format("e67{0}OutputByte", num2);
+                                string boardNode = string.Format("e67{0}", board);
+                                string groupNode = string.Format("e67{0}Outputs", board);
+                                string typeNode = string.Format("e67{0}OutputByte", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Euromap67"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -684,10 +684,10 @@ namespace beldaTo
                         selectRow = true;
                         break;
                     }
-                    for (num3 = 0; num3 < this.AppMain.Project.OutputWordLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.OutputWordLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.OutputWordLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.OutputWordLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -695,8 +695,8 @@ namespace beldaTo
                     }
                     if (found)
                     {
-                        this.GetOutputSubIOType(label2.Index * 0x10, ref num, ref num2);
-                        switch (num - 11)
+                        this.GetOutputSubIOType(ioLabel.Index * 0x10, ref subIOType, ref board);
+                        switch (subIOType - 11)
                         {
                             case 0:
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Standard"].Nodes["stdOutputs"].Nodes["stdOutputWord"];
@@ -712,17 +712,17 @@ namespace beldaTo
 
                             case 17:
                             {
-                                string boardNode = string.Format("ext{0}", num2);
-                                string groupNode = string.Format("ext{0}Outputs", num2);
-                                string typeNode = string.Format("ext{0}OutputWord", num2);
+                                string boardNode = string.Format("ext{0}", board);
+                                string groupNode = string.Format("ext{0}Outputs", board);
+                                string typeNode = string.Format("ext{0}OutputWord", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Extended"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
                             case 27:
                             {
-                                string boardNode = string.Format("e67{0}", num2);
-                                string groupNode = string.Format("e67{0}Outputs", num2);
-                                string typeNode = string.Format("e67{0}OutputWord", num2);
+                                string boardNode = string.Format("e67{0}", board);
+                                string groupNode = string.Format("e67{0}Outputs", board);
+                                string typeNode = string.Format("e67{0}OutputWord", board);
                                 this.treeIO.SelectedNode = this.treeIO.Nodes["Euromap67"].Nodes[boardNode].Nodes[groupNode].Nodes[typeNode];
                                 break;
                             }
@@ -732,10 +732,10 @@ namespace beldaTo
                     break;
 
                 case 2:
-                    for (num3 = 0; num3 < this.AppMain.Project.MemoryBitLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.MemoryBitLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.MemoryBitLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.MemoryBitLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -748,10 +748,10 @@ namespace beldaTo
                         selectRow = true;
                         break;
                     }
-                    for (num3 = 0; num3 < this.AppMain.Project.MemoryByteLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.MemoryByteLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.MemoryByteLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.MemoryByteLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -763,10 +763,10 @@ namespace beldaTo
                         selectRow = true;
                         break;
                     }
-                    for (num3 = 0; num3 < this.AppMain.Project.MemoryWordLabels.Count; num3++)
+                    for (i = 0; i < this.AppMain.Project.MemoryWordLabels.Count; i++)
                     {
-                        label2 = this.AppMain.Project.MemoryWordLabels[num3];
-                        if (string.Compare(label2.Label, label, true) == 0)
+                        ioLabel = this.AppMain.Project.MemoryWordLabels[i];
+                        if (string.Compare(ioLabel.Label, label, true) == 0)
                         {
                             found = true;
                             break;
@@ -784,18 +784,18 @@ namespace beldaTo
             // applied in this form.
             if (selectRow)
             {
-                num3 = 0;
-                while (num3 < this.m_dataTable.Rows.Count)
+                i = 0;
+                while (i < this.m_dataTable.Rows.Count)
                 {
-                    DataRow row = this.m_dataTable.Rows[num3];
+                    DataRow row = this.m_dataTable.Rows[i];
                     // The same case-insensitive comparison as the list search, so the matched row
                     // is the one that was found.
                     if (!Convert.IsDBNull(row["Label"]) && (0 == string.Compare(label, (string) row["Label"], true)))
                     {
-                        this.dgLabels.ActiveRow = this.dgLabels.Rows[num3];
+                        this.dgLabels.ActiveRow = this.dgLabels.Rows[i];
                         break;
                     }
-                    num3++;
+                    i++;
                 }
             }
         }
@@ -837,21 +837,21 @@ namespace beldaTo
         /// </summary>
         private void GetInputSubIOType(int index, ref int ioType, ref int board)
         {
-            bool flag = false;
+            bool typeFound = false;
             if (index <= 0x17)
             {
                 ioType = 3;
-                flag = true;
+                typeFound = true;
             }
             else if (((uint) (index - 0x12)) <= 5)
             {
                 ioType = 0x21;
-                flag = true;
+                typeFound = true;
             }
             else if (((uint) (index - 0x1800)) <= 0x3ff)
             {
                 ioType = 0x15;
-                flag = true;
+                typeFound = true;
             }
             // This test runs regardless of the earlier result. It is independent of the flag, and
             // no earlier range overlaps 0x200..0x9FF.
@@ -859,7 +859,7 @@ namespace beldaTo
             {
                 ioType = 0x13;
             }
-            else if (!flag)
+            else if (!typeFound)
             {
                 if (((uint) (index - 0xc0)) <= 0x2f)
                 {
@@ -890,27 +890,27 @@ namespace beldaTo
         /// </summary>
         private void GetOutputSubIOType(int index, ref int ioType, ref int board)
         {
-            bool flag = false;
+            bool typeFound = false;
             if (index <= 15)
             {
                 ioType = 11;
-                flag = true;
+                typeFound = true;
             }
             else if (((uint) (index - 12)) <= 3)
             {
                 ioType = 0x22;
-                flag = true;
+                typeFound = true;
             }
             else if (((uint) (index - 0x1800)) <= 0x3ff)
             {
                 ioType = 0x16;
-                flag = true;
+                typeFound = true;
             }
             if (((uint) (index - 0x200)) <= 0x7ff)
             {
                 ioType = 20;
             }
-            else if (!flag)
+            else if (!typeFound)
             {
                 if (((uint) (index - 0xc0)) <= 0x31)
                 {
@@ -940,58 +940,58 @@ namespace beldaTo
         /// </summary>
         private void InitGrid()
         {
-            DataColumn column;
-            DataColumn column2;
-            DataColumn column3;
-            UltraGridColumn column4;
-            UltraGridColumn column5;
-            UltraGridColumn column6;
+            DataColumn indexCol;
+            DataColumn labelCol;
+            DataColumn descriptionCol;
+            UltraGridColumn labelColumn;
+            UltraGridColumn indexColumn;
+            UltraGridColumn descriptionColumn;
             UltraGridBand band;
-            Infragistics.Win.Appearance appearance;
-            Infragistics.Win.Appearance appearance2;
-            appearance = new Infragistics.Win.Appearance();
-            appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance centered;
+            Infragistics.Win.Appearance leftAligned;
+            centered = new Infragistics.Win.Appearance();
+            leftAligned = new Infragistics.Win.Appearance();
             Utils.InitGridAppearance(this.dgLabels);
-            column = new DataColumn("Index", Type.GetType("System.Int32"));
-            this.m_dataTable.Columns.Add(column);
-            column2 = new DataColumn("Label", Type.GetType("System.String"));
-            this.m_dataTable.Columns.Add(column2);
-            column3 = new DataColumn("Description", Type.GetType("System.String"));
-            this.m_dataTable.Columns.Add(column3);
+            indexCol = new DataColumn("Index", Type.GetType("System.Int32"));
+            this.m_dataTable.Columns.Add(indexCol);
+            labelCol = new DataColumn("Label", Type.GetType("System.String"));
+            this.m_dataTable.Columns.Add(labelCol);
+            descriptionCol = new DataColumn("Description", Type.GetType("System.String"));
+            this.m_dataTable.Columns.Add(descriptionCol);
             // Binding must follow the column definitions so Bands[0] exposes these three columns.
             this.dgLabels.DataSource = this.m_dataTable;
             this.dgLabels.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn;
             band = this.dgLabels.DisplayLayout.Bands[0];
             band.Override.AllowColSizing = Infragistics.Win.UltraWinGrid.AllowColSizing.Free;
-            column5 = band.Columns[0];
-            appearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            appearance.TextVAlign = Infragistics.Win.VAlign.Middle;
-            column5.CellAppearance = appearance;
+            indexColumn = band.Columns[0];
+            centered.TextHAlign = Infragistics.Win.HAlign.Center;
+            centered.TextVAlign = Infragistics.Win.VAlign.Middle;
+            indexColumn.CellAppearance = centered;
             // Language 2 gets a wider Index column, 0x56 = 86 units instead of 70, before DPI
             // scaling.
             if (ecCore.LangID != 2)
             {
-                column5.Width = Utils.ScaleX(70);
+                indexColumn.Width = Utils.ScaleX(70);
             }
             else
             {
-                column5.Width = Utils.ScaleX(0x56);
+                indexColumn.Width = Utils.ScaleX(0x56);
             }
-            column5.CellActivation = Activation.NoEdit;
-            column5.LockedWidth = true;
-            appearance2.TextHAlign = Infragistics.Win.HAlign.Left;
-            appearance2.TextVAlign = Infragistics.Win.VAlign.Middle;
-            column4 = band.Columns[1];
-            column4.CellAppearance = appearance2;
-            column4.Width = Utils.ScaleX(100);
-            column4.MinWidth = Utils.ScaleX(100);
+            indexColumn.CellActivation = Activation.NoEdit;
+            indexColumn.LockedWidth = true;
+            leftAligned.TextHAlign = Infragistics.Win.HAlign.Left;
+            leftAligned.TextVAlign = Infragistics.Win.VAlign.Middle;
+            labelColumn = band.Columns[1];
+            labelColumn.CellAppearance = leftAligned;
+            labelColumn.Width = Utils.ScaleX(100);
+            labelColumn.MinWidth = Utils.ScaleX(100);
             // Matches the 32-character limit enforced by ValidateActiveCell and KeyPress.
-            column4.FieldLen = 0x20;
-            column4.Header.Caption = CCaptions.GetCaption(0x38f);
-            column6 = band.Columns[2];
-            column6.CellAppearance = appearance2;
-            column6.Header.Caption = CCaptions.GetCaption(0x390);
-            this.dgLabels.DisplayLayout.Override.HeaderAppearance = appearance;
+            labelColumn.FieldLen = 0x20;
+            labelColumn.Header.Caption = CCaptions.GetCaption(0x38f);
+            descriptionColumn = band.Columns[2];
+            descriptionColumn.CellAppearance = leftAligned;
+            descriptionColumn.Header.Caption = CCaptions.GetCaption(0x390);
+            this.dgLabels.DisplayLayout.Override.HeaderAppearance = centered;
             this.dgLabels.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
             this.dgLabels.DisplayLayout.Override.RowSizing = Infragistics.Win.UltraWinGrid.RowSizing.Fixed;
             this.dgLabels.DisplayLayout.MaxColScrollRegions = 1;
@@ -1241,11 +1241,11 @@ namespace beldaTo
         private void LoadGrid()
         {
             string name;
-            int num = 0;
-            int num2 = 0;
+            int firstIndex = 0;
+            int lastIndex = 0;
             CController controller = this.AppMain.Controller;
             CController.SIOConfiguration iOConfiguration = controller.IOConfiguration;
-            bool flag = controller.IsConnected;
+            bool connected = controller.IsConnected;
             // Must run before m_ioLabelList is reassigned below, otherwise edits in the view being
             // left would be written into the wrong list or lost.
             this.SaveCurrLabels();
@@ -1253,7 +1253,7 @@ namespace beldaTo
             // The draw filter is set again only for bit views. Byte and word views are drawn
             // without it.
             this.dgLabels.DrawFilter = null;
-            string str = "";
+            string caption = "";
             name = this.treeIO.SelectedNode.Name;
             // Group and board nodes fall through to their first bit view, so clicking a parent
             // still shows a table.
@@ -1411,623 +1411,623 @@ namespace beldaTo
             }
             // The first three characters of the key decide the family, and "han" stands for the
             // hand keys.
-            string str2 = name.Substring(0, 3);
-            if (str2 == "std")
+            string family = name.Substring(0, 3);
+            if (family == "std")
             {
-                int num6;
-                int num7;
-                int num8;
-                int num9;
+                int firstInputBit;
+                int lastInputBit;
+                int firstOutputBit;
+                int lastOutputBit;
                 // Online, the ranges come from the controller. Offline, fixed defaults are used:
                 // inputs 0..23 and outputs 0..15.
-                if (flag)
+                if (connected)
                 {
-                    num6 = iOConfiguration.standardInputs.firstBit;
-                    num7 = iOConfiguration.standardInputs.lastBit;
-                    num8 = iOConfiguration.standardOutputs.firstBit;
-                    num9 = iOConfiguration.standardOutputs.lastBit;
+                    firstInputBit = iOConfiguration.standardInputs.firstBit;
+                    lastInputBit = iOConfiguration.standardInputs.lastBit;
+                    firstOutputBit = iOConfiguration.standardOutputs.firstBit;
+                    lastOutputBit = iOConfiguration.standardOutputs.lastBit;
                 }
                 else
                 {
-                    num6 = 0;
-                    num7 = 0x17;
-                    num8 = 0;
-                    num9 = 15;
+                    firstInputBit = 0;
+                    lastInputBit = 0x17;
+                    firstOutputBit = 0;
+                    lastOutputBit = 15;
                 }
                 if (name == "stdInputBit")
                 {
-                    num = num6;
-                    num2 = num7;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = firstInputBit;
+                    lastIndex = lastInputBit;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "stdInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
                     // For example, bits 0..23 give bytes 0..2, and bits 0..15 as words give word 0
                     // only.
-                    num = num6 / 8;
-                    num2 = num7 / 8;
+                    firstIndex = firstInputBit / 8;
+                    lastIndex = lastInputBit / 8;
                 }
                 else if (name == "stdInputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = num6 / 0x10;
-                    num2 = num7 / 0x10;
+                    firstIndex = firstInputBit / 0x10;
+                    lastIndex = lastInputBit / 0x10;
                 }
                 else if (name == "stdRIOInputBit")
                 {
-                    num = 0x18;
-                    num2 = 0x19;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x18;
+                    lastIndex = 0x19;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "stdRIOInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 3;
-                    num2 = 3;
+                    firstIndex = 3;
+                    lastIndex = 3;
                 }
                 else if (name == "stdOutputBit")
                 {
-                    num = num8;
-                    num2 = num9;
-                    str = CCaptions.GetCaption(0x5ce);
+                    firstIndex = firstOutputBit;
+                    lastIndex = lastOutputBit;
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "stdOutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = num8 / 8;
-                    num2 = num9 / 8;
+                    firstIndex = firstOutputBit / 8;
+                    lastIndex = lastOutputBit / 8;
                 }
                 else if (name == "stdOutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = num8 / 0x10;
-                    num2 = num9 / 0x10;
+                    firstIndex = firstOutputBit / 0x10;
+                    lastIndex = lastOutputBit / 0x10;
                 }
             }
-            else if (str2 == "han")
+            else if (family == "han")
             {
                 if (name == "handInputBit")
                 {
-                    num = 0x12;
-                    num2 = 0x17;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x12;
+                    lastIndex = 0x17;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                 }
                 else if (name == "handInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 2;
-                    num2 = 2;
+                    firstIndex = 2;
+                    lastIndex = 2;
                 }
                 else if (name == "handInputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = 1;
-                    num2 = 1;
+                    firstIndex = 1;
+                    lastIndex = 1;
                 }
                 else if (name == "handOutputBit")
                 {
-                    num = 12;
-                    num2 = 15;
-                    str = CCaptions.GetCaption(0x5ce);
+                    firstIndex = 12;
+                    lastIndex = 15;
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
                 }
                 else if (name == "handOutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = 1;
-                    num2 = 1;
+                    firstIndex = 1;
+                    lastIndex = 1;
                 }
                 else if (name == "handOutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = 0;
-                    num2 = 0;
+                    firstIndex = 0;
+                    lastIndex = 0;
                 }
             }
-            else if (str2 == "du1")
+            else if (family == "du1")
             {
                 if (name == "du1InputBit")
                 {
-                    num = 0x20;
-                    num2 = 0x37;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x20;
+                    lastIndex = 0x37;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du1InputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 4;
-                    num2 = 6;
+                    firstIndex = 4;
+                    lastIndex = 6;
                 }
                 else if (name == "du1InputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = 2;
-                    num2 = 3;
+                    firstIndex = 2;
+                    lastIndex = 3;
                 }
                 else if (name == "du1RIOInputBit")
                 {
-                    num = 0x38;
-                    num2 = 0x39;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x38;
+                    lastIndex = 0x39;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du1RIOInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 7;
-                    num2 = 7;
+                    firstIndex = 7;
+                    lastIndex = 7;
                 }
                 else if (name == "du1OutputBit")
                 {
-                    num = 0x20;
-                    num2 = 0x2f;
-                    str = CCaptions.GetCaption(0x5ce);
+                    firstIndex = 0x20;
+                    lastIndex = 0x2f;
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du1OutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = 4;
-                    num2 = 5;
+                    firstIndex = 4;
+                    lastIndex = 5;
                 }
                 else if (name == "du1OutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = 2;
-                    num2 = 2;
+                    firstIndex = 2;
+                    lastIndex = 2;
                 }
             }
-            else if (str2 == "du2")
+            else if (family == "du2")
             {
                 if (name == "du2InputBit")
                 {
-                    num = 0x100;
-                    num2 = 0x117;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x100;
+                    lastIndex = 0x117;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du2InputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 0x20;
-                    num2 = 0x22;
+                    firstIndex = 0x20;
+                    lastIndex = 0x22;
                 }
                 else if (name == "du2InputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = 0x10;
-                    num2 = 0x11;
+                    firstIndex = 0x10;
+                    lastIndex = 0x11;
                 }
                 else if (name == "du2RIOInputBit")
                 {
-                    num = 280;
-                    num2 = 0x119;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 280;
+                    lastIndex = 0x119;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du2RIOInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 0x23;
-                    num2 = 0x23;
+                    firstIndex = 0x23;
+                    lastIndex = 0x23;
                 }
                 else if (name == "du2OutputBit")
                 {
-                    num = 0x100;
-                    num2 = 0x10f;
-                    str = CCaptions.GetCaption(0x5ce);
+                    firstIndex = 0x100;
+                    lastIndex = 0x10f;
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du2OutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = 0x20;
-                    num2 = 0x21;
+                    firstIndex = 0x20;
+                    lastIndex = 0x21;
                 }
                 else if (name == "du2OutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = 0x10;
-                    num2 = 0x10;
+                    firstIndex = 0x10;
+                    lastIndex = 0x10;
                 }
             }
-            else if (str2 == "du3")
+            else if (family == "du3")
             {
                 if (name == "du3InputBit")
                 {
-                    num = 0x120;
-                    num2 = 0x137;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x120;
+                    lastIndex = 0x137;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du3InputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 0x24;
-                    num2 = 0x26;
+                    firstIndex = 0x24;
+                    lastIndex = 0x26;
                 }
                 else if (name == "du3InputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = 0x12;
-                    num2 = 0x13;
+                    firstIndex = 0x12;
+                    lastIndex = 0x13;
                 }
                 else if (name == "du3RIOInputBit")
                 {
-                    num = 0x138;
-                    num2 = 0x139;
-                    str = CCaptions.GetCaption(0x5cb);
+                    firstIndex = 0x138;
+                    lastIndex = 0x139;
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du3RIOInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = 0x27;
-                    num2 = 0x27;
+                    firstIndex = 0x27;
+                    lastIndex = 0x27;
                 }
                 else if (name == "du3OutputBit")
                 {
-                    num = 0x120;
-                    num2 = 0x12f;
-                    str = CCaptions.GetCaption(0x5ce);
+                    firstIndex = 0x120;
+                    lastIndex = 0x12f;
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "du3OutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = 0x24;
-                    num2 = 0x25;
+                    firstIndex = 0x24;
+                    lastIndex = 0x25;
                 }
                 else if (name == "du3OutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = 0x12;
-                    num2 = 0x12;
+                    firstIndex = 0x12;
+                    lastIndex = 0x12;
                 }
             }
-            else if (str2 == "ext")
+            else if (family == "ext")
             {
                 // The base bit is (board + 1) * 32. For example, ext1 gives 64, ext4 gives 160.
-                num = (int.Parse(name.Substring(3, 1)) + 1) * 0x20;
+                firstIndex = (int.Parse(name.Substring(3, 1)) + 1) * 0x20;
                 if (name.Contains("InputBit"))
                 {
-                    str = CCaptions.GetCaption(0x5cb);
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     // 24 input bits per board. For example, ext1 gives 64..87, as bytes 8..10 and
                     // as words 4..5.
-                    num2 = num + 0x17;
+                    lastIndex = firstIndex + 0x17;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name.Contains("InputByte"))
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num2 = num + 0x17;
-                    num = num / 8;
-                    num2 /= 8;
+                    lastIndex = firstIndex + 0x17;
+                    firstIndex = firstIndex / 8;
+                    lastIndex /= 8;
                 }
                 else if (name.Contains("InputWord"))
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num2 = num + 0x17;
-                    num /= 0x10;
-                    num2 /= 0x10;
+                    lastIndex = firstIndex + 0x17;
+                    firstIndex /= 0x10;
+                    lastIndex /= 0x10;
                 }
                 else if (name.Contains("OutputBit"))
                 {
-                    str = CCaptions.GetCaption(0x5ce);
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
                     // 16 output bits per board. For example, ext1 gives 64..79, as bytes 8..9 and
                     // as words 4..4.
-                    num2 = num + 15;
+                    lastIndex = firstIndex + 15;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name.Contains("OutputByte"))
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num2 = num + 15;
-                    num = num / 8;
-                    num2 /= 8;
+                    lastIndex = firstIndex + 15;
+                    firstIndex = firstIndex / 8;
+                    lastIndex /= 8;
                 }
                 else if (name.Contains("OutputWord"))
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num2 = num + 15;
-                    num /= 0x10;
-                    num2 /= 0x10;
+                    lastIndex = firstIndex + 15;
+                    firstIndex /= 0x10;
+                    lastIndex /= 0x10;
                 }
             }
-            else if (str2 == "fbm")
+            else if (family == "fbm")
             {
                 int firstBit;
-                int num11;
-                int num12;
-                int num13;
+                int lastInputBit;
+                int firstOutputBit;
+                int lastOutputBit;
                 if (this.AppMain.Controller.IsConnected)
                 {
                     CController.SIOConfiguration iOConfiguration2 = this.AppMain.Controller.IOConfiguration;
                     firstBit = iOConfiguration2.fbusMasterInputs.firstBit;
-                    num11 = iOConfiguration2.fbusMasterInputs.lastBit;
-                    num12 = iOConfiguration2.fbusMasterOutputs.firstBit;
-                    num13 = iOConfiguration2.fbusMasterOutputs.lastBit;
+                    lastInputBit = iOConfiguration2.fbusMasterInputs.lastBit;
+                    firstOutputBit = iOConfiguration2.fbusMasterOutputs.firstBit;
+                    lastOutputBit = iOConfiguration2.fbusMasterOutputs.lastBit;
                 }
                 else
                 {
                     // Offline fieldbus master range, 0x1800..0x1BFF (1024 bits), which is the
                     // range GetInputSubIOType and GetOutputSubIOType assign to master I/O.
                     firstBit = 0x1800;
-                    num11 = 0x1bff;
-                    num12 = 0x1800;
-                    num13 = 0x1bff;
+                    lastInputBit = 0x1bff;
+                    firstOutputBit = 0x1800;
+                    lastOutputBit = 0x1bff;
                 }
                 if (name == "fbmInputBit")
                 {
-                    str = CCaptions.GetCaption(0x5cb);
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
-                    num = firstBit;
-                    num2 = num11;
+                    firstIndex = firstBit;
+                    lastIndex = lastInputBit;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "fbmInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = firstBit / 8;
-                    num2 = num11 / 8;
+                    firstIndex = firstBit / 8;
+                    lastIndex = lastInputBit / 8;
                 }
                 else if (name == "fbmInputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = firstBit / 0x10;
-                    num2 = num11 / 0x10;
+                    firstIndex = firstBit / 0x10;
+                    lastIndex = lastInputBit / 0x10;
                 }
                 else if (name == "fbmOutputBit")
                 {
-                    str = CCaptions.GetCaption(0x5ce);
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
-                    num = num12;
-                    num2 = num13;
+                    firstIndex = firstOutputBit;
+                    lastIndex = lastOutputBit;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "fbmOutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = num12 / 8;
-                    num2 = num13 / 8;
+                    firstIndex = firstOutputBit / 8;
+                    lastIndex = lastOutputBit / 8;
                 }
                 else if (name == "fbmOutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = num12 / 0x10;
-                    num2 = num13 / 0x10;
+                    firstIndex = firstOutputBit / 0x10;
+                    lastIndex = lastOutputBit / 0x10;
                 }
             }
-            else if (str2 == "fbs")
+            else if (family == "fbs")
             {
-                int num14;
-                int num15;
-                int num16;
-                int num17;
+                int firstInputBit;
+                int lastInputBit;
+                int firstOutputBit;
+                int lastOutputBit;
                 if (this.AppMain.Controller.IsConnected)
                 {
                     CController.SIOConfiguration iOConfiguration3 = this.AppMain.Controller.IOConfiguration;
-                    num14 = iOConfiguration3.fbusSlaveInputs.firstBit;
-                    num15 = iOConfiguration3.fbusSlaveInputs.lastBit;
-                    num16 = iOConfiguration3.fbusSlaveOutputs.firstBit;
-                    num17 = iOConfiguration3.fbusSlaveOutputs.lastBit;
+                    firstInputBit = iOConfiguration3.fbusSlaveInputs.firstBit;
+                    lastInputBit = iOConfiguration3.fbusSlaveInputs.lastBit;
+                    firstOutputBit = iOConfiguration3.fbusSlaveOutputs.firstBit;
+                    lastOutputBit = iOConfiguration3.fbusSlaveOutputs.lastBit;
                 }
                 else
                 {
                     // Offline fieldbus slave range, 0x200..0x9FF (2048 bits), which is the range
                     // GetInputSubIOType and GetOutputSubIOType assign to slave I/O.
-                    num14 = 0x200;
-                    num15 = 0x9ff;
-                    num16 = 0x200;
-                    num17 = 0x9ff;
+                    firstInputBit = 0x200;
+                    lastInputBit = 0x9ff;
+                    firstOutputBit = 0x200;
+                    lastOutputBit = 0x9ff;
                 }
                 if (name == "fbsInputBit")
                 {
-                    str = CCaptions.GetCaption(0x5cb);
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
-                    num = num14;
-                    num2 = num15;
+                    firstIndex = firstInputBit;
+                    lastIndex = lastInputBit;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "fbsInputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num = num14 / 8;
-                    num2 = num15 / 8;
+                    firstIndex = firstInputBit / 8;
+                    lastIndex = lastInputBit / 8;
                 }
                 else if (name == "fbsInputWord")
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num = num14 / 0x10;
-                    num2 = num15 / 0x10;
+                    firstIndex = firstInputBit / 0x10;
+                    lastIndex = lastInputBit / 0x10;
                 }
                 else if (name == "fbsOutputBit")
                 {
-                    str = CCaptions.GetCaption(0x5ce);
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
-                    num = num16;
-                    num2 = num17;
+                    firstIndex = firstOutputBit;
+                    lastIndex = lastOutputBit;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "fbsOutputByte")
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num = num16 / 8;
-                    num2 = num17 / 8;
+                    firstIndex = firstOutputBit / 8;
+                    lastIndex = lastOutputBit / 8;
                 }
                 else if (name == "fbsOutputWord")
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num = num16 / 0x10;
-                    num2 = num17 / 0x10;
+                    firstIndex = firstOutputBit / 0x10;
+                    lastIndex = lastOutputBit / 0x10;
                 }
             }
-            else if (str2 == "e67")
+            else if (family == "e67")
             {
                 // The base bit is (board + 5) * 32. For example, e671 gives 192 and e672 gives
                 // 224.
-                num = (int.Parse(name.Substring(3, 1)) + 5) * 0x20;
+                firstIndex = (int.Parse(name.Substring(3, 1)) + 5) * 0x20;
                 if (name.Contains("InputBit"))
                 {
-                    str = CCaptions.GetCaption(0x5cb);
+                    caption = CCaptions.GetCaption(0x5cb);
                     this.m_ioLabelList = this.AppMain.Project.InputBitLabels;
                     // e671 inputs give 192..206 (15 bits). Outputs below use +16, for example
                     // 192..208.
-                    num2 = num + 14;
+                    lastIndex = firstIndex + 14;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name.Contains("InputByte"))
                 {
-                    str = CCaptions.GetCaption(0x5cc);
+                    caption = CCaptions.GetCaption(0x5cc);
                     this.m_ioLabelList = this.AppMain.Project.InputByteLabels;
-                    num2 = num + 14;
-                    num /= 8;
-                    num2 /= 8;
+                    lastIndex = firstIndex + 14;
+                    firstIndex /= 8;
+                    lastIndex /= 8;
                 }
                 else if (name.Contains("InputWord"))
                 {
-                    str = CCaptions.GetCaption(0x5cd);
+                    caption = CCaptions.GetCaption(0x5cd);
                     this.m_ioLabelList = this.AppMain.Project.InputWordLabels;
-                    num2 = num + 14;
-                    num /= 0x10;
-                    num2 /= 0x10;
+                    lastIndex = firstIndex + 14;
+                    firstIndex /= 0x10;
+                    lastIndex /= 0x10;
                 }
                 else if (name.Contains("OutputBit"))
                 {
-                    str = CCaptions.GetCaption(0x5ce);
+                    caption = CCaptions.GetCaption(0x5ce);
                     this.m_ioLabelList = this.AppMain.Project.OutputBitLabels;
-                    num2 = num + 0x10;
+                    lastIndex = firstIndex + 0x10;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name.Contains("OutputByte"))
                 {
-                    str = CCaptions.GetCaption(0x5cf);
+                    caption = CCaptions.GetCaption(0x5cf);
                     this.m_ioLabelList = this.AppMain.Project.OutputByteLabels;
-                    num2 = num + 0x10;
-                    num /= 8;
-                    num2 /= 8;
+                    lastIndex = firstIndex + 0x10;
+                    firstIndex /= 8;
+                    lastIndex /= 8;
                 }
                 else if (name.Contains("OutputWord"))
                 {
-                    str = CCaptions.GetCaption(0x5d0);
+                    caption = CCaptions.GetCaption(0x5d0);
                     this.m_ioLabelList = this.AppMain.Project.OutputWordLabels;
-                    num2 = num + 0x10;
-                    num /= 0x10;
-                    num2 /= 0x10;
+                    lastIndex = firstIndex + 0x10;
+                    firstIndex /= 0x10;
+                    lastIndex /= 0x10;
                 }
             }
-            else if (str2 == "mem")
+            else if (family == "mem")
             {
                 // Memory defaults: bits 0..1023, bytes 0..127, words 0..63.
-                num = 0;
-                num2 = 0x3ff;
+                firstIndex = 0;
+                lastIndex = 0x3ff;
                 if (name == "memBit")
                 {
-                    str = CCaptions.GetCaption(0x5d1);
+                    caption = CCaptions.GetCaption(0x5d1);
                     this.m_ioLabelList = this.AppMain.Project.MemoryBitLabels;
                     this.dgLabels.DrawFilter = this.m_dgDrawFilter;
                 }
                 else if (name == "memByte")
                 {
-                    str = CCaptions.GetCaption(0x5d2);
+                    caption = CCaptions.GetCaption(0x5d2);
                     this.m_ioLabelList = this.AppMain.Project.MemoryByteLabels;
-                    num = 0;
-                    num2 = 0x7f;
+                    firstIndex = 0;
+                    lastIndex = 0x7f;
                 }
                 else if (name == "memWord")
                 {
-                    str = CCaptions.GetCaption(0x5d3);
+                    caption = CCaptions.GetCaption(0x5d3);
                     this.m_ioLabelList = this.AppMain.Project.MemoryWordLabels;
-                    num = 0;
-                    num2 = 0x3f;
+                    firstIndex = 0;
+                    lastIndex = 0x3f;
                 }
             }
             // An unrecognised key leaves the table empty, and the Index header keeps its previous
             // caption.
-            if (str == "")
+            if (caption == "")
             {
                 this.dgLabels.EndUpdate();
             }
             else
             {
-                this.dgLabels.DisplayLayout.Bands[0].Columns[0].Header.Caption = str;
-                int num18 = num;
+                this.dgLabels.DisplayLayout.Bands[0].Columns[0].Header.Caption = caption;
+                int address = firstIndex;
                 // Rows are added in address order, so the row for address a is at position a -
-                // num. The fill loop below and Paste rely on this.
-                if (num <= num2)
+                // firstIndex. The fill loop below and Paste rely on this.
+                if (firstIndex <= lastIndex)
                 {
                     do
                     {
                         DataRow row = this.m_dataTable.NewRow();
-                        row["Index"] = num18;
+                        row["Index"] = address;
                         this.m_dataTable.Rows.Add(row);
-                        num18++;
+                        address++;
                     }
-                    while (num18 <= num2);
+                    while (address <= lastIndex);
                 }
                 foreach (SIOLabel label in this.m_ioLabelList)
                 {
                     int index = label.Index;
                     // Labels outside the view's range are kept in the list but not shown.
-                    if ((index >= num) && (index <= num2))
+                    if ((index >= firstIndex) && (index <= lastIndex))
                     {
-                        DataRow row2 = this.m_dataTable.Rows[index - num];
+                        DataRow row2 = this.m_dataTable.Rows[index - firstIndex];
                         row2["Label"] = label.Label;
                         row2["Description"] = label.Description;
                     }
