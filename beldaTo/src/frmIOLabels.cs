@@ -200,60 +200,59 @@ namespace beldaTo
             }
             else
             {
-                string str = "";
+                string text = "";
                 // Starts above any Index the grid can hold (999999), so the first row read always
                 // becomes the minimum.
-                int num = 0x0f423f;
-                int num2 = 0;
+                int minIndex = 0x0f423f;
+                int i = 0;
                 if (0 < this.dgLabels.Selected.Rows.Count)
                 {
                     do
                     {
-                        string str2;
-                        string str3;
-                        UltraGridRow row = this.dgLabels.Selected.Rows[num2];
-                        int num3 = int.Parse(row.Cells["Index"].Text);
+                        string label;
+                        string description;
+                        UltraGridRow row = this.dgLabels.Selected.Rows[i];
+                        int index = int.Parse(row.Cells["Index"].Text);
                         // Cell.Text is a string, so the DBNull branch is kept only as a guard;
                         // empty cells come through as "".
                         if (Convert.IsDBNull(row.Cells["Label"].Text))
                         {
-                            str2 = "";
+                            label = "";
                         }
                         else
                         {
-                            str2 = row.Cells["Label"].Text;
+                            label = row.Cells["Label"].Text;
                         }
                         if (Convert.IsDBNull(row.Cells["Description"].Text))
                         {
-                            str3 = "";
+                            description = "";
                         }
                         else
                         {
-                            str3 = row.Cells["Description"].Text;
+                            description = row.Cells["Description"].Text;
                         }
                         // Lines are joined with "\n" and no newline follows the last one. Paste
                         // splits on '\n' with empty entries removed, so either layout parses.
-                        if (str != "")
+                        if (text != "")
                         {
-                            str = str + "\n";
+                            text = text + "\n";
                         }
                         // Labels cannot contain commas because ValidateActiveCell and KeyPress
                         // reject them, so the first two commas reliably bound Index and Label. The
                         // description may still contain commas.
-                        str = str + string.Format("{0},{1},{2}", num3, str2, str3);
-                        if (num3 < num)
+                        text = text + string.Format("{0},{1},{2}", index, label, description);
+                        if (index < minIndex)
                         {
-                            num = num3;
+                            minIndex = index;
                         }
-                        num2++;
+                        i++;
                     }
-                    while (num2 < this.dgLabels.Selected.Rows.Count);
+                    while (i < this.dgLabels.Selected.Rows.Count);
                 }
                 // The minimum Index goes in front so Paste can keep the relative spacing between
                 // non-adjacent copied rows.
-                int num4 = num;
-                str = num4.ToString() + "\n" + str;
-                Clipboard.SetData("SPELIOLABELS", str);
+                text = minIndex.ToString() + "\n" + text;
+                Clipboard.SetData("SPELIOLABELS", text);
             }
         }
 
@@ -270,20 +269,20 @@ namespace beldaTo
             }
             else
             {
-                int num = 0;
+                int i = 0;
                 if (0 < this.dgLabels.Selected.Rows.Count)
                 {
                     do
                     {
-                        UltraGridRow row = this.dgLabels.Selected.Rows[num];
+                        UltraGridRow row = this.dgLabels.Selected.Rows[i];
                         // A row with both Label and Description empty is removed from the label
                         // list by SaveCurrLabels. Cutting a row therefore deletes its label on the
                         // next save or view change.
                         row.Cells["Label"].Value = "";
                         row.Cells["Description"].Value = "";
-                        num++;
+                        i++;
                     }
-                    while (num < this.dgLabels.Selected.Rows.Count);
+                    while (i < this.dgLabels.Selected.Rows.Count);
                 }
                 // Commits the cleared values to the DataTable so SaveCurrLabels sees them.
                 this.dgLabels.UpdateData();
@@ -308,39 +307,39 @@ namespace beldaTo
             }
             else if (Clipboard.ContainsData("SPELIOLABELS"))
             {
-                string str = (string) Clipboard.GetData("SPELIOLABELS");
+                string text = (string) Clipboard.GetData("SPELIOLABELS");
                 // The anchor is the grid position of the first selected row, not its Index value.
                 // Paste lands relative to what the user selected first.
                 int index = this.dgLabels.Selected.Rows[0].Index;
-                string[] strArray = str.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+                string[] lines = text.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                 // The first line is the minimum Index written by Copy.
-                int firstIndex = int.Parse(strArray[0]);
-                int num = 1;
-                if (1 < strArray.Length)
+                int firstIndex = int.Parse(lines[0]);
+                int lineIndex = 1;
+                if (1 < lines.Length)
                 {
                     // Offset from clipboard Index to grid row position. For example, rows copied
                     // with Index 10..12 (first line "10") and pasted with grid row 3 selected go
                     // to rows 3, 4 and 5.
-                    int num4 = index - firstIndex;
+                    int offset = index - firstIndex;
                     do
                     {
-                        char[] strArray3 = new char[] { ',' };
+                        char[] commaSeparator = new char[] { ',' };
                         // Splits into at most 3 parts, so commas inside the description stay in
                         // the description.
-                        string[] strArray2 = strArray[num].Split(strArray3, 3);
-                        int num6 = int.Parse(strArray2[0]) + num4;
+                        string[] fields = lines[lineIndex].Split(commaSeparator, 3);
+                        int rowPosition = int.Parse(fields[0]) + offset;
                         // Rows that would fall past the end of the current view are dropped, and
                         // the loop stops at the first one.
-                        if (num6 >= this.dgLabels.Rows.Count)
+                        if (rowPosition >= this.dgLabels.Rows.Count)
                         {
                             break;
                         }
-                        UltraGridRow row = this.dgLabels.Rows[num6];
-                        row.Cells["Label"].Value = strArray2[1];
-                        row.Cells["Description"].Value = strArray2[2];
-                        num++;
+                        UltraGridRow row = this.dgLabels.Rows[rowPosition];
+                        row.Cells["Label"].Value = fields[1];
+                        row.Cells["Description"].Value = fields[2];
+                        lineIndex++;
                     }
-                    while (num < strArray.Length);
+                    while (lineIndex < lines.Length);
                 }
                 // Pushes the pasted cell values into the DataTable before the change is flagged.
                 this.dgLabels.UpdateData();
