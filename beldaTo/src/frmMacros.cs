@@ -41,17 +41,17 @@ namespace beldaTo
 
         public frmMacros()
         {
-            bool flag = false;
+            bool initialized = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                initialized = true;
             }
             finally
             {
                 // If InitializeComponent throws, the partly built form is disposed before the
                 // exception leaves the constructor.
-                if (!flag)
+                if (!initialized)
                 {
                     base.Dispose(true);
                 }
@@ -336,13 +336,13 @@ namespace beldaTo
 
         private void AppendErrorText(string errMsg)
         {
-            int num = 0;
-            int num2 = 0;
+            int lineNumber = 0;
+            int colNumber = 0;
             // The caret position is read before the line break is inserted. The colored message is
             // then written to that saved line number.
-            this.txtOutput.GetCurrLineCol(ref num, ref num2);
+            this.txtOutput.GetCurrLineCol(ref lineNumber, ref colNumber);
             this.txtOutput.SelText = "\r\n";
-            this.txtOutput.SetFLine(num, ecCore.SetProgEditTextColor(errMsg, (Colors) this.AppMain.Parser.ErrorColor), false);
+            this.txtOutput.SetFLine(lineNumber, ecCore.SetProgEditTextColor(errMsg, (Colors) this.AppMain.Parser.ErrorColor), false);
         }
 
         /// <summary>
@@ -364,14 +364,14 @@ namespace beldaTo
 
         private void UpdateEditMenu()
         {
-            byte num;
+            byte canCopy;
             if (this.txtMacro.Focused)
             {
-                bool flag = this.txtMacro.TextSelected();
-                this.AppMain.EnableGUICommand("EditCopy", flag);
-                this.AppMain.EnableGUICommand("EditCut", flag);
-                bool flag2 = Clipboard.ContainsData(DataFormats.Text);
-                this.AppMain.EnableGUICommand("EditPaste", flag2);
+                bool textSelected = this.txtMacro.TextSelected();
+                this.AppMain.EnableGUICommand("EditCopy", textSelected);
+                this.AppMain.EnableGUICommand("EditCut", textSelected);
+                bool canPaste = Clipboard.ContainsData(DataFormats.Text);
+                this.AppMain.EnableGUICommand("EditPaste", canPaste);
                 this.AppMain.EnableGUICommand("EditUndo", this.txtMacro.CanUndo());
             }
             else if (this.txtOutput.Focused)
@@ -379,13 +379,13 @@ namespace beldaTo
                 // The output pane offers only Copy, and not while a macro is running.
                 if (this.txtOutput.TextSelected() && !this.m_executing)
                 {
-                    num = 1;
+                    canCopy = 1;
                 }
                 else
                 {
-                    num = 0;
+                    canCopy = 0;
                 }
-                this.AppMain.EnableGUICommand("EditCopy", num != 0);
+                this.AppMain.EnableGUICommand("EditCopy", canCopy != 0);
                 this.AppMain.EnableGUICommand("EditCut", false);
                 this.AppMain.EnableGUICommand("EditPaste", false);
                 this.AppMain.EnableGUICommand("EditUndo", false);
@@ -407,9 +407,9 @@ namespace beldaTo
 
         private void btnExecute_Click(object sender, EventArgs e)
         {
-            int num;
-            string str;
-            int num2 = 0;
+            int lineNumber;
+            string line;
+            int error = 0;
             string command = null;
             try
             {
@@ -429,20 +429,20 @@ namespace beldaTo
                 {
                     // Lines are numbered from 1 to GetLineCount inclusive. A macro of only blank
                     // lines shows a message and runs nothing.
-                    bool flag = true;
-                    num = 1;
-                    while (num <= this.txtMacro.GetLineCount())
+                    bool allBlank = true;
+                    lineNumber = 1;
+                    while (lineNumber <= this.txtMacro.GetLineCount())
                     {
-                        str = this.txtMacro.GetLine(num);
-                        if (str.Trim() != "")
+                        line = this.txtMacro.GetLine(lineNumber);
+                        if (line.Trim() != "")
                         {
-                            flag = false;
+                            allBlank = false;
                             break;
                         }
-                        num++;
+                        lineNumber++;
                     }
                     this.txtOutput.Text = "";
-                    if (flag)
+                    if (allBlank)
                     {
                         this.txtOutput.SelText = beldaNor.CCaptions.GetCaption(0x1e4) + "\r\n";
                         this.txtMacro.Enabled = true;
@@ -456,26 +456,26 @@ namespace beldaTo
                         this.m_abort = false;
                         this.m_executing = true;
                         this.UpdateEditMenu();
-                        num = 1;
+                        lineNumber = 1;
                         // Blank lines are skipped. The abort flag is read only after each command
                         // returns, so Abort stops the run between lines, not inside one.
-                        while (num <= this.txtMacro.GetLineCount())
+                        while (lineNumber <= this.txtMacro.GetLineCount())
                         {
-                            str = this.txtMacro.GetLine(num).Trim();
-                            if (str != "")
+                            line = this.txtMacro.GetLine(lineNumber).Trim();
+                            if (line != "")
                             {
                                 ecCore appMain = this.AppMain;
-                                num2 = appMain.Controller.ExecUserSPELCmd(appMain.Robots.CurrRobotNum, str, ref command, false, false, true, 0, this.txtOutput);
+                                error = appMain.Controller.ExecUserSPELCmd(appMain.Robots.CurrRobotNum, line, ref command, false, false, true, 0, this.txtOutput);
                                 if (this.m_abort)
                                 {
                                     this.txtOutput.AppendText(beldaNor.CCaptions.GetCaption(0x1e7));
                                     break;
                                 }
-                                // The first failing line ends the run. num2 keeps its error code
+                                // The first failing line ends the run. error keeps its error code
                                 // for the success check below.
-                                if (num2 != 0)
+                                if (error != 0)
                                 {
-                                    this.AppendErrorText(this.AppMain.Controller.MakeErrMsg(num2));
+                                    this.AppendErrorText(this.AppMain.Controller.MakeErrMsg(error));
                                     break;
                                 }
                                 if (command != "")
@@ -483,12 +483,12 @@ namespace beldaTo
                                     this.txtOutput.AppendText(command + "\r\n");
                                 }
                             }
-                            num++;
+                            lineNumber++;
                         }
                         this.AppMain.RobotManager.RefreshSettingsOnActivate();
                         // The completion message shows only when every line succeeded and no abort
                         // was requested.
-                        if ((num2 == 0) && !this.m_abort)
+                        if ((error == 0) && !this.m_abort)
                         {
                             this.txtOutput.AppendText(beldaNor.CCaptions.GetCaption(0x1e6));
                         }
@@ -737,8 +737,7 @@ namespace beldaTo
             {
                 if (i != 4)
                 {
-                    int num2 = i;
-                    this.cmbFunctionKey.Items.Add(new SListItem("Alt+F" + num2.ToString(), i - 1));
+                    this.cmbFunctionKey.Items.Add(new SListItem("Alt+F" + i.ToString(), i - 1));
                 }
             }
             beldaNor.Utils.MyPerformScaling(this);
@@ -811,12 +810,12 @@ namespace beldaTo
         private void txtMacro_GetSyntaxListItems(object sender, _DProgeditEvents_GetSyntaxListItemsEvent e)
         {
             string[] strArray;
-            int num = 0;
-            object obj2 = new string[0];
+            int count = 0;
+            object list = new string[0];
             // The parser returns the list through a ref object. It starts as an empty array so the
             // cast has a value to work on.
-            this.AppMain.Parser.SpelParser.GetEnumPointLabel(e.listName, true, ref num, ref obj2);
-            strArray = (string[]) obj2;
+            this.AppMain.Parser.SpelParser.GetEnumPointLabel(e.listName, true, ref count, ref list);
+            strArray = (string[]) list;
             e.list = strArray;
         }
 
