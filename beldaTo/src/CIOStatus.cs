@@ -65,13 +65,13 @@ namespace beldaTo
         /// </summary>
         public int get_InputBits(int index)
         {
-            int num = index / 0x10;
-            int[] numArray = m_inputWords;
-            if (num >= numArray.Length)
+            int wordIndex = index / 0x10;
+            int[] words = m_inputWords;
+            if (wordIndex >= words.Length)
             {
                 return 0;
             }
-            if ((numArray[num] & (((int)1) << (index % 0x10))) != 0)
+            if ((words[wordIndex] & (1 << (index % 0x10))) != 0)
             {
                 return 1;
             }
@@ -80,17 +80,17 @@ namespace beldaTo
 
         public void set_InputBits(int index, int value)
         {
-            int num = index / 0x10;
-            int[] numArray = m_inputWords;
-            if (num < numArray.Length)
+            int wordIndex = index / 0x10;
+            int[] words = m_inputWords;
+            if (wordIndex < words.Length)
             {
                 if (value != 0)
                 {
-                    numArray[num] = ((int)1 << (index % 0x10)) | numArray[num];
+                    words[wordIndex] = (1 << (index % 0x10)) | words[wordIndex];
                 }
                 else
                 {
-                    numArray[num] = ~((int)1 << (index % 0x10)) & numArray[num];
+                    words[wordIndex] = ~(1 << (index % 0x10)) & words[wordIndex];
                 }
             }
         }
@@ -102,27 +102,27 @@ namespace beldaTo
         /// </summary>
         public int get_InputBytes(int index)
         {
-            int num;
-            int num2 = index / 2;
-            int[] numArray = m_inputWords;
-            if (num2 >= numArray.Length)
+            int byteValue;
+            int wordIndex = index / 2;
+            int[] words = m_inputWords;
+            if (wordIndex >= words.Length)
             {
                 return 0;
             }
             if ((index % 2) != 0)
             {
-                num = numArray[num2] >> 8;
+                byteValue = words[wordIndex] >> 8;
             }
             else
             {
-                num = numArray[num2] & 0xff;
+                byteValue = words[wordIndex] & 0xff;
             }
             // With hand inputs installed only the two low bits of input byte 2 are reported.
             if ((index == 2) && m_controller.IOConfiguration.handInputs.installed)
             {
-                num &= 3;
+                byteValue &= 3;
             }
-            return num;
+            return byteValue;
         }
 
         /// <summary>
@@ -136,73 +136,73 @@ namespace beldaTo
                 value &= 3;
             }
             int i = index & 1;
-            bool flag = (i > 0) ? true : false;
-            int num3 = index / 2;
-            int[] numArray = m_inputWords;
-            if (num3 < numArray.Length)
+            bool highByte = (i > 0) ? true : false;
+            int wordIndex = index / 2;
+            int[] words = m_inputWords;
+            if (wordIndex < words.Length)
             {
-                int num = numArray[num3];
-                if (flag)
+                int word = words[wordIndex];
+                if (highByte)
                 {
                     // Adds value * 256 without masking, so a value above 255 spills past bit 15.
-                    numArray[num3] = (num & 0xff) + (value * 0x100);
+                    words[wordIndex] = (word & 0xff) + (value * 0x100);
                 }
                 else
                 {
                     // Keeps only the high byte and adds value unmasked, so a value above 255
                     // overwrites the high byte.
-                    numArray[num3] = (num & 0xff00) + value;
+                    words[wordIndex] = (word & 0xff00) + value;
                 }
             }
         }
 
         public int get_InputWords(int index)
         {
-            int num;
-            int[] numArray = m_inputWords;
-            if (index >= numArray.Length)
+            int word;
+            int[] words = m_inputWords;
+            if (index >= words.Length)
             {
                 return 0;
             }
-            num = numArray[index];
+            word = words[index];
             // Word 1 holds input bytes 2 and 3, so with hand inputs installed only bits 0..1 of
             // that word are reported, which also drops byte 3.
             if ((index == 1) && m_controller.IOConfiguration.handInputs.installed)
             {
-                num &= 3;
+                word &= 3;
             }
-            return num;
+            return word;
         }
 
         public void set_InputWords(int index, int value)
         {
-            int[] numArray = m_inputWords;
-            if (index < numArray.Length)
+            int[] words = m_inputWords;
+            if (index < words.Length)
             {
                 if ((index == 1) && m_controller.IOConfiguration.handInputs.installed)
                 {
                     value &= 3;
                 }
-                numArray[index] = value;
+                words[index] = value;
             }
         }
 
         public float get_InputReals(int index)
         {
-            float[] numArray = m_inputReals;
-            if (index >= numArray.Length)
+            float[] reals = m_inputReals;
+            if (index >= reals.Length)
             {
                 return 0f;
             }
-            return numArray[index];
+            return reals[index];
         }
 
         public void set_InputReals(int index, float value)
         {
-            float[] numArray = m_inputReals;
-            if (index < numArray.Length)
+            float[] reals = m_inputReals;
+            if (index < reals.Length)
             {
-                numArray[index] = value;
+                reals[index] = value;
             }
         }
 
@@ -228,55 +228,55 @@ namespace beldaTo
         /// </summary>
         public int get_OutputBits(int index)
         {
-            int num = index / 0x10;
-            int[] numArray = m_outputWords;
-            if (num >= numArray.Length)
+            int wordIndex = index / 0x10;
+            int[] words = m_outputWords;
+            if (wordIndex >= words.Length)
             {
                 return 0;
             }
-            return (numArray[num] & (((int)1) << (index % 0x10)));
+            return (words[wordIndex] & (1 << (index % 0x10)));
         }
 
         public void set_OutputBits(int index, int value)
         {
-            int num = index / 0x10;
-            int[] numArray = m_outputWords;
-            if (num < numArray.Length)
+            int wordIndex = index / 0x10;
+            int[] words = m_outputWords;
+            if (wordIndex < words.Length)
             {
                 if (value != 0)
                 {
-                    numArray[num] = (1 << (index % 0x10)) | numArray[num];
+                    words[wordIndex] = (1 << (index % 0x10)) | words[wordIndex];
                 }
                 else
                 {
-                    numArray[num] = ~(1 << (index % 0x10)) & numArray[num];
+                    words[wordIndex] = ~(1 << (index % 0x10)) & words[wordIndex];
                 }
             }
         }
 
         public int get_OutputBytes(int index)
         {
-            int num;
-            int num2 = index / 2;
-            int[] numArray = m_outputWords;
-            if (num2 >= numArray.Length)
+            int byteValue;
+            int wordIndex = index / 2;
+            int[] words = m_outputWords;
+            if (wordIndex >= words.Length)
             {
                 return 0;
             }
             if ((index % 2) != 0)
             {
-                num = numArray[num2] >> 8;
+                byteValue = words[wordIndex] >> 8;
             }
             else
             {
-                num = numArray[num2] & 0xff;
+                byteValue = words[wordIndex] & 0xff;
             }
             // With hand outputs installed only the four low bits of output byte 1 are reported.
             if ((index == 1) && m_controller.IOConfiguration.handOutputs.installed)
             {
-                num &= 15;
+                byteValue &= 15;
             }
-            return num;
+            return byteValue;
         }
 
         public void set_OutputBytes(int index, int value)
@@ -286,70 +286,70 @@ namespace beldaTo
                 value &= 15;
             }
             int i = index & 1;
-            bool flag = (i > 0) ? true : false;
-            int num3 = index / 2;
-            int[] numArray = m_outputWords;
-            if (num3 < numArray.Length)
+            bool highByte = (i > 0) ? true : false;
+            int wordIndex = index / 2;
+            int[] words = m_outputWords;
+            if (wordIndex < words.Length)
             {
-                int num = numArray[num3];
-                if (flag)
+                int word = words[wordIndex];
+                if (highByte)
                 {
-                    numArray[num3] = (num & 0xff) + (value * 0x100);
+                    words[wordIndex] = (word & 0xff) + (value * 0x100);
                 }
                 else
                 {
-                    numArray[num3] = (num & 0xff00) + value;
+                    words[wordIndex] = (word & 0xff00) + value;
                 }
             }
         }
 
         public int get_OutputWords(int index)
         {
-            int num;
-            int[] numArray = m_outputWords;
-            if (index >= numArray.Length)
+            int word;
+            int[] words = m_outputWords;
+            if (index >= words.Length)
             {
                 return 0;
             }
-            num = numArray[index];
+            word = words[index];
             // Word 0 holds output bytes 0 and 1, so the 0xfff mask keeps byte 0 and the four hand
             // bits of byte 1; 0xffff reads back as 0xfff.
             if ((index == 0) && m_controller.IOConfiguration.handOutputs.installed)
             {
-                num &= 0xfff;
+                word &= 0xfff;
             }
-            return num;
+            return word;
         }
 
         public void set_OutputWords(int index, int value)
         {
-            int[] numArray = m_outputWords;
-            if (index < numArray.Length)
+            int[] words = m_outputWords;
+            if (index < words.Length)
             {
                 if ((index == 0) && m_controller.IOConfiguration.handOutputs.installed)
                 {
                     value &= 0xfff;
                 }
-                numArray[index] = value;
+                words[index] = value;
             }
         }
 
         public float get_OutputReals(int index)
         {
-            float[] numArray = m_outputReals;
-            if (index >= numArray.Length)
+            float[] reals = m_outputReals;
+            if (index >= reals.Length)
             {
                 return 0f;
             }
-            return numArray[index];
+            return reals[index];
         }
 
         public void set_OutputReals(int index, float value)
         {
-            float[] numArray = m_outputReals;
-            if (index < numArray.Length)
+            float[] reals = m_outputReals;
+            if (index < reals.Length)
             {
-                numArray[index] = value;
+                reals[index] = value;
             }
         }
 
@@ -359,12 +359,12 @@ namespace beldaTo
         /// </summary>
         public int get_MemBits(int index)
         {
-            int num = index / 0x10;
-            if (num >= NUM_MEM_WORDS)
+            int wordIndex = index / 0x10;
+            if (wordIndex >= NUM_MEM_WORDS)
             {
                 return 0;
             }
-            if ((m_memWords[num] & (((int)1) << (index % 0x10))) != 0)
+            if ((m_memWords[wordIndex] & (1 << (index % 0x10))) != 0)
             {
                 return 1;
             }
@@ -373,51 +373,51 @@ namespace beldaTo
 
         public void set_MemBits(int index, int value)
         {
-            int num = index / 0x10;
-            if (num < NUM_MEM_WORDS)
+            int wordIndex = index / 0x10;
+            if (wordIndex < NUM_MEM_WORDS)
             {
                 if (value != 0)
                 {
-                    m_memWords[num] = (1 << (index % 0x10)) | m_memWords[num];
+                    m_memWords[wordIndex] = (1 << (index % 0x10)) | m_memWords[wordIndex];
                 }
                 else
                 {
-                    m_memWords[num] = ~(1 << (index % 0x10)) & m_memWords[num];
+                    m_memWords[wordIndex] = ~(1 << (index % 0x10)) & m_memWords[wordIndex];
                 }
             }
         }
 
         public int get_MemBytes(int index)
         {
-            int num = index / 2;
-            if (num >= NUM_MEM_WORDS)
+            int wordIndex = index / 2;
+            if (wordIndex >= NUM_MEM_WORDS)
             {
                 return 0;
             }
             if ((index % 2) == 0)
             {
-                return (m_memWords[num] & 0xff);
+                return (m_memWords[wordIndex] & 0xff);
             }
             // Masked with 0xff, so only bits 8..15 are returned for odd bytes.
-            return ((m_memWords[num] >> 8) & 0xff);
+            return ((m_memWords[wordIndex] >> 8) & 0xff);
         }
 
         public void set_MemBytes(int index, int value)
         {
             int i = index & 1;
-            bool flag = (i > 0) ? true : false;
-            int num = index / 2;
-            if (num < NUM_MEM_WORDS)
+            bool highByte = (i > 0) ? true : false;
+            int wordIndex = index / 2;
+            if (wordIndex < NUM_MEM_WORDS)
             {
-                int[] numArray = m_memWords;
-                int num2 = numArray[num];
-                if (flag)
+                int[] words = m_memWords;
+                int word = words[wordIndex];
+                if (highByte)
                 {
-                    numArray[num] = (num2 & 0xff) + (value * 0x100);
+                    words[wordIndex] = (word & 0xff) + (value * 0x100);
                 }
                 else
                 {
-                    numArray[num] = (num2 & 0xff00) + value;
+                    words[wordIndex] = (word & 0xff00) + value;
                 }
             }
         }
@@ -428,21 +428,21 @@ namespace beldaTo
         /// </summary>
         public int get_MemDwords(int index)
         {
-            int num = index * 2;
-            if ((num + 1) >= NUM_MEM_WORDS)
+            int wordIndex = index * 2;
+            if ((wordIndex + 1) >= NUM_MEM_WORDS)
             {
                 return 0;
             }
-            return ((m_memWords[num] & 0xffff) | (m_memWords[num + 1] << 0x10));
+            return ((m_memWords[wordIndex] & 0xffff) | (m_memWords[wordIndex + 1] << 0x10));
         }
 
         public void set_MemDwords(int index, int value)
         {
-            int num = index * 2;
-            if ((num + 1) < NUM_MEM_WORDS)
+            int wordIndex = index * 2;
+            if ((wordIndex + 1) < NUM_MEM_WORDS)
             {
-                m_memWords[num] = value & 0xffff;
-                m_memWords[num + 1] = (value >> 0x10) & 0xffff;
+                m_memWords[wordIndex] = value & 0xffff;
+                m_memWords[wordIndex + 1] = (value >> 0x10) & 0xffff;
             }
         }
 
@@ -456,9 +456,9 @@ namespace beldaTo
             byte[] value = new byte[4];
             value[1] = (byte)(m_inputWords[index] >> 8);
             value[0] = (byte)m_inputWords[index];
-            int num = index + 1;
-            value[3] = (byte)(m_inputWords[num] >> 8);
-            value[2] = (byte)m_inputWords[num];
+            int nextIndex = index + 1;
+            value[3] = (byte)(m_inputWords[nextIndex] >> 8);
+            value[2] = (byte)m_inputWords[nextIndex];
             return BitConverter.ToSingle(value, 0);
         }
 
@@ -470,9 +470,9 @@ namespace beldaTo
             value = BitConverter.GetBytes(123f);
             value[1] = (byte)(m_outputWords[index] >> 8);
             value[0] = (byte)m_outputWords[index];
-            int num = index + 1;
-            value[3] = (byte)(m_outputWords[num] >> 8);
-            value[2] = (byte)m_outputWords[num];
+            int nextIndex = index + 1;
+            value[3] = (byte)(m_outputWords[nextIndex] >> 8);
+            value[2] = (byte)m_outputWords[nextIndex];
             return BitConverter.ToSingle(value, 0);
         }
 
@@ -533,51 +533,51 @@ namespace beldaTo
         /// </summary>
         public void UpdateIOSizes(int totalInputWords, int totalOutputWords)
         {
-            int num;
+            int wordCount;
             if (totalInputWords > 0)
             {
-                num = totalInputWords;
+                wordCount = totalInputWords;
             }
             else
             {
                 CController.SIOConfiguration iOConfiguration = m_controller.IOConfiguration;
                 if (iOConfiguration.fbusMasterInputs.installed)
                 {
-                    num = (iOConfiguration.fbusMasterInputs.lastBit + 1) / 0x10;
+                    wordCount = (iOConfiguration.fbusMasterInputs.lastBit + 1) / 0x10;
                 }
                 else
                 {
-                    num = NUM_INPUT_WORDS;
+                    wordCount = NUM_INPUT_WORDS;
                 }
             }
             m_inputWords = null;
-            int[] numArray = new int[num];
-            m_inputWords = numArray;
+            int[] inputWords = new int[wordCount];
+            m_inputWords = inputWords;
             m_inputReals = null;
             // Reals get half as many slots as words, since each real spans two words.
-            m_inputReals = new float[num / 2];
+            m_inputReals = new float[wordCount / 2];
             if (totalOutputWords > 0)
             {
-                num = totalOutputWords;
+                wordCount = totalOutputWords;
             }
             else
             {
                 CController.SIOConfiguration iOConfiguration = m_controller.IOConfiguration;
                 if (iOConfiguration.fbusMasterOutputs.installed)
                 {
-                    num = (iOConfiguration.fbusMasterOutputs.lastBit + 1) / 0x10;
+                    wordCount = (iOConfiguration.fbusMasterOutputs.lastBit + 1) / 0x10;
                 }
                 else
                 {
-                    num = NUM_OUTPUT_WORDS;
+                    wordCount = NUM_OUTPUT_WORDS;
                 }
             }
             m_outputWords = null;
-            m_outputWords = new int[num];
+            m_outputWords = new int[wordCount];
             m_outputReals = null;
-            m_outputReals = new float[num / 2];
-            // numArray is the same array as m_inputWords, so this clears the new input words.
-            Array.Clear(numArray, 0, numArray.Length);
+            m_outputReals = new float[wordCount / 2];
+            // inputWords is the same array as m_inputWords, so this clears the new input words.
+            Array.Clear(inputWords, 0, inputWords.Length);
             Array.Clear(m_outputWords, 0, m_outputWords.Length);
             Array.Clear(m_inputReals, 0, m_inputReals.Length);
             Array.Clear(m_outputReals, 0, m_outputReals.Length);
