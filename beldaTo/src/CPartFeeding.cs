@@ -108,9 +108,9 @@ internal partial class CPartFeeding
             return;
         }
         var feederEnabled = false;
-        for (var num = 1; num <= AppMain.Controller.PartFeeders.Count; num++)
+        for (var feederNumber = 1; feederNumber <= AppMain.Controller.PartFeeders.Count; feederNumber++)
         {
-            if (AppMain.Controller.PartFeeders[num - 1].Enabled)
+            if (AppMain.Controller.PartFeeders[feederNumber - 1].Enabled)
             {
                 feederEnabled = true;
                 break;
@@ -151,9 +151,9 @@ internal partial class CPartFeeding
         frmPartFeedingConfig.ShowDialog();
         // After the dialog closes, every feeder is disconnected. Feeder numbers are 1-based, up to
         // PartFeeders.Count.
-        for (var num2 = 1; num2 <= AppMain.Controller.PartFeeders.Count; num2++)
+        for (var feederNumber = 1; feederNumber <= AppMain.Controller.PartFeeders.Count; feederNumber++)
         {
-            DisconnectFeeder(num2);
+            DisconnectFeeder(feederNumber);
         }
     }
 
@@ -446,25 +446,25 @@ internal partial class CPartFeeding
     {
         var result = false;
         var errorCode = 0;
-        var flag = true;
+        var saved = true;
         if (!Enabled)
         {
             return true;
         }
         try
         {
-            var text = AppMain.Project.Name + ".pf";
-            var text2 = AppMain.Project.ProjectDir + text;
+            var fileName = AppMain.Project.Name + ".pf";
+            var filePath = AppMain.Project.ProjectDir + fileName;
             // The previous file is kept as .pf.bak and then removed. The new content is written to
             // a .tmp file and copied into place only after it has been flushed and closed.
-            if (File.Exists(text2))
+            if (File.Exists(filePath))
             {
-                File.Copy(text2, text2 + ".bak", overwrite: true);
-                File.Delete(text2);
+                File.Copy(filePath, filePath + ".bak", overwrite: true);
+                File.Delete(filePath);
             }
-            var text3 = text2 + ".tmp";
+            var tempPath = filePath + ".tmp";
             var cWBCommon = new beldaNor.CWBCommon();
-            if (cWBCommon.EnvOpenFile(text3))
+            if (cWBCommon.EnvOpenFile(tempPath))
             {
                 cWBCommon.EnvSetValue("RCVersion", ecCore.Version);
                 cWBCommon.EnvSetValue("FileVersion", "1.0.0");
@@ -473,99 +473,99 @@ internal partial class CPartFeeding
                 // Load exactly, including its spelling, or that value reverts to its default on
                 // reload.
                 cWBCommon.EnvSetValue("PartCount", Parts.Count);
-                var num = 1;
-                while (num <= Parts.Count)
+                var partNumber = 1;
+                while (partNumber <= Parts.Count)
                 {
                     // Parts is indexed from 1 here, matching the 1-based section numbers.
-                    var part = Parts[num];
-                    var text4 = $"Part{num}/";
-                    cWBCommon.EnvSetValue(text4 + "BacklightBrightness", part.BacklightBrightness);
-                    cWBCommon.EnvSetValue(text4 + "CenteringAction", part.CenteringAction);
-                    cWBCommon.EnvSetValue(text4 + "CenteringDistance", part.CenteringDistance);
-                    cWBCommon.EnvSetValue(text4 + "Description", part.Description);
-                    cWBCommon.EnvSetValue(text4 + "Enabled", part.Enabled);
-                    cWBCommon.EnvSetValue(text4 + "FlipRequired", part.FlipRequired);
-                    cWBCommon.EnvSetValue(text4 + "Name", part.Name);
-                    cWBCommon.EnvSetValue(text4 + "PickLocation", (int)part.PickArea);
-                    cWBCommon.EnvSetValue(text4 + "PickV", part.PickV);
-                    cWBCommon.EnvSetValue(text4 + "PickW", part.PickW);
-                    cWBCommon.EnvSetValue(text4 + "PickZ", part.PickZ);
-                    cWBCommon.EnvSetValue(text4 + "RobotLocal", part.RobotLocal);
-                    cWBCommon.EnvSetValue(text4 + "RobotNumber", part.RobotNumber);
-                    cWBCommon.EnvSetValue(text4 + "SlavePart01", part.SlavePart1);
-                    cWBCommon.EnvSetValue(text4 + "SlavePart02", part.SlavePart2);
-                    cWBCommon.EnvSetValue(text4 + "SlavePart03", part.SlavePart3);
-                    cWBCommon.EnvSetValue(text4 + "SlavePart04", part.SlavePart4);
-                    cWBCommon.EnvSetValue(text4 + "SupplyMethod", (int)part.SupplyMethod);
-                    cWBCommon.EnvSetValue(text4 + "UseBackLight", part.UseBackLight);
-                    cWBCommon.EnvSetValue(text4 + "UseFrontLight", part.UseFrontLight);
-                    cWBCommon.EnvSetValue(text4 + "UseVisionCallback", part.UseVisionCallback);
-                    cWBCommon.EnvSetValue(text4 + "WaitForPartStop", part.WaitTimeForPartStop);
-                    cWBCommon.EnvSetValue(text4 + "HopperSupplyPartNum", part.HopperSupplyPartNum);
-                    text4 = $"Part{num}/Feeder/";
-                    cWBCommon.EnvSetValue(text4 + "CalibrationStatus", part.CalibrationStatus);
-                    cWBCommon.EnvSetValue(text4 + "FeederNo", part.FeederNumber);
+                    var part = Parts[partNumber];
+                    var keyPrefix = $"Part{partNumber}/";
+                    cWBCommon.EnvSetValue(keyPrefix + "BacklightBrightness", part.BacklightBrightness);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringAction", part.CenteringAction);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringDistance", part.CenteringDistance);
+                    cWBCommon.EnvSetValue(keyPrefix + "Description", part.Description);
+                    cWBCommon.EnvSetValue(keyPrefix + "Enabled", part.Enabled);
+                    cWBCommon.EnvSetValue(keyPrefix + "FlipRequired", part.FlipRequired);
+                    cWBCommon.EnvSetValue(keyPrefix + "Name", part.Name);
+                    cWBCommon.EnvSetValue(keyPrefix + "PickLocation", (int)part.PickArea);
+                    cWBCommon.EnvSetValue(keyPrefix + "PickV", part.PickV);
+                    cWBCommon.EnvSetValue(keyPrefix + "PickW", part.PickW);
+                    cWBCommon.EnvSetValue(keyPrefix + "PickZ", part.PickZ);
+                    cWBCommon.EnvSetValue(keyPrefix + "RobotLocal", part.RobotLocal);
+                    cWBCommon.EnvSetValue(keyPrefix + "RobotNumber", part.RobotNumber);
+                    cWBCommon.EnvSetValue(keyPrefix + "SlavePart01", part.SlavePart1);
+                    cWBCommon.EnvSetValue(keyPrefix + "SlavePart02", part.SlavePart2);
+                    cWBCommon.EnvSetValue(keyPrefix + "SlavePart03", part.SlavePart3);
+                    cWBCommon.EnvSetValue(keyPrefix + "SlavePart04", part.SlavePart4);
+                    cWBCommon.EnvSetValue(keyPrefix + "SupplyMethod", (int)part.SupplyMethod);
+                    cWBCommon.EnvSetValue(keyPrefix + "UseBackLight", part.UseBackLight);
+                    cWBCommon.EnvSetValue(keyPrefix + "UseFrontLight", part.UseFrontLight);
+                    cWBCommon.EnvSetValue(keyPrefix + "UseVisionCallback", part.UseVisionCallback);
+                    cWBCommon.EnvSetValue(keyPrefix + "WaitForPartStop", part.WaitTimeForPartStop);
+                    cWBCommon.EnvSetValue(keyPrefix + "HopperSupplyPartNum", part.HopperSupplyPartNum);
+                    keyPrefix = $"Part{partNumber}/Feeder/";
+                    cWBCommon.EnvSetValue(keyPrefix + "CalibrationStatus", part.CalibrationStatus);
+                    cWBCommon.EnvSetValue(keyPrefix + "FeederNo", part.FeederNumber);
                     // The feeder model is queried from the controller at save time rather than
                     // taken from the part.
-                    cWBCommon.EnvSetValue(text4 + "FeederType", (int)AppMain.Controller.GetPartFeederModel(part.FeederNumber));
-                    cWBCommon.EnvSetValue(text4 + "InstallationDirection", part.FeederOrientation);
-                    text4 = $"Part{num}/Feeder/Calibration/";
-                    cWBCommon.EnvSetValue(text4 + "Act1Balance", part.Act1Balance);
-                    cWBCommon.EnvSetValue(text4 + "Act2Balance", part.Act2Balance);
-                    cWBCommon.EnvSetValue(text4 + "Act3Balance", part.Act3Balance);
-                    cWBCommon.EnvSetValue(text4 + "Act4Balance", part.Act4Balance);
-                    cWBCommon.EnvSetValue(text4 + "CenteringL_Amplitude", part.CalCenteringLong.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "CenteringL_Duration", part.CalCenteringLong.Duration);
-                    cWBCommon.EnvSetValue(text4 + "CenteringL_Frequency", part.CalCenteringLong.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "CenteringS_Amplitude", part.CalCenteringShort.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "CenteringS_Duration", part.CalCenteringShort.Duration);
-                    cWBCommon.EnvSetValue(text4 + "CenteringS_Frequency", part.CalCenteringShort.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "CorrectMaxNum", part.CorrectMaxNum);
-                    cWBCommon.EnvSetValue(text4 + "CorrectMaxNumFactor", part.CorrectMaxNumFactor);
-                    cWBCommon.EnvSetValue(text4 + "Flip_Amplitude", part.CalFlip.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "Flip_Duration", part.CalFlip.Duration);
-                    cWBCommon.EnvSetValue(text4 + "Flip_Frequency", part.CalFlip.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "PreSeparationL_Amplitude", part.CalPreSeparationLong.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "PreSeparationL_Duration", part.CalPreSeparationLong.Duration);
-                    cWBCommon.EnvSetValue(text4 + "PreSeparationL_Frequency", part.CalPreSeparationLong.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "PreSeparationS_Amplitude", part.CalPreSeparationShort.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "PreSeparationS_Duration", part.CalPreSeparationShort.Duration);
-                    cWBCommon.EnvSetValue(text4 + "PreSeparationS_Frequency", part.CalPreSeparationShort.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "Separation_Amplitude", part.CalSeparation.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "Separation_Duration", part.CalSeparation.Duration);
-                    cWBCommon.EnvSetValue(text4 + "Separation_Frequency", part.CalSeparation.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingBackward_Amplitude", part.CalShiftBackward.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingBackward_Duration", part.CalShiftBackward.Duration);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingBackward_Frequency", part.CalShiftBackward.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingBackward_Speed", part.CalShiftBackward.Speed);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingForward_Amplitude", part.CalShiftForward.Amplitude);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingForward_Duration", part.CalShiftForward.Duration);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingForward_Frequency", part.CalShiftForward.Frequency);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingForward_Speed", part.CalShiftForward.Speed);
-                    text4 = $"Part{num}/Feeder/Default/";
-                    cWBCommon.EnvSetValue(text4 + "CenteringL_Frequency", part.DefaultCenterLongFreq);
-                    cWBCommon.EnvSetValue(text4 + "CenteringS_Frequency", part.DefaultCenterShortFreq);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingBackward_Frequency", part.DefaultShiftBackwardFreq);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingForward_Frequency", part.DefaultShiftForwardFreq);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingLeft_Frequency", part.DefaultShiftLeftFreq);
-                    cWBCommon.EnvSetValue(text4 + "ShiftingRight_Frequency", part.DefaultShiftRightFreq);
-                    cWBCommon.EnvSetValue(text4 + "Flip_Frequency", part.DefaultFlipFreq);
-                    text4 = $"Part{num}/Vision/";
-                    cWBCommon.EnvSetValue(text4 + "SequenceName", part.VisSeqName);
-                    cWBCommon.EnvSetValue(text4 + "ObjectName", part.VisObjName);
-                    cWBCommon.EnvSetValue(text4 + "ObjectName_Back", part.VisBackObjName);
-                    cWBCommon.EnvSetValue(text4 + "ObjectName_Ovelap", part.VisOverlapObjName);
-                    cWBCommon.EnvSetValue(text4 + "PartArea", part.PartArea);
-                    text4 = $"Part{num}/Vision/Calibration/";
-                    cWBCommon.EnvSetValue(text4 + "SequenceName", part.VisCalSeqName);
-                    cWBCommon.EnvSetValue(text4 + "ObjectName", part.VisCalObjName);
-                    num++;
+                    cWBCommon.EnvSetValue(keyPrefix + "FeederType", (int)AppMain.Controller.GetPartFeederModel(part.FeederNumber));
+                    cWBCommon.EnvSetValue(keyPrefix + "InstallationDirection", part.FeederOrientation);
+                    keyPrefix = $"Part{partNumber}/Feeder/Calibration/";
+                    cWBCommon.EnvSetValue(keyPrefix + "Act1Balance", part.Act1Balance);
+                    cWBCommon.EnvSetValue(keyPrefix + "Act2Balance", part.Act2Balance);
+                    cWBCommon.EnvSetValue(keyPrefix + "Act3Balance", part.Act3Balance);
+                    cWBCommon.EnvSetValue(keyPrefix + "Act4Balance", part.Act4Balance);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringL_Amplitude", part.CalCenteringLong.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringL_Duration", part.CalCenteringLong.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringL_Frequency", part.CalCenteringLong.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringS_Amplitude", part.CalCenteringShort.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringS_Duration", part.CalCenteringShort.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringS_Frequency", part.CalCenteringShort.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "CorrectMaxNum", part.CorrectMaxNum);
+                    cWBCommon.EnvSetValue(keyPrefix + "CorrectMaxNumFactor", part.CorrectMaxNumFactor);
+                    cWBCommon.EnvSetValue(keyPrefix + "Flip_Amplitude", part.CalFlip.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "Flip_Duration", part.CalFlip.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "Flip_Frequency", part.CalFlip.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "PreSeparationL_Amplitude", part.CalPreSeparationLong.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "PreSeparationL_Duration", part.CalPreSeparationLong.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "PreSeparationL_Frequency", part.CalPreSeparationLong.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "PreSeparationS_Amplitude", part.CalPreSeparationShort.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "PreSeparationS_Duration", part.CalPreSeparationShort.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "PreSeparationS_Frequency", part.CalPreSeparationShort.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "Separation_Amplitude", part.CalSeparation.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "Separation_Duration", part.CalSeparation.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "Separation_Frequency", part.CalSeparation.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingBackward_Amplitude", part.CalShiftBackward.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingBackward_Duration", part.CalShiftBackward.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingBackward_Frequency", part.CalShiftBackward.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingBackward_Speed", part.CalShiftBackward.Speed);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingForward_Amplitude", part.CalShiftForward.Amplitude);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingForward_Duration", part.CalShiftForward.Duration);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingForward_Frequency", part.CalShiftForward.Frequency);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingForward_Speed", part.CalShiftForward.Speed);
+                    keyPrefix = $"Part{partNumber}/Feeder/Default/";
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringL_Frequency", part.DefaultCenterLongFreq);
+                    cWBCommon.EnvSetValue(keyPrefix + "CenteringS_Frequency", part.DefaultCenterShortFreq);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingBackward_Frequency", part.DefaultShiftBackwardFreq);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingForward_Frequency", part.DefaultShiftForwardFreq);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingLeft_Frequency", part.DefaultShiftLeftFreq);
+                    cWBCommon.EnvSetValue(keyPrefix + "ShiftingRight_Frequency", part.DefaultShiftRightFreq);
+                    cWBCommon.EnvSetValue(keyPrefix + "Flip_Frequency", part.DefaultFlipFreq);
+                    keyPrefix = $"Part{partNumber}/Vision/";
+                    cWBCommon.EnvSetValue(keyPrefix + "SequenceName", part.VisSeqName);
+                    cWBCommon.EnvSetValue(keyPrefix + "ObjectName", part.VisObjName);
+                    cWBCommon.EnvSetValue(keyPrefix + "ObjectName_Back", part.VisBackObjName);
+                    cWBCommon.EnvSetValue(keyPrefix + "ObjectName_Ovelap", part.VisOverlapObjName);
+                    cWBCommon.EnvSetValue(keyPrefix + "PartArea", part.PartArea);
+                    keyPrefix = $"Part{partNumber}/Vision/Calibration/";
+                    cWBCommon.EnvSetValue(keyPrefix + "SequenceName", part.VisCalSeqName);
+                    cWBCommon.EnvSetValue(keyPrefix + "ObjectName", part.VisCalObjName);
+                    partNumber++;
                 }
             }
             cWBCommon.EnvFlushFile();
             cWBCommon.EnvCloseFile();
-            File.Copy(text3, text2, overwrite: true);
-            File.Delete(text3);
+            File.Copy(tempPath, filePath, overwrite: true);
+            File.Delete(tempPath);
             // The file is pushed to the controller only when the controller holds this same
             // project. The project is closed first, the file is imported into the controller's
             // project folder, and the project is reopened, in that order. If any step fails, the
@@ -575,7 +575,7 @@ internal partial class CPartFeeding
                 errorCode = AppMain.Controller.CloseProject();
                 if (errorCode == 0)
                 {
-                    errorCode = AppMain.Controller.ImportFile(text2, "\\Mounted Volume\\Project\\" + text, false, ref result);
+                    errorCode = AppMain.Controller.ImportFile(filePath, "\\Mounted Volume\\Project\\" + fileName, false, ref result);
                     if (errorCode == 0)
                     {
                         errorCode = AppMain.Controller.OpenProject();
@@ -604,9 +604,9 @@ internal partial class CPartFeeding
         {
             beldaNor.Utils.MsgBox(ex.Message);
             ecCore.LogGUIError(ex);
-            flag = false;
+            saved = false;
         }
-        return flag;
+        return saved;
     }
 
     /// <summary>
@@ -626,28 +626,28 @@ internal partial class CPartFeeding
     /// </summary>
     public void SetBacklightBrightness(int feederNumber, int brightness)
     {
-        var num = AppMain.Controller.SetPartFeederBacklightBrightness(feederNumber, brightness);
-        if (num != 0)
+        var errorCode = AppMain.Controller.SetPartFeederBacklightBrightness(feederNumber, brightness);
+        if (errorCode != 0)
         {
-            beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(num));
+            beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(errorCode));
         }
     }
 
     public void TurnBacklightOn(int feederNumber, [MarshalAs(UnmanagedType.U1)] bool on)
     {
-        var num = AppMain.Controller.SetPartFeederBacklightStatus(feederNumber, on);
-        if (num != 0)
+        var errorCode = AppMain.Controller.SetPartFeederBacklightStatus(feederNumber, on);
+        if (errorCode != 0)
         {
-            beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(num));
+            beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(errorCode));
         }
     }
 
     public void TurnHopperOn(int feederNumber, [MarshalAs(UnmanagedType.U1)] bool on, int duration)
     {
-        var num = AppMain.Controller.SetPartFeederHopperStatus(feederNumber, on, duration);
-        if (num != 0)
+        var errorCode = AppMain.Controller.SetPartFeederHopperStatus(feederNumber, on, duration);
+        if (errorCode != 0)
         {
-            beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(num));
+            beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(errorCode));
         }
     }
 
@@ -658,39 +658,39 @@ internal partial class CPartFeeding
     /// </summary>
     private void AddCallbackFunction(CProgramFile programFile, string funcName, string pParams, [MarshalAs(UnmanagedType.U1)] bool asComment)
     {
-        var text = programFile.m_frmEditors[0].txtEdit;
-        string text2 = asComment ? "' " : "";
+        var editor = programFile.m_frmEditors[0].txtEdit;
+        string linePrefix = asComment ? "' " : "";
         var line = 1;
         var col = 1;
-        var lineCount = text.GetLineCount();
+        var lineCount = editor.GetLineCount();
         if (!programFile.Find(funcName, ref line, ref col, true, false, false, false))
         {
             // A blank separator line is added only when the editor already has text, so an empty
             // file starts with the function header.
-            if (lineCount > 1 || text.Text != "")
+            if (lineCount > 1 || editor.Text != "")
             {
                 programFile.m_frmEditors[0].txtEdit.AppendText("\r\n");
             }
             if (string.IsNullOrEmpty(pParams))
             {
-                text.AppendText(text2 + "Function " + funcName + "\r\n");
+                editor.AppendText(linePrefix + "Function " + funcName + "\r\n");
             }
             else
             {
-                programFile.m_frmEditors[0].txtEdit.AppendText(text2 + $"Function {funcName}({pParams}) As Integer" + "\r\n");
+                programFile.m_frmEditors[0].txtEdit.AppendText(linePrefix + $"Function {funcName}({pParams}) As Integer" + "\r\n");
             }
             // The caret position is captured after the header line is appended, so SetCurrLineCol
             // below lands on the empty body line.
-            text.GetCurrLineCol(ref line, ref col);
-            text.AppendText(text2 + "\r\n");
-            text.AppendText(text2 + "Fend\r\n");
-            text.AppendText("\r\n");
+            editor.GetCurrLineCol(ref line, ref col);
+            editor.AppendText(linePrefix + "\r\n");
+            editor.AppendText(linePrefix + "Fend\r\n");
+            editor.AppendText("\r\n");
         }
         else if (line < lineCount)
         {
             line = checked(line + 1);
         }
-        text.SetCurrLineCol(line, 1);
+        editor.SetCurrLineCol(line, 1);
     }
 
     /// <summary>
