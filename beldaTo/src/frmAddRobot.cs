@@ -629,23 +629,22 @@ namespace beldaTo
         /// </summary>
         private void LoadPGJointList()
         {
-            int val;
+            int maxJoints;
             if (((SListItem)this.cmbPGRobotType.SelectedItem).Value != 1) {
-                val = 4;
+                maxJoints = 4;
             } else {
-                val = 7;
+                maxJoints = 7;
             }
-            int pGJoints;
+            int channel;
             bool[] channelsUsed;
             ecCore appMain;
-            int num1;
-            int num3 = val;
+            int jointCount;
             this.cmbPGJoints.Items.Clear();
-            int num4 = 0;
-            int val1 = ((SListItem)this.cmbPGBoardA.SelectedItem).Value - 1;
-            pGJoints = 0;
+            int usableChannels = 0;
+            int boardIndex = ((SListItem)this.cmbPGBoardA.SelectedItem).Value - 1;
+            channel = 0;
             appMain = this.AppMain;
-            channelsUsed = appMain.Controller.PGBoards[val1].ChannelsUsed;
+            channelsUsed = appMain.Controller.PGBoards[boardIndex].ChannelsUsed;
             if (0 < channelsUsed.Length)
             {
                 do
@@ -654,28 +653,28 @@ namespace beldaTo
                     // robot's current PG joint count, because those channels belong to the robot
                     // being changed. Example: a robot with 3 PG joints frees channels 0 to 2 on
                     // board A for itself.
-                    if (!channelsUsed[pGJoints] || (!this.ChangeMode ? false : this.AppMain.Robots[this.m_robotNumber].NumOfPGJoints > pGJoints))
+                    if (!channelsUsed[channel] || (!this.ChangeMode ? false : this.AppMain.Robots[this.m_robotNumber].NumOfPGJoints > channel))
                     {
-                        num4 = num4 + 1;
-                        if (num4 >= num3)
+                        usableChannels = usableChannels + 1;
+                        if (usableChannels >= maxJoints)
                         {
                             break;
                         }
                     }
-                    pGJoints = pGJoints + 1;
+                    channel = channel + 1;
                     appMain = this.AppMain;
-                    channelsUsed = appMain.Controller.PGBoards[val1].ChannelsUsed;
+                    channelsUsed = appMain.Controller.PGBoards[boardIndex].ChannelsUsed;
                 }
-                while (pGJoints < channelsUsed.Length);
+                while (channel < channelsUsed.Length);
             }
             // Board B is counted only when an entry past the "none" item at index 0 is selected
             // and board A did not already reach the cap.
-            if (this.cmbPGBoardB.SelectedIndex > 0 && num4 < num3)
+            if (this.cmbPGBoardB.SelectedIndex > 0 && usableChannels < maxJoints)
             {
-                val1 = ((SListItem)this.cmbPGBoardB.SelectedItem).Value - 1;
-                pGJoints = 0;
+                boardIndex = ((SListItem)this.cmbPGBoardB.SelectedItem).Value - 1;
+                channel = 0;
                 appMain = this.AppMain;
-                channelsUsed = appMain.Controller.PGBoards[val1].ChannelsUsed;
+                channelsUsed = appMain.Controller.PGBoards[boardIndex].ChannelsUsed;
                 if (0 < channelsUsed.Length)
                 {
                     do
@@ -683,33 +682,33 @@ namespace beldaTo
                         // On board B the robot's own channels are tested with an offset of 4, so
                         // board A is taken to provide the first four joints. Example: a robot with
                         // 6 PG joints holds channels 0 and 1 of board B.
-                        if (!channelsUsed[pGJoints] || (!this.ChangeMode ? false : this.AppMain.Robots[this.m_robotNumber].NumOfPGJoints > pGJoints + 4))
+                        if (!channelsUsed[channel] || (!this.ChangeMode ? false : this.AppMain.Robots[this.m_robotNumber].NumOfPGJoints > channel + 4))
                         {
-                            num4 = num4 + 1;
-                            if (num4 >= num3)
+                            usableChannels = usableChannels + 1;
+                            if (usableChannels >= maxJoints)
                             {
                                 break;
                             }
                         }
-                        pGJoints = pGJoints + 1;
+                        channel = channel + 1;
                         appMain = this.AppMain;
-                        channelsUsed = appMain.Controller.PGBoards[val1].ChannelsUsed;
+                        channelsUsed = appMain.Controller.PGBoards[boardIndex].ChannelsUsed;
                     }
-                    while (pGJoints < channelsUsed.Length);
+                    while (channel < channelsUsed.Length);
                 }
             }
             // Offers every count from 1 up to the number of usable channels. Example: 5 free
             // channels give the choices "1" to "5".
-            num1 = 1;
-            if (1 <= num4)
+            jointCount = 1;
+            if (1 <= usableChannels)
             {
                 do
                 {
-                    int id = num1;
+                    int id = jointCount;
                     this.cmbPGJoints.Items.Add(id.ToString());
-                    num1 = num1 + 1;
+                    jointCount = jointCount + 1;
                 }
-                while (num1 <= num4);
+                while (jointCount <= usableChannels);
             }
         }
 
@@ -722,10 +721,10 @@ namespace beldaTo
         private void LoadSeriesList(bool append)
         {
             CController.SRobotInfo[] mRobotInfo;
-            int num;
-            bool flag;
+            int infoIndex;
+            bool familyMatches;
             SolneLinFamily solneLinFamily;
-            string modelName;
+            string series;
             Cursor cursor = Utils.GetCursor();
             Utils.SetCursor(Cursors.WaitCursor);
             solneLinFamily = (SolneLinFamily)(((SListItem)this.cmbRobotType.SelectedItem).Value);
@@ -733,7 +732,7 @@ namespace beldaTo
             {
                 this.cmbSeries.Items.Clear();
             }
-            num = 0;
+            infoIndex = 0;
             mRobotInfo = this.m_robotInfo;
             // m_robotInfo must already be filled by cmbAxes_SelectedIndexChanged; the load handler
             // sets it to null, so reading Length before that query would throw.
@@ -745,28 +744,28 @@ namespace beldaTo
                     {
                         case SolneLinFamily.Cartesian:
                             {
-                                flag = mRobotInfo[num].family == 2;
+                                familyMatches = mRobotInfo[infoIndex].family == 2;
                                 break;
                             }
                         case SolneLinFamily.Scara:
                             {
-                                flag = mRobotInfo[num].family == 3;
+                                familyMatches = mRobotInfo[infoIndex].family == 3;
                                 break;
                             }
                         case SolneLinFamily.SixAxis:
                             {
-                                flag = mRobotInfo[num].family == 5;
+                                familyMatches = mRobotInfo[infoIndex].family == 5;
                                 break;
                             }
                         default:
                             {
-                                flag = false;
+                                familyMatches = false;
                                 break;
                             }
                     }
-                    if (flag)
+                    if (familyMatches)
                     {
-                        modelName = mRobotInfo[num].series;
+                        series = mRobotInfo[infoIndex].series;
                         bool exists = false;
                         int index = 0;
                         if (0 < this.cmbSeries.Items.Count)
@@ -776,7 +775,7 @@ namespace beldaTo
                                 // The duplicate check is a linear, case-sensitive string compare
                                 // against the current items, so each series appears once even when
                                 // many models share it.
-                                if (modelName == (string)this.cmbSeries.Items[index])
+                                if (series == (string)this.cmbSeries.Items[index])
                                 {
                                     exists = true;
                                     break;
@@ -787,13 +786,13 @@ namespace beldaTo
                         }
                         if (!exists)
                         {
-                            this.cmbSeries.Items.Add(modelName);
+                            this.cmbSeries.Items.Add(series);
                         }
                     }
-                    num = num + 1;
+                    infoIndex = infoIndex + 1;
                     mRobotInfo = this.m_robotInfo;
                 }
-                while (num < mRobotInfo.Length);
+                while (infoIndex < mRobotInfo.Length);
             }
             Utils.SetCursor(cursor);
         }
@@ -804,11 +803,11 @@ namespace beldaTo
         /// </summary>
         private void UpdateRobotDisplay()
         {
-            bool flag = false;
+            bool modelSelected = false;
             if (!string.IsNullOrEmpty(this.cmbModel.Text))
             {
                 this.lblRobotModel.Text = this.cmbModel.Text;
-                flag = true;
+                modelSelected = true;
             }
             else
             {
@@ -832,7 +831,7 @@ namespace beldaTo
             {
                 this.picRobot.Image = null;
             }
-            if (flag)
+            if (modelSelected)
             {
                 double xLength;
                 double yLength;
@@ -967,9 +966,9 @@ namespace beldaTo
             bool axisConfig = false;
             CRobot robot;
             CController.SPGBoard item;
-            int num1;
-            int num2;
-            int num3;
+            int ignoreAmps;
+            int index;
+            int boardNumber;
             Point location;
             string robotName;
             string serialNumber = null;
@@ -1067,13 +1066,13 @@ namespace beldaTo
             // IgnoreAmps is set.
             if (!this.AppMain.Controller.DryRun && !Utils.GetMachineRegistryValue("Controller", "IgnoreAmps", false))
             {
-                num1 = 0;
+                ignoreAmps = 0;
             }
             else
             {
-                num1 = 1;
+                ignoreAmps = 1;
             }
-            this.m_ignoreAmps = num1 != 0;
+            this.m_ignoreAmps = ignoreAmps != 0;
             this.m_robotInfo = null;
             // The PG panel is moved out of the standard panel onto its parent and placed at the
             // same spot, so hiding the standard panel does not also hide it.
@@ -1093,23 +1092,22 @@ namespace beldaTo
             if (this.AppMain.Controller.CanAddPGRobot || (ChangeMode ? robot.MotionSystemType == CRobot.EMotionSystemType.PulseGen : false))
             {
                 this.cmbMotionSystem.Items.Add(new SListItem("PG", 2));
-                num2 = 0;
+                index = 0;
                 if (0 < this.AppMain.Controller.PGBoards.Length)
                 {
                     do
                     {
-                        item = this.AppMain.Controller.PGBoards[num2];
+                        item = this.AppMain.Controller.PGBoards[index];
                         // In change mode fully used boards stay listed, since the edited robot may
                         // occupy their channels.
                         if (item.Installed && item.SystemType != CController.EPGSystemType.Encoder && (!item.AllChannelsUsed || ChangeMode))
                         {
-                            num3 = num2 + 1;
-                            int num4 = num3;
-                            this.cmbPGBoardA.Items.Add(new SListItem(num4.ToString(), num3));
+                            boardNumber = index + 1;
+                            this.cmbPGBoardA.Items.Add(new SListItem(boardNumber.ToString(), boardNumber));
                         }
-                        num2 = num2 + 1;
+                        index = index + 1;
                     }
-                    while (num2 < this.AppMain.Controller.PGBoards.Length);
+                    while (index < this.AppMain.Controller.PGBoards.Length);
                 }
                 this.lblPGBoardB.Enabled = false;
                 this.cmbPGBoardB.Enabled = false;
@@ -1129,45 +1127,45 @@ namespace beldaTo
             {
                 ValueType sRobotInfo = null;
                 this.cmbDriveUnit.Enabled = false;
-                num2 = 0;
+                index = 0;
                 if (0 < this.cmbMotionSystem.Items.Count)
                 {
                     do
                     {
-                        if (((SListItem)this.cmbMotionSystem.Items[num2]).Value != (int)robot.MotionSystemType)
+                        if (((SListItem)this.cmbMotionSystem.Items[index]).Value != (int)robot.MotionSystemType)
                         {
-                            num2 = num2 + 1;
+                            index = index + 1;
                         }
                         else
                         {
-                            this.cmbMotionSystem.SelectedIndex = num2;
+                            this.cmbMotionSystem.SelectedIndex = index;
                             break;
                         }
                     }
-                    while (num2 < this.cmbMotionSystem.Items.Count);
+                    while (index < this.cmbMotionSystem.Items.Count);
                 }
                 this.cmbMotionSystem.Enabled = false;
                 if (robot.MotionSystemType != CRobot.EMotionSystemType.Standard)
                 {
-                    num2 = 0;
+                    index = 0;
                     if (0 < this.cmbPGRobotType.Items.Count)
                     {
                         do
                         {
-                            SListItem item2 = (SListItem)this.cmbPGRobotType.Items[num2];
+                            SListItem item2 = (SListItem)this.cmbPGRobotType.Items[index];
                             if ((int)robot.Type != item2.Value)
                             {
-                                num2 = num2 + 1;
+                                index = index + 1;
                             }
                             else
                             {
-                                this.cmbPGRobotType.SelectedIndex = num2;
+                                this.cmbPGRobotType.SelectedIndex = index;
                                 break;
                             }
                         }
-                        while (num2 < this.cmbPGRobotType.Items.Count);
+                        while (index < this.cmbPGRobotType.Items.Count);
                     }
-                    num2 = 0;
+                    index = 0;
                     if (0 < this.cmbPGJoints.Items.Count)
                     {
                         do
@@ -1175,75 +1173,75 @@ namespace beldaTo
                             // This search runs before the PG joint list is filled, since board A
                             // is selected only later through the motion-system handler; when that
                             // list is empty, nothing is preselected here.
-                            if (robot.NumOfPGJoints != int.Parse((string)this.cmbPGJoints.Items[num2]))
+                            if (robot.NumOfPGJoints != int.Parse((string)this.cmbPGJoints.Items[index]))
                             {
-                                num2 = num2 + 1;
+                                index = index + 1;
                             }
                             else
                             {
-                                this.cmbPGJoints.SelectedIndex = num2;
+                                this.cmbPGJoints.SelectedIndex = index;
                                 break;
                             }
                         }
-                        while (num2 < this.cmbPGJoints.Items.Count);
+                        while (index < this.cmbPGJoints.Items.Count);
                     }
                 }
                 else
                 {
-                    num2 = 0;
+                    index = 0;
                     // Looks up the stored model by name, then selects its series and model. Each
                     // selection fires its handler and rebuilds the dependent list.
                     if (0 < this.m_robotInfo.Length)
                     {
                         do
                         {
-                            if (string.Compare(this.m_robotInfo[num2].modelName, this.m_currModel) != 0)
+                            if (string.Compare(this.m_robotInfo[index].modelName, this.m_currModel) != 0)
                             {
-                                num2 = num2 + 1;
+                                index = index + 1;
                             }
                             else
                             {
-                                sRobotInfo = this.m_robotInfo[num2];
+                                sRobotInfo = this.m_robotInfo[index];
                                 break;
                             }
                         }
-                        while (num2 < this.m_robotInfo.Length);
+                        while (index < this.m_robotInfo.Length);
                     }
                     if (sRobotInfo != null)
                     {
-                        num2 = 0;
+                        index = 0;
                         if (0 < this.cmbSeries.Items.Count)
                         {
                             do
                             {
-                                if (string.Compare(((CController.SRobotInfo)sRobotInfo).series, (string)this.cmbSeries.Items[num2]) != 0)
+                                if (string.Compare(((CController.SRobotInfo)sRobotInfo).series, (string)this.cmbSeries.Items[index]) != 0)
                                 {
-                                    num2 = num2 + 1;
+                                    index = index + 1;
                                 }
                                 else
                                 {
-                                    this.cmbSeries.SelectedIndex = num2;
+                                    this.cmbSeries.SelectedIndex = index;
                                     break;
                                 }
                             }
-                            while (num2 < this.cmbSeries.Items.Count);
+                            while (index < this.cmbSeries.Items.Count);
                         }
-                        num2 = 0;
+                        index = 0;
                         if (0 < this.cmbModel.Items.Count)
                         {
                             do
                             {
-                                if (string.Compare(((CController.SRobotInfo)sRobotInfo).modelName, ((SListItem)this.cmbModel.Items[num2]).Text) != 0)
+                                if (string.Compare(((CController.SRobotInfo)sRobotInfo).modelName, ((SListItem)this.cmbModel.Items[index]).Text) != 0)
                                 {
-                                    num2 = num2 + 1;
+                                    index = index + 1;
                                 }
                                 else
                                 {
-                                    this.cmbModel.SelectedIndex = num2;
+                                    this.cmbModel.SelectedIndex = index;
                                     break;
                                 }
                             }
-                            while (num2 < this.cmbModel.Items.Count);
+                            while (index < this.cmbModel.Items.Count);
                         }
                     }
                 }
@@ -1285,33 +1283,33 @@ namespace beldaTo
         private void cmbAxes_SelectedIndexChanged(object sender, EventArgs e)
         {
             int ampCount;
-            int[] nums;
+            int[] jointTypes;
             CDriveUnit driveUnit;
             int num3;
             CController.SRobotInfo[] mRobotInfo;
             int ampIndex;
             int num4;
-            bool[] flagArray;
+            bool[] ampAvailable;
             CDriveUnit.SAmplifier[] amplifiers;
             CRobot.SJoint[] joints;
-            int val;
+            int jointIndex;
             CRobot cRobot = null;
             CController.SRobotInfo[] sRobotInfoArr = null;
-            int val1 = int.Parse(this.cmbAxes.Text);
+            int jointCount = int.Parse(this.cmbAxes.Text);
             Cursor cursor = Utils.GetCursor();
             Utils.SetCursor(Cursors.WaitCursor);
             this.cmbModel.Items.Clear();
             this.cmbSeries.Items.Clear();
-            nums = new int[9];
-            Array.Clear(nums, 0, nums.Length);
-            int val2 = ((SListItem)this.cmbDriveUnit.SelectedItem).Value;
-            driveUnit = this.AppMain.DriveUnits[val2];
+            jointTypes = new int[9];
+            Array.Clear(jointTypes, 0, jointTypes.Length);
+            int driveUnitNumber = ((SListItem)this.cmbDriveUnit.SelectedItem).Value;
+            driveUnit = this.AppMain.DriveUnits[driveUnitNumber];
             if (this.ChangeMode)
             {
                 cRobot = this.AppMain.Robots[this.m_robotNumber];
             }
             ampCount = driveUnit.Amplifiers.Length;
-            flagArray = new bool[ampCount];
+            ampAvailable = new bool[ampCount];
             num3 = 0;
             if (0 < ampCount)
             {
@@ -1319,24 +1317,24 @@ namespace beldaTo
                 {
                     // When editing, an amplifier already assigned to one of this robot's joints
                     // counts as available, so the robot can keep its own amps.
-                    flagArray[num3] = driveUnit.get_AmpAvailable(num3);
+                    ampAvailable[num3] = driveUnit.get_AmpAvailable(num3);
                     if (this.ChangeMode)
                     {
-                        val = 0;
+                        jointIndex = 0;
                         joints = cRobot.Joints;
                         if (0 < joints.Length)
                         {
-                            int num5 = num3 + 1;
+                            int ampNumber = num3 + 1;
                             do
                             {
-                                if (joints[val].AmpNumber == num5)
+                                if (joints[jointIndex].AmpNumber == ampNumber)
                                 {
-                                    flagArray[num3] = true;
+                                    ampAvailable[num3] = true;
                                 }
-                                val = val + 1;
+                                jointIndex = jointIndex + 1;
                                 joints = cRobot.Joints;
                             }
-                            while (val < joints.Length);
+                            while (jointIndex < joints.Length);
                         }
                     }
                     num3 = num3 + 1;
@@ -1345,29 +1343,29 @@ namespace beldaTo
             }
             ampIndex = 0;
             num4 = 0;
-            if (0 < flagArray.Length)
+            if (0 < ampAvailable.Length)
             {
                 do
                 {
-                    if (flagArray[ampIndex])
+                    if (ampAvailable[ampIndex])
                     {
-                        nums[num4] = nums[num4] | (int)driveUnit.ConfigFlag;
-                        nums[num4] = nums[num4] | ampIndex + 1;
+                        jointTypes[num4] = jointTypes[num4] | (int)driveUnit.ConfigFlag;
+                        jointTypes[num4] = jointTypes[num4] | ampIndex + 1;
                         num4 = num4 + 1;
                         // Stops once the requested joint count is met; later free amps are left
                         // unused.
-                        if (num4 == val1)
+                        if (num4 == jointCount)
                         {
                             break;
                         }
                     }
                     ampIndex = ampIndex + 1;
                 }
-                while (ampIndex < flagArray.Length);
+                while (ampIndex < ampAvailable.Length);
             }
             // A nonzero return is an error code. It is shown to the user and the series list is
             // left empty; the wait cursor is not restored on this path.
-            int enumRobotInfo = this.AppMain.Controller.GetEnumRobotInfo(this.m_robotNumber, this.m_ignoreAmps, nums, ref this.m_robotInfo);
+            int enumRobotInfo = this.AppMain.Controller.GetEnumRobotInfo(this.m_robotNumber, this.m_ignoreAmps, jointTypes, ref this.m_robotInfo);
             if (enumRobotInfo != 0)
             {
                 Utils.MsgBox(this.AppMain.Controller.GetErrorMsg(enumRobotInfo));
@@ -1379,23 +1377,23 @@ namespace beldaTo
                 {
                     do
                     {
-                        // Every returned entry shares the same nums array, not a copy, so a later
+                        // Every returned entry shares the same jointTypes array, not a copy, so a later
                         // change to that array would show in all of them.
-                        this.m_robotInfo[ampIndex].jointType = nums;
+                        this.m_robotInfo[ampIndex].jointType = jointTypes;
                         ampIndex = ampIndex + 1;
                     }
                     while (ampIndex < this.m_robotInfo.Length);
                 }
                 this.LoadSeriesList(false);
-                int val3 = ((SListItem)this.cmbRobotType.SelectedItem).Value;
+                int familyValue = ((SListItem)this.cmbRobotType.SelectedItem).Value;
                 // For a Cartesian family (value 2) with two joints, a second query is run with the
                 // joints placed from slot 1 onward, starting at amplifier index 1. Its results are
                 // added to the first query's results, and the series list is extended rather than
                 // rebuilt.
-                if (val3 == 2 && val1 == 2)
+                if (familyValue == 2 && jointCount == 2)
                 {
-                    nums = new int[9];
-                    Array.Clear(nums, 0, nums.Length);
+                    jointTypes = new int[9];
+                    Array.Clear(jointTypes, 0, jointTypes.Length);
                     ampIndex = 1;
                     num4 = 0;
                     amplifiers = driveUnit.Amplifiers;
@@ -1403,13 +1401,13 @@ namespace beldaTo
                     {
                         do
                         {
-                            if (flagArray[ampIndex])
+                            if (ampAvailable[ampIndex])
                             {
                                 // num4 is incremented before it is used as an index, so slot 0
                                 // stays zero and the two joints fill slots 1 and 2.
                                 num4 = num4 + 1;
-                                nums[num4] = nums[num4] | (int)driveUnit.ConfigFlag;
-                                nums[num4] = nums[num4] | ampIndex + 1;
+                                jointTypes[num4] = jointTypes[num4] | (int)driveUnit.ConfigFlag;
+                                jointTypes[num4] = jointTypes[num4] | ampIndex + 1;
                                 if (num4 == 2)
                                 {
                                     break;
@@ -1421,7 +1419,7 @@ namespace beldaTo
                         while (ampIndex < amplifiers.Length);
                     }
                     mRobotInfo = this.m_robotInfo;
-                    enumRobotInfo = this.AppMain.Controller.GetEnumRobotInfo(this.m_robotNumber, this.m_ignoreAmps, nums, ref sRobotInfoArr);
+                    enumRobotInfo = this.AppMain.Controller.GetEnumRobotInfo(this.m_robotNumber, this.m_ignoreAmps, jointTypes, ref sRobotInfoArr);
                     if (enumRobotInfo != 0)
                     {
                         Utils.MsgBox(this.AppMain.Controller.GetErrorMsg(enumRobotInfo));
@@ -1447,7 +1445,7 @@ namespace beldaTo
                         do
                         {
                             this.m_robotInfo[num4] = sRobotInfoArr[ampIndex];
-                            this.m_robotInfo[num4].jointType = nums;
+                            this.m_robotInfo[num4].jointType = jointTypes;
                             ampIndex = ampIndex + 1;
                             num4 = num4 + 1;
                         }
