@@ -149,122 +149,122 @@ namespace beldaTo
 
         public int GetForces(double[] fvalues)
         {
-            return (int)AppMain.ServerIF.GetForces(fvalues);
+            return AppMain.ServerIF.GetForces(fvalues);
         }
 
         public int Initialize()
         {
             // Sensors are loaded only if server initialization returned 0. Otherwise the server's
             // code is returned and the list is left unchanged.
-            int num1 = (int)AppMain.ServerIF.InitForceSensing();
-            if (num1 == 0)
+            int result = AppMain.ServerIF.InitForceSensing();
+            if (result == 0)
             {
-                num1 = Load();
+                result = Load();
             }
-            return (int)num1;
+            return result;
         }
 
         public int Load()
         {
             CLegacyForceSensor sensor;
-            string[] textArray1, textArray3;
-            int num1;
-            char[] chArray1;
-            int num2;
-            IDisposable disposable1;
-            char[] chArray2;
-            string text2 = null;
-            chArray2 = new char[] { '\n' };
-            num1 = 0;
+            string[] fields, lines;
+            int index;
+            char[] fieldSeparators;
+            int result;
+            IDisposable disposable;
+            char[] lineSeparators;
+            string config = null;
+            lineSeparators = new char[] { '\n' };
+            index = 0;
             // Existing sensors are disposed and cleared before the server is asked. If the request
             // fails or returns empty text, the list stays empty.
             if (0 < m_forceSensors.Count)
             {
                 do
                 {
-                    disposable1 = m_forceSensors[num1] as IDisposable;
-                    if (disposable1 != null)
+                    disposable = m_forceSensors[index] as IDisposable;
+                    if (disposable != null)
                     {
-                        disposable1.Dispose();
+                        disposable.Dispose();
                     }
-                    num1 += 1;
-                } while (num1 < m_forceSensors.Count);
+                    index += 1;
+                } while (index < m_forceSensors.Count);
             }
             m_forceSensors.Clear();
-            num2 = (int)AppMain.ServerIF.GetFSConfig(ref text2);
-            if ((num2 == 0) && !string.IsNullOrEmpty(text2))
+            result = AppMain.ServerIF.GetFSConfig(ref config);
+            if ((result == 0) && !string.IsNullOrEmpty(config))
             {
                 // One sensor per line. Blank lines, such as the one after the trailing newline,
                 // are dropped.
-                textArray3 = text2.Split(chArray2, StringSplitOptions.RemoveEmptyEntries);
-                num1 = 0;
-                if (0 < textArray3.Length)
+                lines = config.Split(lineSeparators, StringSplitOptions.RemoveEmptyEntries);
+                index = 0;
+                if (0 < lines.Length)
                 {
                     do
                     {
                         sensor = new CLegacyForceSensor();
-                        chArray1 = new char[] { ',' };
+                        fieldSeparators = new char[] { ',' };
                         // Each line needs at least 12 comma-separated fields. Fewer fields throw,
                         // and so do numbers or booleans that do not parse.
-                        textArray1 = textArray3[num1].Split(chArray1);
-                        sensor.NIDAQDevice = textArray1[0];
-                        sensor.CalFile = textArray1[1];
-                        sensor.ForceUnits = textArray1[2];
-                        sensor.TorqueUnits = textArray1[3];
-                        sensor.MaxForces[0] = double.Parse(textArray1[4]);
-                        sensor.MaxForces[1] = double.Parse(textArray1[5]);
-                        sensor.MaxForces[2] = double.Parse(textArray1[6]);
-                        sensor.MaxTorques[3] = double.Parse(textArray1[7]);
-                        sensor.MaxTorques[4] = double.Parse(textArray1[8]);
-                        sensor.MaxTorques[5] = double.Parse(textArray1[9]);
-                        sensor.TempCompAvailable = bool.Parse(textArray1[10]);
-                        sensor.TempCompEnabled = bool.Parse(textArray1[11]);
+                        fields = lines[index].Split(fieldSeparators);
+                        sensor.NIDAQDevice = fields[0];
+                        sensor.CalFile = fields[1];
+                        sensor.ForceUnits = fields[2];
+                        sensor.TorqueUnits = fields[3];
+                        sensor.MaxForces[0] = double.Parse(fields[4]);
+                        sensor.MaxForces[1] = double.Parse(fields[5]);
+                        sensor.MaxForces[2] = double.Parse(fields[6]);
+                        sensor.MaxTorques[3] = double.Parse(fields[7]);
+                        sensor.MaxTorques[4] = double.Parse(fields[8]);
+                        sensor.MaxTorques[5] = double.Parse(fields[9]);
+                        sensor.TempCompAvailable = bool.Parse(fields[10]);
+                        sensor.TempCompEnabled = bool.Parse(fields[11]);
                         m_forceSensors.Add(sensor);
-                        num1 += 1;
-                    } while (num1 < textArray3.Length);
+                        index += 1;
+                    } while (index < lines.Length);
                 }
             }
-            return (int)num2;
+            return result;
         }
 
         public bool Save()
         {
-            object[] objArray1;
+            object[] fields;
             CLegacyForceSensor sensor;
-            frmLegacyForceMonitor tempform;
-            string text3;
+            frmLegacyForceMonitor monitor;
+            string config;
             // The monitor is closed before the sensor list is rewritten and reloaded underneath
             // it.
-            tempform = m_frmForceMonitor;
-            if (tempform != null)
+            monitor = m_frmForceMonitor;
+            if (monitor != null)
             {
-                tempform.Close();
+                monitor.Close();
             }
-            text3 = "";
+            config = "";
             List<CLegacyForceSensor>.Enumerator en = m_forceSensors.GetEnumerator();
             if (en.MoveNext())
             {
                 do
                 {
                     sensor = en.Current;
-                    objArray1 = new object[] { sensor.NIDAQDevice, sensor.CalFile, sensor.ForceUnits, sensor.TorqueUnits, sensor.TempCompEnabled };
+                    fields = new object[] { sensor.NIDAQDevice, sensor.CalFile, sensor.ForceUnits, sensor.TorqueUnits, sensor.TempCompEnabled };
                     // Writes one newline-terminated line per sensor. An empty list sends an empty
                     // string.
-                    text3 = text3 + string.Format("{0},{1},{2},{3},{4}\n", objArray1);
+                    config = config + string.Format("{0},{1},{2},{3},{4}\n", fields);
                 } while (en.MoveNext());
             }
-            bool flag1;
-            if (AppMain.ServerIF.SetFSConfig(text3) == 0)
+            bool saved;
+            if (AppMain.ServerIF.SetFSConfig(config) == 0)
             {
                 // After a successful save, the list is rebuilt from what the server now holds.
                 Load();
-                flag1 = true;
+                saved = true;
             }
             else
             {
-                flag1 = false;
+                saved = false;
             }
-            return flag1;
+            return saved;
         }
 
 
