@@ -37,7 +37,7 @@ namespace beldaTo
 		public SWindow Window;
 		public CPointFile()
 		{
-			FileType = 3;
+			FileType = CFileTypes.ecPoint;
 			m_canCloseWithoutSave = false;
 			m_docIndex = 0;
 			m_labelChanged = false;
@@ -361,8 +361,8 @@ namespace beldaTo
 		public void Rename([MarshalAs(UnmanagedType.U1)] bool saveAs)
 		{
 			string name;
-			int num;
-			string text2;
+			int dotIndex;
+			string newPath;
 			frmFileRename frmFileRename = new frmFileRename();
 			frmFileRename.AppMain = Project.AppMain;
 			if (saveAs)
@@ -391,14 +391,14 @@ namespace beldaTo
 				
 				// Make sure the file name has no '.', otherwise an entered
 				// "test.pts" would end up as "test.pts.pts".
-				num = name.IndexOf(".");
-				if (num >= 0)
+				dotIndex = name.IndexOf(".");
+				if (dotIndex >= 0)
 				{
-					name = name.Substring(0, num);
+					name = name.Substring(0, dotIndex);
 				}
 
-				text2 = Project.ProjectDir + name + ".pts";
-				File.Copy(Project.ProjectDir + m_fileName, text2);
+				newPath = Project.ProjectDir + name + ".pts";
+				File.Copy(Project.ProjectDir + m_fileName, newPath);
 				if (!saveAs)
 				{
 					File.Delete(Project.ProjectDir + m_fileName);
@@ -467,15 +467,15 @@ namespace beldaTo
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool Save()
 		{
-			int num;
+			int errorCode;
 			bool result;
 			if (m_changed)
 			{
 				string pathName;
 				if (File.Exists(Project.ProjectDir + m_fileName))
 				{
-					string text = Project.ProjectDir + m_fileName;
-					File.Copy(Project.ProjectDir + m_fileName, text + ".bak", true);
+					string filePath = Project.ProjectDir + m_fileName;
+					File.Copy(Project.ProjectDir + m_fileName, filePath + ".bak", true);
 				}
 				
 				// Robot 0 is switched to the PC display mode before writing.
@@ -485,9 +485,9 @@ namespace beldaTo
 				}
 				
 				pathName = Project.ProjectDir + m_fileName;
-				num = m_pointEditor.SaveFile(pathName);
+				errorCode = m_pointEditor.SaveFile(pathName);
 				
-				if (num == 0)
+				if (errorCode == 0)
 				{
 					Project.AppMain.Security.LogAudit(EAuditActions.ChangedPoints, FileName);
 					Project.AppMain.EnableGUICommand("FileSave", false);
@@ -514,12 +514,12 @@ namespace beldaTo
 				{
 					// These two codes are reported with no message box, but the save still returns
 					// false.
-					if (num != 7021 && num != 10002)
+					if (errorCode != 7021 && errorCode != 10002)
 					{
-						beldaNor.Utils.MsgBox(Project.AppMain.Controller.GetErrorMsg(num));
+						beldaNor.Utils.MsgBox(Project.AppMain.Controller.GetErrorMsg(errorCode));
 					}
 				}
-				result = num == 0;
+				result = errorCode == 0;
 			}
 			else
 			{
@@ -536,15 +536,15 @@ namespace beldaTo
 		{
 			if (File.Exists(Project.ProjectDir + m_fileName))
 			{
-				string text = Project.ProjectDir + m_fileName;
-				File.Copy(Project.ProjectDir + m_fileName, text + ".bak", true);
+				string filePath = Project.ProjectDir + m_fileName;
+				File.Copy(Project.ProjectDir + m_fileName, filePath + ".bak", true);
 			}
 			string pathName = Project.ProjectDir + m_fileName;
-			int num = m_pointEditor.SaveFile(pathName);
-			if (num == 0)
+			int errorCode = m_pointEditor.SaveFile(pathName);
+			if (errorCode == 0)
 			{
-				num = Project.UpdateParserPointFiles();
-				if (num == 0)
+				errorCode = Project.UpdateParserPointFiles();
+				if (errorCode == 0)
 				{
 					m_changed = false;
 					if (m_labelChanged)
@@ -561,7 +561,7 @@ namespace beldaTo
                     }
 				}
 			}
-			return num;
+			return errorCode;
 		}
 		/// <summary>
 		/// Opens or activates the file first so that m_pointEditor exists before the row is
@@ -621,25 +621,25 @@ namespace beldaTo
 			for (i = lineIndex; i < m_pointEditor.NumberOfPoints; i++)
 			{
 				beldaNor.CRobotPoint point = m_pointEditor[i];
-				bool flag;
+				bool found;
                 if (wholeWord)
                 {
                     // In whole-word mode, the label has to equal the search text exactly, with
                     // case always significant. Only the description is searched word by word.
-                    flag = point.Label == findText;
+                    found = point.Label == findText;
 
-                    if (!flag)
+                    if (!found)
                     {
-                        flag = beldaNor.Utils.StringContainsWholeWord(point.Description, findText, matchCase);
+                        found = beldaNor.Utils.StringContainsWholeWord(point.Description, findText, matchCase);
 				    }
                 }
 				else
 				{
-					flag =
+					found =
 						point.Label.IndexOf(findText, 0, comparisonType) >= 0 ||
 						point.Description.IndexOf(findText, 0, comparisonType) >= 0;
 				}
-				if (flag)
+				if (found)
 				{
 					lineIndex = i;
 					return true;
@@ -672,21 +672,21 @@ namespace beldaTo
 		{
 			if (!IsOpenInRobotManager && IsOpen)
 			{
-				string text = m_fileName;
+				string caption = m_fileName;
 		
 				CProject project = Project;
 				if (!project.ReadOnly && project.AppMain.Security.UserHasRight(EUserRights.EditPoints, true))
 				{
 					if (m_changed)
 					{
-						text += " *";
+						caption += " *";
 					}
 				}
 				else
 				{
-					text += " " + beldaNor.CCaptions.GetCaption(1978);
+					caption += " " + beldaNor.CCaptions.GetCaption(1978);
 				}
-				m_frmPoints.Text = text;
+				m_frmPoints.Text = caption;
 			}
 		}
     }
