@@ -104,7 +104,7 @@ namespace beldaTo
             f.MdiParent = this.Project.AppMain.MainForm;
             f.AppMain = this.Project.AppMain;
             this.SetCaption(f);
-            bool flag = false;
+            bool firstLoad = false;
             if (!f.Loaded)
             {
                 FileInfo info = new FileInfo(this.Project.ProjectDir + this.m_fileName);
@@ -112,42 +112,42 @@ namespace beldaTo
                 {
                     if (this.m_isEncrypted)
                     {
-                        string text = null;
+                        string password = null;
                         bool cancelled = false;
                         // The project's default password is tried first. The loop below keeps
                         // prompting only while the load returns this particular code; any other
                         // nonzero result ends the loop and is treated as a failure.
-                        int num2 = f.txtEdit.EncryptLoad(this.Path, this.Project.DefaultEncryptionPassword);
-                        if (num2 == 0)
+                        int loadResult = f.txtEdit.EncryptLoad(this.Path, this.Project.DefaultEncryptionPassword);
+                        if (loadResult == 0)
                         {
                             this.m_encryptionPassword = this.Project.DefaultEncryptionPassword;
                         }
-                        while (num2 == 0x29bc)
+                        while (loadResult == 0x29bc)
                         {
-                            string text2 = string.Format(CCaptions.GetCaption(0xe15), this.FileName);
-                            if (frmGetPassword.GetPassword(CCaptions.GetCaption(0xe13), text2, ref text) != DialogResult.OK)
+                            string prompt = string.Format(CCaptions.GetCaption(0xe15), this.FileName);
+                            if (frmGetPassword.GetPassword(CCaptions.GetCaption(0xe13), prompt, ref password) != DialogResult.OK)
                             {
                                 cancelled = true;
                                 break;
                             }
                             string fileName = this.Project.ProjectDir + this.m_fileName;
-                            num2 = f.txtEdit.EncryptLoad(fileName, text);
+                            loadResult = f.txtEdit.EncryptLoad(fileName, password);
                             // A password that works is stored as the project default only when the
                             // project allows it. It is also kept in m_encryptionPassword so that
                             // Save can re-encrypt with it.
-                            if ((num2 == 0) && this.Project.AllowDefaultEncryptionPassword)
+                            if ((loadResult == 0) && this.Project.AllowDefaultEncryptionPassword)
                             {
-                                this.Project.DefaultEncryptionPassword = text;
+                                this.Project.DefaultEncryptionPassword = password;
                             }
-                            this.m_encryptionPassword = text;
-                            if (num2 == 0x29bc)
+                            this.m_encryptionPassword = password;
+                            if (loadResult == 0x29bc)
                             {
                                 Utils.MsgBox(CCaptions.GetCaption(0x3a8), MessageBoxIcon.Exclamation);
                             }
                         }
                         // Cancelled or failed: f is taken out of the list, so IsOpen becomes false
                         // if f was the only form.
-                        if (cancelled || (num2 != 0))
+                        if (cancelled || (loadResult != 0))
                         {
                             Utils.MsgBox(string.Format(CCaptions.GetCaption(0xe27), this.FileName));
                             this.Opening = false;
@@ -161,9 +161,9 @@ namespace beldaTo
                         f.txtEdit.Load(ref str2);
                     }
                 }
-                // flag is true only on the first load, so the stored WinState is applied once and
+                // firstLoad is true only on the first load, so the stored WinState is applied once and
                 // not on later re-shows.
-                flag = true;
+                firstLoad = true;
                 f.Loaded = true;
             }
             // Loading text may fire change events. Save and Restore are disabled afterwards
@@ -203,7 +203,7 @@ namespace beldaTo
                     size = Utils.ReverseScaleSize(window.Width, window.Height);
                     f.Size = size;
                 }
-                if (flag)
+                if (firstLoad)
                 {
                     f.WindowState = (FormWindowState)this.WinState;
                 }
@@ -262,14 +262,14 @@ namespace beldaTo
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual bool Find(string findText, ref int lineIndex, ref int colIndex, [MarshalAs(UnmanagedType.U1)] bool onlyIfOpen, [MarshalAs(UnmanagedType.U1)] bool userFind, [MarshalAs(UnmanagedType.U1)] bool wholeWord, [MarshalAs(UnmanagedType.U1)] bool matchCase)
         {
-            bool flag = false;
+            bool found = false;
             if (this.IsOpen)
             {
-                flag = this.m_frmEditors[0].txtEdit.Find(findText, ref lineIndex, ref colIndex, wholeWord, matchCase, 1, userFind);
+                found = this.m_frmEditors[0].txtEdit.Find(findText, ref lineIndex, ref colIndex, wholeWord, matchCase, 1, userFind);
             }
             if (onlyIfOpen)
             {
-                return flag;
+                return found;
             }
             if (!this.IsOpen)
             {
@@ -281,17 +281,17 @@ namespace beldaTo
                     StreamReader reader = ecCore.GetNewEncStreamReader(this.Path);
                     string str = reader.ReadToEnd();
                     reader.Close();
-                    flag = matchCase ? str.Contains(findText) : str.ToUpper().Contains(findText.ToUpper());
+                    found = matchCase ? str.Contains(findText) : str.ToUpper().Contains(findText.ToUpper());
                 }
                 else
                 {
                     // An encrypted file cannot be scanned on disk, so it is assumed to match and
                     // is opened. Opening it can prompt for the password.
-                    flag = true;
+                    found = true;
                 }
-                if (!flag)
+                if (!found)
                 {
-                    return flag;
+                    return found;
                 }
                 this.Open();
                 bool isOpen = this.IsOpen;
@@ -299,15 +299,15 @@ namespace beldaTo
                 // during a user search, the result is reported as not found.
                 if (isOpen && userFind)
                 {
-                    flag = this.m_frmEditors[0].txtEdit.Find(findText, ref lineIndex, ref colIndex, wholeWord, matchCase, 1, userFind);
-                    return flag;
+                    found = this.m_frmEditors[0].txtEdit.Find(findText, ref lineIndex, ref colIndex, wholeWord, matchCase, 1, userFind);
+                    return found;
                 }
                 if (!isOpen && userFind)
                 {
-                    flag = false;
+                    found = false;
                 }
             }
-            return flag;
+            return found;
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace beldaTo
                 // controller, and flags the project as changed.
                 this.Changed = true;
                 
-                string text = "";
+                string errorMessage = "";
                 // Breakpoints are copied from the editor first, so their function names match the
                 // text being saved.
                 this.UpdateBreakpoints();
@@ -409,27 +409,27 @@ namespace beldaTo
                             // older backup, before being overwritten.
                             File.Copy(this.Path, this.Path + ".bak", true);
                         }
-                        int num;
+                        int result;
                         if (this.m_isEncrypted)
                         {
-                            num = this.m_frmEditors[0].txtEdit.EncryptSave(this.Path, this.m_encryptionPassword);
+                            result = this.m_frmEditors[0].txtEdit.EncryptSave(this.Path, this.m_encryptionPassword);
                         }
                         else
                         {
                             string str2 = this.Path;
-                            num = this.m_frmEditors[0].txtEdit.Save(ref str2);
+                            result = this.m_frmEditors[0].txtEdit.Save(ref str2);
                         }
-                        if (num != 0)
+                        if (result != 0)
                         {
-                            text = CCaptions.GetCaption(0x3b9);
-                            // continue jumps to the while condition. text is nonempty by then, so
+                            errorMessage = CCaptions.GetCaption(0x3b9);
+                            // continue jumps to the while condition. errorMessage is nonempty by then, so
                             // the user is asked to retry or cancel.
                             continue;
                         }
                     }
                     catch (Exception exception)
                     {
-                        text = string.Format("{0}\n{1}", CCaptions.GetCaption(0x3b9), exception.Message);
+                        errorMessage = string.Format("{0}\n{1}", CCaptions.GetCaption(0x3b9), exception.Message);
                         continue;
                     }
                     this.Project.AppMain.EnableGUICommand("FileSave", false);
@@ -438,16 +438,16 @@ namespace beldaTo
                     this.Project.AppMain.Security.LogAudit(EAuditActions.ChangedProgram, this.FileName);
                     this.m_changed = false;
                     this.SetCaption(this.m_frmEditors[0]);
-                    // Saving a file of type 2 refreshes the parser's include list and forces a
+                    // Saving an include file refreshes the parser's include list and forces a
                     // project rebuild.
-                    if (this.FileType == 2)
+                    if (this.FileType == CFileTypes.ecInclude)
                     {
                         this.Project.UpdateParserIncludeFiles();
                         this.Project.RebuildRequired = true;
                     }
                     return true;
                 }
-                while ((text.Length <= 0) || (Utils.AskRetryCancel(text) != DialogResult.Cancel));
+                while ((errorMessage.Length <= 0) || (Utils.AskRetryCancel(errorMessage) != DialogResult.Cancel));
                 return false;
             }
             return true;
