@@ -19,7 +19,7 @@ namespace beldaTo
         public CIncludeFile()
             : base()
         {
-            FileType = 2;
+            FileType = CFileTypes.ecInclude;
         }
         //
         // DocType - override of the virtual DocType property in CSourceEditor

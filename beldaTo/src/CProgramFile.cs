@@ -13,7 +13,7 @@ namespace beldaTo
         public CProgramFile()
         {
 
-            FileType = 1;
+            FileType = CFileTypes.ecProgram;
             m_isCompiled = false;
 
         }

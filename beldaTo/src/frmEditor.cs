@@ -303,7 +303,7 @@ namespace beldaTo
             this.AppMain.EnableGUICommand("EditIndent", writable);
             this.AppMain.EnableGUICommand("EditOutdent", writable);
             this.AppMain.EnableGUICommand("EditGoToDef", true);
-            this.AppMain.EnableGUICommand("RunToggleBreakpoint", this.Editor.FileType == 1);
+            this.AppMain.EnableGUICommand("RunToggleBreakpoint", this.Editor.FileType == CFileTypes.ecProgram);
             this.UpdateEditMenu();
             this.UpdateStepCommands();
         }
@@ -438,7 +438,7 @@ namespace beldaTo
             {
                 return;
             }
-            if (this.Editor.FileType == 2)
+            if (this.Editor.FileType == CFileTypes.ecInclude)
             {
                 this.AppMain.Parser.SpelParser.CheckIncSyntax(e.lineText, this.Editor.FileName, e.lineNumber, ref e.lineText, ref e.fLineText);
             }
