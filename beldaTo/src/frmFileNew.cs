@@ -396,11 +396,11 @@ namespace beldaTo
 			CancelButton = btnCancel;
 
 			// Load File type list
-			cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)407 ), (int)CFileTypes.ecProgram) );
-            cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)408 ), (int)CFileTypes.ecInclude) );
-            cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)409 ), (int)CFileTypes.ecPoint) );
+			cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)407 ), CFileTypes.ecProgram) );
+            cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)408 ), CFileTypes.ecInclude) );
+            cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)409 ), CFileTypes.ecPoint) );
             if( AppMain.ForceGuide.Enabled )
-                cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)4048 ), (int)CFileTypes.ecForce) );		// ForceGuide file
+                cmbFileType.Items.Add( new SListItem(CCaptions.GetCaption( (short)4048 ), CFileTypes.ecForce) );		// ForceGuide file
 
 			// Robot list
 			cmbRobot.Items.Add( CCaptions.GetCaption( (short)3302 ) );
