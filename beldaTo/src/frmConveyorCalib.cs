@@ -752,14 +752,14 @@ namespace beldaTo
             EConveyorCircularDirection direction = Conveyor.CircularDirection;
             if (direction == EConveyorCircularDirection.CCW)
             {
-                if (deltaInc < (double)0.0)
+                if (deltaInc < 0.0)
                 {
                     deltaInc = deltaInc + 360;
                 }
             }
             else if (direction == EConveyorCircularDirection.CW)
             {
-                if (deltaInc > (double)0.0)
+                if (deltaInc > 0.0)
                 {
                     deltaInc = deltaInc - 360;
                 }
@@ -783,14 +783,14 @@ namespace beldaTo
             EConveyorCircularDirection direction = Conveyor.CircularDirection;
             if (direction == EConveyorCircularDirection.CCW)
             {
-                if (deltaInc < (double)0.0)
+                if (deltaInc < 0.0)
                 {
                     deltaInc = deltaInc + 360;
                 }
             }
             else if (direction == EConveyorCircularDirection.CW)
             {
-                if (deltaInc > (double)0.0)
+                if (deltaInc > 0.0)
                 {
                     deltaInc = deltaInc - 360;
                 }
