@@ -170,24 +170,23 @@ namespace beldaTo
 		
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			string text = this.txtNewName.Text;
-			bool flag = !this.AppMain.Project.CheckFileName(text);
-			if (flag)
+			string newName = this.txtNewName.Text;
+			bool rejected = !this.AppMain.Project.CheckFileName(newName);
+			if (rejected)
 			{
 				beldaNor.Utils.MsgBox(beldaNor.CCaptions.GetCaption(1045));
 				this.txtNewName.Focus();
 			}
 			else
 			{
-				text = ecCore.StripFileExtension(text);
+				newName = ecCore.StripFileExtension(newName);
 				// The extension is stripped and FileExt appended, so "abc" and "abc.x" are both
 				// checked as "abc" plus FileExt. ProjectDir is concatenated directly, so it must
 				// end with a path separator.
-				flag = new FileInfo(this.AppMain.Project.ProjectDir + text + this.FileExt).Exists;
-				bool flag2 = flag;
-				if (flag2)
+				rejected = new FileInfo(this.AppMain.Project.ProjectDir + newName + this.FileExt).Exists;
+				if (rejected)
 				{
-					beldaNor.Utils.MsgBox(string.Format(beldaNor.CCaptions.GetCaption(448), text + this.FileExt));
+					beldaNor.Utils.MsgBox(string.Format(beldaNor.CCaptions.GetCaption(448), newName + this.FileExt));
 					this.txtNewName.Focus();
 				}
 				else
@@ -214,13 +213,12 @@ namespace beldaTo
 		private void txtNewName_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Backspace is let through so the name can still be edited.
-			bool flag = e.KeyChar != '\b';
-			if (flag)
+			bool notBackspace = e.KeyChar != '\b';
+			if (notBackspace)
 			{
 				string a = Convert.ToString(e.KeyChar);
-				bool flag2 = !char.IsLetterOrDigit(e.KeyChar) & (a != "_") & (a != ".");
-				bool flag3 = flag2;
-				if (flag3)
+				bool notAllowed = !char.IsLetterOrDigit(e.KeyChar) & (a != "_") & (a != ".");
+				if (notAllowed)
 				{
 					// Setting KeyChar to '\0' discards the keystroke.
 					e.KeyChar = '\0';
@@ -230,9 +228,8 @@ namespace beldaTo
 		
 		private void lstFiles_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool flag = this.lstFiles.SelectedIndex >= 0;
-			bool flag2 = flag;
-			if (flag2)
+			bool itemSelected = this.lstFiles.SelectedIndex >= 0;
+			if (itemSelected)
 			{
 				this.txtNewName.Text = (string)this.lstFiles.SelectedItem;
 			}
@@ -240,9 +237,9 @@ namespace beldaTo
 		
 		private void txtNewName_TextChanged(object sender, EventArgs e)
 		{
-			bool flag = this.txtNewName.Text.Length > 0;
+			bool hasName = this.txtNewName.Text.Length > 0;
 			// OK stays disabled while the name is empty.
-			this.btnOK.Enabled = flag;
+			this.btnOK.Enabled = hasName;
 		}
 	}
 }
