@@ -57,13 +57,11 @@ namespace CVMonitor
 
 		public void Close()
 		{
-			bool flag = this.m_socket != null;
-			if (flag)
+			if (this.m_socket != null)
 			{
 				this.m_socket.Close();
 				IDisposable socket = this.m_socket;
-				bool flag2 = socket != null;
-				if (flag2)
+				if (socket != null)
 				{
 					socket.Dispose();
 				}
@@ -73,9 +71,8 @@ namespace CVMonitor
 
 		public int Receive(byte[] buf, int count)
 		{
-			bool flag = this.m_socket != null && this.m_socket.Connected;
 			int result;
-			if (flag)
+			if (this.m_socket != null && this.m_socket.Connected)
 			{
 				result = this.m_socket.Receive(buf, count, SocketFlags.None);
 			}
@@ -96,16 +93,14 @@ namespace CVMonitor
 			byte[] buffer = new byte[4096];
 			StringBuilder sb = new StringBuilder();
 			data = "";
-			int num = 0;
-			bool flag = this.m_socket != null && this.m_socket.Connected;
+			int total = 0;
 			int result;
-			if (flag)
+			if (this.m_socket != null && this.m_socket.Connected)
 			{
 				// Peeking lets the scan find the line end before consuming, so bytes after the
 				// newline stay queued for the next call.
 				int count = this.m_socket.Receive(buffer, SocketFlags.Peek);
-				bool flag2 = count != 0;
-				if (flag2)
+				if (count != 0)
 				{
 					int shortCount;
 					bool foundFullLine;
@@ -116,8 +111,7 @@ namespace CVMonitor
 						int k = 0;
 						while (k < count)
 						{
-							bool flag3 = buffer[k] == 13;
-							if (flag3)
+							if (buffer[k] == 13)
 							{
 								// Remembers the latest CR so a CRLF ending cuts the text before
 								// the CR; a lone LF cuts at the LF.
@@ -126,12 +120,10 @@ namespace CVMonitor
 							}
 							else
 							{
-								bool flag4 = buffer[k] == 10;
-								if (flag4)
+								if (buffer[k] == 10)
 								{
 									count = k + 1;
-									bool flag5 = shortCount < 0;
-									if (flag5)
+									if (shortCount < 0)
 									{
 										shortCount = k;
 									}
@@ -146,12 +138,11 @@ namespace CVMonitor
 						// continues.
 						count = this.m_socket.Receive(buffer, count, SocketFlags.None);
 						sb.Append(beldaNor.Utils.GetDefaultLangEncoding().GetString(buffer, 0, (foundFullLine ? shortCount : count)));
-						num += count;
-						bool flag7 = foundFullLine;
-						if (flag7)
+						total += count;
+						if (foundFullLine)
 						{
 							data = sb.ToString();
-							return num;
+							return total;
 						}
 						// Zero here means the peer closed mid-line; the partial text is dropped
 						// and the socket closed.
@@ -172,8 +163,7 @@ namespace CVMonitor
 		public int Send(byte[] data, int count)
 		{
 			int sendSize = 0;
-			bool flag = this.m_socket != null && this.m_socket.Connected;
-			if (flag)
+			if (this.m_socket != null && this.m_socket.Connected)
 			{
 				sendSize = this.m_socket.Send(data, count, SocketFlags.None);
 			}
@@ -183,8 +173,7 @@ namespace CVMonitor
 		public int Send(string data)
 		{
 			int sendSize = 0;
-			bool flag = this.m_socket != null && this.m_socket.Connected;
-			if (flag)
+			if (this.m_socket != null && this.m_socket.Connected)
 			{
 				byte[] bufData = beldaNor.Utils.GetDefaultLangEncoding().GetBytes(data);
 				sendSize = this.m_socket.Send(bufData);
