@@ -32,17 +32,17 @@ namespace CVMonitor
 			this.m_disabled = true;
 			this.m_errorLEDOn = false;
 			this.m_statusLEDOn = false;
-			bool flag;
+			bool initialized;
 			try
 			{
-				flag = CCVIO.SusiLibInitialize() == 0;
+				initialized = CCVIO.SusiLibInitialize() == 0;
 			}
 			catch (DllNotFoundException)
 			{
 				// A board without the library is treated like a failed initialization.
-				flag = false;
+				initialized = false;
 			}
-			if (flag)
+			if (initialized)
 			{
 				// Direction 1 makes the reset button pin an input; direction 0 makes both LED pins
 				// outputs. Bit mask 1 selects the single pin of each ID.
@@ -63,8 +63,7 @@ namespace CVMonitor
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				bool flag = !this.m_disabled;
-				if (flag)
+				if (!this.m_disabled)
 				{
 					// The LED is driven active-low: on writes level 0, off writes level 1.
 					CCVIO.SusiGPIOSetLevel(CCVIO.GPO_GRN_LED, 1, !value ? 1 : 0);
@@ -85,8 +84,7 @@ namespace CVMonitor
 			[param: MarshalAs(UnmanagedType.U1)]
 			set
 			{
-				bool flag = !this.m_disabled;
-				if (flag)
+				if (!this.m_disabled)
 				{
 					CCVIO.SusiGPIOSetLevel(CCVIO.GPO_RED_LED, 1, !value ? 1 : 0);
 				}
