@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using beldaNor;
+using ProcessClient;
 namespace ProcessServer
 {
     /// <summary>
@@ -67,11 +68,11 @@ namespace ProcessServer
         }
         public int ReceiveBufferSize
         {
-            get { return 60000; }
+            get { return MAX_RECV_BUFSIZE; }
         }
         public int SendBufferSize
         {
-            get { return 60000; }
+            get { return MAX_SEND_BUFSIZE; }
         }
         public CCVSocketServer Server
         {
@@ -91,18 +92,17 @@ namespace ProcessServer
         public CCVSocketClient(Socket socket)
         {
             this.m_socket = socket;
-            socket.ReceiveBufferSize = 60000;
-            this.m_socket.SendBufferSize = 60000;
+            socket.ReceiveBufferSize = MAX_RECV_BUFSIZE;
+            this.m_socket.SendBufferSize = MAX_SEND_BUFSIZE;
             this.m_socket.NoDelay = true;
             this.m_socket.ReceiveTimeout = 0;
             this.m_socket.SendTimeout = 0;
-            string text = "";
-            this.m_computerName = text;
+            this.m_computerName = "";
             this.m_fromGUI = false;
             this.m_ID = 0;
             this.m_isEventClient = false;
             this.m_projectNumber = 0;
-            this.m_projectGUID = text;
+            this.m_projectGUID = "";
         }
         /// <summary>
         /// Closing twice is harmless, because the socket is cleared, and the server is told only on
@@ -137,7 +137,7 @@ namespace ProcessServer
             {
                 return this.m_socket.Receive(buf, maxCount, SocketFlags.None);
             }
-            return 7519;
+            return ClientIF.ERROR_NO_CONNECTION;
         }
         /// <summary>
         /// Blocks until exactly buf.Length*4 bytes arrive, for example 10 ints need 40 bytes. A
@@ -148,22 +148,22 @@ namespace ProcessServer
             if (this.m_socket != null && this.m_socket.Connected)
             {
                 int size = buf.Length << 2;
-                byte[] array = new byte[size];
+                byte[] bytes = new byte[size];
                 int received = 0;
                 do
                 {
-                    int count = this.m_socket.Receive(array, received, size - received, SocketFlags.None);
+                    int count = this.m_socket.Receive(bytes, received, size - received, SocketFlags.None);
                     if (count == 0)
                     {
-                        return 7519;
+                        return ClientIF.ERROR_NO_CONNECTION;
                     }
                     received = count + received;
                 }
                 while (received < size);
-                Buffer.BlockCopy(array, 0, buf, 0, size);
+                Buffer.BlockCopy(bytes, 0, buf, 0, size);
                 return 0;
             }
-            return 7519;
+            return ClientIF.ERROR_NO_CONNECTION;
         }
         /// <summary>
         /// Loops until the whole array is filled. Returns 0 on success, or 7519 if the peer closes
@@ -180,14 +180,14 @@ namespace ProcessServer
                     int count = this.m_socket.Receive(buf, received, size - received, SocketFlags.None);
                     if (count == 0)
                     {
-                        return 7519;
+                        return ClientIF.ERROR_NO_CONNECTION;
                     }
                     received = count + received;
                 }
                 while (received < size);
                 return 0;
             }
-            return 7519;
+            return ClientIF.ERROR_NO_CONNECTION;
         }
         /// <summary>
         /// Reads one line ending in LF, without its terminator, into data and returns the number of
@@ -196,7 +196,7 @@ namespace ProcessServer
         /// </summary>
         public int ReceiveLine(ref string data)
         {
-            byte[] array = new byte[4096];
+            byte[] buffer = new byte[4096];
             StringBuilder stringBuilder = new StringBuilder();
             Encoding defaultLangEncoding = Utils.GetDefaultLangEncoding();
             data = "";
@@ -204,12 +204,12 @@ namespace ProcessServer
             bool lineEnd = false;
             if (this.m_socket != null && this.m_socket.Connected)
             {
-                int count = this.m_socket.Receive(array, SocketFlags.Peek);
+                int count = this.m_socket.Receive(buffer, SocketFlags.Peek);
                 while (count != 0)
                 {
                     for (int i = 0; i < count; i++)
                     {
-                        if (array[i] == 10)
+                        if (buffer[i] == 10)
                         {
                             // Limits the real read to the bytes up to and including the LF.
                             count = i + 1;
@@ -217,8 +217,8 @@ namespace ProcessServer
                             break;
                         }
                     }
-                    count = this.m_socket.Receive(array, count, SocketFlags.None);
-                    stringBuilder.Append(defaultLangEncoding.GetString(array, 0, count));
+                    count = this.m_socket.Receive(buffer, count, SocketFlags.None);
+                    stringBuilder.Append(defaultLangEncoding.GetString(buffer, 0, count));
                     total = count + total;
                     if (lineEnd)
                     {
@@ -227,7 +227,7 @@ namespace ProcessServer
                         data = stringBuilder.ToString();
                         return total;
                     }
-                    count = this.m_socket.Receive(array, SocketFlags.Peek);
+                    count = this.m_socket.Receive(buffer, SocketFlags.Peek);
                 }
                 this.m_socket.Close();
                 return 0;
@@ -240,12 +240,12 @@ namespace ProcessServer
         /// </summary>
         public int Send(int[] data, int count)
         {
-            byte[] array = new byte[(count <<= 2)];
+            byte[] bytes = new byte[(count <<= 2)];
             int result = 0;
             if (this.m_socket != null && this.m_socket.Connected)
             {
-                Buffer.BlockCopy(data, 0, array, 0, count);
-                result = this.m_socket.Send(array, count, SocketFlags.None);
+                Buffer.BlockCopy(data, 0, bytes, 0, count);
+                result = this.m_socket.Send(bytes, count, SocketFlags.None);
             }
             return result;
         }
