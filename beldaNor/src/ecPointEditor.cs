@@ -1261,14 +1261,13 @@ namespace beldaNor
 		/// </summary>
 		public int SaveFile(string path)
 		{
-			const bool blnValue1 = true;
 			int i;
 			int j;
 			DataRow row;
-			int num;
-			object[] objArray1;
+			int pointCount;
+			object[] messageArgs;
 			CWBCommon common;
-			string filename;
+			string version;
 			FileInfo rcpFi;
 			string label;
 
@@ -1299,8 +1298,8 @@ namespace beldaNor
 						label = (string)row[1];
 						if (label.Length > 0)
 						{
-							int num3 = m_dataTable.Rows.Count - 1;
-							for (j = 0; j <= num3; j++)
+							int lastOtherRow = m_dataTable.Rows.Count - 1;
+							for (j = 0; j <= lastOtherRow; j++)
 							{
 								if (j != i)
 								{
@@ -1309,8 +1308,8 @@ namespace beldaNor
 									row = m_dataTable.Rows[j];
 									if ((bool)row[22] && !Convert.IsDBNull(row[1]) && (string.Compare((string)row[1], label, true) == 0))
 									{
-										objArray1 = new object[] { label, i, j, rcpFi.Name };
-										MessageBox.Show(String.Format(CCaptions.GetCaption(1083), objArray1), "MIVOLIX RC+ 7.0");
+										messageArgs = new object[] { label, i, j, rcpFi.Name };
+										MessageBox.Show(String.Format(CCaptions.GetCaption(1083), messageArgs), "MIVOLIX RC+ 7.0");
 										return 7021;
 									}
 								}
@@ -1330,8 +1329,8 @@ namespace beldaNor
 				{
 					return 10010;
 				}
-				filename = Utils.RCMode == Utils.ERCMode.RCPLUS_60 || Utils.RCMode == Utils.ERCMode.RCPLUS_70 ? "2.0.0" : "1.0.0";
-				common.EnvSetValue("Version", filename);
+				version = Utils.RCMode == Utils.ERCMode.RCPLUS_60 || Utils.RCMode == Utils.ERCMode.RCPLUS_70 ? "2.0.0" : "1.0.0";
+				common.EnvSetValue("Version", version);
 				if (m_saveDisplayMode)
 				{
 					common.EnvSetValue("DisplayMode", (int)m_displayMode);
@@ -1346,23 +1345,23 @@ namespace beldaNor
 				// The count is written as 0 first and replaced with the real count once all points
 				// are written.
 				common.EnvSetValue("NumberOfPoints", 0);
-				num = 0;
-				int num5 = m_dataTable.Rows.Count - 1;
+				pointCount = 0;
+				int lastRow = m_dataTable.Rows.Count - 1;
 				// Defined points are passed a running count starting at 1, so that count need not
 				// match the point number.
-				for (i = 0; i <= num5; i++)
+				for (i = 0; i <= lastRow; i++)
 				{
-					if ((bool)m_dataTable.Rows[i][22] == blnValue1)
+					if ((bool)m_dataTable.Rows[i][22])
 					{
-						num++;
-						this[i].Write(common, num);
+						pointCount++;
+						this[i].Write(common, pointCount);
 					}
 				}
-				common.EnvSetValue("NumberOfPoints", num);
+				common.EnvSetValue("NumberOfPoints", pointCount);
 				// The flush result is taken before closing; the file is closed either way.
-				bool condition = common.EnvFlushFile();
+				bool flushed = common.EnvFlushFile();
 				common.EnvCloseFile();
-				if (condition == blnValue1)
+				if (flushed)
 				{
 					m_changed = false;
 					return 0;
@@ -1534,16 +1533,15 @@ namespace beldaNor
 			int index;
 			UltraGridColumn pColumn;
 			UltraGridColumn cColumn;
-			int num2;
-		    int num3;
-			UltraGridColumn labelColumn;
+			int coordCol;
+		    int localCount;
+			UltraGridColumn columnLocal;
 			UltraGridColumn columnHand;
 			UltraGridColumn columnElbow;
 			UltraGridColumn columnWrist;
 			UltraGridColumn columnJ4Flag;
 			UltraGridColumn columnJ1Flag;
 			UltraGridColumn columnJ2Flag;
-			int num5 = 0;
 			UltraGridColumn columnJ6Flag;
 			UltraGridColumn columnJ1Angle;
 			UltraGridColumn columnJ4Angle;
@@ -1655,26 +1653,26 @@ namespace beldaNor
 
 				pColumn = band.Columns[1];
 				pColumn.Hidden = m_showCoordsOnly;
-				Appearance Appearance1 = new Appearance();
-				Appearance1.TextHAlign = Infragistics.Win.HAlign.Left;
-				Appearance1.TextVAlign = Infragistics.Win.VAlign.Middle;
-				pColumn.CellAppearance = Appearance1;
+				Appearance labelAppearance = new Appearance();
+				labelAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+				labelAppearance.TextVAlign = Infragistics.Win.VAlign.Middle;
+				pColumn.CellAppearance = labelAppearance;
 				pColumn.FieldLen = 32;
 				pColumn.MinWidth = Utils.ScaleX(120);
 				if (CCaptions.Initialized == true) {
 					pColumn.Header.Caption = CCaptions.GetCaption(911);
 				}
 
-				Appearance Appearance2 = new Appearance();
-				Appearance Appearance3 = new Appearance();
-				Appearance2.TextHAlign = Infragistics.Win.HAlign.Right;
-				Appearance2.TextVAlign = Infragistics.Win.VAlign.Middle;
-				Appearance3.TextHAlign = Infragistics.Win.HAlign.Left;
-				Appearance3.TextVAlign = Infragistics.Win.VAlign.Middle;
-				for (num2 = 2; num2 <= 10; num2++)
+				Appearance rightAligned = new Appearance();
+				Appearance leftAligned = new Appearance();
+				rightAligned.TextHAlign = Infragistics.Win.HAlign.Right;
+				rightAligned.TextVAlign = Infragistics.Win.VAlign.Middle;
+				leftAligned.TextHAlign = Infragistics.Win.HAlign.Left;
+				leftAligned.TextVAlign = Infragistics.Win.VAlign.Middle;
+				for (coordCol = 2; coordCol <= 10; coordCol++)
 				{
-					cColumn = band.Columns[num2];
-					cColumn.CellAppearance = Appearance2;
+					cColumn = band.Columns[coordCol];
+					cColumn.CellAppearance = rightAligned;
 					cColumn.Width = Utils.ScaleX(60);
 					// Nine characters fit FormatCoord output for up to five integer digits, such
 					// as "-1234.500" or "12345.000".
@@ -1685,20 +1683,20 @@ namespace beldaNor
 				// The Local list has 16 entries, or 32 in RCPLUS_60/70 modes.
 				if (Utils.RCMode != Utils.ERCMode.RCPLUS_60 && Utils.RCMode != Utils.ERCMode.RCPLUS_70)
 				{
-					num3 = 16;
+					localCount = 16;
 				}
 				else
 				{
-					num3 = 32;
+					localCount = 32;
 				}
 
-				string[] st1 = new string[num3];
-				// obj1 always has 32 slots; outside RCPLUS_60/70 the last 16 stay null.
-				object[] obj1 = new object[32];
+				string[] localNames = new string[localCount];
+				// localValues always has 32 slots; outside RCPLUS_60/70 the last 16 stay null.
+				object[] localValues = new object[32];
 				for (index = 0; index < 16; index++)
 				{
-					st1[index] = index.ToString();
-					obj1[index] = index;
+					localNames[index] = index.ToString();
+					localValues[index] = index;
 				}
 				if (Utils.RCMode == Utils.ERCMode.RCPLUS_60 || Utils.RCMode == Utils.ERCMode.RCPLUS_70)
 				{
@@ -1706,120 +1704,116 @@ namespace beldaNor
 					for (index = 16; index < 32; index++) {
 						// Entry 16 shows "CNV(1)" with value 256, and entry 31 shows "CNV(16)"
 						// with value 271. The first 16 entries show and store 0 to 15.
-						st1[index] = String.Format("CNV({0})", index + 240 - 255);
-						obj1[index] = (index + 240);
+						localNames[index] = String.Format("CNV({0})", index + 240 - 255);
+						localValues[index] = (index + 240);
 					}
 				}
 
-				Utils.AddGridValueList(dgPoints, "Local", st1, obj1);
-				labelColumn = band.Columns[11];
-				labelColumn.Style = ColumnStyle.DropDownList;
-				labelColumn.ValueList = dgPoints.DisplayLayout.ValueLists["Local"];
-				labelColumn.Width = Utils.ScaleX(68);
-				labelColumn.CellAppearance = Appearance3;
-				labelColumn.LockedWidth = true;
+				Utils.AddGridValueList(dgPoints, "Local", localNames, localValues);
+				columnLocal = band.Columns[11];
+				columnLocal.Style = ColumnStyle.DropDownList;
+				columnLocal.ValueList = dgPoints.DisplayLayout.ValueLists["Local"];
+				columnLocal.Width = Utils.ScaleX(68);
+				columnLocal.CellAppearance = leftAligned;
+				columnLocal.LockedWidth = true;
 
-				string[] strArray2 = new string[] { "Lefty", "Righty" };
-				Utils.AddGridValueList(dgPoints, "Hand", strArray2);
+				string[] handValues = new string[] { "Lefty", "Righty" };
+				Utils.AddGridValueList(dgPoints, "Hand", handValues);
 				columnHand = band.Columns[12];
 				columnHand.Style = ColumnStyle.DropDownList;
 				columnHand.ValueList = dgPoints.DisplayLayout.ValueLists["Hand"];
 				columnHand.Width = Utils.ScaleX(60);
-				columnHand.CellAppearance = Appearance3;
+				columnHand.CellAppearance = leftAligned;
 				columnHand.LockedWidth = true;
 
-				string[] strArray3 = new string[] { "Above", "Below" };
-				Utils.AddGridValueList(dgPoints, "Elbow", strArray3);
+				string[] elbowValues = new string[] { "Above", "Below" };
+				Utils.AddGridValueList(dgPoints, "Elbow", elbowValues);
 				columnElbow = band.Columns[13];
 				columnElbow.Style = ColumnStyle.DropDownList;
 				columnElbow.ValueList = dgPoints.DisplayLayout.ValueLists["Elbow"];
 				columnElbow.Width = Utils.ScaleX(60);
-				columnElbow.CellAppearance = Appearance3;
+				columnElbow.CellAppearance = leftAligned;
 				columnElbow.LockedWidth = true;
 
-				string[] strArray4 = new string[] { "Flip", "NoFlip" };
-				Utils.AddGridValueList(dgPoints, "Wrist", strArray4);
+				string[] wristValues = new string[] { "Flip", "NoFlip" };
+				Utils.AddGridValueList(dgPoints, "Wrist", wristValues);
 				columnWrist = band.Columns[14];
 				columnWrist.Style = ColumnStyle.DropDownList;
 				columnWrist.ValueList = dgPoints.DisplayLayout.ValueLists["Wrist"];
 				columnWrist.Width = Utils.ScaleX(60);
-				columnWrist.CellAppearance = Appearance3;
+				columnWrist.CellAppearance = leftAligned;
 				columnWrist.LockedWidth = true;
 
-				string[] st6 = new string[2];
+				string[] j4FlagValues = new string[2];
 				for (index = 0; index <= 1; index++)
 				{
-					num5 = index;
-					st6[index] = num5.ToString();
+					j4FlagValues[index] = index.ToString();
 				}
-				Utils.AddGridValueList(dgPoints, "J4Flag", st6);
+				Utils.AddGridValueList(dgPoints, "J4Flag", j4FlagValues);
 				columnJ4Flag = band.Columns[17];
 				columnJ4Flag.Style = ColumnStyle.DropDownList;
 				columnJ4Flag.ValueList = dgPoints.DisplayLayout.ValueLists["J4Flag"];
 				columnJ4Flag.Width = Utils.ScaleX(60);
-				columnJ4Flag.CellAppearance = Appearance3;
+				columnJ4Flag.CellAppearance = leftAligned;
 				columnJ4Flag.LockedWidth = true;
 
-				string[] st7 = new string[2];
+				string[] j1FlagValues = new string[2];
 				for (index = 0; index <= 1; index++)
 				{
-					num5 = index;
-					st7[index] = num5.ToString();
+					j1FlagValues[index] = index.ToString();
 				}
-				Utils.AddGridValueList(dgPoints, "J1Flag", st7);
+				Utils.AddGridValueList(dgPoints, "J1Flag", j1FlagValues);
 				columnJ1Flag = band.Columns[15];
 				columnJ1Flag.Style = ColumnStyle.DropDownList;
 				columnJ1Flag.ValueList = dgPoints.DisplayLayout.ValueLists["J1Flag"];
 				columnJ1Flag.Width = Utils.ScaleX(60);
-				columnJ1Flag.CellAppearance = Appearance3;
+				columnJ1Flag.CellAppearance = leftAligned;
 				columnJ1Flag.LockedWidth = true;
 
-				string[] st8 = new string[2];
+				string[] j2FlagValues = new string[2];
 				for (index = 0; index <= 1; index++)
 				{
-					num5 = index;
-					st8[index] = num5.ToString();
+					j2FlagValues[index] = index.ToString();
 				}
-				Utils.AddGridValueList(dgPoints, "J2Flag", st8);
+				Utils.AddGridValueList(dgPoints, "J2Flag", j2FlagValues);
 				columnJ2Flag = band.Columns[16];
 				columnJ2Flag.Style = ColumnStyle.DropDownList;
 				columnJ2Flag.ValueList = dgPoints.DisplayLayout.ValueLists["J2Flag"];
 				columnJ2Flag.Width = Utils.ScaleX(60);
-				columnJ2Flag.CellAppearance = Appearance3;
+				columnJ2Flag.CellAppearance = leftAligned;
 				columnJ2Flag.LockedWidth = true;
 
 				// J6Flag offers 0 to 127; the other joint flags offer only 0 and 1.
-				string[] st9 = new string[128];
+				string[] j6FlagValues = new string[128];
 				for (index = 0; index <= 127; index++)
 				{
-					num5 = index;
-					st9[index] = num5.ToString();
+					j6FlagValues[index] = index.ToString();
 				}
-				Utils.AddGridValueList(dgPoints, "J6Flag", st9);
+				Utils.AddGridValueList(dgPoints, "J6Flag", j6FlagValues);
 				columnJ6Flag = band.Columns[18];
 				columnJ6Flag.Style = ColumnStyle.DropDownList;
 				columnJ6Flag.ValueList = dgPoints.DisplayLayout.ValueLists["J6Flag"];
 				columnJ6Flag.Width = Utils.ScaleX(60);
-				columnJ6Flag.CellAppearance = Appearance3;
+				columnJ6Flag.CellAppearance = leftAligned;
 				columnJ6Flag.LockedWidth = true;
 
 				columnJ1Angle = band.Columns[19];
 				columnJ1Angle.Width = Utils.ScaleX(60);
 				columnJ1Angle.MaxLength = 9;
-				columnJ1Angle.CellAppearance = Appearance3;
+				columnJ1Angle.CellAppearance = leftAligned;
 				columnJ1Angle.LockedWidth = true;
 
 				columnJ4Angle = band.Columns[20];
 				columnJ4Angle.Width = Utils.ScaleX(60);
 				columnJ4Angle.MaxLength = 9;
-				columnJ4Angle.CellAppearance = Appearance3;
+				columnJ4Angle.CellAppearance = leftAligned;
 				columnJ4Angle.LockedWidth = true;
 
 				// Description column
 				columnDescription = band.Columns[21];
 				columnDescription.Width = Utils.ScaleX(200);
 				columnDescription.Hidden = m_showCoordsOnly;
-				columnDescription.CellAppearance = Appearance3;
+				columnDescription.CellAppearance = leftAligned;
 				columnDescription.FieldLen = 256;
 				// Message: Description
 				if (CCaptions.Initialized == true)
@@ -2544,11 +2538,11 @@ namespace beldaNor
 					e.Cancel = true;
 				}
 				else {
-					int num = dgPoints.ActiveCell.Column.Index;
-					if (num >= 2 && num <= 10 || num == 19 || num == 20) {
+					int colIndex = dgPoints.ActiveCell.Column.Index;
+					if (colIndex >= 2 && colIndex <= 10 || colIndex == 19 || colIndex == 20) {
 						text = dgPoints.ActiveCell.Text;
 						if (!string.IsNullOrEmpty(text)) {
-							dgPoints.Rows[dgPoints.ActiveRow.Index].Cells[num].Value = FormatCoord(text);
+							dgPoints.Rows[dgPoints.ActiveRow.Index].Cells[colIndex].Value = FormatCoord(text);
 						}
 					}
 				}
