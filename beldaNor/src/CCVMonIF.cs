@@ -81,9 +81,6 @@ namespace beldaNor
             string[] tokens;
             char[] delimiters = new char[1];
             int status;
-            bool bshutdown;
-            bool berrorLEDOn;
-            bool bstatusLEDOn;
 
             string reply = null;
 
@@ -93,14 +90,11 @@ namespace beldaNor
                 delimiters[0] = ',';
                 tokens = reply.Split(delimiters);
 
-                bstatusLEDOn		= (tokens[0] == "1") ? true : false;
-                statusLEDOn			= bstatusLEDOn;
+                statusLEDOn			= (tokens[0] == "1") ? true : false;
 
-                berrorLEDOn			= (tokens[1] == "1") ? true : false;
-                errorLEDOn			= berrorLEDOn;
+                errorLEDOn			= (tokens[1] == "1") ? true : false;
 
-                bshutdown			= (tokens[2] == "1") ? true : false;
-                shutdown			= bshutdown;
+                shutdown			= (tokens[2] == "1") ? true : false;
 
                 // Both trailing fields must be integers, because int.Parse throws on anything
                 // else.
@@ -123,7 +117,6 @@ namespace beldaNor
         public int GetTriggerBtnStatus(ref bool on)
         {
             int status;
-            bool bOn;
 
             string reply = null;
 
@@ -131,8 +124,7 @@ namespace beldaNor
             if (status == 0)
             {
                 // Only the exact reply "1" counts as on; anything else, including empty, is off.
-                bOn		= (reply == "1") ? true : false;
-                on      = bOn;
+                on		= (reply == "1") ? true : false;
             }
             else
             {
