@@ -985,6 +985,7 @@ namespace beldaTo
                 {
                     InitTextToFind();
                     InitTextToReplace();
+                    string findText = m_textToFind.Replace("\\t","\t");
                     if (activeMDIChild != null && activeMDIChild.CanFindReplace)
                     {
                         activeScriptDoc = AppMain.Project.ProjectDocs[activeMDIChild.DocIndex];
@@ -994,11 +995,11 @@ namespace beldaTo
                             // which normally means it was left by the previous Find. A plain
                             // selection that differs is left alone, and the dialog only moves to
                             // the next match.
-                            match = string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t")) == 0;
+                            match = string.Compare(activeScriptDoc.SelectedText, findText) == 0;
                         }
                         else
                         {
-                            match = string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t"), true) == 0;
+                            match = string.Compare(activeScriptDoc.SelectedText, findText, true) == 0;
                         }
                         if (match)
                         {
@@ -1011,7 +1012,7 @@ namespace beldaTo
                             // GetCurrLineCol gives the caret position after the selection.
                             // Subtracting the search text length gives the match start column; for
                             // example, a caret at column 12 with "abc" selected gives 9.
-                            newLastFindCol = m_lastFindCol - m_textToFind.Replace("\\t","\t").Length;
+                            newLastFindCol = m_lastFindCol - findText.Length;
                             m_lastFindCol = newLastFindCol;
                             // A first position of 0 means no cycle has begun, so this selected
                             // match becomes the start of the cycle.
@@ -1057,16 +1058,17 @@ namespace beldaTo
                 {
                     InitTextToFind();
                     InitTextToReplace();
+                    string findText = m_textToFind.Replace("\\t","\t");
                     if (activeMDIChild != null && activeMDIChild.CanFindReplace)
                     {
                         activeScriptDoc = AppMain.Project.ProjectDocs[activeMDIChild.DocIndex];
                         if (m_matchCase)
                         {
-                            found = (string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t")) == 0);
+                            found = (string.Compare(activeScriptDoc.SelectedText, findText) == 0);
                         }
                         else
                         {
-                            found = (string.Compare(activeScriptDoc.SelectedText, m_textToFind.Replace("\\t","\t"), true) == 0);
+                            found = (string.Compare(activeScriptDoc.SelectedText, findText, true) == 0);
                         }
                         if (found)
                         {
@@ -1082,10 +1084,10 @@ namespace beldaTo
                             // from the caret does not land back on the same line at or before the
                             // caret column, the caret is taken to be at the end of the match and
                             // the length is subtracted. The result is clamped to column 1.
-                            if (!activeScriptDoc.Find(m_textToFind.Replace("\\t","\t"), ref findLine, ref findCol, 
+                            if (!activeScriptDoc.Find(findText, ref findLine, ref findCol, 
                                     true, false, m_findWholeWord, m_matchCase)
                                 || findCol > m_lastFindCol || findLine != m_lastFindLine )
-                            {m_lastFindCol = m_lastFindCol - m_textToFind.Replace("\\t","\t").Length;}
+                            {m_lastFindCol = m_lastFindCol - findText.Length;}
                             if (m_lastFindCol < 1)
                             {m_lastFindCol = 1;}
                             

@@ -1576,10 +1576,7 @@ namespace beldaTo
           // A definition already sent from the Finish page is rolled back before a new one is chosen.
           if (m_localChanged)
           {
-            string restoreCmd = m_prevLocal.Defined
-              ? string.Format("LOCAL {0},{1}", m_localNumber, m_prevLocal.GetXYString())
-              : "LocalClr " + m_localNumber.ToString();
-            AppMain.Controller.ExecSPELCmd(restoreCmd, true, true, false, 5000);
+            RestorePrevLocal();
             AppMain.ProcessCmdsAndUpdate();
             m_localChanged = false;
           }
@@ -1784,20 +1781,29 @@ namespace beldaTo
       // Restore the previous local if the wizard was not finished
       if (!m_steps[m_steps.Count - 1].Complete && m_localChanged)
       {
-        string cmd;
-        if (m_prevLocal.Defined)
-        {
-          string localCmd = "LOCAL " + m_localNumber.ToString();
-          cmd = string.Format("{0},{1}", localCmd, m_prevLocal.GetXYString());
-        }
-        else
-        {
-          cmd = "LocalClr " + m_localNumber.ToString();
-        }
-        AppMain.Controller.ExecSPELCmd(cmd, true, true, false, 5000);
+        RestorePrevLocal();
       }
       // This runs on every close, whether or not a rollback was needed.
       AppMain.CheckDisconnectNetworkCameras();
+    }
+
+    /// <summary>
+    /// Sends the local's definition from before the wizard back to the controller, or clears the
+    /// local when it was undefined.
+    /// </summary>
+    private void RestorePrevLocal()
+    {
+      string cmd;
+      if (m_prevLocal.Defined)
+      {
+        string localCmd = "LOCAL " + m_localNumber.ToString();
+        cmd = string.Format("{0},{1}", localCmd, m_prevLocal.GetXYString());
+      }
+      else
+      {
+        cmd = "LocalClr " + m_localNumber.ToString();
+      }
+      AppMain.Controller.ExecSPELCmd(cmd, true, true, false, 5000);
     }
 
     private void cmbCamera_SelectedIndexChanged(object sender, EventArgs e)

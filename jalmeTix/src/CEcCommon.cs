@@ -47,7 +47,6 @@ namespace jalmeTix
 		static bool m_motionLimitCheckEnabled = true;
 
 		CVision m_vision;
-		bool m_checkWithoutLjm = false;
 
 		[DllImport("EcCalib.dll", EntryPoint = "TLMatRotDecomp", CallingConvention = CallingConvention.Cdecl)]
 		private static extern int TLMatRotDecomp(double[] inMatrix, double[] outRotAxes, ref double angle);
@@ -115,9 +114,10 @@ namespace jalmeTix
 		/// Returns 0 if the move from the current point (or currPt, when it is given) to destPt is
 		/// within the configured distance and joint-change limits. Otherwise it returns a 74xx or
 		/// 75xx code, or the error from a controller query. robotNumber indexes VDefMotionRanges,
-		/// so it must be below 17.
+		/// so it must be below 17. With noLJM the joint angles are checked for a plain move, as
+		/// GoToPoint sends it then.
 		/// </summary>
-		public int CheckMotionLimits(int robotNumber, CRobotPoint currPt, CRobotPoint destPt)
+		public int CheckMotionLimits(int robotNumber, CRobotPoint currPt, CRobotPoint destPt, bool noLJM = false)
 		{
 			double currJ1Agl = 0.0;
 			double currJ2Agl = 0.0;
@@ -175,7 +175,7 @@ namespace jalmeTix
 			// An LJM mode is used only when it is enabled and above 0. The same rule picks the
 			// mode in GetRCPointWithLjm and GoToPoint, so the angles checked here match the
 			// command that is sent.
-			if (srMotionRange.LJMModeEnabled && srMotionRange.LJMMode > 0 && !m_checkWithoutLjm)
+			if (srMotionRange.LJMModeEnabled && srMotionRange.LJMMode > 0 && !noLJM)
 			{
 				ljmMode = srMotionRange.LJMMode;
 			}
@@ -1280,15 +1280,7 @@ namespace jalmeTix
 
 			// checkpoint may be null. The limit check then reads the current position from the
 			// controller.
-			m_checkWithoutLjm = noLJM;
-			try
-			{
-				rval = CheckMotionLimits(robotNumber, checkpoint, rcpoint);
-			}
-			finally
-			{
-				m_checkWithoutLjm = false;
-			}
+			rval = CheckMotionLimits(robotNumber, checkpoint, rcpoint, noLJM);
 			if (rval != 0)
 			{
 				return rval;

@@ -692,6 +692,17 @@ namespace jalmeTix
 
 		}
 
+		/// <summary>
+		/// Sets the slider to the box's number when the text is a whole number within the slider's
+		/// Minimum..Maximum; other text leaves the slider as it is.
+		/// </summary>
+		private void SetSliderFromText(System.Windows.Forms.TrackBar slider, string text)
+		{
+			int v;
+			if (int.TryParse(text, out v) && v >= slider.Minimum && v <= slider.Maximum)
+				slider.Value = v;
+		}
+
 		private void txtContrastTarget_TextChanged(object sender, System.EventArgs e)
 		{
 			if (string.IsNullOrEmpty(this.txtContrastTarget.Text))
@@ -702,9 +713,7 @@ namespace jalmeTix
 			}
 			// The text must be a whole number within the slider's Minimum..Maximum for Value to
 			// accept it.
-			int v;
-			if (int.TryParse(this.txtContrastTarget.Text, out v) && v >= this.tbContrastTarget.Minimum && v <= this.tbContrastTarget.Maximum)
-				this.tbContrastTarget.Value = v;
+			SetSliderFromText(this.tbContrastTarget, this.txtContrastTarget.Text);
 
 		}
 
@@ -714,9 +723,7 @@ namespace jalmeTix
 			{
 				this.txtContrastVar.Text = "0";
 			}
-			int v;
-			if (int.TryParse(this.txtContrastVar.Text, out v) && v >= this.tbContrastVar.Minimum && v <= this.tbContrastVar.Maximum)
-				this.tbContrastVar.Value = v;
+			SetSliderFromText(this.tbContrastVar, this.txtContrastVar.Text);
 		}
 
 		private void tbContrastTarget_Scroll(object sender, System.EventArgs e)
@@ -739,9 +746,7 @@ namespace jalmeTix
 			{
 				this.txtStrengthTarget.Text = "0";
 			}
-			int v;
-			if (int.TryParse(this.txtStrengthTarget.Text, out v) && v >= this.tbStrengthTarget.Minimum && v <= this.tbStrengthTarget.Maximum)
-				this.tbStrengthTarget.Value = v;
+			SetSliderFromText(this.tbStrengthTarget, this.txtStrengthTarget.Text);
 
 		}
 
@@ -751,9 +756,7 @@ namespace jalmeTix
 			{
 				this.txtStrengthVar.Text = "0";
 			}
-			int v;
-			if (int.TryParse(this.txtStrengthVar.Text, out v) && v >= this.tbStrengthVar.Minimum && v <= this.tbStrengthVar.Maximum)
-				this.tbStrengthVar.Value = v;
+			SetSliderFromText(this.tbStrengthVar, this.txtStrengthVar.Text);
 		}
 
 		private void tbStrengthTarget_Scroll(object sender, System.EventArgs e)
