@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
@@ -310,6 +311,28 @@ namespace MivolixRC70.Tests
 			{
 				Thread.CurrentThread.CurrentCulture = culture;
 			}
+		}
+
+		/// <summary>
+		/// A camera's grab library disposed twice is released once: two libraries made after it get
+		/// storage of their own.
+		/// </summary>
+		[Fact]
+		public void GrabLibDisposedTwiceIsReleasedOnce()
+		{
+			SLocalGrabLib lib = new SLocalGrabLib("eilgrbpylongige.dll", ECameraInterfaces.GigE);
+			lib.Dispose();
+			lib.Dispose();
+			DynamicMethod address = new DynamicMethod("GrabLibAddress", typeof(long), new[] { typeof(SLocalGrabLib) }, typeof(SLocalGrabLib).Module);
+			ILGenerator il = address.GetILGenerator();
+			il.Emit(OpCodes.Ldarg_0);
+			il.Emit(OpCodes.Ldfld, typeof(SLocalGrabLib).GetField("GrabLib"));
+			il.Emit(OpCodes.Conv_I8);
+			il.Emit(OpCodes.Ret);
+			SLocalGrabLib first = new SLocalGrabLib("a.dll", ECameraInterfaces.USB), second = new SLocalGrabLib("b.dll", ECameraInterfaces.USB);
+			Assert.NotEqual(address.Invoke(null, new object[] { first }), address.Invoke(null, new object[] { second }));
+			first.Dispose();
+			second.Dispose();
 		}
 
 		/// <summary>

@@ -23,9 +23,11 @@ unsafe public CCameraGrabLib* GrabLib;
 	#region local function
 	private unsafe void ReleaseGrabLib()
 	{
-	  // Skips the native call when no grab library instance was ever assigned.
+	  // Skips the native call when no grab library instance was ever assigned, or after it was
+	  // released, so a second Dispose releases nothing.
 	  if (GrabLib!=null)
 	    Module1.CameraGrabLibDelete(GrabLib,1);
+	  GrabLib = null;
 	}
 	#endregion
 	protected virtual void Dispose( 
