@@ -336,6 +336,20 @@ namespace MivolixRC70.Tests
 		}
 
 		/// <summary>
+		/// Saving the camera configuration where its file cannot be written (no vision folder)
+		/// reports an error.
+		/// </summary>
+		[Fact]
+		public void HardwareConfigThatCannotBeWrittenGivesAnError()
+		{
+			CVision vision = new CVision { ServerMode = true };
+			vision.Initialize();
+			vision.AppDriveAndPath = ProgramRunner.NewFolder() + Path.DirectorySeparatorChar;
+			Assert.NotEqual(0, vision.SaveHardwareConfig());
+			vision.Shutdown();
+		}
+
+		/// <summary>
 		/// Starts erc70PServer on an install folder with one camera, whose image file is camera.bmp, and
 		/// runs job with a client-mode CVision that works through it, as erc70 starts its vision guide.
 		/// </summary>

@@ -183,8 +183,10 @@ namespace jalmeTix
 
 
 			// The new settings reach VisHWConfig.dat only through this copy, so a crash before it
-			// leaves the previous file intact; the copy runs even when the temporary file could
-			// not be opened.
+			// leaves the previous file intact; a temporary file that could not be written leaves
+			// it intact too, and the error is returned.
+			if (!File.Exists(tmpFile))
+				return Errors.e_INTERNAL_ERROR;
 			System.IO.File.Copy(tmpFile, oldFile, true);
 			
 			System.IO.File.Delete(tmpFile);
