@@ -350,6 +350,65 @@ namespace MivolixRC70.Tests
 		}
 
 		/// <summary>
+		/// The edge tuning window: OK writes the values typed into it back to the edge and closes,
+		/// Cancel closes and keeps them.
+		/// </summary>
+		[Fact]
+		public void EdgeTuneOKWritesBackAndCancelKeeps()
+		{
+			string work = ProgramRunner.NewFolder();
+			WriteHardwareConfig(work);
+			File.WriteAllBytes(Path.Combine(work, "captions.dat"), new byte[2]);
+			CCaptions.File = Path.Combine(work, "captions");
+			Assert.True(CCaptions.Initialize());
+			CVision vision = new CVision { ServerMode = true };
+			vision.Initialize();
+			vision.AppDriveAndPath = work + Path.DirectorySeparatorChar;
+			Assert.Equal(0, vision.LoadConfig());
+			Assert.True(vision.CurrentProject.Load(work + Path.DirectorySeparatorChar, "parts"));
+			int err = 0;
+			CVisionSequence seq = vision.CurrentProject.CreateSequence(1, "Edges", "", ref err);
+			CEdge edge = (CEdge)seq.CreateObject("Edge01", EObjectTypes.V_EDGE, 0);
+			Func<string, bool> tune = button =>
+			{
+				bool pressed = false, closed = true;
+				var timer = new System.Windows.Forms.Timer { Interval = 50 };
+				timer.Tick += (sender, e) =>
+				{
+					System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Name == "frmEdgeTune");
+					if (form == null || !form.Visible)
+						return;
+					if (pressed)
+					{
+						closed = false;
+						form.Close();
+						return;
+					}
+					form.Controls.Find("txtContrastTarget", true)[0].Text = "40";
+					form.Controls.Find("txtStrengthVar", true)[0].Text = "7";
+					((System.Windows.Forms.Button)form.Controls.Find(button, true)[0]).PerformClick();
+					pressed = true;
+				};
+				timer.Start();
+				try
+				{
+					edge.Tune();
+				}
+				finally
+				{
+					timer.Dispose();
+				}
+				return pressed && closed;
+			};
+			Assert.True(tune("btnCancel"));
+			Assert.NotEqual(40, edge.ContrastTarget);
+			Assert.True(tune("btnOK"));
+			Assert.Equal(40, edge.ContrastTarget);
+			Assert.Equal(7, edge.StrengthVariation);
+			vision.Shutdown();
+		}
+
+		/// <summary>
 		/// Starts erc70PServer on an install folder with one camera, whose image file is camera.bmp, and
 		/// runs job with a client-mode CVision that works through it, as erc70 starts its vision guide.
 		/// </summary>

@@ -651,6 +651,8 @@ namespace jalmeTix
 			this.btnOK.TabIndex = 14;
 			this.btnOK.Text = "OK";
 			this.btnOK.UseVisualStyleBackColor = true;
+			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// btnCancel
 			// 
@@ -661,6 +663,7 @@ namespace jalmeTix
 			this.btnCancel.TabIndex = 15;
 			this.btnCancel.Text = "Cancel";
 			this.btnCancel.UseVisualStyleBackColor = true;
+			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			// 
 			// frmEdgeTune
 			// 
@@ -779,15 +782,16 @@ namespace jalmeTix
 			this.tbContrastTarget.Minimum = 0;
 			// Ranges must be set before the text boxes below are filled, since each Text
 			// assignment sets the matching slider's Value through TextChanged. With the TrackBar
-			// default Maximum of 10, a stored target of 128 would not fit. 0..255 matches the 255
-			// axis maximum on the charts.
+			// default Maximum of 10, a stored target of 128 would not fit. Each range is the one
+			// the edge's property takes, since OK writes the sliders back to it: 0..255 for
+			// contrast, 0..100 for strength.
 			this.tbContrastTarget.Maximum = 255;
 			this.tbContrastVar.Minimum = 0;
 			this.tbContrastVar.Maximum = 255;
 			this.tbStrengthTarget.Minimum = 0;
-			this.tbStrengthTarget.Maximum = 255;
+			this.tbStrengthTarget.Maximum = 100;
 			this.tbStrengthVar.Minimum = 0;
-			this.tbStrengthVar.Maximum = 255;
+			this.tbStrengthVar.Maximum = 100;
 			//update edge values
 			int contrastTarget, contrastVar, strengthTarget, strengthVar;
 			// Edge must be assigned by the caller before the form loads.
@@ -803,6 +807,17 @@ namespace jalmeTix
 			beldaNor.Utils.MyPerformScaling(this);
 		}
 
+
+		/// <summary>
+		/// Writes the sliders' values back to the edge; the button's DialogResult closes the form.
+		/// </summary>
+		private void btnOK_Click(object sender, System.EventArgs e)
+		{
+			Edge.ContrastTarget = this.tbContrastTarget.Value;
+			Edge.ContrastVariation = this.tbContrastVar.Value;
+			Edge.StrengthTarget = this.tbStrengthTarget.Value;
+			Edge.StrengthVariation = this.tbStrengthVar.Value;
+		}
 
 		private void frmEdgeTune_HelpButtonClicked(object sender, CancelEventArgs e)
 		{
