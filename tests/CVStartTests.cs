@@ -51,6 +51,39 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void NetworkSettingThatKeepsFailingEndsStartupWithItsError()
+		{
+			string work = ProgramRunner.NewFolder();
+			string appPath = Path.Combine(work, "MivolixRC70");
+			Directory.CreateDirectory(appPath);
+			System.Diagnostics.Process.Start("ln", "-s \"" + ProgramRunner.ExeFolder + "\" \"" + Path.Combine(appPath, "exe") + "\"").WaitForExit();
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", appPath);
+			Directory.CreateDirectory(Path.Combine(work, "opt", "VG"));
+			File.WriteAllLines(Path.Combine(work, "opt", "VG", "sysconfig.dat"), new[] {
+				"ENVT0100,", "nPreNetworkDelay=\"0\"", "nRetryNetworkDelay=\"0\"", "nPostNetworkDelay=\"0\"" });
+			// A netsh that cannot set the adapter, found first on the PATH.
+			string failing = Path.Combine(work, "failing");
+			Directory.CreateDirectory(failing);
+			File.WriteAllText(Path.Combine(failing, "netsh"), "#!/bin/sh\necho \"$*\" >> \"$NETSH_LOG\"\nexit 1\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(failing, "netsh") + "\"").WaitForExit();
+			var env = new Dictionary<string, string>
+			{
+				["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry"),
+				["PATH"] = failing + ":" + System.Environment.GetEnvironmentVariable("PATH"),
+				["NETSH_LOG"] = Path.Combine(work, "netsh.log")
+			};
+
+			int programsRunning = 0;
+			int exitCode = ProgramRunner.Run("CVStart.exe", "", work, out string output, env, 20000,
+				() => programsRunning = ProgramRunner.KillProgramsUnder(appPath));
+
+			Assert.Equal(1, exitCode);
+			Assert.Contains("Cannot set network address for interface 'Network Bridge', errCode = 1", output);
+			Assert.Equal(10, File.ReadAllLines(env["NETSH_LOG"]).Length);
+			Assert.Equal(0, programsRunning);
+		}
+
+		[Fact]
 		public void MovesOnlyAChannelOnTheBridgeSubnet()
 		{
 			MethodInfo adjust = Assembly.LoadFrom(Path.Combine(ProgramRunner.ExeFolder, "CVStart.exe"))

@@ -170,6 +170,7 @@ namespace CVStart
             int retryNetDelay = 3000;
             int postNetDelay = 15000;
             int retries = 0;
+            int maxRetries = 10;
             bool changed = false;
             bool showDelays = false;
             // The opt folder sits beside the install folder, on its drive's root for D:\MivolixRC70.
@@ -356,9 +357,9 @@ namespace CVStart
 
             // set the network values 
             retries = 0;
-            // This loop only exits through the break on success, so a network setting that never
-            // succeeds keeps retrying and the error branch after it is not reached. Adapters are
-            // set in order bridge, CH1 to CH4, and a failure restarts from the bridge.
+            // The loop ends on success or after maxRetries failed passes, which the error branch
+            // after it reports. Adapters are set in order bridge, CH1 to CH4, and a failure
+            // restarts from the bridge.
             for (; ; )
             {
                 // set to default value: easier to find what went wrong 
@@ -396,6 +397,10 @@ namespace CVStart
                 // retry changing system IP?
                 retries++;
                 System.Console.WriteLine(string.Format("Cannot set network address for interface '{0}', retry = {1}", currentNetAdapter, retries));
+                if (retries >= maxRetries)
+                {
+                    break;
+                }
                 if (retryNetDelay > 0)
                 {
                     if (showDelays)
