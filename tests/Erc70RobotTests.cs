@@ -271,6 +271,31 @@ namespace MivolixRC70.Tests
 			Assert.Empty(m_messages);
 		}
 
+		[Fact]
+		public void MonitorWithChangesToApplyStaysTheOneCheckedWhenAskedForAgain()
+		{
+			Connected("iocustom");
+			m_app.IOMonitor.Show(m_app.MainForm, false, 0);
+			Pump();
+			frmIOMon monitor = Application.OpenForms.OfType<frmIOMon>().Single();
+			UltraTabControl tabs = (UltraTabControl)Find(monitor, "tabIOMon");
+			tabs.SelectedTab = tabs.Tabs[1];
+			Click(monitor, "btnAddCustom");
+
+			// Asked for again (as vision calibration's I/O button does), the monitor warns of the
+			// row to apply; it still holds Close back until the row is applied or restored.
+			List<string> messages = Drive(() => m_app.IOMonitor.ShowDialog(false), form =>
+			{
+				if (form is frmIOMon && form.Modal)
+					form.Close();
+				return form is frmIOMon && form.Modal;
+			});
+			Assert.Equal(new[] { CCaptions.GetCaption(321) }, messages);
+			Assert.False(m_app.IOMonitor.Close(true, false));
+			Click(monitor, "btnRestore");
+			Assert.True(m_app.IOMonitor.Close(true, false));
+		}
+
 		/// <summary>A new project made and opened as Project | New does, built while connected.</summary>
 		private CProject Connected(string name)
 		{

@@ -230,13 +230,17 @@ namespace beldaTo
         }
 
         /// <summary>
-        /// Closes an existing form only when it has no pending apply/restore, then always builds a
-        /// new modal form. Always returns 0.
+        /// An existing form with pending apply/restore changes stays open and no new form is
+        /// built; otherwise an existing form is closed and a new modal form shown. Always returns 0.
         /// </summary>
         public int ShowDialog([MarshalAs(UnmanagedType.U1)] bool runForOperator)
         {
-            if (m_init && !m_theForm.IsApplyRestoreNeeded())
+            if (m_init)
             {
+                if (m_theForm.IsApplyRestoreNeeded())
+                {
+                    return 0;
+                }
                 m_theForm.Close(true, false);
             }
             ecCore appMain = AppMain;
