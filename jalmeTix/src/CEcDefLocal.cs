@@ -1378,6 +1378,7 @@ namespace jalmeTix
             catch (Exception ex)
             {
                 m_vision.RCIF.LogError(ex);
+                stats = Errors.e_INTERNAL_ERROR;
                 goto FINISH;
             }
             finally
