@@ -463,6 +463,40 @@ namespace MivolixRC70.Tests
 			Assert.Equal(new[] { "Main.prg", "weld.prg" }, project.ProgramFiles.ConvertAll(p => p.FileName).OrderBy(p => p).ToArray());
 		}
 
+		private static void Select(Form dialog, string robots, string node)
+		{
+			TreeView tree = (TreeView)dialog.Controls.Find("treeMake", true)[0];
+			tree.SelectedNode = tree.Nodes[robots].Nodes.Find(node, true)[0];
+		}
+
+		[Fact]
+		public void RemovingTheLastRobotInProjectEditRemovesAllItsFiles()
+		{
+			CProject project = NewProject("robots");
+			project.AddPointFile(2, "left", false, false);
+			project.AddPointFile(2, "right", false, false);
+			project.AddForceFile(2, "press", false, false);
+			Dialog<frmProjectEdit>("ProjectEdit", f => { Select(f, "RobotPoints", "rbt2"); Press(f, "btnRemove"); }, f => Press(f, "btnOK"));
+			Assert.Equal(new[] { "robot1.pts" }, project.PointFiles.ConvertAll(p => p.FileName).ToArray());
+			Assert.Empty(project.ForceFiles);
+			Assert.Equal(1, project.NumberOfRobots);
+		}
+
+		[Fact]
+		public void ProjectEditButtonsNeedANewSelectionAfterTheTreeIsRebuilt()
+		{
+			CProject project = NewProject("buttons");
+			project.AddPointFile(1, "left", false, false);
+			project.AddPointFile(1, "right", false, false);
+			Func<Form, string, bool> enabled = (f, button) => f.Controls.Find(button, true)[0].Enabled;
+			Dialog<frmProjectEdit>("ProjectEdit",
+				f => { Select(f, "RobotPoints", "ptsleft"); ((ComboBox)f.Controls.Find("cmbFileType", true)[0]).SelectedIndex = 2; f.Controls.Find("txtFileName", true)[0].Text = "extra"; Press(f, "btnAdd"); Assert.False(enabled(f, "btnSetDefault")); },
+				f => { Select(f, "RobotPoints", "ptsleft"); Press(f, "btnRemove"); Assert.False(enabled(f, "btnSetDefault")); },
+				f => { Select(f, "RobotPoints", "ptsright"); Press(f, "btnSetDefault"); Assert.False(enabled(f, "btnRemove")); },
+				f => { Select(f, "RobotPoints", "ptsrobot1"); Press(f, "btnNewRobot"); Assert.False(enabled(f, "btnRemove") || enabled(f, "btnSetDefault")); },
+				f => Press(f, "btnCancel"));
+		}
+
 		[Fact]
 		public void CopyDeleteAndSaveAsOntoTheOpenProjectAreRefused()
 		{

@@ -846,6 +846,7 @@ namespace beldaTo
 			InitTree();
 			btnAdd.Enabled = false;
 			btnRemove.Enabled = false;
+			btnSetDefault.Enabled = false;
 			txtFileName.Text = "";
 		}
 
@@ -931,8 +932,7 @@ namespace beldaTo
 			else if (prefix == "rbt")
 			{
 				int robotNumber = int.Parse(treeMake.SelectedNode.Name.Substring(3));
-				CPointFile pointFile = PointFiles.Find(p => p.RobotNumber == robotNumber);
-				if (pointFile != null)
+				foreach (CPointFile pointFile in PointFiles.FindAll(p => p.RobotNumber == robotNumber))
 				{
 					if (pointFile.IsNew)
 					{
@@ -943,6 +943,17 @@ namespace beldaTo
 						pointFile.IsRemoved = true;
 					}
 				}
+				foreach (CForceFile forceFile in ForceFiles.FindAll(p => p.RobotNumber == robotNumber))
+				{
+					if (forceFile.IsNew)
+					{
+						ForceFiles.Remove(forceFile);
+					}
+					else
+					{
+						forceFile.IsRemoved = true;
+					}
+				}
 				// Robot 0 is not counted in NumberOfRobots.
 				if (robotNumber > 0)
 				{
@@ -950,6 +961,7 @@ namespace beldaTo
 				}
 			}
 			btnRemove.Enabled = false;
+			btnSetDefault.Enabled = false;
 			InitTree();
 		}
 
@@ -1013,6 +1025,8 @@ namespace beldaTo
 				return;
 			}
 			NumberOfRobots = numberOfRobots + 1;
+			btnRemove.Enabled = false;
+			btnSetDefault.Enabled = false;
 			InitTree();
 		}
 
@@ -1052,6 +1066,7 @@ namespace beldaTo
 					}
 				}
 			}
+			btnRemove.Enabled = false;
 			btnSetDefault.Enabled = false;
 			InitTree();
 		}
