@@ -96,6 +96,21 @@ namespace MivolixRC70.Tests
 			});
 		}
 
+		[Fact]
+		public void ClosingAForceFileWindowLeavesSaveAndRestoreDisabled()
+		{
+			WithProject((app, dir) =>
+			{
+				CForceFile file = app.Project.AddForceFile(1, "grip", true, false);
+				// The window's close box.
+				Array.Find(app.MainForm.MdiChildren, f => f is frmForceEditor).Close();
+				Application.DoEvents();
+				Assert.False(file.IsOpen);
+				Assert.False(app.MainForm.tbarMgrMain.Tools["FileSave"].SharedProps.Enabled);
+				Assert.False(app.MainForm.tbarMgrMain.Tools["FileRestore"].SharedProps.Enabled);
+			});
+		}
+
 		/// <summary>
 		/// erc70 started as the first session, with a new project "cell" open and the controller
 		/// connected; job gets the application and the project's folder.

@@ -184,13 +184,13 @@ namespace beldaTo
 		}
 
 		/// <summary>
-		/// Clearing Changed while IsOpen is still true re-enables Save and Restore. Deactivate has
-		/// already run before this, so those commands can stay enabled after the window is gone.
+		/// IsOpen is cleared before Changed, so clearing Changed does not re-enable Save and
+		/// Restore after Deactivate has disabled them for the closing window.
 		/// </summary>
 		private void frmForceEditor_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			this.ForceFile.Changed = false;
 			this.ForceFile.IsOpen = false;
+			this.ForceFile.Changed = false;
 			this.ForceFile.Project.AppMain.Debugger.ForceFileInstances.Remove(this);
 		}
 
