@@ -296,6 +296,20 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void AProgramNewerOnThePCIsToBeSentThoughItsObjectFileIsTheSame()
+		{
+			CProject project = NewProject("sync");
+			Assert.Equal(0, m_app.Controller.ConnectFromGUI());
+			CProgramFile main = project.ProgramFiles[0];
+			File.WriteAllText(main.Path, "Function main\r\n  Print \"sent\"\r\nFend\r\n");
+			Assert.True(project.Build(false));
+			// The program is saved again on the PC after the build; its object file is unchanged.
+			File.SetLastWriteTime(main.Path, DateTime.Now.AddMinutes(1));
+			Assert.Equal(CProjectSync.ESyncStatus.NewerInPC, m_app.ProjectSync.GetProjectSync());
+			Assert.True(main.SendToController);
+		}
+
+		[Fact]
 		public void TaskHaltsAtTheBreakpointStepsAndShowsTheVariable()
 		{
 			frmEditor editor = StartToBreakpoint("debug", "Global Integer count\r\n\r\nFunction main\r\n  count = 1\r\n  count = 2\r\n  Call pick\r\nFend\r\n\r\nFunction pick\r\n  count = 3\r\nFend\r\n", 5);

@@ -253,11 +253,11 @@ namespace beldaTo
                         }
                         // Indexes the obj list with the program index, so m_controllerObjFiles
                         // must hold each program's obj at the same position as
-                        // m_controllerPrograms. When this branch runs, its result replaces the
-                        // send flag set from the .prg comparison.
+                        // m_controllerPrograms. When this branch runs, its result is added to the
+                        // send flag set from the .prg comparison, so a newer source stays flagged.
                         if (!AppMain.Controller.MinObjFiles && ((CController.SSpelFileInfo)m_controllerObjFiles[i1].SpelFileInfo).exists)
                         {
-                            ProgramFile.SendToController =
+                            ProgramFile.SendToController |=
                                 CheckFileSync(ProgramFile.ObjFileName, m_controllerObjFiles[i1], ref eState);
                         }
                     }
@@ -576,7 +576,7 @@ namespace beldaTo
                 {
                     // SpelFileInfo is a boxed struct held as ValueType, so it is passed by ref to
                     // let the call store a new box in the field.
-                    ret = AppMain.Controller.GetSpelFileInfo(fileName, ref controllerFile.SpelFileInfo);
+                    ret = AppMain.Controller.GetSpelFileInfo(CProject.CONTROLLER_PROJECT_DIR + fileName, ref controllerFile.SpelFileInfo);
                     break;
                 }
             }
