@@ -512,6 +512,15 @@ namespace MivolixRC70.Tests
 		}
 
 		[Fact]
+		public void ProjectEditCancelledKeepsTheDefaultPointFile()
+		{
+			CProject project = NewProject("cancel");
+			project.AddPointFile(1, "spare", false, false);
+			Dialog<frmProjectEdit>("ProjectEdit", f => { Select(f, "RobotPoints", "ptsspare"); Press(f, "btnSetDefault"); }, f => Press(f, "btnCancel"));
+			Assert.Equal(new[] { true, false }, project.PointFiles.ConvertAll(p => p.IsDefault).ToArray());
+		}
+
+		[Fact]
 		public void CopyDeleteAndSaveAsOntoTheOpenProjectAreRefused()
 		{
 			ecCore.AppDrive = Path.GetDirectoryName(m_work.TrimEnd(Path.DirectorySeparatorChar));

@@ -48,6 +48,12 @@ namespace beldaTo
 
 		public List<CForceFile> ForceFiles;
 
+		// Set Default and a restored Add change the project's own files in place, so their
+		// defaults and robots as the dialog opened are put back unless it closes with OK.
+		private List<bool> m_pointDefaults, m_forceDefaults;
+
+		private List<int> m_pointRobots, m_forceRobots;
+
 		private ImageList imgList;
 
 		private static int PROJEDIT_IMGINDEX_FOLDEROPEN;
@@ -447,6 +453,7 @@ namespace beldaTo
 			Text = "Edit Project";
 			HelpButtonClicked += new CancelEventHandler(frmProjectEdit_HelpButtonClicked);
 			Load += new EventHandler(frmProjectEdit_Load);
+			FormClosed += new FormClosedEventHandler(frmProjectEdit_FormClosed);
 			HelpRequested += new HelpEventHandler(frmProjectEdit_HelpRequested);
 			gboxProjectFiles.ResumeLayout(false);
 			gboxProjectFiles.PerformLayout();
@@ -527,6 +534,10 @@ namespace beldaTo
 					ForceFiles.Add(forceFile);
 				}
 			}
+			m_pointDefaults = PointFiles.ConvertAll(p => p.IsDefault);
+			m_pointRobots = PointFiles.ConvertAll(p => p.RobotNumber);
+			m_forceDefaults = ForceFiles.ConvertAll(p => p.IsDefault);
+			m_forceRobots = ForceFiles.ConvertAll(p => p.RobotNumber);
 			InitTree();
 			cmbFileType.Items.Add(CCaptions.GetCaption(195));
 			cmbFileType.Items.Add(CCaptions.GetCaption(196));
@@ -536,6 +547,25 @@ namespace beldaTo
 				cmbFileType.Items.Add(CCaptions.GetCaption(4042));
 			}
 			cmbFileType.SelectedIndex = 0;
+		}
+
+		private void frmProjectEdit_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (DialogResult == DialogResult.OK)
+			{
+				return;
+			}
+			// The project's files come first in the lists; only files added here are removed.
+			for (int i = 0; i < m_pointDefaults.Count; i++)
+			{
+				PointFiles[i].IsDefault = m_pointDefaults[i];
+				PointFiles[i].RobotNumber = m_pointRobots[i];
+			}
+			for (int i = 0; i < m_forceDefaults.Count; i++)
+			{
+				ForceFiles[i].IsDefault = m_forceDefaults[i];
+				ForceFiles[i].RobotNumber = m_forceRobots[i];
+			}
 		}
 
 		private void treeMake_AfterCollapse(object sender, TreeViewEventArgs e)
