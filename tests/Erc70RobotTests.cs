@@ -296,6 +296,106 @@ namespace MivolixRC70.Tests
 			Assert.True(m_app.IOMonitor.Close(true, false));
 		}
 
+		/// <summary>A straight conveyor 1 on robot 1 of the project, saved, calibrated or not.</summary>
+		private CConveyor NewConveyor(bool calibrated, EConveyorOrientation orientation)
+		{
+			CConveyor conveyor = new CConveyor { ConveyorNumber = 1, RobotNumber = 1, EncoderNumber = 1, Name = "belt", Calibrated = calibrated, Orientation = orientation };
+			m_app.ConveyorTracking.Conveyors.Add(conveyor);
+			Assert.True(m_app.ConveyorTracking.Save());
+			return conveyor;
+		}
+
+		/// <summary>
+		/// The conveyor wizard for conveyor in mode, shown as the conveyor window shows it and used
+		/// as a user does: Teach on each page (in the robot manager it opens, the robot goes to the
+		/// next of poses and that position is taught), then Finish; a teach the wizard refuses, or
+		/// a Finish that leaves it open, cancels it. act may act on the wizard first (it returns
+		/// true then). Its message boxes' texts go to messages, but for the warnings that the
+		/// instruction pictures (art that is not here) are missing.
+		/// </summary>
+		private DialogResult TeachConveyor(CConveyor conveyor, EConveyorCalibModes mode, List<string> messages, Func<frmConveyorCalib, bool> act, params string[] poses)
+		{
+			frmConveyorCalib wizard = new frmConveyorCalib { AppMain = m_app, Conveyor = conveyor, Mode = mode };
+			FieldInfo stepIndex = typeof(frmConveyorCalib).GetField("m_stepIndex", BindingFlags.NonPublic | BindingFlags.Instance);
+			Assert.Equal(0, m_app.Controller.ExecSPELCmd("Motor On", true, false, false, 5000));
+			int pose = 0, taughtAt = -1;
+			bool finished = false, answered = true;
+			DialogResult result = DialogResult.None;
+			List<string> texts = Drive(() => result = wizard.ShowDialog(m_app.MainForm), form =>
+			{
+				if (form is frmRobotManager && form.Modal)
+				{
+					if (!answered && pose < poses.Length)
+						Assert.Equal(0, m_app.Controller.ExecSPELCmd("Go " + poses[pose++], true, false, false, 5000));
+					if (!answered)
+						form.BeginInvoke((Action)(() => Click(form, "btnTeachPoint")));
+					answered = true;
+					return true;
+				}
+				if (form != wizard)
+					return false;
+				if (act != null && act(wizard))
+					return true;
+				int at = (int)stepIndex.GetValue(wizard);
+				if (finished || at == taughtAt)
+					Click(wizard, "btnCancel");
+				else if (Find(wizard, "btnFinish").Enabled)
+				{
+					finished = true;
+					wizard.BeginInvoke((Action)(() => Click(wizard, "btnFinish")));
+				}
+				else
+				{
+					taughtAt = at;
+					answered = false;
+					wizard.BeginInvoke((Action)(() => Click(wizard, "btnTeach")));
+				}
+				return true;
+			});
+			messages.AddRange(texts.Where(t => t != string.Format(CCaptions.GetCaption(1867), "")));
+			return result;
+		}
+
+		[Fact]
+		public void ConveyorOrientationTeachGoesBackFromFinishToItsTeachPage()
+		{
+			Connected("conveyor");
+			CConveyor conveyor = NewConveyor(true, EConveyorOrientation.Tilted);
+			var messages = new List<string>();
+			bool back = false;
+			Exception error = null;
+			TeachConveyor(conveyor, EConveyorCalibModes.ScaraOrientation, messages, wizard =>
+			{
+				if (back)
+				{
+					// Back on the taught page: Next leads to Finish again.
+					Assert.Null(error);
+					Assert.Equal(CCaptions.GetCaption(3821), Find(wizard, "lblMsg").Text);
+					Assert.True(Find(wizard, "btnNext").Enabled);
+					Assert.False(Find(wizard, "btnBack").Enabled);
+					Click(wizard, "btnCancel");
+					return true;
+				}
+				if (!Find(wizard, "btnFinish").Enabled)
+					return false;
+				back = true;
+				wizard.BeginInvoke((Action)(() =>
+				{
+					try
+					{
+						Click(wizard, "btnBack");
+					}
+					catch (Exception ex)
+					{
+						error = ex;
+					}
+				}));
+				return true;
+			}, "XY(100, 300, 0, 0)");
+			Assert.True(back);
+			Assert.Empty(messages);
+		}
+
 		/// <summary>A new project made and opened as Project | New does, built while connected.</summary>
 		private CProject Connected(string name)
 		{

@@ -1918,7 +1918,10 @@ namespace beldaTo
             switch (m_steps[m_stepIndex].StepNumber)
             {
                 case ESteps.ScaraOrientation:
-                    m_stepIndex = m_stepIndex - 1;
+                    if (optTeachOrientNo.Checked)
+                    {
+                        m_stepIndex = m_stepIndex - 1;
+                    }
                     break;
                 case ESteps.SixAxisOrientation:
                     if (optTeachOrientNo.Checked)
