@@ -396,6 +396,27 @@ namespace MivolixRC70.Tests
 			Assert.Empty(messages);
 		}
 
+		[Fact]
+		public void ConveyorDownstreamReteachIsCheckedAgainstTheStoredAbortLine()
+		{
+			Connected("conveyor");
+			CConveyor conveyor = NewConveyor(true, EConveyorOrientation.Tilted);
+			conveyor.UpstreamLimit = -100;
+			conveyor.DownstreamLimit = 200;
+			conveyor.AbortLineExists = true;
+			conveyor.ParallelTrackAbortLine = 400;
+			MethodInfo abortX = typeof(frmConveyorCalib).GetMethod("GetMinTrackAbortX", BindingFlags.NonPublic | BindingFlags.Instance);
+			double limit = 0;
+			// The limit the wizard checks a new downstream limit against.
+			TeachConveyor(conveyor, EConveyorCalibModes.Downstream, new List<string>(), wizard =>
+			{
+				limit = (double)abortX.Invoke(wizard, null);
+				Click(wizard, "btnCancel");
+				return true;
+			});
+			Assert.Equal(400, limit);
+		}
+
 		/// <summary>A new project made and opened as Project | New does, built while connected.</summary>
 		private CProject Connected(string name)
 		{

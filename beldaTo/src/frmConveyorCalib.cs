@@ -1427,16 +1427,15 @@ namespace beldaTo
             double minAbortX;
             if (Conveyor.DiagonalAbortLineExists)
             {
-                minAbortX = m_robotDiagTrackAbort1.X;
-                CRobotPoint rPt = m_robotDiagTrackAbort2;
-                if (rPt.X < minAbortX)
+                minAbortX = Conveyor.TrackAbortLineX1;
+                if (Conveyor.TrackAbortLineX2 < minAbortX)
                 {
-                    minAbortX = (double)rPt.X;
+                    minAbortX = Conveyor.TrackAbortLineX2;
                 }
             }
             else
             {
-                minAbortX = m_robotTrackAbort.X;
+                minAbortX = Conveyor.ParallelTrackAbortLine;
             }
             return minAbortX;
         }
