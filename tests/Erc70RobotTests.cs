@@ -11,6 +11,7 @@ using beldaNor;
 using beldaTo;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using Microsoft.Win32;
 using Xunit;
 
 namespace MivolixRC70.Tests
@@ -354,6 +355,37 @@ namespace MivolixRC70.Tests
 			});
 			messages.AddRange(texts.Where(t => t != string.Format(CCaptions.GetCaption(1867), "")));
 			return result;
+		}
+
+		[Fact]
+		public void ConveyorFullCalibrationWithADiagonalUpstreamLimitIsFinished()
+		{
+			// A new level sensor conveyor with a diagonal upstream limit; the pulses are simulated.
+			Connected("conveyor");
+			CConveyor conveyor = NewConveyor(false, EConveyorOrientation.Level);
+			conveyor.DiagonalUpstreamExists = true;
+			const string misc = @"HKEY_LOCAL_MACHINE\SOFTWARE\Ixvomex Mivolix Corporation\MIVOLIX RC+ 7.0\Misc";
+			Registry.SetValue(misc, "CnvSimulatePulses", "True");
+			var messages = new List<string>();
+			DialogResult result;
+			try
+			{
+				// Part at the robot, upstream, downstream, then the diagonal upstream pair.
+				result = TeachConveyor(conveyor, EConveyorCalibModes.All, messages, null,
+					"XY(100, 300, 0, 0)", "XY(0, 300, 0, 0)", "XY(500, 300, 0, 0)", "XY(10, 250, 0, 0)", "XY(30, 350, 0, 0)");
+			}
+			finally
+			{
+				Registry.SetValue(misc, "CnvSimulatePulses", "");
+			}
+			Assert.Empty(messages);
+			Assert.Equal(DialogResult.OK, result);
+			Assert.True(conveyor.Calibrated);
+			// Upstream (0) to downstream (500) took 10000 pulses, and the part taught at 100 had run
+			// 10000 pulses from the sensor: the origin, where it passed the sensor, lies at -400.
+			Assert.Equal(400, conveyor.UpstreamLimit, 3);
+			Assert.Equal(900, conveyor.DownstreamLimit, 3);
+			Assert.Equal(410, Math.Min(conveyor.Upstream1X, conveyor.Upstream2X), 3);
 		}
 
 		[Fact]

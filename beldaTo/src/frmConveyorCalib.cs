@@ -2348,8 +2348,9 @@ namespace beldaTo
                     }
                     break;
                 case ESteps.DiagUpstream2:
-                    // The diagonal pair is checked once both of its points exist.
-                    if (!TeachPoint(m_robotDiagUpstream2) || !CheckUpstream())
+                    // In a diagonal-limit teach the pair is checked against the stored limits once
+                    // both of its points exist.
+                    if (!TeachPoint(m_robotDiagUpstream2) || (Mode == EConveyorCalibModes.DiagUpstream && !CheckUpstream()))
                     {
                         return;
                     }
@@ -2361,7 +2362,7 @@ namespace beldaTo
                     }
                     break;
                 case ESteps.DiagDownstream2:
-                    if (!TeachPoint(m_robotDiagDownstream2) || !CheckDownstream())
+                    if (!TeachPoint(m_robotDiagDownstream2) || (Mode == EConveyorCalibModes.DiagDownstream && !CheckDownstream()))
                     {
                         return;
                     }
