@@ -1459,7 +1459,7 @@ namespace beldaTo
             object argvals12 =  src.Z;
             object argvals14 = (int)convNum;
             argvals = new Object[] { argvals8, argvals10, argvals12, argvals14 };
-            cmd = string.Format("PRINT CX(XY({0},{1},{2},0)/cnv({3})@0),\",\",CY(XY({0},{1},{2},0)/cnv({3})@0),\",\",CZ(XY({0},{1},{2},0)/cnv({3})@0)", argvals);
+            cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "PRINT CX(XY({0},{1},{2},0)/cnv({3})@0),\",\",CY(XY({0},{1},{2},0)/cnv({3})@0),\",\",CZ(XY({0},{1},{2},0)/cnv({3})@0)", argvals);
             cont = AppMain.Controller;
             robnum = cont.AppMain.Robots.CurrRobotNum;
             ret = cont.ExecSPELCmd(robnum, cmd, ref sret, false, true, false, 4000, false, 0);
@@ -1467,9 +1467,9 @@ namespace beldaTo
             {
                 seps = new char[] { ',' };
                 xyz = sret.Split(seps);
-                dest.X = float.Parse(xyz[0]);
-                dest.Y = float.Parse(xyz[1]);
-                dest.Z = float.Parse(xyz[2]);
+                dest.X = float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture);
+                dest.Y = float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture);
+                dest.Z = float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
@@ -1498,7 +1498,7 @@ namespace beldaTo
             object argvals12 =  src.Z;
             object argvals14 = (int)convNum;
             argvals = new Object[] { argvals8, argvals10, argvals12, argvals14 };
-            cmd = string.Format("PRINT CX(XY({0},{1},{2},0)@cnv({3})),\",\",CY(XY({0},{1},{2},0)@cnv({3})),\",\",CZ(XY({0},{1},{2},0)@cnv({3}))", argvals);
+            cmd = string.Format(System.Globalization.CultureInfo.InvariantCulture, "PRINT CX(XY({0},{1},{2},0)@cnv({3})),\",\",CY(XY({0},{1},{2},0)@cnv({3})),\",\",CZ(XY({0},{1},{2},0)@cnv({3}))", argvals);
             cont = AppMain.Controller;
             robnum = cont.AppMain.Robots.CurrRobotNum;
             ret = cont.ExecSPELCmd(robnum, cmd, ref sret, false, true, false, 4000, false, 0);
@@ -1508,9 +1508,9 @@ namespace beldaTo
                 xyz = sret.Split(seps);
                 // Values parse as float and widen to double, so about seven significant digits
                 // survive.
-                dest.X = float.Parse(xyz[0]);
-                dest.Y = float.Parse(xyz[1]);
-                dest.Z = float.Parse(xyz[2]);
+                dest.X = float.Parse(xyz[0], System.Globalization.CultureInfo.InvariantCulture);
+                dest.Y = float.Parse(xyz[1], System.Globalization.CultureInfo.InvariantCulture);
+                dest.Z = float.Parse(xyz[2], System.Globalization.CultureInfo.InvariantCulture);
             }
             else
             {
