@@ -449,6 +449,22 @@ namespace MivolixRC70.Tests
 			Assert.Equal(400, limit);
 		}
 
+		[Fact]
+		public void ConveyorLimitTeachIsNotStoredWhenTheControllerCannotConvertIt()
+		{
+			// The controller here has no conveyor frame to convert a taught point into (its
+			// conversion command fails): the wizard says so and keeps the old limit.
+			Connected("conveyor");
+			CConveyor conveyor = NewConveyor(true, EConveyorOrientation.Tilted);
+			conveyor.UpstreamLimit = -50;
+			conveyor.DownstreamLimit = 300;
+			var messages = new List<string>();
+			DialogResult result = TeachConveyor(conveyor, EConveyorCalibModes.Upstream, messages, null, "XY(120, 300, 0, 0)");
+			Assert.NotEqual(DialogResult.OK, result);
+			Assert.Equal(-50, conveyor.UpstreamLimit);
+			Assert.NotEmpty(messages);
+		}
+
 		/// <summary>A new project made and opened as Project | New does, built while connected.</summary>
 		private CProject Connected(string name)
 		{

@@ -1440,10 +1440,11 @@ namespace beldaTo
             return minAbortX;
         }
         // Converts an xyz robot point form local to world coordinates
-        private void LocalToWorld(CRobotPoint src, CRobotPoint dest)
+        private int LocalToWorld(CRobotPoint src, CRobotPoint dest)
         {
             // This is the inverse of WorldToLocal and follows the same rules. In-place use is
-            // allowed, and on failure dest is left unchanged with only a message shown.
+            // allowed, and on failure dest is left unchanged, a message is shown and the
+            // controller's error code is returned.
             object[] argvals = null;
             string[] xyz;
             char[] seps;
@@ -1475,14 +1476,15 @@ namespace beldaTo
             {
                 beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(ret), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
             }
+            return ret;
         }
         // Converts an xyz robot point from world to local coordinates
-        private void WorldToLocal(CRobotPoint src, CRobotPoint dest)
+        private int WorldToLocal(CRobotPoint src, CRobotPoint dest)
         {
             // Converts a world point into conveyor ConveyorNumber's frame with a controller
             // command that returns X, Y and Z separated by commas. src and dest may be the same
             // object, because every input is captured before dest is written. On failure a message
-            // is shown, dest is left unchanged and the caller is not told.
+            // is shown, dest is left unchanged and the controller's error code is returned.
             object[] argvals = null;
             string[] xyz;
             char[] seps;
@@ -1516,6 +1518,7 @@ namespace beldaTo
             {
                 beldaNor.Utils.MsgBox(AppMain.Controller.GetErrorMsg(ret), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
             }
+            return ret;
         }
         // Moves the robot into the teach position and then teachs the current location.
         private bool TeachPoint(CRobotPoint point)
@@ -1974,7 +1977,11 @@ namespace beldaTo
                         {
                             // The point is converted through the frame the controller currently
                             // holds for this conveyor, and only X is kept as the limit.
-                            WorldToLocal(m_robotUpstream, m_robotUpstream);
+                            ret = WorldToLocal(m_robotUpstream, m_robotUpstream);
+                            if (ret != 0)
+                            {
+                                break;
+                            }
                             Conveyor.UpstreamLimit = (double)m_robotUpstream.X;
                         }
                         else
@@ -1985,8 +1992,15 @@ namespace beldaTo
                         }
                         break;
                     case EConveyorCalibModes.DiagUpstream:
-                        WorldToLocal(m_robotDiagUpstream1, m_robotDiagUpstream1);
-                        WorldToLocal(m_robotDiagUpstream2, m_robotDiagUpstream2);
+                        ret = WorldToLocal(m_robotDiagUpstream1, m_robotDiagUpstream1);
+                        if (ret == 0)
+                        {
+                            ret = WorldToLocal(m_robotDiagUpstream2, m_robotDiagUpstream2);
+                        }
+                        if (ret != 0)
+                        {
+                            break;
+                        }
                         CRobotPoint point0 = m_robotDiagUpstream1;
                         conv = Conveyor;
                         conv.Upstream1X = (double)point0.X;
@@ -1999,7 +2013,11 @@ namespace beldaTo
                         conv = Conveyor;
                         if (conv.MotionType == EConveyorMotionTypes.Straight)
                         {
-                            WorldToLocal(m_robotDownstream, m_robotDownstream);
+                            ret = WorldToLocal(m_robotDownstream, m_robotDownstream);
+                            if (ret != 0)
+                            {
+                                break;
+                            }
                             Conveyor.DownstreamLimit = m_robotDownstream.X;
                         }
                         else
@@ -2008,8 +2026,15 @@ namespace beldaTo
                         }
                         break;
                     case EConveyorCalibModes.DiagDownstream:
-                        WorldToLocal(m_robotDiagDownstream1, m_robotDiagDownstream1);
-                        WorldToLocal(m_robotDiagDownstream2, m_robotDiagDownstream2);
+                        ret = WorldToLocal(m_robotDiagDownstream1, m_robotDiagDownstream1);
+                        if (ret == 0)
+                        {
+                            ret = WorldToLocal(m_robotDiagDownstream2, m_robotDiagDownstream2);
+                        }
+                        if (ret != 0)
+                        {
+                            break;
+                        }
                         CRobotPoint point3 = m_robotDiagDownstream1;
                         conv = Conveyor;
                         conv.Downstream1X = (double)point3.X;
@@ -2021,17 +2046,29 @@ namespace beldaTo
                     case EConveyorCalibModes.AdjustZ:
                         // The taught point is moved to local X = Y = 0 and converted back. The
                         // world Z of that point becomes the new LocalZ.
-                        WorldToLocal(m_robotAtPart1, m_robotAtPart1);
+                        ret = WorldToLocal(m_robotAtPart1, m_robotAtPart1);
+                        if (ret != 0)
+                        {
+                            break;
+                        }
                         m_robotAtPart1.X = 0;
                         m_robotAtPart1.Y = 0;
-                        LocalToWorld(m_robotAtPart1, m_robotAtPart1);
+                        ret = LocalToWorld(m_robotAtPart1, m_robotAtPart1);
+                        if (ret != 0)
+                        {
+                            break;
+                        }
                         Conveyor.LocalZ = m_robotAtPart1.Z;
                         break;
                     case EConveyorCalibModes.TrackAbortLine:
                         conv = Conveyor;
                         if (conv.MotionType == EConveyorMotionTypes.Straight)
                         {
-                            WorldToLocal(m_robotTrackAbort, m_robotTrackAbort);
+                            ret = WorldToLocal(m_robotTrackAbort, m_robotTrackAbort);
+                            if (ret != 0)
+                            {
+                                break;
+                            }
                             Conveyor.ParallelTrackAbortLine = (double)m_robotTrackAbort.X;
                         }
                         else
@@ -2041,8 +2078,15 @@ namespace beldaTo
                         }
                         break;
                     case EConveyorCalibModes.DiagTrackAbortLine:
-                        WorldToLocal(m_robotDiagTrackAbort1, m_robotDiagTrackAbort1);
-                        WorldToLocal(m_robotDiagTrackAbort2, m_robotDiagTrackAbort2);
+                        ret = WorldToLocal(m_robotDiagTrackAbort1, m_robotDiagTrackAbort1);
+                        if (ret == 0)
+                        {
+                            ret = WorldToLocal(m_robotDiagTrackAbort2, m_robotDiagTrackAbort2);
+                        }
+                        if (ret != 0)
+                        {
+                            break;
+                        }
                         CRobotPoint point12 = m_robotDiagTrackAbort1;
                         conv = Conveyor;
                         conv.TrackAbortLineX1 = (double)point12.X;
