@@ -465,6 +465,36 @@ namespace MivolixRC70.Tests
 			Assert.NotEmpty(messages);
 		}
 
+		[Fact]
+		public void ConveyorLimitPastedIntoItsBoxIsApplied()
+		{
+			Connected("conveyor");
+			m_app.Controller.ConveyorEncoders.Add(new CController.SConveyorEncoder { PGBoard = 1, Channel = 1 });
+			NewConveyor(true, EConveyorOrientation.Tilted).DownstreamLimit = 300;
+			Assert.True(m_app.ConveyorTracking.Save());
+			frmConveyorConfig window = new frmConveyorConfig { AppMain = m_app };
+			window.Show(m_app.MainForm);
+			try
+			{
+				TreeView tree = (TreeView)Find(window, "treeConveyors");
+				tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes["UpstreamLimit"];
+				// Ctrl+V: the box takes the text, then the key comes as a character.
+				TextBox upX = (TextBox)Find(window, "txtUpX1");
+				upX.SelectAll();
+				upX.Paste("-75.5");
+				Raise(upX, "OnKeyPress", new KeyPressEventArgs((char)22));
+				Click(window, "btnApply");
+				Assert.Equal("-75.500", upX.Text);
+				m_app.ConveyorTracking.Load();
+				Assert.Equal(-75.5, m_app.ConveyorTracking.Conveyors[1].UpstreamLimit);
+			}
+			finally
+			{
+				window.Dispose();
+			}
+			Assert.Empty(m_messages);
+		}
+
 		/// <summary>A new project made and opened as Project | New does, built while connected.</summary>
 		private CProject Connected(string name)
 		{

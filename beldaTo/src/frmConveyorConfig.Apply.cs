@@ -905,20 +905,19 @@ namespace beldaTo
             }
         }
         /// <summary>
-        /// Coordinates also allow '-'. Any accepted edit key except copy or paste sets
-        /// m_userChangedCoords, which lets Apply store limits on tabs 2 and 3. A pasted value alone
-        /// does not set it.
+        /// Coordinates also allow '-'. Any accepted edit key except copy sets m_userChangedCoords,
+        /// which lets Apply store limits on tabs 2 and 3, so a pasted value sets it too.
         /// </summary>
         private void txtCoord_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            // Allow copy and paste
-            if (e.KeyChar == (char)3 || e.KeyChar == (char)22)
+            // Allow copy
+            if (e.KeyChar == (char)3)
             {
                 return;
             }
 
-            // Allow backspace and cut
-            if (e.KeyChar == (int)Keys.Back || e.KeyChar == (char)24)
+            // Allow backspace, paste and cut
+            if (e.KeyChar == (int)Keys.Back || e.KeyChar == (char)22 || e.KeyChar == (char)24)
             {
                 m_userChangedCoords = true;
                 return;
