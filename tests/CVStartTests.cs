@@ -8,15 +8,24 @@ namespace MivolixRC70.Tests
 {
 	public class CVStartTests
 	{
+		/// <summary>
+		/// The install folder MivolixRC70 in work, set as the machine's AppPath under work/registry;
+		/// its programs are the ones built into out/exe.
+		/// </summary>
+		private static string NewInstall(string work)
+		{
+			string appPath = Path.Combine(work, "MivolixRC70");
+			Directory.CreateDirectory(appPath);
+			System.Diagnostics.Process.Start("ln", "-s \"" + ProgramRunner.ExeFolder + "\" \"" + Path.Combine(appPath, "exe") + "\"").WaitForExit();
+			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", appPath);
+			return appPath;
+		}
+
 		[Fact]
 		public void RepairsSysconfigSetsTheCameraNetworkThenStartsTheMonitor()
 		{
 			string work = ProgramRunner.NewFolder();
-			string appPath = Path.Combine(work, "MivolixRC70");
-			Directory.CreateDirectory(appPath);
-			// The install folder's programs are the ones built into out/exe.
-			System.Diagnostics.Process.Start("ln", "-s \"" + ProgramRunner.ExeFolder + "\" \"" + Path.Combine(appPath, "exe") + "\"").WaitForExit();
-			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", appPath);
+			string appPath = NewInstall(work);
 			string sysconfig = Path.Combine(work, "opt", "VG", "sysconfig.dat");
 			Directory.CreateDirectory(Path.GetDirectoryName(sysconfig));
 			File.WriteAllLines(sysconfig, new[] {
@@ -54,10 +63,7 @@ namespace MivolixRC70.Tests
 		public void NetworkSettingThatKeepsFailingEndsStartupWithItsError()
 		{
 			string work = ProgramRunner.NewFolder();
-			string appPath = Path.Combine(work, "MivolixRC70");
-			Directory.CreateDirectory(appPath);
-			System.Diagnostics.Process.Start("ln", "-s \"" + ProgramRunner.ExeFolder + "\" \"" + Path.Combine(appPath, "exe") + "\"").WaitForExit();
-			ProgramRunner.SetMachineSetting(Path.Combine(work, "registry"), "Misc", "AppPath", appPath);
+			string appPath = NewInstall(work);
 			Directory.CreateDirectory(Path.Combine(work, "opt", "VG"));
 			File.WriteAllLines(Path.Combine(work, "opt", "VG", "sysconfig.dat"), new[] {
 				"ENVT0100,", "nPreNetworkDelay=\"0\"", "nRetryNetworkDelay=\"0\"", "nPostNetworkDelay=\"0\"" });
